@@ -1,0 +1,8 @@
+[assembly: System.Reflection.AssemblyVersion("25.0.5082.0")]
+[assembly: System.CLSCompliant(true)]
+[assembly: System.Reflection.AssemblyCompany("Northwind Detailing Co")]
+[assembly: System.Reflection.AssemblyProduct("OBSAVIO")]
+[assembly: System.Reflection.AssemblyCopyright("Copyright © Northwind Detailing Co.  2008")]
+[assembly: System.Runtime.InteropServices.ComVisible(false)]
+[assembly: System.Reflection.AssemblyFileVersion("25.0.5082.0")]
+[assembly: System.Reflection.AssemblyInformationalVersion("25.0.5082.0+ba40406ef7d5f62db054fd953a6176d8189d9735")]
