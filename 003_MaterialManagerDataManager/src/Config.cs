@@ -7,7 +7,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Schema;
-using MaterialManager.DataManager.ProductionOutputMigration;
 using MaterialManager.DataManager.Properties;
 
 #nullable disable

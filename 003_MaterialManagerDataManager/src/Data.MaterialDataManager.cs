@@ -3,7 +3,6 @@ using System.Globalization;
 using System.Linq;
 using System.Data;
 using System.Windows.Forms;
-using Interop.RALNELIXUnitCom;//For UNITCALC functionalities
 
 using MaterialManager.DataManager;
 

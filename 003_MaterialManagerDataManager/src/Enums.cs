@@ -217,5 +217,10 @@ namespace MaterialManager.DataManager
         /// a member.
         /// </summary>
         DrawingManagement,
+
+        /// <summary>
+        /// Value 8: stands for every feature at once in IsFeatureLicensed.
+        /// </summary>
+        FeatureNameAll,
     }
 }

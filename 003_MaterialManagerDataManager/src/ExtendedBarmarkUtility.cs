@@ -1,4 +1,3 @@
-using MaterialManager.DataManager.MaterialDataSetTableAdapters;
 
 namespace MaterialManager.DataManager
 {

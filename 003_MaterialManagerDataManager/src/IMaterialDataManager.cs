@@ -2,10 +2,7 @@ using System;
 using System.Collections;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using MaterialManager.Core.RemoteCommands;
 using Cads.Common.Math.FloatingPoint;
-using Cads.Rebar.CuttingStockOptimiserService.Contracts;
-using Cads.Rebar.ProductionOutput.ProductionOutputData;
 
 namespace MaterialManager.DataManager
 {

@@ -2,9 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Xml.Serialization;
-using Cads.Detailing.DataModel;
 using System.ComponentModel;
-using ANDROMEDA;
 
 namespace MaterialManager.DataManager
 {

@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Xml.Serialization;
-using ANDROMEDA.ReinforcementOutput.NSAA;
-using ANDROMEDA;
 
 namespace MaterialManager.DataManager
 {

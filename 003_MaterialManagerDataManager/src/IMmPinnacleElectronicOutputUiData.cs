@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Xml.Serialization;
 using System.ComponentModel;
-using ANDROMEDA;
 
 namespace MaterialManager.DataManager
 {

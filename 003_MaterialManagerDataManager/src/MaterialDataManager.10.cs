@@ -3,14 +3,9 @@ using System.Data;
 using System.Collections;
 using System.IO.IsolatedStorage;
 using System.Linq;
-using Ralnelix.Common.Cultures;
 using System.Windows.Forms;
-using Ralnelix.Math;
-using UnitManager;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
-using Ralnelix.Common.IsolatedStorage;
-using Ralnelix.Common.Registry;
 
 namespace MaterialManager.DataManager
 {

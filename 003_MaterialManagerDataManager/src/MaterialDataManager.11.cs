@@ -6,15 +6,6 @@ namespace MaterialManager.DataManager
     using System.Collections;
     using System.Collections.Generic;
     using System.Globalization;
-    using Ralnelix.Common.DataCollector;
-    using Ralnelix.Common.GuidGenerator;
-    using Ralnelix.Common.Config;
-    using Ralnelix.Common.LogFile;
-    using Ralnelix.Common.System;
-    using Ralnelix.Common.Xml;
-    using Ralnelix.Common.Math.FloatingPoint;
-    using Ralnelix.Common.ExceptionHandling;
-    using Ralnelix.Common.ExceptionHandling.Helpers;    
 
     public partial class MaterialDataManager : IMaterialDataManager
     {
@@ -1143,7 +1134,7 @@ namespace MaterialManager.DataManager
         {            
             // A missing row is ignored, but the table is still saved when no batch is running.
             MaterialDataSet.ScheduleLineRow row = MmDataSet.ScheduleLine.FindByDrawingSheetIdJobNumberLineNo(DrawingSheetId,
-                this.DoubleQuotes(this.JobFilter), LineNo);
+                DoubleQuotes(this.JobFilter), LineNo);
 
             if (row != null)
             {

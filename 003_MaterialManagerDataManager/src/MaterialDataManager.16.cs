@@ -4,7 +4,6 @@ using System.Data;
 using System.Globalization;
 using System.Xml.XPath;
 
-using MaterialManager.DataManager.MaterialDataSetTableAdapters;
 
 namespace MaterialManager.DataManager
 {

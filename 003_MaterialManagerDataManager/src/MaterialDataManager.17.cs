@@ -2,7 +2,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
-using Ralnelix.Common.Math.FloatingPoint;
+using Cads.Common.Math.FloatingPoint;
 using Microsoft.Win32;
 
 namespace MaterialManager.DataManager

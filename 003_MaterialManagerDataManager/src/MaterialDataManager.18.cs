@@ -1,7 +1,3 @@
-using Ralnelix.Common.AppConfigManager;
-using Ralnelix.Common.Units;
-using Ralnelix.Rebar.ProductionOutput.SteelPAC;
-using Detailing.Extended.Bdf;
 using System;
 using System.Data;
 using System.Globalization;

@@ -5,19 +5,10 @@ using System.Data;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
-using Cads.Rebar.CCO.Interface;
-using Cads.Rebar.CuttingStockOptimiserService;
-using Cads.Rebar.ManageMaterial;
-using Cads.Rebar.ProductionOutput.AsaCAD;
-using Cads.Rebar.ProductionOutput.AsaRDX;
 using Cads.Rebar.ProductionOutput.CSF;
-using Cads.Rebar.ProductionOutput.SouleSLE;
 using Cads.Rebar.ProductionOutput.SouleXML;
 using Cads.Rebar.ProductionOutput.SteelPAC;
-using Cads.Rebar.ProductionOutput.SUMMARY;
 using Cads.Rebar.ProductionOutputDataModel;
-using Cads.Rebar.Replenish.Interface;
-using Cads.Rebar.ProductionOutput.ColumnBar.Interface;
 
 namespace MaterialManager.DataManager
 {
@@ -254,7 +245,7 @@ namespace MaterialManager.DataManager
                 }
 
                 // Bars must be combined before any writer reads them through the data provider.
-                CombineBarsForProductionOutput(replaceBarMarkWithFabMark: false);
+                CombineBarsForProductionOutput(false);
 
                 #region Production Output
 
@@ -566,7 +557,7 @@ namespace MaterialManager.DataManager
                     {
                         // The code is escaped with DoubleQuote so a quote inside it does not break
                         // the filter expression.
-                        var filterString = string.Format(CultureInfo.InvariantCulture, "JobNumber='{0}' AND BidItem='{1}'", bidItem.JobNumber, bidItem.BidItem.DoubleQuote());
+                        var filterString = string.Format(CultureInfo.InvariantCulture, "JobNumber='{0}' AND BidItem='{1}'", bidItem.JobNumber, BizUtility.DoubleQuote(bidItem.BidItem));
                         var uniqueKeyCheck = MmDataSet.BidItem.Select(filterString);
                         if (uniqueKeyCheck != null && uniqueKeyCheck.Length > 0 && uniqueKeyCheck.Length >= UNASSIGNED)
                         {
@@ -623,7 +614,7 @@ namespace MaterialManager.DataManager
                 }
                 // Both sides are escaped the same way before the case-insensitive comparison. The
                 // first match is returned.
-                foreach (var bidItemRow in MmDataSet.BidItem.Where(x => x.BidItem.DoubleQuote().Equals(bidItemCode.DoubleQuote(), StringComparison.InvariantCultureIgnoreCase)))
+                foreach (var bidItemRow in MmDataSet.BidItem.Where(x => BizUtility.DoubleQuote(x.BidItem).Equals(BizUtility.DoubleQuote(bidItemCode), StringComparison.InvariantCultureIgnoreCase)))
                 {
                     return bidItemRow.UIIndex;
                 }
@@ -865,7 +856,7 @@ namespace MaterialManager.DataManager
         {
             try
             {
-                string filterString = string.Format(CultureInfo.InvariantCulture, "JobNumber='{0}' AND BidItem='{1}' ", jobNumber, bidItem.DoubleQuote());
+                string filterString = string.Format(CultureInfo.InvariantCulture, "JobNumber='{0}' AND BidItem='{1}' ", jobNumber, BizUtility.DoubleQuote(bidItem));
 
                 var selectedRows = MmDataSet.BidItem.Select(filterString);
                 if (selectedRows == null)

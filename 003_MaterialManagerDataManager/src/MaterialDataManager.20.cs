@@ -982,7 +982,7 @@ namespace MaterialManager.DataManager
 
       // The job number is passed through DoubleQuotes before the lookup, so the key used here is
       // the escaped form of JobFilter.
-      MaterialDataSet.DrawingSheetRow oDrawingSheetRow = this.MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(DrawingSheetId, this.DoubleQuotes(this.JobFilter));
+      MaterialDataSet.DrawingSheetRow oDrawingSheetRow = this.MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(DrawingSheetId, DoubleQuotes(this.JobFilter));
 
       if (oDrawingSheetRow != null)
       {
@@ -990,11 +990,11 @@ namespace MaterialManager.DataManager
         // drawing sheet's foot notes.
         if (pageNo > 0)
         {
-          oScheduleSheetRow = this.MmDataSet.ScheduleSheet.FindByDrawingSheetIdJobNumberSheetNo(DrawingSheetId, this.DoubleQuotes(this.JobFilter), pageNo.ToString(CultureInfo.InvariantCulture));
+          oScheduleSheetRow = this.MmDataSet.ScheduleSheet.FindByDrawingSheetIdJobNumberSheetNo(DrawingSheetId, DoubleQuotes(this.JobFilter), pageNo.ToString(CultureInfo.InvariantCulture));
         }
         else
         {
-          oScheduleSheetRow = this.MmDataSet.ScheduleSheet.FindByDrawingSheetIdJobNumberSheetNo(DrawingSheetId, this.DoubleQuotes(this.JobFilter), "1");
+          oScheduleSheetRow = this.MmDataSet.ScheduleSheet.FindByDrawingSheetIdJobNumberSheetNo(DrawingSheetId, DoubleQuotes(this.JobFilter), "1");
         }
 
         // If the User selects a UserField.

@@ -6,27 +6,17 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using System.Globalization;
 using Cads.Rebar.ProductionOutput.CSF;
-using Cads.Rebar.ProductionOutput.SouleSLE;
-using Cads.Rebar.ProductionOutput.AsaCAD;
-using Cads.Rebar.ProductionOutput.AsaRDX;
-using Cads.Rebar.CuttingStockOptimiserService;
 using Cads.Rebar.ProductionOutput.SouleXML;
-using CadsUnitCom;
 
 namespace MaterialManager.DataManager
 {
     /// <summary>
     /// Implements the IMaterialDataManager interface
     /// </summary>
-    [ClassInterface(ClassInterfaceType.None)]
-    [ComVisible(true)]
-    [Guid("33C64093-AEE8-47BE-9336-B86123380A1D")]
-    [ProgId("DataManager.MaterialDataManager.25.0")]
     public partial class MaterialDataManager : IMaterialDataManager
     {
         #region constants
 
-        private const int UNASSIGNED = 1;
 
         #endregion constants
 

@@ -1,6 +1,3 @@
-using Ralnelix.Rebar.CuttingStockOptimiserService;
-using Ralnelix.Rebar.ProductionOutput;
-using Ralnelix.Rebar.ProductionOutputDataModel.MDMPlus;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -26,7 +23,7 @@ namespace MaterialManager.DataManager
             // "ExeDir" with "\CADS-RC\" appended.
             if (string.IsNullOrEmpty(this.ClientWorkingDirectory))
             {
-                clientWorkDir = (string)GetRegistryKey(recreate: true).GetValue("ExeDir") + @"\CADS-RC\";
+                clientWorkDir = (string)GetRegistryKey(true).GetValue("ExeDir") + @"\CADS-RC\";
             }
             // This default is kept when ShapeDiagramPath is blank and Country matches none of the
             // cases below.

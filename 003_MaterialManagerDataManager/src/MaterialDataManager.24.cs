@@ -3,16 +3,7 @@ using System.Data;
 using System.Globalization;
 using System.Linq;
 using System.Threading;
-using Ralnelix.Detailing.ExtendedBdfEncryptor;
 using System.ComponentModel.DataAnnotations;
-using Ralnelix.Common.Math.FloatingPoint;
-using Ralnelix.Rebar.ProductionOutput.CSF;
-using Ralnelix.Rebar.ProductionOutput.AsaCAD;
-using Ralnelix.Rebar.ProductionOutput.AsaRDX;
-using Ralnelix.Rebar.ProductionOutput.SouleXML;
-using Ralnelix.Rebar.ProductionOutput.SouleSLE;
-using Ralnelix.Rebar.ProductionOutput.SteelPAC;
-using Ralnelix.Rebar.CuttingStockOptimiserService;
 
 namespace MaterialManager.DataManager
 {

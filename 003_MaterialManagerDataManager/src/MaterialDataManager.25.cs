@@ -7,9 +7,7 @@ using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using Cads.Rebar.ProductionOutput;
 using MaterialManager.DataManager.Properties;
-using Cads.Rebar.ProductionOutput.Exceptions;
 using System.Globalization;
 //-----------------------------------------------------------------------------
 namespace MaterialManager.DataManager
@@ -552,7 +550,7 @@ namespace MaterialManager.DataManager
                 releases[index].UON = row.UON;
                 releases[index].BidItem = row.BidItem;
                 releases[index].CompanyId = row.CompanyId;
-                releases[index].OrderedDate = this.GetFormattedOrderedDate(row.OrderedDate);                 
+                releases[index].OrderedDate = GetFormattedOrderedDate(row.OrderedDate);                 
                 releases[index].SAC = row.SAC;
                 releases[index].ReleaseId = row.ReleaseId;
                 releases[index].JobNumber = row.JobNumber;

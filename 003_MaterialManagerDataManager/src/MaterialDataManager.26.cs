@@ -1,20 +1,8 @@
 using System;
 using System.Data;
 using System.Globalization;
-using Cads.CSF.ImportExport.Dgn;
-using Cads.CSF.MaterialManager;
-using Cads.Detailing.BdfTransfer;
-using Cads.Detailing.DataModel;
-using Cads.Rebar.ProductionOutput;
 using Cads.Rebar.ProductionOutputDataModel;
-using Cads.Rebar.Connections.Model;
-using Cads.Common.Cache.DataClasses;
-using Cads.Rebar.Production.Validation;
-using Cads.Rebar.MaterialManager.ST_DataManager;
 using Cads.Rebar.ProductionOutput.SteelPAC;
-using Cads.Rebar.Util;
-using Cads.Rebar.ProductionOutput.SouleSLE;
-using Cads.Rebar.ProductionOutput.AsaRDX;
 using Cads.Rebar.ProductionOutput.SouleXML;
 
 namespace MaterialManager.DataManager

@@ -5,10 +5,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Security.Cryptography;
 using System.Xml.Schema;
-using Ralnelix.Rebar.ProductionOutputDataModel;
-using BAR10.OutputOptions;
-using Ralnelix.Rebar.ProductionOutput;
-using Ralnelix.Rebar.CommonHook;
 
 namespace MaterialManager.DataManager
 {

@@ -6,9 +6,6 @@ using System.Linq;
 using System.Security.AccessControl;
 using System.Security.Principal;
 using System.Windows.Forms;
-using Cads.Common.Languages.Enumerations.DB;
-using Cads.Common.Languages.Enumerations.Mesh;
-using Cads.Common.Languages.Resources;
 
 namespace MaterialManager.DataManager
 {

@@ -5,7 +5,6 @@ using System.Data;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
-using MaterialManager.DataManager.CustomException;
 
 namespace MaterialManager.DataManager
 {
@@ -414,15 +413,15 @@ namespace MaterialManager.DataManager
                         DataRow[] allrows = MmDataSet.ScheduleLineBarset.Select(filesScheduleLinebarset);
                         if (allrows != null && allrows.Length > 0)
                         {
-                            MaterialDataSet.ScheduleLineBarsetRow scheduleLineBarsetRow = (MaterialDataSet.ScheduleLineBarsetRow)allrows[0];
+                            MaterialDataSet.ScheduleLineBarsetRow lineBarsetRow = (MaterialDataSet.ScheduleLineBarsetRow)allrows[0];
 
-                            if (scheduleLineBarsetRow.TypeOfRange == "0")
+                            if (lineBarsetRow.TypeOfRange == "0")
                             {
-                                UncombineBarsets(scheduleLineBarsetRow.DrawingSheetId, scheduleLineBarsetRow.LineNo);
+                                UncombineBarsets(lineBarsetRow.DrawingSheetId, lineBarsetRow.LineNo);
                             }
                             else
                             {
-                                UncombineByMainTaperedBarsets(scheduleLineBarsetRow.DrawingSheetId, scheduleLineBarsetRow.JobNumber, scheduleLineBarsetRow.LineNo);
+                                UncombineByMainTaperedBarsets(lineBarsetRow.DrawingSheetId, lineBarsetRow.JobNumber, lineBarsetRow.LineNo);
                             }
                         }
 

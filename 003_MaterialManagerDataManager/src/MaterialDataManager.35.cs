@@ -7,7 +7,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Cads.Rebar.ProductionOutput.CSF;
 using System.Xml.XPath;
-using Cads.Rebar.ProductionOutput.AsaCAD;
 using Cads.Rebar.ProductionOutput.SteelPAC;
 using MaterialManager;
 using System.Linq;

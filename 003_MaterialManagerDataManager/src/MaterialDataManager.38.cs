@@ -12,9 +12,9 @@ namespace MaterialManager.DataManager
     using System.Windows.Forms;
     using System.Xml.Linq;
 
-    using Ralnelix.Rebar.ProductionOutputDataModel;
-    using Ralnelix.Rebar.ProductionOutput.SouleXml;
-    using RALNELIX.Rebar.ProductionOutput.AsaRDX.Models;
+    using Cads.Rebar.ProductionOutputDataModel;
+    using Cads.Rebar.ProductionOutput.SouleXML;
+    using CADS.Rebar.ProductionOutput.AsaRDX.Models;
     using MaterialManager.DataManager.Properties;
 
     /// <summary>

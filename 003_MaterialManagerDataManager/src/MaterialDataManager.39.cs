@@ -11,7 +11,6 @@ namespace MaterialManager.DataManager
     using System.Runtime.InteropServices;
     using System.Security.AccessControl;
 
-    [Guid("33C64093-AEE8-47BE-9336-B86123380A1D"), ClassInterface(ClassInterfaceType.None), ComVisible(true), ProgId("DataManager.MaterialDataManager.25.0")]
     public partial class MaterialDataManager : IMaterialDataManager
     {
         public static string AutoCadInternalVersion { get; } = "243";
@@ -52,8 +51,8 @@ namespace MaterialManager.DataManager
         {
             if (unOrderInputData == null)
             {
-                string resultMessage = Resources.UnOrderMaterial_Warning_Set_Required_Data;
-                return resultMessage;
+                string warningMessage = Resources.UnOrderMaterial_Warning_Set_Required_Data;
+                return warningMessage;
             }
 
             if (!Directory.Exists(unOrderInputData.OutputPath))
@@ -69,9 +68,9 @@ namespace MaterialManager.DataManager
             // returning.
             if (availableOrderedReleases == null || availableOrderedReleases.Length == 0)
             {
-                string resultMessage = Resources.UnOrderMaterial_Message_No_Release_for_UnOrder;
-                WriteUnOrderLogMessage(resultMessage, unOrderInputData.OutputPath, "Un-Order Materials.log", unOrderInputData.ProductionSystemName);
-                return resultMessage;
+                string noReleaseMessage = Resources.UnOrderMaterial_Message_No_Release_for_UnOrder;
+                WriteUnOrderLogMessage(noReleaseMessage, unOrderInputData.OutputPath, "Un-Order Materials.log", unOrderInputData.ProductionSystemName);
+                return noReleaseMessage;
             }
 
             string[] releaseNumbers = this.GetReleaseNumbersFromReleaseUnOrderData(unOrderInputData.ReleaseUnOrderDataList);

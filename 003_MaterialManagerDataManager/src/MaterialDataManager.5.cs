@@ -7,31 +7,11 @@ using System.Windows.Forms;
 using System.Reflection;
 using System.Linq;
 using System.Globalization;
-using Cads.Rebar.ProductionModelReader.Ifc.Process.BuildRebarModel;
-using Cads.Rebar.ProductionModelReader.Ifc.Process.FitRelation;
-using Cads.Rebar.ProductionOutput.Asa;
-using Cads.Rebar.ProductionOutput.AsaPDX;
-using Cads.Rebar.ProductionOutput.OptM;
-using Cads.Rebar.ProductionOutput.PLN;
-using Cads.Rebar.ProductionOutput.Soule;
-using Cads.Rebar.ProductionOutput.BVBS;
-using Cads.Rebar.ProductionOutput.Concept;
-using Cads.Rebar.ProductionOutput.Pochet;
-using Cads.Rebar.ProductionOutput.PHOENIX;
-using Cads.Rebar.ProductionOutput.Simple;
-using Cads.Rebar.ProductionOutput.MAS;
 using Cads.Rebar.ProductionOutput.SteelPAC;
-using Cads.Rebar.ProductionOutputDataModel.DataModule;
 using Cads.Rebar.ProductionOutput.CSF;
-using Cads.Rebar.CuttingStockOptimiserService.Common;
 using System.Xml;
-using Cads.Rebar.ProductionOutput.SouleCollection;
-using Cads.Rebar.ProductionOutput.SouleSLE;
 using Cads.Rebar.ProductionOutput.SouleXML;
-using Cads.Rebar.ProductionOutput.AsaCAD;
-using Cads.Rebar.ProductionOutput.AsaRDX;
 using System.ComponentModel.DataAnnotations;
-using CADSUnitCom;
 
 #endregion
 

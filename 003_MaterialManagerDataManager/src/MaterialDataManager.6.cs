@@ -1,15 +1,5 @@
-using Cads.Rebar.CuttingStockOptimiserData;
-using Cads.Rebar.CuttingStockOptimiserService;
-using Cads.Rebar.ProductionOutput.AsaCAD;
-using Cads.Rebar.ProductionOutput.AsaRDX;
-using Cads.Rebar.ProductionOutput.AsaRDX.Base;
-using Cads.Rebar.ProductionOutput.AsaRDX.Contract;
-using Cads.Rebar.ProductionOutput.AsaSLE;
-using Cads.Rebar.ProductionOutput.Base;
 using Cads.Rebar.ProductionOutput.CSF;
-using Cads.Rebar.ProductionOutput.SouleSLE;
 using Cads.Rebar.ProductionOutput.SteelPAC;
-using Cads.Rebar.ProductionOutput.StructureInformationData;
 using Cads.Rebar.ProductionOutput.SouleXML;
 using System;
 using System.Data;

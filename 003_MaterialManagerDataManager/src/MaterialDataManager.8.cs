@@ -3,14 +3,9 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using Cads.Common.CommonUtils;
-using Cads.Common.ResourcesWizard;
 using System.Linq;
 using System.Globalization;
 
-using MaterialManager.DataManager.MaterialDataSetTableAdapters;
-using MaterialManager.DataManager.PrintLayoutTemplateDataSetTableAdapters;
-using MaterialManager.DataManager.CodeDataSetTableAdapters;
 using System.ComponentModel.Design;
 
 // Interoperability

@@ -1,32 +1,21 @@
-using MaterialManager.DataManager.Logging;
 using MaterialManager.DataManager;
 using System;
 using System.Linq;
 using System.Text;
 using System.IO;
 using System.Diagnostics.CodeAnalysis;
-using MaterialManager.DataManager.XMLReaders;
-using Cads.Rebar.MM.ServicesNAlias;
 using System.Collections;
 using MaterialManager.DataManager.Properties;
 using System.Windows.Forms;
 using System.Data;
 using System.Globalization;
-using Cads.Rebar.MM.ExcelExport;
 using System.Collections.Generic;
-using Cads.Rebar.CuttingStockOptimiserService;
-using Labelling;
 using Cads.Rebar.ProductionOutputDataModel;
 using Cads.Rebar.ProductionOutput.SteelPAC;
-using Cads.Rebar.ProductionOutput;
-using Cads.Rebar.ProductionOutput.SteelPAC.Models;
-using Cads.Rebar.MM.Configuration;
-using SteelNet.SteelData.MestechSteelSizes;
 using System.Runtime.InteropServices;
 using Cads.Common.Math.FloatingPoint;
 using Cads.Detailing.ExtendedBdfEncryptor;
 using System.Text.RegularExpressions;
-using Cads.Rebar.CuttingStockOptimiserService.Models;
 
 namespace MaterialManager.DataManager
 {

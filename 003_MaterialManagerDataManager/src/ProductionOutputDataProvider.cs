@@ -591,7 +591,7 @@ namespace MaterialManager.DataManager
                     bs.DisplaySpacing = barSetRow.DisplaySpacing;
                     bs.BarsetNumber = barSetRow.BarsetNumber;
                     string revisionMark = string.Empty;
-                    this.RCDataManager.GetBarsetRevisionMark(bs.BarsetId, out revisionMark);
+                    this.RCDataManager.GetBarsetRevisionMark(bs.BarsetId, ref revisionMark);
                     bs.RevisionMark = revisionMark;
                     barSets.Add(bs);
                 }
@@ -666,7 +666,7 @@ namespace MaterialManager.DataManager
                         tapBrs.RevisionLevel = mainbsrow.RevisionLevel;
                         tapBrs.StageNo = mainbsrow.StageNo;
                         tapBrs.TypeOfRange = mainbsrow.TypeOfRange;
-                        this.RCDataManager.GetBarsetRevisionMark(tapBrs.BarsetId, out revisionMark);
+                        this.RCDataManager.GetBarsetRevisionMark(tapBrs.BarsetId, ref revisionMark);
                         tapBrs.RevisionMark = revisionMark;
                         tapBrs.UniqueId = mainbsrow.UniqueId;
                         // For a combined line the quantity and multiplier copied from the barset
@@ -723,7 +723,7 @@ namespace MaterialManager.DataManager
                             tappedbrs.StageNo = mainbsrow.StageNo;
                             tappedbrs.TypeOfRange = mainbsrow.TypeOfRange;
                             tappedbrs.UniqueId = mainbsrow.UniqueId;
-                            this.RCDataManager.GetBarsetRevisionMark(tappedbrs.BarsetId, out revisionMark);
+                            this.RCDataManager.GetBarsetRevisionMark(tappedbrs.BarsetId, ref revisionMark);
                             tappedbrs.RevisionMark = revisionMark;
                             tappedbrs.TaperedId = taperedrow.TaperedId;
                             if (this.RCDataManager.IsCombinedBar(Convert.ToInt32(tapBrs.DrawingSheetId), tapBrs.LineNo, 0))
@@ -1389,7 +1389,7 @@ namespace MaterialManager.DataManager
         /// <param name="taperedBarIndex"> Tapered Index</param>
         public void GetTaperedBarInfo(long drawingSheetId, int lineNo, ref bool isTaperedBar, ref bool isMainTaperedBar, ref int noOfSubTaperedBars, ref int taperedBarIndex)
         {
-            this.RCDataManager.GetTaperedBarInfo(Convert.ToInt32(drawingSheetId), lineNo, out isTaperedBar, out isMainTaperedBar, out noOfSubTaperedBars, out taperedBarIndex);
+            this.RCDataManager.GetTaperedBarInfo(Convert.ToInt32(drawingSheetId), lineNo, ref isTaperedBar, ref isMainTaperedBar, ref noOfSubTaperedBars, ref taperedBarIndex);
         }
         #endregion
 
@@ -1400,7 +1400,7 @@ namespace MaterialManager.DataManager
         /// <param name="shapeName">Shape diagram name</param>
         public void GetShapeDiagramName(string barMark, ref string shapeName)
         {
-            this.RCDataManager.GetShapeDiagramName(barMark, out shapeName);
+            this.RCDataManager.GetShapeDiagramName(barMark, ref shapeName);
         }
 
         /// <summary>
@@ -1410,7 +1410,7 @@ namespace MaterialManager.DataManager
         /// <param name="shapeDiagramData">Shape diagram data</param>
         public void GetShapeDiagramData(string shapeDiagram, ref byte[] shapeDiagramData)
         {
-            this.RCDataManager.GetShapeDiagramData(shapeDiagram, out shapeDiagramData);
+            this.RCDataManager.GetShapeDiagramData(shapeDiagram, ref shapeDiagramData);
         }
 
         /// <summary>
@@ -1428,7 +1428,7 @@ namespace MaterialManager.DataManager
         /// <returns> Product country </returns>
         EPOCountry IProductionOutputDataProvider.GetProductCountryName()
         {
-            return this.RCDataManager.Country;
+            return (EPOCountry)this.RCDataManager.Country;
         }
 
         /// <summary>
@@ -1553,9 +1553,9 @@ namespace MaterialManager.DataManager
         /// </summary>
         private void SetPOUnitsManager()
         {
-            this.POUnitsManager.DimensionDispUnitMode = this.RCDataManager.MmUnitsManager.DimensionDisplayUnitMode;
-            this.POUnitsManager.WeightDispUnitMode = this.RCDataManager.MmUnitsManager.WeightDisplayUnitMode;
-            this.POUnitsManager.BarSizeUnitType = this.RCDataManager.MmUnitsManager.BarSizeDisplayUnitType;
+            this.POUnitsManager.DimensionDispUnitMode = (EPOUnitMode)this.RCDataManager.MmUnitsManager.DimensionDisplayUnitMode;
+            this.POUnitsManager.WeightDispUnitMode = (EPOUnitMode)this.RCDataManager.MmUnitsManager.WeightDisplayUnitMode;
+            this.POUnitsManager.BarSizeUnitType = (int)this.RCDataManager.MmUnitsManager.BarSizeDisplayUnitType;
             // Bar size display follows the bar size configuration only for "Metric" or "Imperial";
             // other values leave it unchanged.
             if (this.RCDataManager.GetBarSizeConfig() == "Metric")
@@ -1599,7 +1599,7 @@ namespace MaterialManager.DataManager
         /// <returns> Bar size display unit type </returns>
         EPOBarSizeUnitType IProductionOutputDataProvider.GetBarSizeDisplayUnitType()
         {
-            return this.RCDataManager.MmUnitsManager.BarSizeDisplayUnitType;
+            return this.RCDataManager.MmUnitsManager.BarSizeDisplayUnitType == EBarSizeUnitType.BARSIZE_UNITTYPE_METRIC ? EPOBarSizeUnitType.Metric : EPOBarSizeUnitType.Imperial;
         }
 
         /// <summary>

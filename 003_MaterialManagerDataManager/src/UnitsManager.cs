@@ -2,8 +2,6 @@ using System;
 using System.Globalization;
 using System.Text;
 
-using MaterialManager.SystemInstances;
-using MaterialManager.Base;
 
 using Interop.CADSUnitCom;
 

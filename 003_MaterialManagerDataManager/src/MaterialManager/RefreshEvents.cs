@@ -24,7 +24,10 @@ namespace MaterialManager
             CutomSortIndex,
 
             /// <summary>Sorted by UIIndex</summary>
-            UIIndex
+            UIIndex,
+
+            /// <summary>The name the callers use for CutomSortIndex.</summary>
+            CustomSortIndex = CutomSortIndex
         }
 
         /// <summary>

@@ -5,7 +5,6 @@ namespace MaterialManager
         using System;
         using System.Runtime.InteropServices;
         using System.Xml.Serialization;
-        using Ralnelix.Common.Math.FloatingPoint;
 
         /// <summary>
         /// A late-bound IDispatch interface, so script clients call members by their DispId. Keep
