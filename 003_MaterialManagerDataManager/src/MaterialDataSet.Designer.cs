@@ -2535,7 +2535,7 @@ namespace MaterialManager.DataManager
         {
             private DataColumn columnJobNumber;
             private DataColumn columnBillingCodeId;
-            private DataColumn columnDescription;
+            private DataColumn columnBillingCode;
             private DataColumn columnUIIndex;
 
             public BillingCodeDataTable()
@@ -2553,7 +2553,7 @@ namespace MaterialManager.DataManager
 
             public DataColumn JobNumberColumn { get { return columnJobNumber; } }
             public DataColumn BillingCodeIdColumn { get { return columnBillingCodeId; } }
-            public DataColumn DescriptionColumn { get { return columnDescription; } }
+            public DataColumn BillingCodeColumn { get { return columnBillingCode; } }
             public DataColumn UIIndexColumn { get { return columnUIIndex; } }
 
             public int Count { get { return Rows.Count; } }
@@ -2565,10 +2565,10 @@ namespace MaterialManager.DataManager
                 Rows.Add(row);
             }
 
-            public BillingCodeRow AddBillingCodeRow(string JobNumber, int BillingCodeId, string Description, int UIIndex)
+            public BillingCodeRow AddBillingCodeRow(string JobNumber, int BillingCodeId, string BillingCode, int UIIndex)
             {
                 BillingCodeRow rowBillingCodeRow = (BillingCodeRow)NewRow();
-                rowBillingCodeRow.ItemArray = new object[] { JobNumber, BillingCodeId, Description, UIIndex };
+                rowBillingCodeRow.ItemArray = new object[] { JobNumber, BillingCodeId, BillingCode, UIIndex };
                 Rows.Add(rowBillingCodeRow);
                 return rowBillingCodeRow;
             }
@@ -2589,7 +2589,7 @@ namespace MaterialManager.DataManager
             {
                 columnJobNumber = Columns["JobNumber"];
                 columnBillingCodeId = Columns["BillingCodeId"];
-                columnDescription = Columns["Description"];
+                columnBillingCode = Columns["BillingCode"];
                 columnUIIndex = Columns["UIIndex"];
             }
 
@@ -2599,8 +2599,8 @@ namespace MaterialManager.DataManager
                 Columns.Add(columnJobNumber);
                 columnBillingCodeId = new DataColumn("BillingCodeId", typeof(int), null, MappingType.Element);
                 Columns.Add(columnBillingCodeId);
-                columnDescription = new DataColumn("Description", typeof(string), null, MappingType.Element);
-                Columns.Add(columnDescription);
+                columnBillingCode = new DataColumn("BillingCode", typeof(string), null, MappingType.Element);
+                Columns.Add(columnBillingCode);
                 columnUIIndex = new DataColumn("UIIndex", typeof(int), null, MappingType.Element);
                 Columns.Add(columnUIIndex);
             }
@@ -2637,7 +2637,7 @@ namespace MaterialManager.DataManager
 
             public string JobNumber { get { return GetValue<string>(tableBillingCode.JobNumberColumn); } set { this[tableBillingCode.JobNumberColumn] = value; } }
             public int BillingCodeId { get { return GetValue<int>(tableBillingCode.BillingCodeIdColumn); } set { this[tableBillingCode.BillingCodeIdColumn] = value; } }
-            public string Description { get { return GetValue<string>(tableBillingCode.DescriptionColumn); } set { this[tableBillingCode.DescriptionColumn] = value; } }
+            public string BillingCode { get { return GetValue<string>(tableBillingCode.BillingCodeColumn); } set { this[tableBillingCode.BillingCodeColumn] = value; } }
             public int UIIndex { get { return GetValue<int>(tableBillingCode.UIIndexColumn); } set { this[tableBillingCode.UIIndexColumn] = value; } }
 
             public bool IsJobNumberNull() { return IsNull(tableBillingCode.JobNumberColumn); }
@@ -2648,9 +2648,9 @@ namespace MaterialManager.DataManager
 
             public void SetBillingCodeIdNull() { this[tableBillingCode.BillingCodeIdColumn] = Convert.DBNull; }
 
-            public bool IsDescriptionNull() { return IsNull(tableBillingCode.DescriptionColumn); }
+            public bool IsBillingCodeNull() { return IsNull(tableBillingCode.BillingCodeColumn); }
 
-            public void SetDescriptionNull() { this[tableBillingCode.DescriptionColumn] = Convert.DBNull; }
+            public void SetBillingCodeNull() { this[tableBillingCode.BillingCodeColumn] = Convert.DBNull; }
 
             public bool IsUIIndexNull() { return IsNull(tableBillingCode.UIIndexColumn); }
 
@@ -4816,9 +4816,14 @@ namespace MaterialManager.DataManager
         public partial class NextIdDataTable : TypedTableBase<NextIdRow>
         {
             private DataColumn columnProjectId;
+            private DataColumn columnBarsetId;
             private DataColumn columnBidItemId;
             private DataColumn columnBidStructureId;
             private DataColumn columnBillingCodeId;
+            private DataColumn columnCouplerId;
+            private DataColumn columnDrawingSheetId;
+            private DataColumn columnMemberId;
+            private DataColumn columnReleaseId;
 
             public NextIdDataTable()
             {
@@ -4834,9 +4839,14 @@ namespace MaterialManager.DataManager
             }
 
             public DataColumn ProjectIdColumn { get { return columnProjectId; } }
+            public DataColumn BarsetIdColumn { get { return columnBarsetId; } }
             public DataColumn BidItemIdColumn { get { return columnBidItemId; } }
             public DataColumn BidStructureIdColumn { get { return columnBidStructureId; } }
             public DataColumn BillingCodeIdColumn { get { return columnBillingCodeId; } }
+            public DataColumn CouplerIdColumn { get { return columnCouplerId; } }
+            public DataColumn DrawingSheetIdColumn { get { return columnDrawingSheetId; } }
+            public DataColumn MemberIdColumn { get { return columnMemberId; } }
+            public DataColumn ReleaseIdColumn { get { return columnReleaseId; } }
 
             public int Count { get { return Rows.Count; } }
 
@@ -4847,10 +4857,10 @@ namespace MaterialManager.DataManager
                 Rows.Add(row);
             }
 
-            public NextIdRow AddNextIdRow(string ProjectId, int BidItemId, int BidStructureId, int BillingCodeId)
+            public NextIdRow AddNextIdRow(string ProjectId, int BarsetId, int BidItemId, int BidStructureId, int BillingCodeId, int CouplerId, int DrawingSheetId, int MemberId, int ReleaseId)
             {
                 NextIdRow rowNextIdRow = (NextIdRow)NewRow();
-                rowNextIdRow.ItemArray = new object[] { ProjectId, BidItemId, BidStructureId, BillingCodeId };
+                rowNextIdRow.ItemArray = new object[] { ProjectId, BarsetId, BidItemId, BidStructureId, BillingCodeId, CouplerId, DrawingSheetId, MemberId, ReleaseId };
                 Rows.Add(rowNextIdRow);
                 return rowNextIdRow;
             }
@@ -4875,21 +4885,36 @@ namespace MaterialManager.DataManager
             internal void InitVars()
             {
                 columnProjectId = Columns["ProjectId"];
+                columnBarsetId = Columns["BarsetId"];
                 columnBidItemId = Columns["BidItemId"];
                 columnBidStructureId = Columns["BidStructureId"];
                 columnBillingCodeId = Columns["BillingCodeId"];
+                columnCouplerId = Columns["CouplerId"];
+                columnDrawingSheetId = Columns["DrawingSheetId"];
+                columnMemberId = Columns["MemberId"];
+                columnReleaseId = Columns["ReleaseId"];
             }
 
             private void InitClass()
             {
                 columnProjectId = new DataColumn("ProjectId", typeof(string), null, MappingType.Element);
                 Columns.Add(columnProjectId);
+                columnBarsetId = new DataColumn("BarsetId", typeof(int), null, MappingType.Element);
+                Columns.Add(columnBarsetId);
                 columnBidItemId = new DataColumn("BidItemId", typeof(int), null, MappingType.Element);
                 Columns.Add(columnBidItemId);
                 columnBidStructureId = new DataColumn("BidStructureId", typeof(int), null, MappingType.Element);
                 Columns.Add(columnBidStructureId);
                 columnBillingCodeId = new DataColumn("BillingCodeId", typeof(int), null, MappingType.Element);
                 Columns.Add(columnBillingCodeId);
+                columnCouplerId = new DataColumn("CouplerId", typeof(int), null, MappingType.Element);
+                Columns.Add(columnCouplerId);
+                columnDrawingSheetId = new DataColumn("DrawingSheetId", typeof(int), null, MappingType.Element);
+                Columns.Add(columnDrawingSheetId);
+                columnMemberId = new DataColumn("MemberId", typeof(int), null, MappingType.Element);
+                Columns.Add(columnMemberId);
+                columnReleaseId = new DataColumn("ReleaseId", typeof(int), null, MappingType.Element);
+                Columns.Add(columnReleaseId);
                 Constraints.Add(new UniqueConstraint("NextIdKey", new DataColumn[] { columnProjectId }, true));
                 columnProjectId.AllowDBNull = false;
             }
@@ -4925,13 +4950,22 @@ namespace MaterialManager.DataManager
             }
 
             public string ProjectId { get { return GetValue<string>(tableNextId.ProjectIdColumn); } set { this[tableNextId.ProjectIdColumn] = value; } }
+            public int BarsetId { get { return GetValue<int>(tableNextId.BarsetIdColumn); } set { this[tableNextId.BarsetIdColumn] = value; } }
             public int BidItemId { get { return GetValue<int>(tableNextId.BidItemIdColumn); } set { this[tableNextId.BidItemIdColumn] = value; } }
             public int BidStructureId { get { return GetValue<int>(tableNextId.BidStructureIdColumn); } set { this[tableNextId.BidStructureIdColumn] = value; } }
             public int BillingCodeId { get { return GetValue<int>(tableNextId.BillingCodeIdColumn); } set { this[tableNextId.BillingCodeIdColumn] = value; } }
+            public int CouplerId { get { return GetValue<int>(tableNextId.CouplerIdColumn); } set { this[tableNextId.CouplerIdColumn] = value; } }
+            public int DrawingSheetId { get { return GetValue<int>(tableNextId.DrawingSheetIdColumn); } set { this[tableNextId.DrawingSheetIdColumn] = value; } }
+            public int MemberId { get { return GetValue<int>(tableNextId.MemberIdColumn); } set { this[tableNextId.MemberIdColumn] = value; } }
+            public int ReleaseId { get { return GetValue<int>(tableNextId.ReleaseIdColumn); } set { this[tableNextId.ReleaseIdColumn] = value; } }
 
             public bool IsProjectIdNull() { return IsNull(tableNextId.ProjectIdColumn); }
 
             public void SetProjectIdNull() { this[tableNextId.ProjectIdColumn] = Convert.DBNull; }
+
+            public bool IsBarsetIdNull() { return IsNull(tableNextId.BarsetIdColumn); }
+
+            public void SetBarsetIdNull() { this[tableNextId.BarsetIdColumn] = Convert.DBNull; }
 
             public bool IsBidItemIdNull() { return IsNull(tableNextId.BidItemIdColumn); }
 
@@ -4944,6 +4978,22 @@ namespace MaterialManager.DataManager
             public bool IsBillingCodeIdNull() { return IsNull(tableNextId.BillingCodeIdColumn); }
 
             public void SetBillingCodeIdNull() { this[tableNextId.BillingCodeIdColumn] = Convert.DBNull; }
+
+            public bool IsCouplerIdNull() { return IsNull(tableNextId.CouplerIdColumn); }
+
+            public void SetCouplerIdNull() { this[tableNextId.CouplerIdColumn] = Convert.DBNull; }
+
+            public bool IsDrawingSheetIdNull() { return IsNull(tableNextId.DrawingSheetIdColumn); }
+
+            public void SetDrawingSheetIdNull() { this[tableNextId.DrawingSheetIdColumn] = Convert.DBNull; }
+
+            public bool IsMemberIdNull() { return IsNull(tableNextId.MemberIdColumn); }
+
+            public void SetMemberIdNull() { this[tableNextId.MemberIdColumn] = Convert.DBNull; }
+
+            public bool IsReleaseIdNull() { return IsNull(tableNextId.ReleaseIdColumn); }
+
+            public void SetReleaseIdNull() { this[tableNextId.ReleaseIdColumn] = Convert.DBNull; }
 
         }
 

@@ -285,7 +285,7 @@ namespace MaterialManager.DataManager
             BillingCodeRow billingCode = viewRow.IsBillingCodeIdNull()
                 ? null : BillingCode.FirstOrDefault(b => b.RowState != DataRowState.Deleted && !b.IsBillingCodeIdNull()
                     && b.BillingCodeId == viewRow.BillingCodeId && Equals(b["JobNumber"], jobNumber));
-            Copy(viewRow, "BillingCode", billingCode, "Description");
+            Copy(viewRow, "BillingCode", billingCode, "BillingCode");
 
             // Quantities: bars on the line times the bar set's multiplier for one member, times the
             // member's multiplier in all; lengths and weights follow from the bar mark.
