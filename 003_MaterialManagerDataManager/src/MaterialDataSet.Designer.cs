@@ -3800,16 +3800,16 @@ namespace MaterialManager.DataManager
         {
             private DataColumn columnDescription;
             private DataColumn columnDrawingSheetId;
-            private DataColumn columnIssueType;
             private DataColumn columnIssuedBy;
             private DataColumn columnIssuedDate;
+            private DataColumn columnIssueType;
             private DataColumn columnJobNumber;
             private DataColumn columnRevisionEvent;
             private DataColumn columnRevisionLevel;
-            private DataColumn columnRevisionMark;
             private DataColumn columnRevisionStage;
-            private DataColumn columnScheduleRevisionId;
+            private DataColumn columnRevisionMark;
             private DataColumn columnTotalWeight;
+            private DataColumn columnScheduleRevisionId;
 
             public DrawingSheetRevisionDataTable()
             {
@@ -3826,16 +3826,16 @@ namespace MaterialManager.DataManager
 
             public DataColumn DescriptionColumn { get { return columnDescription; } }
             public DataColumn DrawingSheetIdColumn { get { return columnDrawingSheetId; } }
-            public DataColumn IssueTypeColumn { get { return columnIssueType; } }
             public DataColumn IssuedByColumn { get { return columnIssuedBy; } }
             public DataColumn IssuedDateColumn { get { return columnIssuedDate; } }
+            public DataColumn IssueTypeColumn { get { return columnIssueType; } }
             public DataColumn JobNumberColumn { get { return columnJobNumber; } }
             public DataColumn RevisionEventColumn { get { return columnRevisionEvent; } }
             public DataColumn RevisionLevelColumn { get { return columnRevisionLevel; } }
-            public DataColumn RevisionMarkColumn { get { return columnRevisionMark; } }
             public DataColumn RevisionStageColumn { get { return columnRevisionStage; } }
-            public DataColumn ScheduleRevisionIdColumn { get { return columnScheduleRevisionId; } }
+            public DataColumn RevisionMarkColumn { get { return columnRevisionMark; } }
             public DataColumn TotalWeightColumn { get { return columnTotalWeight; } }
+            public DataColumn ScheduleRevisionIdColumn { get { return columnScheduleRevisionId; } }
 
             public int Count { get { return Rows.Count; } }
 
@@ -3846,10 +3846,10 @@ namespace MaterialManager.DataManager
                 Rows.Add(row);
             }
 
-            public DrawingSheetRevisionRow AddDrawingSheetRevisionRow(string Description, int DrawingSheetId, string IssueType, string IssuedBy, global::System.DateTime IssuedDate, string JobNumber, string RevisionEvent, short RevisionLevel, string RevisionMark, short RevisionStage, int ScheduleRevisionId, double TotalWeight)
+            public DrawingSheetRevisionRow AddDrawingSheetRevisionRow(string Description, int DrawingSheetId, string IssuedBy, global::System.DateTime IssuedDate, string IssueType, string JobNumber, string RevisionEvent, short RevisionLevel, short RevisionStage, string RevisionMark, double TotalWeight, int ScheduleRevisionId)
             {
                 DrawingSheetRevisionRow rowDrawingSheetRevisionRow = (DrawingSheetRevisionRow)NewRow();
-                rowDrawingSheetRevisionRow.ItemArray = new object[] { Description, DrawingSheetId, IssueType, IssuedBy, IssuedDate, JobNumber, RevisionEvent, RevisionLevel, RevisionMark, RevisionStage, ScheduleRevisionId, TotalWeight };
+                rowDrawingSheetRevisionRow.ItemArray = new object[] { Description, DrawingSheetId, IssuedBy, IssuedDate, IssueType, JobNumber, RevisionEvent, RevisionLevel, RevisionStage, RevisionMark, TotalWeight, ScheduleRevisionId };
                 Rows.Add(rowDrawingSheetRevisionRow);
                 return rowDrawingSheetRevisionRow;
             }
@@ -3875,16 +3875,16 @@ namespace MaterialManager.DataManager
             {
                 columnDescription = Columns["Description"];
                 columnDrawingSheetId = Columns["DrawingSheetId"];
-                columnIssueType = Columns["IssueType"];
                 columnIssuedBy = Columns["IssuedBy"];
                 columnIssuedDate = Columns["IssuedDate"];
+                columnIssueType = Columns["IssueType"];
                 columnJobNumber = Columns["JobNumber"];
                 columnRevisionEvent = Columns["RevisionEvent"];
                 columnRevisionLevel = Columns["RevisionLevel"];
-                columnRevisionMark = Columns["RevisionMark"];
                 columnRevisionStage = Columns["RevisionStage"];
-                columnScheduleRevisionId = Columns["ScheduleRevisionId"];
+                columnRevisionMark = Columns["RevisionMark"];
                 columnTotalWeight = Columns["TotalWeight"];
+                columnScheduleRevisionId = Columns["ScheduleRevisionId"];
             }
 
             private void InitClass()
@@ -3893,26 +3893,26 @@ namespace MaterialManager.DataManager
                 Columns.Add(columnDescription);
                 columnDrawingSheetId = new DataColumn("DrawingSheetId", typeof(int), null, MappingType.Element);
                 Columns.Add(columnDrawingSheetId);
-                columnIssueType = new DataColumn("IssueType", typeof(string), null, MappingType.Element);
-                Columns.Add(columnIssueType);
                 columnIssuedBy = new DataColumn("IssuedBy", typeof(string), null, MappingType.Element);
                 Columns.Add(columnIssuedBy);
                 columnIssuedDate = new DataColumn("IssuedDate", typeof(global::System.DateTime), null, MappingType.Element);
                 Columns.Add(columnIssuedDate);
+                columnIssueType = new DataColumn("IssueType", typeof(string), null, MappingType.Element);
+                Columns.Add(columnIssueType);
                 columnJobNumber = new DataColumn("JobNumber", typeof(string), null, MappingType.Element);
                 Columns.Add(columnJobNumber);
                 columnRevisionEvent = new DataColumn("RevisionEvent", typeof(string), null, MappingType.Element);
                 Columns.Add(columnRevisionEvent);
                 columnRevisionLevel = new DataColumn("RevisionLevel", typeof(short), null, MappingType.Element);
                 Columns.Add(columnRevisionLevel);
-                columnRevisionMark = new DataColumn("RevisionMark", typeof(string), null, MappingType.Element);
-                Columns.Add(columnRevisionMark);
                 columnRevisionStage = new DataColumn("RevisionStage", typeof(short), null, MappingType.Element);
                 Columns.Add(columnRevisionStage);
-                columnScheduleRevisionId = new DataColumn("ScheduleRevisionId", typeof(int), null, MappingType.Element);
-                Columns.Add(columnScheduleRevisionId);
+                columnRevisionMark = new DataColumn("RevisionMark", typeof(string), null, MappingType.Element);
+                Columns.Add(columnRevisionMark);
                 columnTotalWeight = new DataColumn("TotalWeight", typeof(double), null, MappingType.Element);
                 Columns.Add(columnTotalWeight);
+                columnScheduleRevisionId = new DataColumn("ScheduleRevisionId", typeof(int), null, MappingType.Element);
+                Columns.Add(columnScheduleRevisionId);
                 Constraints.Add(new UniqueConstraint("DrawingSheetRevisionKey", new DataColumn[] { columnDrawingSheetId, columnJobNumber, columnRevisionLevel }, true));
                 columnDrawingSheetId.AllowDBNull = false;
                 columnJobNumber.AllowDBNull = false;
@@ -3951,16 +3951,16 @@ namespace MaterialManager.DataManager
 
             public string Description { get { return GetValue<string>(tableDrawingSheetRevision.DescriptionColumn); } set { this[tableDrawingSheetRevision.DescriptionColumn] = value; } }
             public int DrawingSheetId { get { return GetValue<int>(tableDrawingSheetRevision.DrawingSheetIdColumn); } set { this[tableDrawingSheetRevision.DrawingSheetIdColumn] = value; } }
-            public string IssueType { get { return GetValue<string>(tableDrawingSheetRevision.IssueTypeColumn); } set { this[tableDrawingSheetRevision.IssueTypeColumn] = value; } }
             public string IssuedBy { get { return GetValue<string>(tableDrawingSheetRevision.IssuedByColumn); } set { this[tableDrawingSheetRevision.IssuedByColumn] = value; } }
             public global::System.DateTime IssuedDate { get { return GetValue<global::System.DateTime>(tableDrawingSheetRevision.IssuedDateColumn); } set { this[tableDrawingSheetRevision.IssuedDateColumn] = value; } }
+            public string IssueType { get { return GetValue<string>(tableDrawingSheetRevision.IssueTypeColumn); } set { this[tableDrawingSheetRevision.IssueTypeColumn] = value; } }
             public string JobNumber { get { return GetValue<string>(tableDrawingSheetRevision.JobNumberColumn); } set { this[tableDrawingSheetRevision.JobNumberColumn] = value; } }
             public string RevisionEvent { get { return GetValue<string>(tableDrawingSheetRevision.RevisionEventColumn); } set { this[tableDrawingSheetRevision.RevisionEventColumn] = value; } }
             public short RevisionLevel { get { return GetValue<short>(tableDrawingSheetRevision.RevisionLevelColumn); } set { this[tableDrawingSheetRevision.RevisionLevelColumn] = value; } }
-            public string RevisionMark { get { return GetValue<string>(tableDrawingSheetRevision.RevisionMarkColumn); } set { this[tableDrawingSheetRevision.RevisionMarkColumn] = value; } }
             public short RevisionStage { get { return GetValue<short>(tableDrawingSheetRevision.RevisionStageColumn); } set { this[tableDrawingSheetRevision.RevisionStageColumn] = value; } }
-            public int ScheduleRevisionId { get { return GetValue<int>(tableDrawingSheetRevision.ScheduleRevisionIdColumn); } set { this[tableDrawingSheetRevision.ScheduleRevisionIdColumn] = value; } }
+            public string RevisionMark { get { return GetValue<string>(tableDrawingSheetRevision.RevisionMarkColumn); } set { this[tableDrawingSheetRevision.RevisionMarkColumn] = value; } }
             public double TotalWeight { get { return GetValue<double>(tableDrawingSheetRevision.TotalWeightColumn); } set { this[tableDrawingSheetRevision.TotalWeightColumn] = value; } }
+            public int ScheduleRevisionId { get { return GetValue<int>(tableDrawingSheetRevision.ScheduleRevisionIdColumn); } set { this[tableDrawingSheetRevision.ScheduleRevisionIdColumn] = value; } }
 
             public bool IsDescriptionNull() { return IsNull(tableDrawingSheetRevision.DescriptionColumn); }
 
@@ -3970,10 +3970,6 @@ namespace MaterialManager.DataManager
 
             public void SetDrawingSheetIdNull() { this[tableDrawingSheetRevision.DrawingSheetIdColumn] = Convert.DBNull; }
 
-            public bool IsIssueTypeNull() { return IsNull(tableDrawingSheetRevision.IssueTypeColumn); }
-
-            public void SetIssueTypeNull() { this[tableDrawingSheetRevision.IssueTypeColumn] = Convert.DBNull; }
-
             public bool IsIssuedByNull() { return IsNull(tableDrawingSheetRevision.IssuedByColumn); }
 
             public void SetIssuedByNull() { this[tableDrawingSheetRevision.IssuedByColumn] = Convert.DBNull; }
@@ -3981,6 +3977,10 @@ namespace MaterialManager.DataManager
             public bool IsIssuedDateNull() { return IsNull(tableDrawingSheetRevision.IssuedDateColumn); }
 
             public void SetIssuedDateNull() { this[tableDrawingSheetRevision.IssuedDateColumn] = Convert.DBNull; }
+
+            public bool IsIssueTypeNull() { return IsNull(tableDrawingSheetRevision.IssueTypeColumn); }
+
+            public void SetIssueTypeNull() { this[tableDrawingSheetRevision.IssueTypeColumn] = Convert.DBNull; }
 
             public bool IsJobNumberNull() { return IsNull(tableDrawingSheetRevision.JobNumberColumn); }
 
@@ -3994,21 +3994,21 @@ namespace MaterialManager.DataManager
 
             public void SetRevisionLevelNull() { this[tableDrawingSheetRevision.RevisionLevelColumn] = Convert.DBNull; }
 
-            public bool IsRevisionMarkNull() { return IsNull(tableDrawingSheetRevision.RevisionMarkColumn); }
-
-            public void SetRevisionMarkNull() { this[tableDrawingSheetRevision.RevisionMarkColumn] = Convert.DBNull; }
-
             public bool IsRevisionStageNull() { return IsNull(tableDrawingSheetRevision.RevisionStageColumn); }
 
             public void SetRevisionStageNull() { this[tableDrawingSheetRevision.RevisionStageColumn] = Convert.DBNull; }
 
-            public bool IsScheduleRevisionIdNull() { return IsNull(tableDrawingSheetRevision.ScheduleRevisionIdColumn); }
+            public bool IsRevisionMarkNull() { return IsNull(tableDrawingSheetRevision.RevisionMarkColumn); }
 
-            public void SetScheduleRevisionIdNull() { this[tableDrawingSheetRevision.ScheduleRevisionIdColumn] = Convert.DBNull; }
+            public void SetRevisionMarkNull() { this[tableDrawingSheetRevision.RevisionMarkColumn] = Convert.DBNull; }
 
             public bool IsTotalWeightNull() { return IsNull(tableDrawingSheetRevision.TotalWeightColumn); }
 
             public void SetTotalWeightNull() { this[tableDrawingSheetRevision.TotalWeightColumn] = Convert.DBNull; }
+
+            public bool IsScheduleRevisionIdNull() { return IsNull(tableDrawingSheetRevision.ScheduleRevisionIdColumn); }
+
+            public void SetScheduleRevisionIdNull() { this[tableDrawingSheetRevision.ScheduleRevisionIdColumn] = Convert.DBNull; }
 
         }
 
@@ -5728,8 +5728,8 @@ namespace MaterialManager.DataManager
             private DataColumn columnJobNumber;
             private DataColumn columnDrawingSheetId;
             private DataColumn columnSheetNo;
-            private DataColumn columnIsLocked;
             private DataColumn columnRevisionMark;
+            private DataColumn columnIsLocked;
 
             public ReportHeaderRevisionDataTable()
             {
@@ -5747,8 +5747,8 @@ namespace MaterialManager.DataManager
             public DataColumn JobNumberColumn { get { return columnJobNumber; } }
             public DataColumn DrawingSheetIdColumn { get { return columnDrawingSheetId; } }
             public DataColumn SheetNoColumn { get { return columnSheetNo; } }
-            public DataColumn IsLockedColumn { get { return columnIsLocked; } }
             public DataColumn RevisionMarkColumn { get { return columnRevisionMark; } }
+            public DataColumn IsLockedColumn { get { return columnIsLocked; } }
 
             public int Count { get { return Rows.Count; } }
 
@@ -5759,10 +5759,10 @@ namespace MaterialManager.DataManager
                 Rows.Add(row);
             }
 
-            public ReportHeaderRevisionRow AddReportHeaderRevisionRow(string JobNumber, int DrawingSheetId, string SheetNo, bool IsLocked, string RevisionMark)
+            public ReportHeaderRevisionRow AddReportHeaderRevisionRow(string JobNumber, int DrawingSheetId, string SheetNo, string RevisionMark, bool IsLocked)
             {
                 ReportHeaderRevisionRow rowReportHeaderRevisionRow = (ReportHeaderRevisionRow)NewRow();
-                rowReportHeaderRevisionRow.ItemArray = new object[] { JobNumber, DrawingSheetId, SheetNo, IsLocked, RevisionMark };
+                rowReportHeaderRevisionRow.ItemArray = new object[] { JobNumber, DrawingSheetId, SheetNo, RevisionMark, IsLocked };
                 Rows.Add(rowReportHeaderRevisionRow);
                 return rowReportHeaderRevisionRow;
             }
@@ -5789,8 +5789,8 @@ namespace MaterialManager.DataManager
                 columnJobNumber = Columns["JobNumber"];
                 columnDrawingSheetId = Columns["DrawingSheetId"];
                 columnSheetNo = Columns["SheetNo"];
-                columnIsLocked = Columns["IsLocked"];
                 columnRevisionMark = Columns["RevisionMark"];
+                columnIsLocked = Columns["IsLocked"];
             }
 
             private void InitClass()
@@ -5801,10 +5801,10 @@ namespace MaterialManager.DataManager
                 Columns.Add(columnDrawingSheetId);
                 columnSheetNo = new DataColumn("SheetNo", typeof(string), null, MappingType.Element);
                 Columns.Add(columnSheetNo);
-                columnIsLocked = new DataColumn("IsLocked", typeof(bool), null, MappingType.Element);
-                Columns.Add(columnIsLocked);
                 columnRevisionMark = new DataColumn("RevisionMark", typeof(string), null, MappingType.Element);
                 Columns.Add(columnRevisionMark);
+                columnIsLocked = new DataColumn("IsLocked", typeof(bool), null, MappingType.Element);
+                Columns.Add(columnIsLocked);
                 Constraints.Add(new UniqueConstraint("ReportHeaderRevisionKey", new DataColumn[] { columnJobNumber, columnDrawingSheetId, columnSheetNo }, true));
                 columnJobNumber.AllowDBNull = false;
                 columnDrawingSheetId.AllowDBNull = false;
@@ -5844,8 +5844,8 @@ namespace MaterialManager.DataManager
             public string JobNumber { get { return GetValue<string>(tableReportHeaderRevision.JobNumberColumn); } set { this[tableReportHeaderRevision.JobNumberColumn] = value; } }
             public int DrawingSheetId { get { return GetValue<int>(tableReportHeaderRevision.DrawingSheetIdColumn); } set { this[tableReportHeaderRevision.DrawingSheetIdColumn] = value; } }
             public string SheetNo { get { return GetValue<string>(tableReportHeaderRevision.SheetNoColumn); } set { this[tableReportHeaderRevision.SheetNoColumn] = value; } }
-            public bool IsLocked { get { return GetValue<bool>(tableReportHeaderRevision.IsLockedColumn); } set { this[tableReportHeaderRevision.IsLockedColumn] = value; } }
             public string RevisionMark { get { return GetValue<string>(tableReportHeaderRevision.RevisionMarkColumn); } set { this[tableReportHeaderRevision.RevisionMarkColumn] = value; } }
+            public bool IsLocked { get { return GetValue<bool>(tableReportHeaderRevision.IsLockedColumn); } set { this[tableReportHeaderRevision.IsLockedColumn] = value; } }
 
             public bool IsJobNumberNull() { return IsNull(tableReportHeaderRevision.JobNumberColumn); }
 
@@ -5859,13 +5859,13 @@ namespace MaterialManager.DataManager
 
             public void SetSheetNoNull() { this[tableReportHeaderRevision.SheetNoColumn] = Convert.DBNull; }
 
-            public bool IsIsLockedNull() { return IsNull(tableReportHeaderRevision.IsLockedColumn); }
-
-            public void SetIsLockedNull() { this[tableReportHeaderRevision.IsLockedColumn] = Convert.DBNull; }
-
             public bool IsRevisionMarkNull() { return IsNull(tableReportHeaderRevision.RevisionMarkColumn); }
 
             public void SetRevisionMarkNull() { this[tableReportHeaderRevision.RevisionMarkColumn] = Convert.DBNull; }
+
+            public bool IsIsLockedNull() { return IsNull(tableReportHeaderRevision.IsLockedColumn); }
+
+            public void SetIsLockedNull() { this[tableReportHeaderRevision.IsLockedColumn] = Convert.DBNull; }
 
         }
 
@@ -7547,16 +7547,16 @@ namespace MaterialManager.DataManager
         {
             private DataColumn columnDescription;
             private DataColumn columnDrawingSheetId;
-            private DataColumn columnIssueType;
             private DataColumn columnIssuedBy;
             private DataColumn columnIssuedDate;
+            private DataColumn columnIssueType;
             private DataColumn columnJobNumber;
             private DataColumn columnRevisionEvent;
             private DataColumn columnRevisionLevel;
-            private DataColumn columnRevisionMark;
             private DataColumn columnRevisionStage;
-            private DataColumn columnScheduleRevisionId;
+            private DataColumn columnRevisionMark;
             private DataColumn columnSheetNo;
+            private DataColumn columnScheduleRevisionId;
 
             public ScheduleRevisionDataTable()
             {
@@ -7573,16 +7573,16 @@ namespace MaterialManager.DataManager
 
             public DataColumn DescriptionColumn { get { return columnDescription; } }
             public DataColumn DrawingSheetIdColumn { get { return columnDrawingSheetId; } }
-            public DataColumn IssueTypeColumn { get { return columnIssueType; } }
             public DataColumn IssuedByColumn { get { return columnIssuedBy; } }
             public DataColumn IssuedDateColumn { get { return columnIssuedDate; } }
+            public DataColumn IssueTypeColumn { get { return columnIssueType; } }
             public DataColumn JobNumberColumn { get { return columnJobNumber; } }
             public DataColumn RevisionEventColumn { get { return columnRevisionEvent; } }
             public DataColumn RevisionLevelColumn { get { return columnRevisionLevel; } }
-            public DataColumn RevisionMarkColumn { get { return columnRevisionMark; } }
             public DataColumn RevisionStageColumn { get { return columnRevisionStage; } }
-            public DataColumn ScheduleRevisionIdColumn { get { return columnScheduleRevisionId; } }
+            public DataColumn RevisionMarkColumn { get { return columnRevisionMark; } }
             public DataColumn SheetNoColumn { get { return columnSheetNo; } }
+            public DataColumn ScheduleRevisionIdColumn { get { return columnScheduleRevisionId; } }
 
             public int Count { get { return Rows.Count; } }
 
@@ -7593,10 +7593,10 @@ namespace MaterialManager.DataManager
                 Rows.Add(row);
             }
 
-            public ScheduleRevisionRow AddScheduleRevisionRow(string Description, int DrawingSheetId, string IssueType, string IssuedBy, global::System.DateTime IssuedDate, string JobNumber, string RevisionEvent, short RevisionLevel, string RevisionMark, short RevisionStage, int ScheduleRevisionId, string SheetNo)
+            public ScheduleRevisionRow AddScheduleRevisionRow(string Description, int DrawingSheetId, string IssuedBy, global::System.DateTime IssuedDate, string IssueType, string JobNumber, string RevisionEvent, short RevisionLevel, short RevisionStage, string RevisionMark, string SheetNo, int ScheduleRevisionId)
             {
                 ScheduleRevisionRow rowScheduleRevisionRow = (ScheduleRevisionRow)NewRow();
-                rowScheduleRevisionRow.ItemArray = new object[] { Description, DrawingSheetId, IssueType, IssuedBy, IssuedDate, JobNumber, RevisionEvent, RevisionLevel, RevisionMark, RevisionStage, ScheduleRevisionId, SheetNo };
+                rowScheduleRevisionRow.ItemArray = new object[] { Description, DrawingSheetId, IssuedBy, IssuedDate, IssueType, JobNumber, RevisionEvent, RevisionLevel, RevisionStage, RevisionMark, SheetNo, ScheduleRevisionId };
                 Rows.Add(rowScheduleRevisionRow);
                 return rowScheduleRevisionRow;
             }
@@ -7622,16 +7622,16 @@ namespace MaterialManager.DataManager
             {
                 columnDescription = Columns["Description"];
                 columnDrawingSheetId = Columns["DrawingSheetId"];
-                columnIssueType = Columns["IssueType"];
                 columnIssuedBy = Columns["IssuedBy"];
                 columnIssuedDate = Columns["IssuedDate"];
+                columnIssueType = Columns["IssueType"];
                 columnJobNumber = Columns["JobNumber"];
                 columnRevisionEvent = Columns["RevisionEvent"];
                 columnRevisionLevel = Columns["RevisionLevel"];
-                columnRevisionMark = Columns["RevisionMark"];
                 columnRevisionStage = Columns["RevisionStage"];
-                columnScheduleRevisionId = Columns["ScheduleRevisionId"];
+                columnRevisionMark = Columns["RevisionMark"];
                 columnSheetNo = Columns["SheetNo"];
+                columnScheduleRevisionId = Columns["ScheduleRevisionId"];
             }
 
             private void InitClass()
@@ -7640,26 +7640,26 @@ namespace MaterialManager.DataManager
                 Columns.Add(columnDescription);
                 columnDrawingSheetId = new DataColumn("DrawingSheetId", typeof(int), null, MappingType.Element);
                 Columns.Add(columnDrawingSheetId);
-                columnIssueType = new DataColumn("IssueType", typeof(string), null, MappingType.Element);
-                Columns.Add(columnIssueType);
                 columnIssuedBy = new DataColumn("IssuedBy", typeof(string), null, MappingType.Element);
                 Columns.Add(columnIssuedBy);
                 columnIssuedDate = new DataColumn("IssuedDate", typeof(global::System.DateTime), null, MappingType.Element);
                 Columns.Add(columnIssuedDate);
+                columnIssueType = new DataColumn("IssueType", typeof(string), null, MappingType.Element);
+                Columns.Add(columnIssueType);
                 columnJobNumber = new DataColumn("JobNumber", typeof(string), null, MappingType.Element);
                 Columns.Add(columnJobNumber);
                 columnRevisionEvent = new DataColumn("RevisionEvent", typeof(string), null, MappingType.Element);
                 Columns.Add(columnRevisionEvent);
                 columnRevisionLevel = new DataColumn("RevisionLevel", typeof(short), null, MappingType.Element);
                 Columns.Add(columnRevisionLevel);
-                columnRevisionMark = new DataColumn("RevisionMark", typeof(string), null, MappingType.Element);
-                Columns.Add(columnRevisionMark);
                 columnRevisionStage = new DataColumn("RevisionStage", typeof(short), null, MappingType.Element);
                 Columns.Add(columnRevisionStage);
-                columnScheduleRevisionId = new DataColumn("ScheduleRevisionId", typeof(int), null, MappingType.Element);
-                Columns.Add(columnScheduleRevisionId);
+                columnRevisionMark = new DataColumn("RevisionMark", typeof(string), null, MappingType.Element);
+                Columns.Add(columnRevisionMark);
                 columnSheetNo = new DataColumn("SheetNo", typeof(string), null, MappingType.Element);
                 Columns.Add(columnSheetNo);
+                columnScheduleRevisionId = new DataColumn("ScheduleRevisionId", typeof(int), null, MappingType.Element);
+                Columns.Add(columnScheduleRevisionId);
                 Constraints.Add(new UniqueConstraint("ScheduleRevisionKey", new DataColumn[] { columnDrawingSheetId, columnJobNumber, columnRevisionLevel, columnSheetNo }, true));
                 columnDrawingSheetId.AllowDBNull = false;
                 columnJobNumber.AllowDBNull = false;
@@ -7699,16 +7699,16 @@ namespace MaterialManager.DataManager
 
             public string Description { get { return GetValue<string>(tableScheduleRevision.DescriptionColumn); } set { this[tableScheduleRevision.DescriptionColumn] = value; } }
             public int DrawingSheetId { get { return GetValue<int>(tableScheduleRevision.DrawingSheetIdColumn); } set { this[tableScheduleRevision.DrawingSheetIdColumn] = value; } }
-            public string IssueType { get { return GetValue<string>(tableScheduleRevision.IssueTypeColumn); } set { this[tableScheduleRevision.IssueTypeColumn] = value; } }
             public string IssuedBy { get { return GetValue<string>(tableScheduleRevision.IssuedByColumn); } set { this[tableScheduleRevision.IssuedByColumn] = value; } }
             public global::System.DateTime IssuedDate { get { return GetValue<global::System.DateTime>(tableScheduleRevision.IssuedDateColumn); } set { this[tableScheduleRevision.IssuedDateColumn] = value; } }
+            public string IssueType { get { return GetValue<string>(tableScheduleRevision.IssueTypeColumn); } set { this[tableScheduleRevision.IssueTypeColumn] = value; } }
             public string JobNumber { get { return GetValue<string>(tableScheduleRevision.JobNumberColumn); } set { this[tableScheduleRevision.JobNumberColumn] = value; } }
             public string RevisionEvent { get { return GetValue<string>(tableScheduleRevision.RevisionEventColumn); } set { this[tableScheduleRevision.RevisionEventColumn] = value; } }
             public short RevisionLevel { get { return GetValue<short>(tableScheduleRevision.RevisionLevelColumn); } set { this[tableScheduleRevision.RevisionLevelColumn] = value; } }
-            public string RevisionMark { get { return GetValue<string>(tableScheduleRevision.RevisionMarkColumn); } set { this[tableScheduleRevision.RevisionMarkColumn] = value; } }
             public short RevisionStage { get { return GetValue<short>(tableScheduleRevision.RevisionStageColumn); } set { this[tableScheduleRevision.RevisionStageColumn] = value; } }
-            public int ScheduleRevisionId { get { return GetValue<int>(tableScheduleRevision.ScheduleRevisionIdColumn); } set { this[tableScheduleRevision.ScheduleRevisionIdColumn] = value; } }
+            public string RevisionMark { get { return GetValue<string>(tableScheduleRevision.RevisionMarkColumn); } set { this[tableScheduleRevision.RevisionMarkColumn] = value; } }
             public string SheetNo { get { return GetValue<string>(tableScheduleRevision.SheetNoColumn); } set { this[tableScheduleRevision.SheetNoColumn] = value; } }
+            public int ScheduleRevisionId { get { return GetValue<int>(tableScheduleRevision.ScheduleRevisionIdColumn); } set { this[tableScheduleRevision.ScheduleRevisionIdColumn] = value; } }
 
             public bool IsDescriptionNull() { return IsNull(tableScheduleRevision.DescriptionColumn); }
 
@@ -7718,10 +7718,6 @@ namespace MaterialManager.DataManager
 
             public void SetDrawingSheetIdNull() { this[tableScheduleRevision.DrawingSheetIdColumn] = Convert.DBNull; }
 
-            public bool IsIssueTypeNull() { return IsNull(tableScheduleRevision.IssueTypeColumn); }
-
-            public void SetIssueTypeNull() { this[tableScheduleRevision.IssueTypeColumn] = Convert.DBNull; }
-
             public bool IsIssuedByNull() { return IsNull(tableScheduleRevision.IssuedByColumn); }
 
             public void SetIssuedByNull() { this[tableScheduleRevision.IssuedByColumn] = Convert.DBNull; }
@@ -7729,6 +7725,10 @@ namespace MaterialManager.DataManager
             public bool IsIssuedDateNull() { return IsNull(tableScheduleRevision.IssuedDateColumn); }
 
             public void SetIssuedDateNull() { this[tableScheduleRevision.IssuedDateColumn] = Convert.DBNull; }
+
+            public bool IsIssueTypeNull() { return IsNull(tableScheduleRevision.IssueTypeColumn); }
+
+            public void SetIssueTypeNull() { this[tableScheduleRevision.IssueTypeColumn] = Convert.DBNull; }
 
             public bool IsJobNumberNull() { return IsNull(tableScheduleRevision.JobNumberColumn); }
 
@@ -7742,21 +7742,21 @@ namespace MaterialManager.DataManager
 
             public void SetRevisionLevelNull() { this[tableScheduleRevision.RevisionLevelColumn] = Convert.DBNull; }
 
-            public bool IsRevisionMarkNull() { return IsNull(tableScheduleRevision.RevisionMarkColumn); }
-
-            public void SetRevisionMarkNull() { this[tableScheduleRevision.RevisionMarkColumn] = Convert.DBNull; }
-
             public bool IsRevisionStageNull() { return IsNull(tableScheduleRevision.RevisionStageColumn); }
 
             public void SetRevisionStageNull() { this[tableScheduleRevision.RevisionStageColumn] = Convert.DBNull; }
 
-            public bool IsScheduleRevisionIdNull() { return IsNull(tableScheduleRevision.ScheduleRevisionIdColumn); }
+            public bool IsRevisionMarkNull() { return IsNull(tableScheduleRevision.RevisionMarkColumn); }
 
-            public void SetScheduleRevisionIdNull() { this[tableScheduleRevision.ScheduleRevisionIdColumn] = Convert.DBNull; }
+            public void SetRevisionMarkNull() { this[tableScheduleRevision.RevisionMarkColumn] = Convert.DBNull; }
 
             public bool IsSheetNoNull() { return IsNull(tableScheduleRevision.SheetNoColumn); }
 
             public void SetSheetNoNull() { this[tableScheduleRevision.SheetNoColumn] = Convert.DBNull; }
+
+            public bool IsScheduleRevisionIdNull() { return IsNull(tableScheduleRevision.ScheduleRevisionIdColumn); }
+
+            public void SetScheduleRevisionIdNull() { this[tableScheduleRevision.ScheduleRevisionIdColumn] = Convert.DBNull; }
 
         }
 
