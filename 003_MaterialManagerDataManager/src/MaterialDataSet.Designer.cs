@@ -698,7 +698,7 @@ namespace MaterialManager.DataManager
                 Rows.Add(row);
             }
 
-            public BarmarkCouplerRow AddBarmarkCouplerRow(string BarmarkId, short CouplerPart1Id, short CouplerPart2Id, string EndTreatment1, string EndTreatment2, string JobNumber, string LabelData1, string LabelData2, double LengthAdjustment1, double LengthAdjustment2, int SymbolType1, int SymbolType2, string ToSize1, string ToSize2, string CouplerEnd1DimName, string CouplerEnd2DimName)
+            public BarmarkCouplerRow AddBarmarkCouplerRow(string BarmarkId, int CouplerPart1Id, int CouplerPart2Id, string EndTreatment1, string EndTreatment2, string JobNumber, string LabelData1, string LabelData2, double LengthAdjustment1, double LengthAdjustment2, int SymbolType1, int SymbolType2, string ToSize1, string ToSize2, string CouplerEnd1DimName, string CouplerEnd2DimName)
             {
                 BarmarkCouplerRow rowBarmarkCouplerRow = (BarmarkCouplerRow)NewRow();
                 rowBarmarkCouplerRow.ItemArray = new object[] { BarmarkId, CouplerPart1Id, CouplerPart2Id, EndTreatment1, EndTreatment2, JobNumber, LabelData1, LabelData2, LengthAdjustment1, LengthAdjustment2, SymbolType1, SymbolType2, ToSize1, ToSize2, CouplerEnd1DimName, CouplerEnd2DimName };
@@ -747,9 +747,9 @@ namespace MaterialManager.DataManager
             {
                 columnBarmarkId = new DataColumn("BarmarkId", typeof(string), null, MappingType.Element);
                 Columns.Add(columnBarmarkId);
-                columnCouplerPart1Id = new DataColumn("CouplerPart1Id", typeof(short), null, MappingType.Element);
+                columnCouplerPart1Id = new DataColumn("CouplerPart1Id", typeof(int), null, MappingType.Element);
                 Columns.Add(columnCouplerPart1Id);
-                columnCouplerPart2Id = new DataColumn("CouplerPart2Id", typeof(short), null, MappingType.Element);
+                columnCouplerPart2Id = new DataColumn("CouplerPart2Id", typeof(int), null, MappingType.Element);
                 Columns.Add(columnCouplerPart2Id);
                 columnEndTreatment1 = new DataColumn("EndTreatment1", typeof(string), null, MappingType.Element);
                 Columns.Add(columnEndTreatment1);
@@ -813,8 +813,8 @@ namespace MaterialManager.DataManager
             }
 
             public string BarmarkId { get { return GetValue<string>(tableBarmarkCoupler.BarmarkIdColumn); } set { this[tableBarmarkCoupler.BarmarkIdColumn] = value; } }
-            public short CouplerPart1Id { get { return GetValue<short>(tableBarmarkCoupler.CouplerPart1IdColumn); } set { this[tableBarmarkCoupler.CouplerPart1IdColumn] = value; } }
-            public short CouplerPart2Id { get { return GetValue<short>(tableBarmarkCoupler.CouplerPart2IdColumn); } set { this[tableBarmarkCoupler.CouplerPart2IdColumn] = value; } }
+            public int CouplerPart1Id { get { return GetValue<int>(tableBarmarkCoupler.CouplerPart1IdColumn); } set { this[tableBarmarkCoupler.CouplerPart1IdColumn] = value; } }
+            public int CouplerPart2Id { get { return GetValue<int>(tableBarmarkCoupler.CouplerPart2IdColumn); } set { this[tableBarmarkCoupler.CouplerPart2IdColumn] = value; } }
             public string EndTreatment1 { get { return GetValue<string>(tableBarmarkCoupler.EndTreatment1Column); } set { this[tableBarmarkCoupler.EndTreatment1Column] = value; } }
             public string EndTreatment2 { get { return GetValue<string>(tableBarmarkCoupler.EndTreatment2Column); } set { this[tableBarmarkCoupler.EndTreatment2Column] = value; } }
             public string JobNumber { get { return GetValue<string>(tableBarmarkCoupler.JobNumberColumn); } set { this[tableBarmarkCoupler.JobNumberColumn] = value; } }
@@ -2836,7 +2836,7 @@ namespace MaterialManager.DataManager
                 Rows.Add(row);
             }
 
-            public CouplerRow AddCouplerRow(string CatalogNo, string CouplerSize, string CouplerType, string Description, string Diameter1, string Diameter2, string JobNumber, string LabelData, string Manufacturer, string NominalDiameter, string PartNo, short PartNoId, string SymbolType, string Type, string Grade, string EndPrepCode, string ProductCode, string ProductDescription)
+            public CouplerRow AddCouplerRow(string CatalogNo, string CouplerSize, string CouplerType, string Description, string Diameter1, string Diameter2, string JobNumber, string LabelData, string Manufacturer, string NominalDiameter, string PartNo, int PartNoId, string SymbolType, string Type, string Grade, string EndPrepCode, string ProductCode, string ProductDescription)
             {
                 CouplerRow rowCouplerRow = (CouplerRow)NewRow();
                 rowCouplerRow.ItemArray = new object[] { CatalogNo, CouplerSize, CouplerType, Description, Diameter1, Diameter2, JobNumber, LabelData, Manufacturer, NominalDiameter, PartNo, PartNoId, SymbolType, Type, Grade, EndPrepCode, ProductCode, ProductDescription };
@@ -2844,7 +2844,7 @@ namespace MaterialManager.DataManager
                 return rowCouplerRow;
             }
 
-            public CouplerRow FindByJobNumberPartNoId(string JobNumber, short PartNoId)
+            public CouplerRow FindByJobNumberPartNoId(string JobNumber, int PartNoId)
             {
                 return (CouplerRow)Rows.Find(new object[] { JobNumber, PartNoId });
             }
@@ -2907,7 +2907,7 @@ namespace MaterialManager.DataManager
                 Columns.Add(columnNominalDiameter);
                 columnPartNo = new DataColumn("PartNo", typeof(string), null, MappingType.Element);
                 Columns.Add(columnPartNo);
-                columnPartNoId = new DataColumn("PartNoId", typeof(short), null, MappingType.Element);
+                columnPartNoId = new DataColumn("PartNoId", typeof(int), null, MappingType.Element);
                 Columns.Add(columnPartNoId);
                 columnSymbolType = new DataColumn("SymbolType", typeof(string), null, MappingType.Element);
                 Columns.Add(columnSymbolType);
@@ -2967,7 +2967,7 @@ namespace MaterialManager.DataManager
             public string Manufacturer { get { return GetValue<string>(tableCoupler.ManufacturerColumn); } set { this[tableCoupler.ManufacturerColumn] = value; } }
             public string NominalDiameter { get { return GetValue<string>(tableCoupler.NominalDiameterColumn); } set { this[tableCoupler.NominalDiameterColumn] = value; } }
             public string PartNo { get { return GetValue<string>(tableCoupler.PartNoColumn); } set { this[tableCoupler.PartNoColumn] = value; } }
-            public short PartNoId { get { return GetValue<short>(tableCoupler.PartNoIdColumn); } set { this[tableCoupler.PartNoIdColumn] = value; } }
+            public int PartNoId { get { return GetValue<int>(tableCoupler.PartNoIdColumn); } set { this[tableCoupler.PartNoIdColumn] = value; } }
             public string SymbolType { get { return GetValue<string>(tableCoupler.SymbolTypeColumn); } set { this[tableCoupler.SymbolTypeColumn] = value; } }
             public string Type { get { return GetValue<string>(tableCoupler.TypeColumn); } set { this[tableCoupler.TypeColumn] = value; } }
             public string Grade { get { return GetValue<string>(tableCoupler.GradeColumn); } set { this[tableCoupler.GradeColumn] = value; } }
@@ -6753,7 +6753,7 @@ namespace MaterialManager.DataManager
                 Rows.Add(row);
             }
 
-            public SchedulePageViewRow AddSchedulePageViewRow(int DrawingSheetId, string JobNumber, int LineNo, string BarsetId, double A, double B, double C, double D, double E, double F, double G, double H, double I, double J, double K, double O, double R, string AlternateSize, string BarLabelNotes, byte[] BarMarkDiagram, string BarSize, string Barmark, string BarmarkSort, string BarsetNumber, string BidItem, int BidItemId, string BidStructure, int BidStructureId, string BillingCode, int BillingCodeId, double BottomXtraTurns, short CouplerPart1Id, short CouplerPart2Id, double Diameter, string DimBottomXtraTurns, string DimNoOfTurns, string DimTopXtraTurns, double DispTotalWeight, string DisplaySpacing, int DrawingFileId, string DrawingSheetNo, byte ExtdRowNo, byte ExtdRowsCount, string ExtraLabelNotes1, string ExtraLabelNotes2, string ExtraLabelNotes3, string ExtraLabelNotes4, string FreeLegDimension, double GrossLength, bool IsDiagramLine, bool IsLockedLine, short IsStriked, double Length, int LineType, string MemberDescription, int MemberId, int MemberSortId, string MemberTitle, string Multi, short Multiplier, double NetLength, double NoOfTurns, string Notes, int OrderedLineNo, int PageNo, int PinnedLineNo, string Prefix, int Qty, string QuantityDisplay, string ReleaseDescription, int ReleaseId, string ReleaseNumber, int ReleaseSortId, int RevisionLevel, string RevisionMark, string ShapeCategory, string ShapeCode, string ShapeCodeDisplay, string ShapeCodeSort, string SubRelease, string Suffix, int TaperedId, double TopXtraTurns, double TotQtyPerMember, double TotalLength, double TotalQuantity, double TotalWeight, string Type, string TypeOfRange, double UnitWeight, double WeightPerBar)
+            public SchedulePageViewRow AddSchedulePageViewRow(int DrawingSheetId, string JobNumber, int LineNo, string BarsetId, double A, double B, double C, double D, double E, double F, double G, double H, double I, double J, double K, double O, double R, string AlternateSize, string BarLabelNotes, byte[] BarMarkDiagram, string BarSize, string Barmark, string BarmarkSort, string BarsetNumber, string BidItem, int BidItemId, string BidStructure, int BidStructureId, string BillingCode, int BillingCodeId, double BottomXtraTurns, int CouplerPart1Id, int CouplerPart2Id, double Diameter, string DimBottomXtraTurns, string DimNoOfTurns, string DimTopXtraTurns, double DispTotalWeight, string DisplaySpacing, int DrawingFileId, string DrawingSheetNo, byte ExtdRowNo, byte ExtdRowsCount, string ExtraLabelNotes1, string ExtraLabelNotes2, string ExtraLabelNotes3, string ExtraLabelNotes4, string FreeLegDimension, double GrossLength, bool IsDiagramLine, bool IsLockedLine, short IsStriked, double Length, int LineType, string MemberDescription, int MemberId, int MemberSortId, string MemberTitle, string Multi, short Multiplier, double NetLength, double NoOfTurns, string Notes, int OrderedLineNo, int PageNo, int PinnedLineNo, string Prefix, int Qty, string QuantityDisplay, string ReleaseDescription, int ReleaseId, string ReleaseNumber, int ReleaseSortId, int RevisionLevel, string RevisionMark, string ShapeCategory, string ShapeCode, string ShapeCodeDisplay, string ShapeCodeSort, string SubRelease, string Suffix, int TaperedId, double TopXtraTurns, double TotQtyPerMember, double TotalLength, double TotalQuantity, double TotalWeight, string Type, string TypeOfRange, double UnitWeight, double WeightPerBar)
             {
                 SchedulePageViewRow rowSchedulePageViewRow = (SchedulePageViewRow)NewRow();
                 rowSchedulePageViewRow.ItemArray = new object[] { DrawingSheetId, JobNumber, LineNo, BarsetId, A, B, C, D, E, F, G, H, I, J, K, O, R, AlternateSize, BarLabelNotes, BarMarkDiagram, BarSize, Barmark, BarmarkSort, BarsetNumber, BidItem, BidItemId, BidStructure, BidStructureId, BillingCode, BillingCodeId, BottomXtraTurns, CouplerPart1Id, CouplerPart2Id, Diameter, DimBottomXtraTurns, DimNoOfTurns, DimTopXtraTurns, DispTotalWeight, DisplaySpacing, DrawingFileId, DrawingSheetNo, ExtdRowNo, ExtdRowsCount, ExtraLabelNotes1, ExtraLabelNotes2, ExtraLabelNotes3, ExtraLabelNotes4, FreeLegDimension, GrossLength, IsDiagramLine, IsLockedLine, IsStriked, Length, LineType, MemberDescription, MemberId, MemberSortId, MemberTitle, Multi, Multiplier, NetLength, NoOfTurns, Notes, OrderedLineNo, PageNo, PinnedLineNo, Prefix, Qty, QuantityDisplay, ReleaseDescription, ReleaseId, ReleaseNumber, ReleaseSortId, RevisionLevel, RevisionMark, ShapeCategory, ShapeCode, ShapeCodeDisplay, ShapeCodeSort, SubRelease, Suffix, TaperedId, TopXtraTurns, TotQtyPerMember, TotalLength, TotalQuantity, TotalWeight, Type, TypeOfRange, UnitWeight, WeightPerBar };
@@ -6932,9 +6932,9 @@ namespace MaterialManager.DataManager
                 Columns.Add(columnBillingCodeId);
                 columnBottomXtraTurns = new DataColumn("BottomXtraTurns", typeof(double), null, MappingType.Element);
                 Columns.Add(columnBottomXtraTurns);
-                columnCouplerPart1Id = new DataColumn("CouplerPart1Id", typeof(short), null, MappingType.Element);
+                columnCouplerPart1Id = new DataColumn("CouplerPart1Id", typeof(int), null, MappingType.Element);
                 Columns.Add(columnCouplerPart1Id);
-                columnCouplerPart2Id = new DataColumn("CouplerPart2Id", typeof(short), null, MappingType.Element);
+                columnCouplerPart2Id = new DataColumn("CouplerPart2Id", typeof(int), null, MappingType.Element);
                 Columns.Add(columnCouplerPart2Id);
                 columnDiameter = new DataColumn("Diameter", typeof(double), null, MappingType.Element);
                 Columns.Add(columnDiameter);
@@ -7115,8 +7115,8 @@ namespace MaterialManager.DataManager
             public string BillingCode { get { return GetValue<string>(tableSchedulePageView.BillingCodeColumn); } set { this[tableSchedulePageView.BillingCodeColumn] = value; } }
             public int BillingCodeId { get { return GetValue<int>(tableSchedulePageView.BillingCodeIdColumn); } set { this[tableSchedulePageView.BillingCodeIdColumn] = value; } }
             public double BottomXtraTurns { get { return GetValue<double>(tableSchedulePageView.BottomXtraTurnsColumn); } set { this[tableSchedulePageView.BottomXtraTurnsColumn] = value; } }
-            public short CouplerPart1Id { get { return GetValue<short>(tableSchedulePageView.CouplerPart1IdColumn); } set { this[tableSchedulePageView.CouplerPart1IdColumn] = value; } }
-            public short CouplerPart2Id { get { return GetValue<short>(tableSchedulePageView.CouplerPart2IdColumn); } set { this[tableSchedulePageView.CouplerPart2IdColumn] = value; } }
+            public int CouplerPart1Id { get { return GetValue<int>(tableSchedulePageView.CouplerPart1IdColumn); } set { this[tableSchedulePageView.CouplerPart1IdColumn] = value; } }
+            public int CouplerPart2Id { get { return GetValue<int>(tableSchedulePageView.CouplerPart2IdColumn); } set { this[tableSchedulePageView.CouplerPart2IdColumn] = value; } }
             public double Diameter { get { return GetValue<double>(tableSchedulePageView.DiameterColumn); } set { this[tableSchedulePageView.DiameterColumn] = value; } }
             public string DimBottomXtraTurns { get { return GetValue<string>(tableSchedulePageView.DimBottomXtraTurnsColumn); } set { this[tableSchedulePageView.DimBottomXtraTurnsColumn] = value; } }
             public string DimNoOfTurns { get { return GetValue<string>(tableSchedulePageView.DimNoOfTurnsColumn); } set { this[tableSchedulePageView.DimNoOfTurnsColumn] = value; } }

@@ -72,11 +72,12 @@ namespace MaterialManager.DataManager
         public void UpdateTaperedBarsetTable() { TaperedBarset.AcceptChanges(); }
 
         /// <summary>
-        /// Commits the changed rows of every table.
+        /// Commits the changed and the deleted rows of every table.
         /// </summary>
         public void UpdateModifiedData()
         {
             AcceptRows(DataRowState.Modified);
+            AcceptRows(DataRowState.Deleted);
         }
 
         /// <summary>
