@@ -819,7 +819,7 @@ namespace MaterialManager.DataManager
                 drawingSheetRow.RevisionLevel = 0;
                 drawingSheetRow.IssueType = string.Empty;
                 drawingSheetRow.LockedReason = string.Empty;
-                drawingSheetRow.IssueStatus = (short)EstimateIssueStatus.NOT_ISSUED;
+                drawingSheetRow.IssueStatus = (byte)EstimateIssueStatus.NOT_ISSUED;
             }
             if (!IsUpdateInAction)
             {

@@ -674,7 +674,7 @@ namespace MaterialManager.DataManager
 
             if (!IsUpdateInAction)
             {
-                MmDataSet.UpdateExtendedBarmarkTable();
+                MmDataSet.ExtendedBarmark.AcceptChanges();
             }
         }
 

@@ -25,7 +25,7 @@ namespace MaterialManager.DataManager
                 {
                     schedRow.JobNumber,
                     schedRow.Barmark,
-                    GroupColumn = this.GetGroupColumn(groupBy, schedRow)
+                    GroupColumn = GetGroupColumn(groupBy, schedRow)
                 })
                 .Select(grpData =>
                 {

@@ -76,7 +76,7 @@ namespace Cads.Rebar.ProductionOutput
                 var releaseIds = new HashSet<long>(barSets.Select(b => b.ReleaseId));
                 foreach (MaterialRelease release in OutputData.DataProvider.GetReleases().Where(r => releaseIds.Contains(r.ReleaseId)))
                 {
-                    lines.Add(Join("RELEASE", release.ReleaseNumber, release.SubRelease, release.Name, release.ColorCode));
+                    lines.Add(Join("RELEASE", release.ReleaseNumber, release.SubRelease, release.Name, release.ColorCode.ToString(CultureInfo.InvariantCulture)));
                 }
 
                 var marks = new HashSet<string>(barSets.Where(b => b.BarMark != null).Select(b => b.BarMark.Mark));

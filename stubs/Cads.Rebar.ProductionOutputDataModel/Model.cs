@@ -35,11 +35,11 @@ namespace Cads.Rebar.ProductionOutputDataModel
         public string CouplerSize { get; set; }
         public string CouplerType { get; set; }
         public string Description { get; set; }
-        public double Diameter1 { get; set; }
-        public double Diameter2 { get; set; }
+        public string Diameter1 { get; set; }
+        public string Diameter2 { get; set; }
         public string LabelData { get; set; }
         public string SymbolType { get; set; }
-        public double NominalDiameter { get; set; }
+        public string NominalDiameter { get; set; }
         public string Grade { get; set; }
         public string EndPrepCode { get; set; }
         public string ProductCode { get; set; }
@@ -54,7 +54,7 @@ namespace Cads.Rebar.ProductionOutputDataModel
         public Coupler Coupler { get; set; } = new Coupler();
         public string EndTreatment { get; set; }
         public double LengthAdjustment { get; set; }
-        public string SymbolType { get; set; }
+        public int SymbolType { get; set; }
         public string ToSize { get; set; }
         public string LabelData { get; set; }
         public string CouplerPartId { get; set; }
@@ -155,7 +155,7 @@ namespace Cads.Rebar.ProductionOutputDataModel
         public long SheetNo { get; set; }
         public long StageNo { get; set; }
         public long TaperedId { get; set; }
-        public long TypeOfRange { get; set; }
+        public string TypeOfRange { get; set; }
         public string UniqueId { get; set; }
     }
 
@@ -169,7 +169,7 @@ namespace Cads.Rebar.ProductionOutputDataModel
         public string UON { get; set; }
         public string SAC { get; set; }
         public string BidItem { get; set; }
-        public string ColorCode { get; set; }
+        public int ColorCode { get; set; }
         public bool IsOrdered { get; set; }
         public string OrderedDate { get; set; }
         public string Description1 { get; set; }
@@ -196,7 +196,7 @@ namespace Cads.Rebar.ProductionOutputDataModel
         public string MaterialFor { get; set; }
         public string ModelName { get; set; }
         public long RevisionLevel { get; set; }
-        public long SortOrder { get; set; }
+        public string SortOrder { get; set; }
         public double TotalWeight { get; set; }
     }
 
@@ -207,7 +207,7 @@ namespace Cads.Rebar.ProductionOutputDataModel
         public string GroupName { get; set; }
         public string JobNumber { get; set; }
         public long MemberId { get; set; }
-        public string MemberLevel { get; set; }
+        public double MemberLevel { get; set; }
         public string MemberTitle { get; set; }
         public string ModelName { get; set; }
         public double Multiplier { get; set; }
@@ -254,7 +254,7 @@ namespace Cads.Rebar.ProductionOutputDataModel
         public string PreparedBy { get; set; }
         public string PreparedDate { get; set; }
         public long RevisionLevel { get; set; }
-        public long SheetNo { get; set; }
+        public string SheetNo { get; set; }
     }
 
     public class Header
@@ -269,14 +269,14 @@ namespace Cads.Rebar.ProductionOutputDataModel
         public string DrawingSheetNo { get; set; }
         public string DrawnBy { get; set; }
         public string DrawnDate { get; set; }
-        public string IssueStatus { get; set; }
+        public int IssueStatus { get; set; }
         public string IssuedDate { get; set; }
         public string JobName { get; set; }
         public string JobNumber { get; set; }
         public string Location { get; set; }
         public string MaterialFor { get; set; }
         public string RevisionMark { get; set; }
-        public long SheetNo { get; set; }
+        public string SheetNo { get; set; }
         public string SiteReference1 { get; set; }
         public string SiteReference2 { get; set; }
         public string UserField1 { get; set; }
@@ -305,7 +305,7 @@ namespace Cads.Rebar.ProductionOutputDataModel
     {
         public string FootNote1 { get; set; }
         public string FootNote2 { get; set; }
-        public long SheetNo { get; set; }
+        public string SheetNo { get; set; }
     }
 
     public class ScheduleLine
