@@ -36,7 +36,9 @@ namespace MaterialManager.DataManager
     {
         UNITMODE_METRIC = 0,
         UNITMODE_IMPERIAL = 1,
-        UNITMODE_SOFTMETRIC = 2
+        UNITMODE_SOFTMETRIC = 2,
+        Metric = UNITMODE_METRIC,
+        Imperial = UNITMODE_IMPERIAL
     }
 
     /// <summary>How bar sizes are shown (the BarSizeMapping column used).</summary>
@@ -96,7 +98,9 @@ namespace MaterialManager.DataManager
     public enum ELabelColorOption
     {
         Release_Assignment = 0,
-        Order_Materials = 1
+        Order_Materials = 1,
+        COLOUR_BY_RELEASING = Release_Assignment,
+        COLOUR_BY_ORDERING = Order_Materials
     }
 
     /// <summary>Single value or summary value (its own display unit).</summary>
@@ -135,7 +139,12 @@ namespace MaterialManager.DataManager
         AttachDiagram_FirstInstance_99 = 1,
         AttachDiagram_FirstInstance_All = 2,
         AttachDiagram_EveryInstance_99 = 3,
-        AttachDiagram_EveryInstance_All = 4
+        AttachDiagram_EveryInstance_All = 4,
+        eManualPlacementOnly = AttachDiagram_Manual,
+        eApplyToFirstInstance_99Shape = AttachDiagram_FirstInstance_99,
+        eApplyToFirstInstance_AllShape = AttachDiagram_FirstInstance_All,
+        eApplyToEveryInstance_99Shape = AttachDiagram_EveryInstance_99,
+        eApplyToEveryInstance_AllShape = AttachDiagram_EveryInstance_All
     }
 
     /// <summary>Kind of a schedule page line.</summary>
