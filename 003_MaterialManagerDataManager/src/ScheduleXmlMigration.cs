@@ -2462,8 +2462,7 @@ namespace MaterialManager.DataManager
                     // The new default file is copied to %Temp%\ScheduleConfigTemp.xml so that the
                     // merge edits the copy and never the shipped default. SaveXmlFile writes this
                     // same temp path.
-                    tempFile = Environment.GetEnvironmentVariable("Temp");
-                    tempFile += "\\ScheduleConfigTemp.xml";
+                    tempFile = Path.Combine(Environment.GetEnvironmentVariable("Temp") ?? Path.GetTempPath(), "ScheduleConfigTemp.xml");
                     File.Copy(newXmlFile, tempFile, true);
                 }
                 catch (Exception ex)
