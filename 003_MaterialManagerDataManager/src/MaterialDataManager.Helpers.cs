@@ -167,20 +167,21 @@ namespace MaterialManager.DataManager
         }
 
         /// <summary>
-        /// The segregation settings of a sheet: the first sort column and its direction, the
-        /// segregate action (AutoPB: Blankline/Pagebreak/None), whether issued lines are locked,
-        /// and the first-line-only flag (Y/N).
+        /// The segregation and lock settings of a sheet: the first sort column and its direction,
+        /// the segregate action (AutoPB: Blankline/Pagebreak/None), the diagram option
+        /// (AttachDiagram, e.g. "EveryInstance 99") and the lock option of issued lines
+        /// (IssueRevision/LockIssue, e.g. "Lock issued lines").
         /// </summary>
         public void GetSegregateColumnAndLockOption(int drawingSheetId, ref string segregationColumn, ref string sortOrder,
-            ref string segregateWith, ref string lockIssuedLines, ref string displayFirstLine)
+            ref string segregateWith, ref string attachDiagram, ref string lockOption)
         {
             string format = GetScheduleFormatOfSheet(drawingSheetId);
             string sortValue = GetFormatOptionValue(format, "Sortcol1");
             segregationColumn = SortColumnName(sortValue) ?? string.Empty;
             sortOrder = SortDirection(sortValue);
             segregateWith = GetFormatOptionValue(format, "AutoPB") ?? "None";
-            lockIssuedLines = IsLockedIssuedLinesEnabled() ? "true" : "false";
-            displayFirstLine = GetFormatOptionValue(format, "DispFirstLine") ?? "N";
+            attachDiagram = GetFormatOptionValue(format, "AttachDiagram") ?? "Manual";
+            lockOption = MmConfigManager.GetAttribConfigValue(MmConfigManager.GetXmlTokenPath("IssueRevision/LockIssue"), "UserVal");
         }
 
         /// <summary>The column lines are segregated on, or empty when the sheet doesn't segregate.</summary>
@@ -300,8 +301,8 @@ namespace MaterialManager.DataManager
         /// <summary>Puts the segregation (blank lines or page breaks) back after lines were combined.</summary>
         public void SetSegregationForAutocombine(int drawingSheetId)
         {
-            string column = null, sortOrder = null, action = null, lockIssued = null, firstLine = null;
-            GetSegregateColumnAndLockOption(drawingSheetId, ref column, ref sortOrder, ref action, ref lockIssued, ref firstLine);
+            string column = null, sortOrder = null, action = null, attachDiagram = null, lockOption = null;
+            GetSegregateColumnAndLockOption(drawingSheetId, ref column, ref sortOrder, ref action, ref attachDiagram, ref lockOption);
             if (string.IsNullOrEmpty(column))
             {
                 return;

@@ -28,6 +28,7 @@ namespace MaterialManager.DataManager
         public MaterialDataManager()
         {
             MmDataSet = new MaterialDataSet();
+            MmDataSet.ApplyColumnLengths();
             _mmDataSet = MmDataSet;
             _mmDataSetExtension = new MaterialDataSetExtension();
             _mmConfig = new Config { ParentDM = this };

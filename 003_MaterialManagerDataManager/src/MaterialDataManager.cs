@@ -813,7 +813,7 @@ namespace MaterialManager.DataManager
             var cadsRcDirectory = Path.GetDirectoryName(CadsRcPath);
             // LastIndexOf is used so that a path holding "\cads\" more than once keeps only its
             // final segment.
-            var cadsIndex = cadsRcDirectory.ToLower().LastIndexOf(@"\cads\"); //"\cads\dev\cads\xcad"; --> last "\cads\"
+            var cadsIndex = cadsRcDirectory.ToLower().LastIndexOf(Path.DirectorySeparatorChar + "cads" + Path.DirectorySeparatorChar); //"\cads\dev\cads\xcad"; --> last "\cads\"
             // A zero or missing index gives an empty path, so the log and ErrorLog folders are
             // then made relative to the current directory.
             if (cadsIndex <= 0)

@@ -25,7 +25,9 @@ namespace Tests.DataManager
             Manager.Country = ECountry.Country_UK;
             Manager.ProductName = "MaterialManager";
             Manager.ClientWorkingDirectory = Folder;
-            Manager.CadsRcPath = Folder;
+            string cadsRc = Path.Combine(Folder, "cads", "rc");
+            Directory.CreateDirectory(cadsRc);
+            Manager.CadsRcPath = cadsRc + Path.DirectorySeparatorChar;
             Manager.DrawingFileName = Path.Combine(Folder, "sample.dwg");
             Manager.LoadXMLConfig(ConfigFile);
             Manager.ExtractDataFromXml(DataFile);

@@ -1,0 +1,69 @@
+using MaterialManager.DataManager;
+using Xunit;
+
+namespace Tests.DataManager
+{
+    public class BarDataTests
+    {
+        internal static MmBarmark NewBarmark(string mark, double length)
+        {
+            return new MmBarmark
+            {
+                JobNumber = "2000", Barmark = mark, Prefix = "B", ShapeCode = "00", ShapeCodeDisplay = "00", Type = "US", Size = "#5",
+                Diameter = 15.875, Length = length, GrossLength = length, NetLength = length, DimA = length, ShapeCategory = "Straight",
+                UnitWeight = 1.552, BarmarkSort = "00010", LengthFormula = "A", Coating = "Black"
+            };
+        }
+
+        internal static MmBarset NewBarset(string mark, int quantity)
+        {
+            return new MmBarset
+            {
+                Barmark = mark, JobNumber = "2000", DrawingSheetId = 2, MemberId = 2, Multiplier = 1, HiddenMultiplier = 1, Quantity = quantity,
+                ReleaseId = 1, ModelName = "Model", Description = "Top bars", TypeOfRange = "0", UniqueId = "U-" + mark, SheetNo = 1,
+                BidItemId = 1, BidStructureId = 1, BarsetNumber = "3", BarLabelNotes = "", ExtraLabelNotes1 = "", ExtraLabelNotes2 = "",
+                ExtraLabelNotes3 = "", ExtraLabelNotes4 = "", DisplaySpacing = "", BarSupportSymbol = "", IssueType = "", LockedReason = ""
+            };
+        }
+
+        [Fact]
+        public void BarmarkBarsetAndCouplerRoundTrip()
+        {
+            using (var host = new DataManagerHost())
+            {
+                MaterialDataManager dm = host.Manager;
+                string mark = null;
+                dm.AddBarmark(NewBarmark("B10", 3000), ref mark);
+                var readMark = new MmBarmark();
+                dm.GetBarmark("B10", ref readMark);
+                Assert.Equal(3000, readMark.Length);
+
+                string id = null;
+                MmBarset barset = NewBarset("B10", 5);
+                dm.AddBarset(barset, ref id, null, null);
+                bool exists = false;
+                dm.IsBarsetExisting(id, ref exists);
+                Assert.True(exists);
+
+                barset.Quantity = 7;
+                dm.UpdateBarset(ref id, barset, true, null, null);
+                var read = new MmBarset();
+                dm.GetBarset(id, ref read);
+                Assert.Equal(7, read.Quantity);
+                bool equal = false;
+                dm.CompareBarset(barset, null, null, ref equal);
+                Assert.True(equal);
+
+                dm.AddCoupler1("B10", new MmBarmarkCoupler { JobNumber = "2000", BarmarkId = "B10", CouplerPartId = 1, EndTreatment = "1", ToSize = "#5",
+                    Coupler = new MmCoupler { JobNumber = "2000", PartNoId = 1, PartNo = "CP-16", Grade = "B500B", Manufacturer = "Acme" } });
+                var coupler = new MmBarmarkCoupler();
+                dm.GetCoupler1("B10", ref coupler);
+                Assert.Equal("1", coupler.EndTreatment);
+
+                dm.DeleteBarset(id, true);
+                dm.IsBarsetExisting(id, ref exists);
+                Assert.False(exists);
+            }
+        }
+    }
+}

@@ -1,0 +1,49 @@
+using System.IO;
+using System.Xml;
+using MaterialManager.DataManager;
+using Xunit;
+
+namespace Tests.DataManager
+{
+    public class ConfigTests
+    {
+        [Fact]
+        public void ConfigIsValidatedAndMigratedAgainstTheTemplate()
+        {
+            using (var host = new DataManagerHost())
+            {
+                MaterialDataManager dm = host.Manager;
+                string config = host.ConfigFile;
+                Assert.True(dm.ValidateXMLConfig(ref config));
+                Assert.Equal(20, dm.ConfigLinesPerPage);
+
+                string bad = Path.Combine(host.Folder, "bad_config.xml");
+                File.WriteAllText(bad, "<Configuration><General /></Configuration>");
+                Assert.False(dm.ValidateXMLConfig(ref bad));
+
+                // The drawing's own configuration is older than the template in the working folder:
+                // loading migrates it, keeping its user values and taking the template's new tokens.
+                var template = new XmlDocument();
+                template.Load(host.ConfigFile);
+                ((XmlElement)template.SelectSingleNode("Configuration/General/FileVersion")).SetAttribute("Build", "2");
+                var newToken = template.CreateElement("NewToken");
+                newToken.SetAttribute("UserVal", "x");
+                template.SelectSingleNode("Configuration/SOD").AppendChild(newToken);
+                template.Save(Path.Combine(host.Folder, "RALNELIX_MM_Config.xml"));
+
+                var drawingConfig = new XmlDocument();
+                drawingConfig.Load(host.ConfigFile);
+                ((XmlElement)drawingConfig.SelectSingleNode("Configuration/SOD/FixedHeight")).SetAttribute("UserVal", "30");
+                string drawingConfigFile = Path.Combine(host.Folder, "drawing_config.xml");
+                drawingConfig.Save(drawingConfigFile);
+
+                dm.LoadXMLConfig(drawingConfigFile, false);
+                Assert.Equal(30, dm.ConfigLinesPerPage);
+                var migrated = new XmlDocument();
+                migrated.Load(drawingConfigFile);
+                Assert.NotNull(migrated.SelectSingleNode("Configuration/SOD/NewToken"));
+                Assert.Equal("2", ((XmlElement)migrated.SelectSingleNode("Configuration/General/FileVersion")).GetAttribute("Build"));
+            }
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using MaterialManager.DataManager;
+using Xunit;
+
+namespace Tests.DataManager
+{
+    public class IssueTests
+    {
+        [Fact]
+        public void DrawingAndScheduleSheetIssueAndUnissue()
+        {
+            using (var host = new DataManagerHost())
+            {
+                MaterialDataManager dm = host.Manager;
+                dm.IssueDrawingSheetR(2, new MmDrawingSheetRevision { JobNumber = "2000", DrawingSheetId = 2, DrawingSheetNo = "S-101", IssueType = "Construction", Description = "First issue", IssuedBy = "tester", IssuedDate = "2024-02-01", RevisionEvent = "Issue" });
+                MmDrawingSheetRevision revision = new MmDrawingSheetRevision();
+                dm.GetDrawingSheetCurrentRevision(2, ref revision);
+                Assert.Equal("First issue", revision.Description);
+                Assert.Equal((byte)eIssueStatus.StagedIssued, dm.MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(2, "2000").IssueStatus);
+
+                var scheduleRevision = new MmScheduleSheetRevision { JobNumber = "2000", DrawingSheetId = 2, SheetNo = "1", IssueType = "Construction", Description = "First issue", IssuedBy = "tester", IssuedDate = "2024-02-01", RevisionEvent = "Issue" };
+                dm.IssueScheduleSheet(2, scheduleRevision);
+                Assert.True(dm.IsScheduleSheetIssued(2));
+
+                dm.UnissueScheduleSheet(2);
+                dm.UnissueDrawingSheet(2);
+                Assert.Equal((byte)eIssueStatus.Unissued, dm.MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(2, "2000").IssueStatus);
+            }
+        }
+    }
+}

@@ -1,0 +1,46 @@
+using MaterialManager.DataManager;
+using Xunit;
+
+namespace Tests.DataManager
+{
+    public class MemberReleaseTests
+    {
+        [Fact]
+        public void MembersAndReleasesAreNumberedAndTakeBarsets()
+        {
+            using (var host = new DataManagerHost())
+            {
+                MaterialDataManager dm = host.Manager;
+                int memberId = 0;
+                dm.AddMember(new MmMember { MemberTitle = "C1", Description = "Column", JobNumber = "2000", ModelName = "Model", UniqueId = "c1", Multiplier = 1 }, ref memberId);
+                Assert.True(memberId > 2);
+                MmMember member = new MmMember();
+                dm.GetMember(ref member, memberId);
+                Assert.Equal("C1", member.MemberTitle);
+
+                int releaseId = 0;
+                dm.AddRelease(new MmMaterialRelease { ReleaseNumber = "2", Name = "Second pour", JobNumber = "2000", OrderedDate = "" }, ref releaseId);
+                Assert.Equal(3, releaseId);
+                MmMaterialRelease release = new MmMaterialRelease();
+                dm.GetRelease(releaseId, ref release);
+                Assert.Equal("Second pour", release.Name);
+
+                string mark = null;
+                dm.AddBarmark(BarDataTests.NewBarmark("C10", 2500), ref mark);
+                string barsetId = null;
+                MmBarset added = BarDataTests.NewBarset("C10", 4);
+                added.ReleaseId = releaseId;
+                dm.AddBarset(added, ref barsetId, null, null);
+                added.MemberId = memberId;
+                dm.UpdateBarset(ref barsetId, added, true, null, null);
+                var barset = new MmBarset();
+                dm.GetBarset(barsetId, ref barset);
+                Assert.Equal(memberId, barset.MemberId);
+                Assert.True(dm.DoesReleaseContainsBarsets(release.ReleaseNumber));
+
+                dm.DeleteMember(memberId);
+                Assert.Null(dm.MmDataSet.Member.FindByJobNumberMemberIdModelNameUniqueId("2000", memberId, "Model", "c1"));
+            }
+        }
+    }
+}
