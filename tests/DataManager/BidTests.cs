@@ -28,6 +28,12 @@ namespace Tests.DataManager
                 Assert.True(dm.ImportBidItemFromFile(false, ref fileName, ref read));
                 Assert.True(read);
                 Assert.True(dm.IsBidItemExist("2000", "BI-03"));
+
+                string structures = Path.Combine(host.Folder, "bidstructures.txt");
+                File.WriteAllLines(structures, new[] { "BS-01\tSuperstructure\t1000", "BS-02\tFoundations\t200" });
+                dm.MmConfigManager.SetAttribConfigValue(dm.MmConfigManager.GetXmlTokenPath("Estimate/BidStructure/ImportBidStructure/FileLocation"), "UserVal", structures);
+                Assert.True(dm.ImportBidStructureFromFile(false, ref fileName, ref read));
+                Assert.True(dm.IsBidStructureExist("2000", "BS-02"));
             }
         }
     }

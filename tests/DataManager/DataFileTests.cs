@@ -26,5 +26,31 @@ namespace Tests.DataManager
                 Assert.Equal("Changed", other.MmDataSet.Barset.FindByBarsetIdJobNumber("1F2", "2000").Description);
             }
         }
+
+        [Fact]
+        public void OlderDataFileIsUpgradedToTheCurrentSchema()
+        {
+            using (var host = new DataManagerHost())
+            {
+                string old = File.ReadAllText(host.DataFile).Replace("<VersionNo>23.0</VersionNo>", "<VersionNo>11.0</VersionNo>");
+                string oldFile = Path.Combine(host.Folder, "old.dwg");
+                File.WriteAllText(Path.ChangeExtension(oldFile, ".xml"), old);
+
+                MaterialDataManager dm = host.Manager;
+                dm.ExtractDataFromXml(oldFile);
+                double initial = 0, modified = 0;
+                dm.GetDatasetSchemaVersion(ref initial, ref modified);
+                Assert.Equal(11.0, initial);
+                Assert.Equal(23.0, modified);
+                Assert.Equal(2, dm.MmDataSet.Barset.Count);
+            }
+        }
+
+        [Fact]
+        public void MissingDataFileIsReported()
+        {
+            var dm = new MaterialDataManager();
+            Assert.Throws<MmException>(() => dm.ExtractDataFromXml(Path.Combine(Path.GetTempPath(), "p003test", "none.xml")));
+        }
     }
 }

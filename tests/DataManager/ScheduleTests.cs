@@ -29,6 +29,27 @@ namespace Tests.DataManager
         }
 
         [Fact]
+        public void AutoCombinePutsBarsOfOneMarkOnOneLine()
+        {
+            using (var host = new DataManagerHost())
+            {
+                MaterialDataManager dm = host.Manager;
+                string id = null;
+                MmBarset barset = BarDataTests.NewBarset("A01", 3);
+                barset.ReleaseId = 2;
+                barset.BidItemId = 2;
+                barset.BidStructureId = 2;
+                dm.AddBarset(barset, ref id, null, null);
+                dm.RefreshScheduleView();
+                Assert.Equal(3, dm.MmDataSet.ScheduleLine.Count(r => r.DrawingSheetId == 2));
+
+                dm.AutoCombine(EAutocombine.Filter_DrawingSheet, "S-101");
+                var linesOfA01 = dm.MmDataSet.ScheduleLineBarset.Where(r => r.DrawingSheetId == 2 && r.Barmark == "A01").Select(r => r.LineNo).Distinct().ToList();
+                Assert.Single(linesOfA01);
+            }
+        }
+
+        [Fact]
         public void ScheduleDataHeaderLinesPagesAndTotals()
         {
             using (var host = new DataManagerHost())
@@ -37,6 +58,9 @@ namespace Tests.DataManager
                 var header = new MmHeader();
                 dm.GetHeaderData(ref header, 1, 2);
                 Assert.Equal("S-101", header.DrawingSheetNo);
+                var footer = new MmFooter();
+                dm.GetFooterData(ref footer, 1, 2);
+                Assert.Equal("Foot note 1", footer.FootNote1);
 
                 int lines = 0;
                 dm.GetNoOfLines(ref lines, "DrawingSheetNo", "S-101", 0, 0);
