@@ -1241,7 +1241,7 @@ namespace MaterialManager.DataManager
             public double C { get { return GetValue<double>(tableBarmarkTable.CColumn); } set { this[tableBarmarkTable.CColumn] = value; } }
             public string CriticalDimension { get { return GetValue<string>(tableBarmarkTable.CriticalDimensionColumn); } set { this[tableBarmarkTable.CriticalDimensionColumn] = value; } }
             public double D { get { return GetValue<double>(tableBarmarkTable.DColumn); } set { this[tableBarmarkTable.DColumn] = value; } }
-            public byte[] Diagram { get { return GetValue<byte[]>(tableBarmarkTable.DiagramColumn); } set { this[tableBarmarkTable.DiagramColumn] = value; } }
+            public byte[] Diagram { get { return GetValueOrNull<byte[]>(tableBarmarkTable.DiagramColumn); } set { this[tableBarmarkTable.DiagramColumn] = value; } }
             public double Diameter { get { return GetValue<double>(tableBarmarkTable.DiameterColumn); } set { this[tableBarmarkTable.DiameterColumn] = value; } }
             public string DimBottomXtraTurns { get { return GetValue<string>(tableBarmarkTable.DimBottomXtraTurnsColumn); } set { this[tableBarmarkTable.DimBottomXtraTurnsColumn] = value; } }
             public string DimNoOfTurns { get { return GetValue<string>(tableBarmarkTable.DimNoOfTurnsColumn); } set { this[tableBarmarkTable.DimNoOfTurnsColumn] = value; } }
@@ -7103,7 +7103,7 @@ namespace MaterialManager.DataManager
             public double R { get { return GetValue<double>(tableSchedulePageView.RColumn); } set { this[tableSchedulePageView.RColumn] = value; } }
             public string AlternateSize { get { return GetValue<string>(tableSchedulePageView.AlternateSizeColumn); } set { this[tableSchedulePageView.AlternateSizeColumn] = value; } }
             public string BarLabelNotes { get { return GetValue<string>(tableSchedulePageView.BarLabelNotesColumn); } set { this[tableSchedulePageView.BarLabelNotesColumn] = value; } }
-            public byte[] BarMarkDiagram { get { return GetValue<byte[]>(tableSchedulePageView.BarMarkDiagramColumn); } set { this[tableSchedulePageView.BarMarkDiagramColumn] = value; } }
+            public byte[] BarMarkDiagram { get { return GetValueOrNull<byte[]>(tableSchedulePageView.BarMarkDiagramColumn); } set { this[tableSchedulePageView.BarMarkDiagramColumn] = value; } }
             public string BarSize { get { return GetValue<string>(tableSchedulePageView.BarSizeColumn); } set { this[tableSchedulePageView.BarSizeColumn] = value; } }
             public string Barmark { get { return GetValue<string>(tableSchedulePageView.BarmarkColumn); } set { this[tableSchedulePageView.BarmarkColumn] = value; } }
             public string BarmarkSort { get { return GetValue<string>(tableSchedulePageView.BarmarkSortColumn); } set { this[tableSchedulePageView.BarmarkSortColumn] = value; } }
@@ -8320,7 +8320,7 @@ namespace MaterialManager.DataManager
                 tableShapeCode = (ShapeCodeDataTable)Table;
             }
 
-            public byte[] TransformMatrix { get { return GetValue<byte[]>(tableShapeCode.TransformMatrixColumn); } set { this[tableShapeCode.TransformMatrixColumn] = value; } }
+            public byte[] TransformMatrix { get { return GetValueOrNull<byte[]>(tableShapeCode.TransformMatrixColumn); } set { this[tableShapeCode.TransformMatrixColumn] = value; } }
             public string FreeLegDimension { get { return GetValue<string>(tableShapeCode.FreeLegDimensionColumn); } set { this[tableShapeCode.FreeLegDimensionColumn] = value; } }
             public string JobNumber { get { return GetValue<string>(tableShapeCode.JobNumberColumn); } set { this[tableShapeCode.JobNumberColumn] = value; } }
             public string ShapeCategory { get { return GetValue<string>(tableShapeCode.ShapeCategoryColumn); } set { this[tableShapeCode.ShapeCategoryColumn] = value; } }
@@ -8765,6 +8765,16 @@ namespace MaterialManager.DataManager
                     "The value for column '{0}' in table '{1}' is DBNull.", column.ColumnName, Table.TableName), null);
             }
             return (T)value;
+        }
+
+        /// <summary>
+        /// Reads a column whose missing value stands for "none" (the binary diagram and matrix
+        /// columns): null when the column holds no value.
+        /// </summary>
+        protected T GetValueOrNull<T>(DataColumn column) where T : class
+        {
+            object value = this[column];
+            return value == DBNull.Value ? null : (T)value;
         }
     }
 }

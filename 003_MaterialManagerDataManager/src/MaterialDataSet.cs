@@ -184,7 +184,8 @@ namespace MaterialManager.DataManager
         }
 
         /// <summary>
-        /// A row holding the line's own values and its drawing sheet; bar set values stay empty.
+        /// A row holding the line's own values and its drawing sheet; bar set values (IsStriked and
+        /// TaperedId among them) stay empty.
         /// </summary>
         private SchedulePageViewRow NewPageViewRow(ScheduleLineRow line)
         {
@@ -198,7 +199,6 @@ namespace MaterialManager.DataManager
             {
                 viewRow.LineType = line.LineType;
             }
-            viewRow.IsStriked = 0;
 
             DrawingSheetRow sheet = line.IsNull(ScheduleLine.DrawingSheetIdColumn) || line.IsNull(ScheduleLine.JobNumberColumn)
                 ? null : DrawingSheet.FindByDrawingSheetIdJobNumber(line.DrawingSheetId, line.JobNumber);
@@ -220,6 +220,8 @@ namespace MaterialManager.DataManager
         /// Fills the bar set values of a page view row. barsetRow is the schedule line bar set or
         /// tapered bar set on the line; owner is the row that holds the member, multiplier and
         /// revision level (the schedule line bar set itself, or for a tapered bar its bar set).
+        /// TaperedId is 0 on a bar that is not part of a tapered range; IsStriked is 1 for a struck
+        /// bar set and 0 otherwise.
         /// </summary>
         private void FillFromBarset(SchedulePageViewRow viewRow, DataRow barsetRow, DataRow owner)
         {
@@ -232,10 +234,11 @@ namespace MaterialManager.DataManager
             Copy(viewRow, "Qty", barsetRow, "Quantity");
             Copy(viewRow, "MemberId", owner, "MemberId");
             Copy(viewRow, "RevisionLevel", owner, "RevisionLevel");
-            if (!barsetRow.IsNull("IsStriked") && (bool)barsetRow["IsStriked"])
+            if (viewRow.IsTaperedIdNull())
             {
-                viewRow.IsStriked = 1;
+                viewRow.TaperedId = 0;
             }
+            viewRow.IsStriked = (short)(!barsetRow.IsNull("IsStriked") && (bool)barsetRow["IsStriked"] ? 1 : 0);
 
             string jobNumber = barsetRow["JobNumber"] as string;
 
