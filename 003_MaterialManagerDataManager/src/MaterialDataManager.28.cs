@@ -1,19 +1,3 @@
-using Ralnelix.Rebar.ProductionOutput.ExtdBarmark;
-using DataManager.Entity;
-using DataManager.Helpers;
-using MaterialManager.BarsetManager;
-using MaterialManager.BuildingManager;
-using MaterialManager.Configuration;
-using MaterialManager.CosManager;
-using MaterialManager.CreateJobManager;
-using MaterialManager.GenerateJobManager;
-using MaterialManager.IcpManager;
-using MaterialManager.Icr.Icp.DataExportManager;
-using MaterialManager.Icr.Icp.DataImportManager;
-using MaterialManager.Icr.Icp.DataTransferManager;
-using MaterialManager.JobManager;
-using MaterialManager.SbcManager;
-using MaterialManager.ScheduleSheetManager;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -835,7 +819,7 @@ namespace MaterialManager.DataManager
                 drawingSheetRow.RevisionLevel = 0;
                 drawingSheetRow.IssueType = string.Empty;
                 drawingSheetRow.LockedReason = string.Empty;
-                drawingSheetRow.IssueStatus = (short)EstimateIssueStatus.NOT_ISSUED;
+                drawingSheetRow.IssueStatus = (byte)EstimateIssueStatus.NOT_ISSUED;
             }
             if (!IsUpdateInAction)
             {
