@@ -73,6 +73,15 @@ namespace Tests.DataManager
                 dm.GetSODColumnValue("Barmark", ref value, 1, "S-101");
                 Assert.Equal("A01", value);
 
+                dm.ClearSODFilter();
+                dm.AddSODFilter("DrawingSheetNo", "S-101");
+                dm.CreateSODFilter();
+                int sodLines = 0;
+                dm.GetNoOfLines(ref sodLines);
+                Assert.Equal(2, sodLines);
+                dm.GetSODColumnValue("Barmark", ref value, 2);
+                Assert.Equal("A02", value);
+
                 double total = 0;
                 dm.GetTotalWeightOfDrawingSheet("S-101", ref total);
                 Assert.True(total > 0);
