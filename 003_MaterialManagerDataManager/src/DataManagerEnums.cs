@@ -11,8 +11,77 @@ namespace MaterialManager.DataManager
         Country_IND = 2,
         Country_UK_BS4466 = 3,
         Australia = 4,
+        Canada = 5,
+        NewZealand = 6,
+        Singapore = 7,
+        HONGKONG = 8,
+        SOUTH_AFRICA = 9,
+        SOUTH_KOREA = 10,
+        Germany = 11,
+        Denmark = 12,
+        CN = 13,
+        BG = 14,
+        B_EU = 15,
+        CENA = 16,
+        EI = 17,
+        eTAI = 18,
+        NorthAmerica = 19,
+        Other = 20,
+        ECadsreinforceCountry = 21,
+        ERebarCADCountry = 22,
+        COUNTRY_BRUNEI = 23,
+        COUNTRY_MALAYSIA = 24,
+        COUNTRY_PHILIPPINES = 25,
+        ECountry_UAE = 26,
+
         USA = Country_US,
-        UK = Country_UK
+        US = Country_US,
+        United_States = Country_US,
+        UnitedStates = Country_US,
+        America = Country_US,
+        American_US = Country_US,
+        C_US = Country_US,
+        eUSA = Country_US,
+        EC_USA = Country_US,
+        ccUsa = Country_US,
+        UK = Country_UK,
+        UnitedKingdom = Country_UK,
+        British = Country_UK,
+        BritishStandard = Country_UK,
+        D_UK = Country_UK,
+        eUK = Country_UK,
+        ECountry_UK = Country_UK,
+        UK8666 = Country_UK,
+        India = Country_IND,
+        Indian = Country_IND,
+        IS = Country_IND,
+        UKBS4466 = Country_UK_BS4466,
+        AU = Australia,
+        AUS = Australia,
+        AUSTRALIA = Australia,
+        AUSTRALIAN = Australia,
+        eAUS = Australia,
+        EC_AUSTRALIA = Australia,
+        ECountry_Australasia = Australia,
+        ccAustralia = Australia,
+        NSW = Australia,
+        Ireland = EI,
+        CANADA = Canada,
+        A_Canada = Canada,
+        eCAN = Canada,
+        Canadian_Metric = Canada,
+        CAN_WSD = Canada,
+        NZ = NewZealand,
+        New_Zealand = NewZealand,
+        EC_NEW_ZEALAND = NewZealand,
+        ccNewZealand = NewZealand,
+        SINGAPORE = Singapore,
+        COUNTRY_SINGAPORE = Singapore,
+        EC_SINGAPORE = Singapore,
+        Hong_Kong = HONGKONG,
+        SouthAfrica = SOUTH_AFRICA,
+        ECountry_RSA = SOUTH_AFRICA,
+        ccOtherCountry = Other
     }
 
     /// <summary>Units of length and weight used by the units managers.</summary>
@@ -27,7 +96,16 @@ namespace MaterialManager.DataManager
         UNITTYPE_KG = 5,
         UNITTYPE_LB = 6,
         UNITTYPE_TON = 7,
-        UNITTYPE_TONNE = 8
+        UNITTYPE_TONNE = 8,
+        MM = UNITTYPE_MM,
+        CM = UNITYTPE_CM,
+        M = UNITTYPE_M,
+        DECFT = UNITTYPE_DEC_FT,
+        FTINCHES = UNITTYPE_FT_INCH,
+        KGS = UNITTYPE_KG,
+        LBS = UNITTYPE_LB,
+        TONS = UNITTYPE_TON,
+        TONNES = UNITTYPE_TONNE
     }
 
     /// <summary>Unit mode of the configuration.</summary>
@@ -37,6 +115,8 @@ namespace MaterialManager.DataManager
         UNITMODE_METRIC = 0,
         UNITMODE_IMPERIAL = 1,
         UNITMODE_SOFTMETRIC = 2,
+        METRIC = UNITMODE_METRIC,
+        IMPERIAL = UNITMODE_IMPERIAL,
         Metric = UNITMODE_METRIC,
         Imperial = UNITMODE_IMPERIAL
     }
@@ -55,7 +135,13 @@ namespace MaterialManager.DataManager
         BARSIZE_UNITTYPE_USATYPEM_ALTERNATE = 7,
         BARSIZE_UNITTYPE_USATYPEM_SOFTMETRIC = 8,
         BARSIZE_UNITTYPE_CANADA = 9,
-        BARSIZE_UNITTYPE_CANADA3 = 10
+        BARSIZE_UNITTYPE_CANADA3 = 10,
+        MIXED_METRIC = BARSIZE_UNITTYPE_METRIC,
+        MIXED_IMPERIAL = BARSIZE_UNITTYPE_USATYPE_USIMPERIAL,
+        METRIC = BARSIZE_UNITTYPE_USASMMT_SOFTMETRIC,
+        IMPERIAL = BARSIZE_UNITTYPE_USASMMT_ALTERNATE,
+        HARD_METRIC = BARSIZE_UNITTYPE_USATYPEM_SOFTMETRIC,
+        HARD_IMPERIAL = BARSIZE_UNITTYPE_USATYPEM_ALTERNATE
     }
 
     /// <summary>Bar size configuration of the bar list.</summary>
@@ -68,7 +154,16 @@ namespace MaterialManager.DataManager
         BARSIZECONFIG_RCLAB = 3,
         BARSIZECONFIG_USATYPEM = 4,
         BARSIZECONFIG_CANADA = 5,
-        BARSIZECONFIG_CANADA3 = 6
+        BARSIZECONFIG_CANADA3 = 6,
+        Metric = BARSIZECONFIG_METRIC,
+        Imperial = BARSIZECONFIG_USATYPE,
+        SoftMetric = BARSIZECONFIG_USASMMT,
+        MetricAndSoftMetric = BARSIZECONFIG_RCLAB,
+        ImperialAndSoftMetric = BARSIZECONFIG_USATYPEM,
+        MIX_ALL_UNITS = BARSIZECONFIG_METRIC,
+        MIX_METRIC_ONLY = BARSIZECONFIG_USATYPE,
+        MIX_IMPERIAL_ONLY = BARSIZECONFIG_USASMMT,
+        MIX_HARD_METRIC = BARSIZECONFIG_USATYPEM
     }
 
     /// <summary>Which lines auto-combine looks at.</summary>
@@ -78,7 +173,17 @@ namespace MaterialManager.DataManager
         Filter_All = 0,
         Filter_DrawingSheet = 1,
         Filter_Member = 2,
-        Filter_Release = 3
+        Filter_Release = 3,
+
+        /// <summary>Names the callers use when they combine the lines of one drawing sheet.</summary>
+        ALL = Filter_DrawingSheet,
+        AUTOCOMBINE_ALL = Filter_DrawingSheet,
+        SK_AUTOCOMBINE_APPROXIMATE = Filter_DrawingSheet,
+        MarksInJob = Filter_DrawingSheet,
+        STANDARD = Filter_DrawingSheet,
+        BarSchedule = Filter_DrawingSheet,
+        BBSuggestsNew = Filter_DrawingSheet,
+        eActiveAutocombine = Filter_DrawingSheet
     }
 
     /// <summary>Grouping of the bar list when bars are combined.</summary>
@@ -128,7 +233,9 @@ namespace MaterialManager.DataManager
         NoEstimate = 0,
         MatchEstimated = 1,
         BelowEstimated = 2,
-        ExceedsEstimated = 3
+        ExceedsEstimated = 3,
+        None = NoEstimate,
+        Estimated = MatchEstimated
     }
 
     /// <summary>How diagrams are attached to schedule lines.</summary>
@@ -144,7 +251,12 @@ namespace MaterialManager.DataManager
         eApplyToFirstInstance_99Shape = AttachDiagram_FirstInstance_99,
         eApplyToFirstInstance_AllShape = AttachDiagram_FirstInstance_All,
         eApplyToEveryInstance_99Shape = AttachDiagram_EveryInstance_99,
-        eApplyToEveryInstance_AllShape = AttachDiagram_EveryInstance_All
+        eApplyToEveryInstance_AllShape = AttachDiagram_EveryInstance_All,
+        Never = AttachDiagram_Manual,
+        FirstInstanceOfAllShapeCodes = AttachDiagram_FirstInstance_All,
+        First99InstanceOfShapeCodes = AttachDiagram_FirstInstance_99,
+        AllFirstInstanceOfAllShapeCodes = AttachDiagram_EveryInstance_All,
+        First99InstanceOfAllShapeCodes = AttachDiagram_EveryInstance_99
     }
 
     /// <summary>Kind of a schedule page line.</summary>

@@ -17,7 +17,11 @@ namespace MaterialManager.DataManager
         ProductionOutput = 1,
 
         /// <summary>Electronic output system type.</summary>
-        ElectronicOutput = 2
+        ElectronicOutput = 2,
+
+        /// <summary>Production systems the main window names; they are production outputs.</summary>
+        Canada_Wide_System = ProductionOutput,
+        Harris_System = ProductionOutput
     }
 
     /// <summary>
@@ -222,5 +226,21 @@ namespace MaterialManager.DataManager
         /// Value 8: stands for every feature at once in IsFeatureLicensed.
         /// </summary>
         FeatureNameAll,
+
+        /// <summary>Names the dialogs use for SouleXmlOutput (value 4).</summary>
+        SouleXML = SouleXmlOutput,
+        A = SouleXmlOutput,
+        MmFeatureSaSEnabled = SouleXmlOutput,
+
+        /// <summary>Names the dialogs use for AsaRdxOutput (value 3).</summary>
+        aSaRDX = AsaRdxOutput,
+        KC = AsaRdxOutput,
+        MmFeaturesASARDXEnabled = AsaRdxOutput,
+
+        /// <summary>Name the dialogs use for ExcelExport (value 2).</summary>
+        ExcelOutput = ExcelExport,
+
+        /// <summary>Name the main window uses for ExtendedDimension (value 1).</summary>
+        Extended_Bar_Dimensions = ExtendedDimension,
     }
 }

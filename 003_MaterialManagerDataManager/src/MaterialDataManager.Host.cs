@@ -150,7 +150,7 @@ namespace MaterialManager.DataManager
             return GetFormatSort(format, "Sortcol1", ref sortColumn, ref sortOrder);
         }
 
-        public static bool GetFormatSecondSort(string format, ref string sortColumn, ref string sortOrder)
+        public bool GetFormatSecondSort(string format, ref string sortColumn, ref string sortOrder)
         {
             return GetFormatSort(format, "Sortcol2", ref sortColumn, ref sortOrder);
         }
@@ -161,7 +161,7 @@ namespace MaterialManager.DataManager
             return GetFormatSort(format, "Sortcol2", ref sortColumn, ref sortOrder);
         }
 
-        public static bool GetFormatThirdSort(string format, ref string sortColumn, ref string sortOrder)
+        public bool GetFormatThirdSort(string format, ref string sortColumn, ref string sortOrder)
         {
             return GetFormatSort(format, "Sortcol3", ref sortColumn, ref sortOrder);
         }
@@ -363,6 +363,31 @@ namespace MaterialManager.DataManager
         }
 
         #endregion
+
+        /// <summary>True when any bar set is released to the release with this id.</summary>
+        public bool DoesReleaseContainsBarsets(int releaseId)
+        {
+            string filter = string.Format(CultureInfo.InvariantCulture, "ReleaseId = '{0}'", releaseId);
+            return releaseId != 0 && MmDataSet.ReleasedBarset.Select(filter).Length > 0;
+        }
+
+        /// <summary>Takes the release statuses from the configured file, without warnings.</summary>
+        public bool SynchronizeReleaseStatusFromFile()
+        {
+            return SynchronizeReleaseStatusFromFile(false);
+        }
+
+        /// <summary>The offcut file for the given unit mode, in the working folder.</summary>
+        public string GetOffcutFileName(EUnitMode dimensionDisplayUnitMode)
+        {
+            string name = MmConfigManager.GetOffcutFileNameConfig(dimensionDisplayUnitMode);
+            if (string.IsNullOrEmpty(name))
+            {
+                return string.Empty;
+            }
+
+            return Path.IsPathRooted(name) ? name : Path.Combine(ClientWorkingDirectory ?? string.Empty, name);
+        }
 
         #region bid structures
 

@@ -379,6 +379,12 @@ namespace MaterialManager.DataManager
         /// </summary>
         public bool ImportBidStructureFromFile(bool displayWarning, ref string fileName, ref bool fileReadSuccess)
         {
+            return ImportBidStructureFromFile(displayWarning, ref fileName, true, ref fileReadSuccess);
+        }
+
+        /// <summary>As above; displayFailureMessage tells whether a missing file is reported.</summary>
+        public bool ImportBidStructureFromFile(bool displayWarning, ref string fileName, bool displayFailureMessage, ref bool fileReadSuccess)
+        {
             try
             {
                 fileReadSuccess = false;
@@ -405,7 +411,7 @@ namespace MaterialManager.DataManager
                     table = FillDataTableFromFile(fileName, separator, columns, order);
                     fileReadSuccess = true;
                 }
-                else if (displayWarning)
+                else if (displayFailureMessage)
                 {
                     MessageBox.Show(string.Format(CultureInfo.InvariantCulture, "{0} could not be located or read\nto populate the bid structures list from file", fileName), ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }

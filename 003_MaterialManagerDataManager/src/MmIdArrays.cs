@@ -234,4 +234,36 @@ namespace MaterialManager.DataManager
         }
     }
 
+    /// <summary>Array of strings handed to COM clients through IMmArray.</summary>
+    [Guid("DCF9C29C-13AC-436A-AEB0-2A67A464D512")]
+    [ComVisible(true)]
+    [ClassInterface(ClassInterfaceType.None)]
+    [ProgId("DataManager.MmStrArray.25.0")]
+    public class MmStrArray : IMmArray
+    {
+        private string[] _ids = new string[0];
+
+        public int ItemCount => _ids.Length;
+
+        public void GetItemAt(int index, out object item)
+        {
+            item = _ids[index];
+        }
+
+        public void SetItemAt(int index, object item)
+        {
+            _ids[index] = (string)item;
+        }
+
+        public void SetArray(object[] items)
+        {
+            _ids = Array.ConvertAll(items, i => (string)i);
+        }
+
+        /// <summary>Keeps a copy of the given ids.</summary>
+        public void CopyFrom(string[] inputArray)
+        {
+            _ids = (string[])inputArray.Clone();
+        }
+}
 }

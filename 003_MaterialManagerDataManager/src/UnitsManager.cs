@@ -1376,6 +1376,12 @@ namespace MaterialManager.DataManager
         /// </summary>
         /// <param name="bTotalWeight"></param>
         /// <returns></returns>
+        /// <summary>The display unit of a single weight.</summary>
+        public string GetWeightDisplayUnits() => GetWeightDisplayUnits(false);
+
+        /// <summary>The display unit of a single dimension.</summary>
+        public string GetDimensionDisplayUnits() => GetDimensionDisplayUnits(false);
+
         public string GetWeightDisplayUnits(bool bTotalWeight)
         {
             string useWeightUnit = "";
