@@ -22,7 +22,10 @@ namespace Tests.DataManager
 
                 dm.FlagScheduleLineAsPageBreak(2, 1);
                 dm.SortSchedulePageView(2, "Barmark DESC", 3, dm.ConfigLinesPerPage);
+                int refreshed = 0;
+                dm.ScheduleRefreshed += (sender, e) => refreshed++;
                 dm.RefreshScheduleView();
+                Assert.Equal(1, refreshed);
                 var ordered = dm.MmDataSet.SchedulePageView.Where(r => r.DrawingSheetId == 2 && !r.IsBarmarkNull()).OrderBy(r => r.OrderedLineNo).Select(r => r.Barmark).ToList();
                 Assert.Equal(new[] { "A02", "A01" }, ordered);
             }
