@@ -2063,6 +2063,11 @@ namespace MaterialManager.DataManager
                 Columns.Add(columnRevisionLevel);
                 columnSheetNo = new DataColumn("SheetNo", typeof(int), null, MappingType.Element);
                 Columns.Add(columnSheetNo);
+                Constraints.Add(new UniqueConstraint("BarsetScheduleSheetRevisionKey", new DataColumn[] { columnBarsetId, columnDrawingSheetId, columnJobNumber, columnRevisionLevel }, true));
+                columnBarsetId.AllowDBNull = false;
+                columnDrawingSheetId.AllowDBNull = false;
+                columnJobNumber.AllowDBNull = false;
+                columnRevisionLevel.AllowDBNull = false;
             }
 
             public BarsetScheduleSheetRevisionRow NewBarsetScheduleSheetRevisionRow()
