@@ -1,8 +1,10 @@
 namespace MaterialManager.DataManager
 {
     /// <summary>
-    /// Column lengths that the bid item and bid structure code trims values to (the import and
-    /// the dialogs read Column.MaxLength); the same lengths the dialogs' editors allow.
+    /// Column lengths that the code trims values to (it reads Column.MaxLength): the bid item and
+    /// bid structure codes and descriptions and the release's sheet number, the same lengths the
+    /// dialogs' editors allow, and the bar set's label notes, which the CAD side sends in and
+    /// which take the longest text field of the drawing's data.
     /// </summary>
     public partial class MaterialDataSet
     {
@@ -12,6 +14,12 @@ namespace MaterialManager.DataManager
             BidItem.DescriptionColumn.MaxLength = 50;
             BidStructure.CodeColumn.MaxLength = 20;
             BidStructure.DescriptionColumn.MaxLength = 50;
+            MaterialRelease.SheetNumberColumn.MaxLength = 10;
+            Barset.BarLabelNotesColumn.MaxLength = 255;
+            Barset.ExtraLabelNotes1Column.MaxLength = 255;
+            Barset.ExtraLabelNotes2Column.MaxLength = 255;
+            Barset.ExtraLabelNotes3Column.MaxLength = 255;
+            Barset.ExtraLabelNotes4Column.MaxLength = 255;
         }
     }
 }
