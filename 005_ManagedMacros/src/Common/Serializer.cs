@@ -42,7 +42,7 @@ namespace ManagedMacros.Common
         public static T Load(string path)
         {
             if (!File.Exists(path))
-                return (T)Activator.CreateInstance(typeof(T), true);
+                return (T)Activator.CreateInstance(typeof(T), new object[] { true });
             using StreamReader reader = new(path);
             return (T)new XmlSerializer(typeof(T)).Deserialize(reader);
         }
