@@ -153,6 +153,17 @@ namespace Tests.ManagedMacros
         }
 
         [Fact]
+        public void CellEditUpdatesOnlyTheActiveEnvelope()
+        {
+            // ConfigUI's grid cell edit: UpdateEnvelopes(false, false).
+            Config config = ConfigWithEnvelopes();
+            config.UpdateEnvelopes();
+
+            Assert.Equal(new[] { 0, 11, 0 }, config.Envelopes.Select(e => e.BarCount));
+            Assert.Equal(0, config.Envelopes[0].FirstBar.Centers);
+        }
+
+        [Fact]
         public void UpdateButtonRebuildsWithTheActiveSettingsOnTheFirst()
         {
             // ConfigUI's Update button: UpdateEnvelopes(false, true).
