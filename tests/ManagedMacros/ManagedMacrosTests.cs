@@ -14,7 +14,12 @@ using Style = ManagedMacros.Common.Style;
 
 namespace Tests.ManagedMacros
 {
+    // Runs alone: the config test points the user's settings folder (XDG_CONFIG_HOME) at a temporary one.
+    [CollectionDefinition(nameof(ManagedMacrosTests), DisableParallelization = true)]
+    public class ManagedMacrosCollection { }
+
     // One class: the host's menus, Config.Instance and the OSL bridge are shared state.
+    [Collection(nameof(ManagedMacrosTests))]
     public class ManagedMacrosTests
     {
         private static List<ContextMenuExtension> MenusOf(System.Type type) =>
