@@ -55,7 +55,7 @@ namespace CuttingStockOptimiser.OffcutViewer
                 var csvFileName = Path.Combine(
                     Path.Combine(
                         Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
-                        Properties.Resource.RALNELIX_Folder,
+                        Properties.Resource.CADS_Folder,
                         Properties.Resource.RC2D_Folder),
                     Properties.Resource.OFFCUT_INPUT_FILE);
 

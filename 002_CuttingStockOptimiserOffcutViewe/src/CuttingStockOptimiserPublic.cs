@@ -45,7 +45,8 @@ namespace CuttingStockOptimiser.OffcutViewer
             NoDataFound,
             FileNameIsEmpty,
             FileNotAccessible,
-            InvalidFileFormat
+            InvalidFileFormat,
+            NoOffcutData
         }
 
         public enum EResult
@@ -191,7 +192,7 @@ namespace CuttingStockOptimiser.OffcutViewer
                 var csvFileName = Path.Combine(
                     Path.Combine(
                         Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
-                        Properties.Resource.RALNELIX_Folder,
+                        Properties.Resource.CADS_Folder,
                         Properties.Resource.RC2D_Folder),
                     Properties.Resource.CSV_FILE_NAME);
 
@@ -295,7 +296,7 @@ namespace CuttingStockOptimiser.OffcutViewer
                 var fullPath = Path.Combine(
                     Path.Combine(
                         Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
-                        Properties.Resource.RALNELIX_Folder,
+                        Properties.Resource.CADS_Folder,
                         Properties.Resource.RC2D_Folder),
                     fileName);
 

@@ -160,6 +160,7 @@ namespace CuttingStockOptimiser.OffcutViewer.UserControl
                     case EFileIoResult.FileNotAccessible:
                         return Rs.Error_File_Name_Offcut_NotAccessible;
                     case EFileIoResult.NoDataFound:
+                    case EFileIoResult.NoOffcutData:
                         return Rs.Error_Offcut_DataNotFound;
                     case EFileIoResult.InvalidDataFormat:
                         return Rs.Error_File_Offcut_InvalidDataFormat;
