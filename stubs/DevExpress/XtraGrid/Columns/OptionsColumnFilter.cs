@@ -1,0 +1,9 @@
+// Stand-in for DevExpress: per-column filter options.
+namespace DevExpress.XtraGrid.Columns
+{
+    public class OptionsColumnFilter
+    {
+        public bool AllowFilter { get; set; } = true;
+        public bool AllowAutoFilter { get; set; } = true;
+    }
+}

@@ -1,0 +1,26 @@
+// Stand-in for DevExpress: identifiers of the grid's built-in strings.
+namespace DevExpress.XtraGrid.Localization
+{
+    public enum GridStringId
+    {
+        MenuColumnSortAscending,
+        MenuColumnSortDescending,
+        MenuColumnClearSorting,
+        MenuColumnGroup,
+        MenuColumnGroupBoxColumn,
+        MenuGroupBy,
+        MenuColumnRemoveColumn,
+        MenuColumnColumnCustomization,
+        MenuColumnBestFit,
+        MenuColumnFilterEditor,
+        MenuColumnFindFilterShow,
+        MenuColumnAutoFilterRowShow,
+        MenuGroupPanelShow,
+        MenuGroupPanelHide,
+        MenuGroupPanelFullExpand,
+        MenuGroupPanelFullCollapse,
+        MenuGroupPanelClearGrouping,
+        MenuFooterSum,
+        MenuFooterCount
+    }
+}

@@ -1,0 +1,717 @@
+// Stand-in for DevExpress: the grid view. It shows its rows (group rows included) and visible columns on the grid control's
+// DataGridView, and raises CustomDrawCell, RowCellStyle, RowStyle, CustomColumnDisplayText, editor, focus and menu events.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    public class GridView : ColumnView
+    {
+        private DataGridView _grid;
+        private bool _populating;
+        private bool _refreshPending;
+        private bool _rowEdited;
+        private int _rowHeight = -1;
+
+        public GridView() { }
+
+        public GridView(GridControl ownerGrid) : this() { GridControl = ownerGrid; }
+
+        public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
+        public GridOptionsFilter OptionsFilter { get; } = new GridOptionsFilter();
+        public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
+        public GridOptionsNavigation OptionsNavigation { get; } = new GridOptionsNavigation();
+        public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
+        public GridOptionsView OptionsView { get; } = new GridOptionsView();
+        public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
+        public GridOptionsFind OptionsFind { get; } = new GridOptionsFind();
+        public GridOptionsHint OptionsHint { get; } = new GridOptionsHint();
+        public GridViewAppearances Appearance { get; } = new GridViewAppearances();
+
+        public event RowCellCustomDrawEventHandler CustomDrawCell;
+        public event RowCellStyleEventHandler RowCellStyle;
+        public event RowStyleEventHandler RowStyle;
+        public event PopupMenuShowingEventHandler PopupMenuShowing;
+        public event CustomRowCellEditEventHandler CustomRowCellEdit;
+
+        public DrawFocusRectStyle FocusRectStyle { get; set; } = DrawFocusRectStyle.CellFocus;
+
+        public Rectangle CustomizationFormBounds { get; set; }
+
+        public string GroupPanelText { get; set; } = string.Empty;
+
+        public string ViewCaption { get; set; } = string.Empty;
+
+        public string GroupFormat { get; set; } = "{0}: [#image]{1} {2}";
+
+        public int RowHeight
+        {
+            get { return _rowHeight; }
+            set { _rowHeight = value; ScheduleDisplayRefresh(); }
+        }
+
+        public int ColumnPanelRowHeight { get; set; } = -1;
+
+        public int TopRowIndex
+        {
+            get { return _grid != null && _grid.Rows.Count > 0 ? Math.Max(0, _grid.FirstDisplayedScrollingRowIndex) : 0; }
+            set
+            {
+                if (_grid == null || value < 0 || value >= _grid.Rows.Count) return;
+                try { _grid.FirstDisplayedScrollingRowIndex = value; } catch (InvalidOperationException) { }
+            }
+        }
+
+        internal override bool IsMultiSelect => OptionsSelection.MultiSelect;
+
+        internal override bool IsHiddenByGrouping(GridColumn column) => column.GroupIndex >= 0 && !OptionsView.ShowGroupedColumns;
+
+        private bool IsEditable => OptionsBehavior.Editable && !OptionsBehavior.ReadOnly;
+
+        /// <summary>The columns in the order they are displayed.</summary>
+        internal virtual IList<GridColumn> GetDisplayColumns() => VisibleColumns.ToList();
+
+        // ------------------------------------------------------------------ attach to the grid control
+
+        internal override void Attach()
+        {
+            _grid = GridControl?.InnerGrid;
+            if (_grid == null) return;
+            _grid.CellFormatting += OnCellFormatting;
+            _grid.CellPainting += OnCellPainting;
+            _grid.CurrentCellChanged += OnCurrentCellChanged;
+            _grid.SelectionChanged += OnGridSelectionChanged;
+            _grid.CellBeginEdit += OnCellBeginEdit;
+            _grid.EditingControlShowing += OnEditingControlShowing;
+            _grid.CellValidating += OnCellValidating;
+            _grid.CellValueChanged += OnCellValueChanged;
+            _grid.CurrentCellDirtyStateChanged += OnCurrentCellDirtyStateChanged;
+            _grid.CellEndEdit += OnCellEndEdit;
+            _grid.RowValidating += OnRowValidating;
+            _grid.CellMouseClick += OnCellMouseClick;
+            _grid.ColumnWidthChanged += OnColumnWidthChanged;
+            _grid.CellToolTipTextNeeded += OnCellToolTipTextNeeded;
+            _grid.UserAddedRow += OnUserAddedRow;
+            _grid.Click += OnGridClick;
+            _grid.DoubleClick += OnGridDoubleClick;
+            _grid.KeyDown += OnGridKeyDown;
+            _grid.KeyUp += OnGridKeyUp;
+            _grid.KeyPress += OnGridKeyPress;
+            _grid.MouseDown += OnGridMouseDown;
+            _grid.MouseUp += OnGridMouseUp;
+            RefreshDisplay();
+        }
+
+        internal override void Detach()
+        {
+            if (_grid == null) return;
+            _grid.CellFormatting -= OnCellFormatting;
+            _grid.CellPainting -= OnCellPainting;
+            _grid.CurrentCellChanged -= OnCurrentCellChanged;
+            _grid.SelectionChanged -= OnGridSelectionChanged;
+            _grid.CellBeginEdit -= OnCellBeginEdit;
+            _grid.EditingControlShowing -= OnEditingControlShowing;
+            _grid.CellValidating -= OnCellValidating;
+            _grid.CellValueChanged -= OnCellValueChanged;
+            _grid.CurrentCellDirtyStateChanged -= OnCurrentCellDirtyStateChanged;
+            _grid.CellEndEdit -= OnCellEndEdit;
+            _grid.RowValidating -= OnRowValidating;
+            _grid.CellMouseClick -= OnCellMouseClick;
+            _grid.ColumnWidthChanged -= OnColumnWidthChanged;
+            _grid.CellToolTipTextNeeded -= OnCellToolTipTextNeeded;
+            _grid.UserAddedRow -= OnUserAddedRow;
+            _grid.Click -= OnGridClick;
+            _grid.DoubleClick -= OnGridDoubleClick;
+            _grid.KeyDown -= OnGridKeyDown;
+            _grid.KeyUp -= OnGridKeyUp;
+            _grid.KeyPress -= OnGridKeyPress;
+            _grid.MouseDown -= OnGridMouseDown;
+            _grid.MouseUp -= OnGridMouseUp;
+            _grid = null;
+        }
+
+        protected override void OnGridControlChanged()
+        {
+            if (GridControl != null && GridControl.MainView == this && _grid == null) Attach();
+            base.OnGridControlChanged();
+        }
+
+        // ------------------------------------------------------------------ filling the display
+
+        internal override void ScheduleDisplayRefresh()
+        {
+            if (_grid == null || IsInitializing) return;
+            if (_grid.IsHandleCreated && !_grid.IsDisposed)
+            {
+                if (_refreshPending) return;
+                _refreshPending = true;
+                _grid.BeginInvoke((MethodInvoker)RefreshDisplay);
+            }
+            else RefreshDisplay();
+        }
+
+        public override void Invalidate() => _grid?.Invalidate();
+
+        /// <summary>Rebuilds the displayed columns and rows from the model.</summary>
+        internal void RefreshDisplay()
+        {
+            _refreshPending = false;
+            if (_grid == null || IsInitializing || _populating) return;
+            _populating = true;
+            try
+            {
+                EnsureModel();
+                if (_grid.IsCurrentCellInEditMode) _grid.CancelEdit();
+                _grid.Rows.Clear();
+                _grid.Columns.Clear();
+                var cols = GetDisplayColumns();
+                foreach (var col in cols) _grid.Columns.Add(CreateDisplayColumn(col));
+                _grid.RowHeadersVisible = OptionsView.ShowIndicator;
+                _grid.ColumnHeadersVisible = OptionsView.ShowColumnHeaders;
+                _grid.MultiSelect = OptionsSelection.MultiSelect;
+                _grid.ReadOnly = !IsEditable;
+                _grid.AllowUserToResizeRows = OptionsCustomization.AllowRowSizing;
+                _grid.AllowUserToAddRows = IsEditable && OptionsView.NewItemRowPosition != NewItemRowPosition.None && cols.Count > 0;
+                _grid.AllowUserToDeleteRows = false;
+                _grid.AutoSizeColumnsMode = OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
+                if (ColumnPanelRowHeight > 0) _grid.ColumnHeadersHeight = ColumnPanelRowHeight;
+                var headerApp = new AppearanceObject();
+                headerApp.Combine(Appearance.HeaderPanel);
+                if (headerApp.HasFont) _grid.ColumnHeadersDefaultCellStyle.Font = headerApp.Font;
+                if (!headerApp.BackColor.IsEmpty) _grid.ColumnHeadersDefaultCellStyle.BackColor = headerApp.BackColor;
+                if (cols.Count == 0) return;
+                var rows = DisplayRows;
+                if (rows.Count > 0) _grid.Rows.Add(rows.Count);
+                for (int i = 0; i < rows.Count; i++)
+                {
+                    var r = _grid.Rows[i];
+                    r.Tag = rows[i];
+                    if (_rowHeight > 0) r.Height = _rowHeight;
+                    if (rows[i].Handle < 0) { r.ReadOnly = true; continue; }
+                    for (int c = 0; c < cols.Count; c++)
+                    {
+                        object v = GetRowCellValue(rows[i].Handle, cols[c]);
+                        r.Cells[c].Value = v is DBNull ? null : v;
+                    }
+                }
+                ShowFocusAndSelection();
+            }
+            finally
+            {
+                _populating = false;
+            }
+        }
+
+        private DataGridViewColumn CreateDisplayColumn(GridColumn col)
+        {
+            DataGridViewColumn dc;
+            if (col.ColumnEdit is RepositoryItemCheckEdit) dc = new DataGridViewCheckBoxColumn { ThreeState = false };
+            else dc = new DataGridViewTextBoxColumn();
+            dc.Name = string.IsNullOrEmpty(col.Name) ? "col" + col.FieldName : col.Name;
+            dc.HeaderText = col.GetCaption();
+            dc.Tag = col;
+            dc.SortMode = DataGridViewColumnSortMode.Programmatic;
+            dc.MinimumWidth = Math.Max(2, col.MinWidth);
+            dc.Width = Math.Max(dc.MinimumWidth, col.Width);
+            dc.FillWeight = Math.Max(1, col.Width);
+            dc.Resizable = col.OptionsColumn.AllowSize && !col.OptionsColumn.FixedWidth ? DataGridViewTriState.True : DataGridViewTriState.False;
+            dc.ReadOnly = !IsEditable || col.ReadOnly || !col.OptionsColumn.AllowFocus;
+            dc.ToolTipText = col.ToolTip;
+            if (col.SortOrder != Data.ColumnSortOrder.None)
+                dc.HeaderCell.SortGlyphDirection = col.SortOrder == Data.ColumnSortOrder.Ascending ? SortOrder.Ascending : SortOrder.Descending;
+            var h = col.AppearanceHeader;
+            if (h.Options.UseFont && h.HasFont) dc.HeaderCell.Style.Font = h.Font;
+            if (h.Options.UseForeColor && !h.ForeColor.IsEmpty) dc.HeaderCell.Style.ForeColor = h.ForeColor;
+            if (h.Options.UseBackColor && !h.BackColor.IsEmpty) dc.HeaderCell.Style.BackColor = h.BackColor;
+            if (h.TextOptions.HAlignment != HorzAlignment.Default) dc.HeaderCell.Style.Alignment = ToAlignment(h.TextOptions.HAlignment, h.TextOptions.VAlignment);
+            if (h.TextOptions.WordWrap == WordWrap.Wrap) dc.HeaderCell.Style.WrapMode = DataGridViewTriState.True;
+            return dc;
+        }
+
+        private static DataGridViewContentAlignment ToAlignment(HorzAlignment h, VertAlignment v)
+        {
+            int col = h == HorzAlignment.Center ? 1 : h == HorzAlignment.Far ? 2 : 0;
+            int row = v == VertAlignment.Top ? 0 : v == VertAlignment.Bottom ? 2 : 1;
+            var all = new[,]
+            {
+                { DataGridViewContentAlignment.TopLeft, DataGridViewContentAlignment.TopCenter, DataGridViewContentAlignment.TopRight },
+                { DataGridViewContentAlignment.MiddleLeft, DataGridViewContentAlignment.MiddleCenter, DataGridViewContentAlignment.MiddleRight },
+                { DataGridViewContentAlignment.BottomLeft, DataGridViewContentAlignment.BottomCenter, DataGridViewContentAlignment.BottomRight }
+            };
+            return all[row, col];
+        }
+
+        private int DisplayIndexOf(int rowHandle)
+        {
+            if (_grid == null) return -1;
+            for (int i = 0; i < _grid.Rows.Count; i++)
+                if (_grid.Rows[i].Tag is DisplayRow d && d.Handle == rowHandle) return i;
+            return -1;
+        }
+
+        private int HandleAt(int displayIndex)
+        {
+            if (_grid == null || displayIndex < 0 || displayIndex >= _grid.Rows.Count) return GridControl.InvalidRowHandle;
+            return _grid.Rows[displayIndex].Tag is DisplayRow d ? d.Handle : GridControl.NewItemRowHandle;
+        }
+
+        private GridColumn ColumnAt(int columnIndex)
+            => _grid != null && columnIndex >= 0 && columnIndex < _grid.Columns.Count ? _grid.Columns[columnIndex].Tag as GridColumn : null;
+
+        private void ShowFocusAndSelection()
+        {
+            if (_grid == null || _grid.Columns.Count == 0) return;
+            bool was = _populating;
+            _populating = true;
+            try
+            {
+                int idx = DisplayIndexOf(FocusedRowHandle);
+                if (idx >= 0)
+                {
+                    int colIdx = 0;
+                    var fc = FocusedColumn;
+                    for (int c = 0; c < _grid.Columns.Count; c++) if (_grid.Columns[c].Tag == fc) colIdx = c;
+                    if (_grid.Columns[colIdx].Visible && (_grid.CurrentCell == null || _grid.CurrentCell.RowIndex != idx || _grid.CurrentCell.ColumnIndex != colIdx))
+                    {
+                        try { _grid.CurrentCell = _grid.Rows[idx].Cells[colIdx]; } catch (InvalidOperationException) { }
+                    }
+                }
+                else if (_grid.CurrentCell != null && !IsValidRowHandle(HandleAt(_grid.CurrentCell.RowIndex)))
+                {
+                    try { _grid.CurrentCell = null; } catch (InvalidOperationException) { }
+                }
+                _grid.ClearSelection();
+                foreach (int h in GetSelectedRows())
+                {
+                    int i = DisplayIndexOf(h);
+                    if (i >= 0) _grid.Rows[i].Selected = true;
+                }
+            }
+            finally
+            {
+                _populating = was;
+            }
+        }
+
+        internal override void OnFocusedRowMoved(int rowHandle)
+        {
+            if (!_populating) ShowFocusAndSelection();
+        }
+
+        internal override void OnSelectionShown()
+        {
+            if (!_populating) ShowFocusAndSelection();
+        }
+
+        public override void InvalidateRow(int rowHandle)
+        {
+            int i = DisplayIndexOf(rowHandle);
+            if (i >= 0 && _grid != null)
+            {
+                var cols = _grid.Columns;
+                for (int c = 0; c < cols.Count; c++)
+                {
+                    object v = GetRowCellValue(rowHandle, cols[c].Tag as GridColumn);
+                    bool was = _populating;
+                    _populating = true;
+                    try { _grid.Rows[i].Cells[c].Value = v is DBNull ? null : v; }
+                    finally { _populating = was; }
+                }
+                _grid.InvalidateRow(i);
+            }
+        }
+
+        internal override void BestFitColumn(GridColumn column)
+        {
+            if (_grid == null) return;
+            foreach (DataGridViewColumn dc in _grid.Columns)
+                if (dc.Tag == column)
+                {
+                    dc.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
+                    int w = dc.Width;
+                    dc.AutoSizeMode = DataGridViewAutoSizeColumnMode.NotSet;
+                    column.Width = w;
+                }
+        }
+
+        // ------------------------------------------------------------------ appearance
+
+        /// <summary>The appearance of a cell: row, column, format conditions, then RowStyle and RowCellStyle handlers.</summary>
+        internal AppearanceObject GetCellAppearance(int rowHandle, GridColumn column, object value, bool selected)
+        {
+            var app = new AppearanceObject();
+            app.Combine(Appearance.Row);
+            if (OptionsView.EnableAppearanceEvenRow && rowHandle % 2 == 0) app.Combine(Appearance.EvenRow);
+            if (OptionsView.EnableAppearanceOddRow && rowHandle % 2 == 1) app.Combine(Appearance.OddRow);
+            app.Combine(column.AppearanceCell);
+            if (!column.AppearanceCell.Options.UseTextOptions && column.AppearanceCell.TextOptions.HAlignment == HorzAlignment.Default && IsNumeric(value))
+                app.TextOptions.HAlignment = HorzAlignment.Far;
+            foreach (var fc in FormatConditions)
+            {
+                if (!fc.ApplyToRow && fc.Column != column) continue;
+                object v = fc.Column != null ? GetRowCellValue(rowHandle, fc.Column) : value;
+                if (fc.IsFit(v)) app.Combine(fc.Appearance);
+            }
+            var state = selected ? GridRowCellState.Selected : GridRowCellState.Default;
+            if (rowHandle == FocusedRowHandle) state |= GridRowCellState.Focused;
+            if (RowStyle != null)
+            {
+                var rowApp = new AppearanceObject();
+                RowStyle(this, new RowStyleEventArgs(rowHandle, state, rowApp));
+                app.Combine(rowApp);
+            }
+            RowCellStyle?.Invoke(this, new RowCellStyleEventArgs(rowHandle, column, state, app, value));
+            return app;
+        }
+
+        private static bool IsNumeric(object o) => o is int || o is long || o is short || o is double || o is float || o is decimal;
+
+        private void OnCellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
+            var col = ColumnAt(e.ColumnIndex);
+            if (col == null || !(_grid.Rows[e.RowIndex].Tag is DisplayRow d)) return;
+            if (d.Handle < 0)
+            {
+                e.Value = string.Empty;
+                e.FormattingApplied = true;
+                return;
+            }
+            bool selected = _grid.Rows[e.RowIndex].Selected;
+            object value = GetRowCellValue(d.Handle, col);
+            if (!(_grid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn))
+            {
+                e.Value = GetDisplayText(d.Handle, col, value);
+                e.FormattingApplied = true;
+            }
+            var app = GetCellAppearance(d.Handle, col, value, selected);
+            if (app.Options.UseBackColor && !app.BackColor.IsEmpty) e.CellStyle.BackColor = app.BackColor;
+            if (app.Options.UseForeColor && !app.ForeColor.IsEmpty) e.CellStyle.ForeColor = app.ForeColor;
+            if (app.HasFont) e.CellStyle.Font = app.Font;
+            if (app.TextOptions.HAlignment != HorzAlignment.Default) e.CellStyle.Alignment = ToAlignment(app.TextOptions.HAlignment, app.TextOptions.VAlignment);
+            if (app.TextOptions.WordWrap == WordWrap.Wrap) e.CellStyle.WrapMode = DataGridViewTriState.True;
+            if (!OptionsSelection.EnableAppearanceFocusedRow && !OptionsSelection.MultiSelect)
+            {
+                e.CellStyle.SelectionBackColor = e.CellStyle.BackColor.IsEmpty ? _grid.DefaultCellStyle.BackColor : e.CellStyle.BackColor;
+                e.CellStyle.SelectionForeColor = e.CellStyle.ForeColor.IsEmpty ? _grid.DefaultCellStyle.ForeColor : e.CellStyle.ForeColor;
+            }
+            string err = GetCellError(d.Handle, col);
+            _grid.Rows[e.RowIndex].Cells[e.ColumnIndex].ErrorText = err ?? string.Empty;
+        }
+
+        private void OnCellPainting(object sender, DataGridViewCellPaintingEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
+            if (!(_grid.Rows[e.RowIndex].Tag is DisplayRow d)) return;
+            if (d.Handle < 0)
+            {
+                PaintGroupCell(e, d);
+                return;
+            }
+            if (CustomDrawCell == null) return;
+            var col = ColumnAt(e.ColumnIndex);
+            if (col == null) return;
+            bool selected = (e.State & DataGridViewElementStates.Selected) != 0;
+            object value = GetRowCellValue(d.Handle, col);
+            string text = e.FormattedValue as string ?? GetDisplayText(d.Handle, col, value);
+            var app = new AppearanceObject();
+            app.Combine(GetCellAppearance(d.Handle, col, value, selected));
+            Color back = selected ? e.CellStyle.SelectionBackColor : e.CellStyle.BackColor;
+            Color fore = selected ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor;
+            app.BackColor = back;
+            app.ForeColor = fore;
+            if (!app.HasFont) app.Font = e.CellStyle.Font ?? _grid.Font;
+            using (var cache = new GraphicsCache(e.Graphics))
+            {
+                var args = new RowCellCustomDrawEventArgs(cache, e.CellBounds, app, d.Handle, col, value, text);
+                CustomDrawCell(this, args);
+                if (args.Handled)
+                {
+                    e.Paint(e.ClipBounds, DataGridViewPaintParts.Border);
+                    e.Handled = true;
+                    return;
+                }
+                if (args.DisplayText == text && app.BackColor == back && app.ForeColor == fore) return;
+                e.Graphics.FillRectangle(cache.GetSolidBrush(app.BackColor), e.CellBounds);
+                e.Paint(e.ClipBounds, DataGridViewPaintParts.Border);
+                var bounds = Rectangle.Inflate(e.CellBounds, -2, 0);
+                using (var sf = app.TextOptions.GetStringFormat())
+                {
+                    if (app.TextOptions.HAlignment == HorzAlignment.Default)
+                        sf.Alignment = IsRight(e.CellStyle.Alignment) ? StringAlignment.Far : IsCenter(e.CellStyle.Alignment) ? StringAlignment.Center : StringAlignment.Near;
+                    e.Graphics.DrawString(args.DisplayText ?? string.Empty, app.Font, cache.GetSolidBrush(app.ForeColor), bounds, sf);
+                }
+                e.Handled = true;
+            }
+        }
+
+        private static bool IsRight(DataGridViewContentAlignment a)
+            => a == DataGridViewContentAlignment.MiddleRight || a == DataGridViewContentAlignment.TopRight || a == DataGridViewContentAlignment.BottomRight;
+
+        private static bool IsCenter(DataGridViewContentAlignment a)
+            => a == DataGridViewContentAlignment.MiddleCenter || a == DataGridViewContentAlignment.TopCenter || a == DataGridViewContentAlignment.BottomCenter;
+
+        /// <summary>Text of a group row: "Caption: value (n items)".</summary>
+        public string GetGroupRowDisplayText(int rowHandle)
+        {
+            var g = GetGroup(rowHandle);
+            if (g == null) return string.Empty;
+            string value = GetDisplayText(rowHandle, g.GroupColumn, g.GroupValue);
+            return g.GroupColumn.GetCaption() + ": " + value;
+        }
+
+        private void PaintGroupCell(DataGridViewCellPaintingEventArgs e, DisplayRow d)
+        {
+            Color back = Appearance.GroupRow.BackColor.IsEmpty ? SystemColors.ControlLight : Appearance.GroupRow.BackColor;
+            using (var b = new SolidBrush(back)) e.Graphics.FillRectangle(b, e.CellBounds);
+            var rowRect = _grid.GetRowDisplayRectangle(e.RowIndex, false);
+            string sign = OptionsView.ShowGroupExpandCollapseButtons ? (GetRowExpanded(d.Handle) ? "[-] " : "[+] ") : string.Empty;
+            string text = sign + GetGroupRowDisplayText(d.Handle);
+            var state = e.Graphics.Save();
+            e.Graphics.SetClip(e.CellBounds);
+            var font = Appearance.GroupRow.HasFont ? Appearance.GroupRow.Font : new Font(_grid.Font, FontStyle.Bold);
+            int left = (_grid.RowHeadersVisible ? _grid.RowHeadersWidth : 0) - _grid.HorizontalScrollingOffset + 4 + d.Level * 16;
+            using (var sf = new StringFormat { LineAlignment = StringAlignment.Center, FormatFlags = StringFormatFlags.NoWrap })
+            using (var fb = new SolidBrush(Appearance.GroupRow.ForeColor.IsEmpty ? SystemColors.ControlText : Appearance.GroupRow.ForeColor))
+                e.Graphics.DrawString(text, font, fb, new RectangleF(left, rowRect.Top, Math.Max(rowRect.Right - left, 1), rowRect.Height), sf);
+            e.Graphics.Restore(state);
+            e.Handled = true;
+        }
+
+        private void OnCellToolTipTextNeeded(object sender, DataGridViewCellToolTipTextNeededEventArgs e)
+        {
+            if (!OptionsHint.ShowCellHints || e.RowIndex < 0 || e.ColumnIndex < 0) return;
+            var col = ColumnAt(e.ColumnIndex);
+            int h = HandleAt(e.RowIndex);
+            if (col != null && IsDataRow(h)) e.ToolTipText = GetCellError(h, col) ?? GetRowCellDisplayText(h, col);
+        }
+
+        // ------------------------------------------------------------------ focus, selection, editing
+
+        private void OnCurrentCellChanged(object sender, EventArgs e)
+        {
+            if (_populating || _grid.CurrentCell == null) return;
+            _populating = true;
+            try
+            {
+                SetFocusedColumnFromDisplay(ColumnAt(_grid.CurrentCell.ColumnIndex));
+            }
+            finally { _populating = false; }
+            int h = HandleAt(_grid.CurrentCell.RowIndex);
+            if (IsValidRowHandle(h)) SetFocusedRowFromDisplay(h);
+        }
+
+        private void OnGridSelectionChanged(object sender, EventArgs e)
+        {
+            if (_populating) return;
+            var handles = new List<int>();
+            foreach (DataGridViewRow r in _grid.SelectedRows) handles.Add(HandleAt(r.Index));
+            if (handles.Count == 0)
+                foreach (DataGridViewCell c in _grid.SelectedCells) if (!handles.Contains(HandleAt(c.RowIndex))) handles.Add(HandleAt(c.RowIndex));
+            bool was = _populating;
+            _populating = true;
+            try { SetSelectionFromDisplay(handles); }
+            finally { _populating = was; }
+        }
+
+        private RepositoryItem GetCellEditor(int rowHandle, GridColumn col)
+        {
+            var item = col.ColumnEdit;
+            if (CustomRowCellEdit != null)
+            {
+                var a = new CustomRowCellEditEventArgs(rowHandle, col, item) { CellValue = GetRowCellValue(rowHandle, col) };
+                CustomRowCellEdit(this, a);
+                item = a.RepositoryItem;
+            }
+            return item;
+        }
+
+        private void OnCellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+        {
+            int h = HandleAt(e.RowIndex);
+            var col = ColumnAt(e.ColumnIndex);
+            if (h < 0 && h != GridControl.NewItemRowHandle || col == null || col.ReadOnly || !col.OptionsColumn.AllowFocus) { e.Cancel = true; return; }
+            var editor = GetCellEditor(h, col);
+            if (editor != null && editor.ReadOnly) { e.Cancel = true; return; }
+            if (!RaiseShowingEditor()) e.Cancel = true;
+        }
+
+        private void OnEditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e) => RaiseShownEditor();
+
+        private void OnCurrentCellDirtyStateChanged(object sender, EventArgs e)
+        {
+            if (_populating || _grid.CurrentCell == null) return;
+            var col = ColumnAt(_grid.CurrentCell.ColumnIndex);
+            int h = HandleAt(_grid.CurrentCell.RowIndex);
+            if (col != null && IsDataRow(h)) RaiseCellValueChanging(h, col, _grid.CurrentCell.EditedFormattedValue);
+            if (_grid.CurrentCell is DataGridViewCheckBoxCell && _grid.IsCurrentCellDirty) _grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
+        }
+
+        private void OnCellValidating(object sender, DataGridViewCellValidatingEventArgs e)
+        {
+            if (_populating || !_grid.IsCurrentCellInEditMode && !_grid.IsCurrentCellDirty) return;
+            var args = new BaseContainerValidateEditorEventArgs(e.FormattedValue);
+            if (!RaiseValidatingEditor(args))
+            {
+                _grid.Rows[e.RowIndex].ErrorText = args.ErrorText;
+                e.Cancel = true;
+                return;
+            }
+            _grid.Rows[e.RowIndex].ErrorText = string.Empty;
+            if (!Equals(args.Value, e.FormattedValue) && _grid.EditingControl != null) _grid.EditingControl.Text = Convert.ToString(args.Value);
+        }
+
+        private void OnCellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            if (_populating || e.RowIndex < 0 || e.ColumnIndex < 0) return;
+            int h = HandleAt(e.RowIndex);
+            var col = ColumnAt(e.ColumnIndex);
+            if (col == null || !IsDataRow(h)) return;
+            _rowEdited = true;
+            object v = _grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+            bool was = _populating;
+            _populating = true;
+            try { SetRowCellValue(h, col, v); }
+            catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is ArgumentException)
+            {
+                _grid.Rows[e.RowIndex].ErrorText = ex.Message;
+            }
+            finally { _populating = was; }
+        }
+
+        private void OnCellEndEdit(object sender, DataGridViewCellEventArgs e) => RaiseHiddenEditor();
+
+        private void OnRowValidating(object sender, DataGridViewCellCancelEventArgs e)
+        {
+            if (_populating || !_rowEdited) return;
+            int h = HandleAt(e.RowIndex);
+            if (!IsDataRow(h)) return;
+            if (!RaiseValidateRow(h)) e.Cancel = true;
+            else _rowEdited = false;
+        }
+
+        private void OnUserAddedRow(object sender, DataGridViewRowEventArgs e)
+        {
+            if (_populating) return;
+            BeginInvokeOrRun(AddNewRow);
+        }
+
+        private void BeginInvokeOrRun(Action a)
+        {
+            if (_grid != null && _grid.IsHandleCreated) _grid.BeginInvoke(a); else a();
+        }
+
+        public override bool PostEditor()
+        {
+            if (_grid != null && _grid.IsCurrentCellInEditMode)
+            {
+                if (!_grid.EndEdit()) return false;
+            }
+            return true;
+        }
+
+        public override void ShowEditor()
+        {
+            if (_grid != null && _grid.CurrentCell != null) _grid.BeginEdit(true);
+        }
+
+        public override void HideEditor()
+        {
+            if (_grid != null && _grid.IsCurrentCellInEditMode) _grid.CancelEdit();
+        }
+
+        // ------------------------------------------------------------------ mouse, keys, menus
+
+        private void OnCellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            if (e.RowIndex >= 0)
+            {
+                int h = HandleAt(e.RowIndex);
+                if (h < 0 && IsGroupRow(h) && e.Button == MouseButtons.Left)
+                {
+                    SetRowExpanded(h, !GetRowExpanded(h));
+                    return;
+                }
+                if (e.Button == MouseButtons.Right && IsDataRow(h))
+                {
+                    FocusedRowHandle = h;
+                    ShowMenu(GridMenuType.Row, null, e.Location, e.ColumnIndex, e.RowIndex);
+                }
+                return;
+            }
+            if (e.ColumnIndex < 0) return;
+            var col = ColumnAt(e.ColumnIndex);
+            if (col == null) return;
+            if (e.Button == MouseButtons.Left && OptionsCustomization.AllowSort && col.OptionsColumn.AllowSort)
+            {
+                var next = col.SortOrder == Data.ColumnSortOrder.Ascending ? Data.ColumnSortOrder.Descending : Data.ColumnSortOrder.Ascending;
+                if ((Control.ModifierKeys & Keys.Shift) == 0)
+                    foreach (var c in Columns) if (c != col && c.GroupIndex < 0) c.SortOrder = Data.ColumnSortOrder.None;
+                col.SortOrder = next;
+            }
+            else if (e.Button == MouseButtons.Right && OptionsMenu.EnableColumnMenu)
+            {
+                ShowMenu(GridMenuType.Column, col, e.Location, e.ColumnIndex, e.RowIndex);
+            }
+        }
+
+        /// <summary>Builds the menu, lets PopupMenuShowing change it, and shows what is left.</summary>
+        private void ShowMenu(GridMenuType type, GridColumn column, Point cellLocation, int columnIndex, int rowIndex)
+        {
+            var menu = new GridViewMenu(this, type, column);
+            var args = new PopupMenuShowingEventArgs(menu, type, column, HandleAt(rowIndex));
+            PopupMenuShowing?.Invoke(this, args);
+            if (!args.Allow || menu.Items.Count == 0 || _grid == null) return;
+            var rect = _grid.GetCellDisplayRectangle(columnIndex, rowIndex, false);
+            var cms = menu.ToContextMenuStrip();
+            cms.Show(_grid, new Point(rect.X + cellLocation.X, rect.Y + cellLocation.Y));
+        }
+
+        private void OnColumnWidthChanged(object sender, DataGridViewColumnEventArgs e)
+        {
+            if (_populating || OptionsView.ColumnAutoWidth) return;
+            if (e.Column.Tag is GridColumn col)
+            {
+                bool was = _populating;
+                _populating = true;
+                try { col.Width = e.Column.Width; }
+                finally { _populating = was; }
+            }
+        }
+
+        private void OnGridClick(object sender, EventArgs e) => RaiseClick(e);
+        private void OnGridDoubleClick(object sender, EventArgs e) => RaiseDoubleClick(e);
+        private void OnGridKeyDown(object sender, KeyEventArgs e) => RaiseKeyDown(e);
+        private void OnGridKeyUp(object sender, KeyEventArgs e) => RaiseKeyUp(e);
+        private void OnGridKeyPress(object sender, KeyPressEventArgs e) => RaiseKeyPress(e);
+        private void OnGridMouseDown(object sender, MouseEventArgs e) => RaiseMouseDown(e);
+        private void OnGridMouseUp(object sender, MouseEventArgs e) => RaiseMouseUp(e);
+
+        /// <summary>Which part of the view is at a point of the grid control.</summary>
+        public DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo CalcHitInfo(Point pt)
+        {
+            var info = new DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo();
+            if (_grid == null) return info;
+            var ht = _grid.HitTest(pt.X, pt.Y);
+            info.RowHandle = ht.RowIndex >= 0 ? HandleAt(ht.RowIndex) : GridControl.InvalidRowHandle;
+            info.Column = ColumnAt(ht.ColumnIndex);
+            info.InRow = ht.RowIndex >= 0;
+            info.InRowCell = ht.Type == DataGridViewHitTestType.Cell;
+            info.InColumn = ht.Type == DataGridViewHitTestType.ColumnHeader;
+            info.InColumnPanel = info.InColumn;
+            info.HitPoint = pt;
+            return info;
+        }
+
+        public DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo CalcHitInfo(int x, int y) => CalcHitInfo(new Point(x, y));
+    }
+}
