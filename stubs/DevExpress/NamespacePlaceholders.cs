@@ -1,0 +1,34 @@
+// Stand-in for DevExpress: namespaces that the project's files name in using directives but take no type from.
+// Each holds one internal marker so that the directive resolves; nothing else is provided for them.
+namespace DevExpress.Data.Filtering { internal static class NamespaceMarker { } }
+namespace DevExpress.Skins { internal static class NamespaceMarker { } }
+namespace DevExpress.Spreadsheet { internal static class NamespaceMarker { } }
+namespace DevExpress.Spreadsheet.Interop { internal static class NamespaceMarker { } }
+namespace DevExpress.Utils.Extensions { internal static class NamespaceMarker { } }
+namespace DevExpress.Utils.Internal { internal static class NamespaceMarker { } }
+namespace DevExpress.XtraBars.Docking { internal static class NamespaceMarker { } }
+namespace DevExpress.XtraBars.Docking2010 { internal static class NamespaceMarker { } }
+namespace DevExpress.XtraEditors.Mask { internal static class NamespaceMarker { } }
+namespace DevExpress.XtraEditors.ViewInfo { internal static class NamespaceMarker { } }
+namespace DevExpress.XtraGrid.Blending { internal static class NamespaceMarker { } }
+namespace DevExpress.XtraGrid.Controls { internal static class NamespaceMarker { } }
+namespace DevExpress.XtraGrid.Import { internal static class NamespaceMarker { } }
+namespace DevExpress.XtraGrid.Menu { internal static class NamespaceMarker { } }
+namespace DevExpress.XtraGrid.Registrator { internal static class NamespaceMarker { } }
+namespace DevExpress.XtraGrid.Views.BandedGrid.ViewInfo { internal static class NamespaceMarker { } }
+namespace DevExpress.XtraGrid.Views.Base.ViewInfo { internal static class NamespaceMarker { } }
+namespace DevExpress.XtraGrid.Views.Card { internal static class NamespaceMarker { } }
+namespace DevExpress.XtraGrid.Views.Card.ViewInfo { internal static class NamespaceMarker { } }
+namespace DevExpress.XtraGrid.Views.Layout { internal static class NamespaceMarker { } }
+namespace DevExpress.XtraGrid.Views.Tile { internal static class NamespaceMarker { } }
+namespace DevExpress.XtraNavBar.ViewInfo { internal static class NamespaceMarker { } }
+namespace DevExpress.XtraPrinting.Export.Pdf { internal static class NamespaceMarker { } }
+namespace DevExpress.XtraPrinting.Native { internal static class NamespaceMarker { } }
+namespace DevExpress.XtraPrinting.Preview { internal static class NamespaceMarker { } }
+namespace DevExpress.XtraPrintingLinks { internal static class NamespaceMarker { } }
+namespace DevExpress.XtraRichEdit { internal static class NamespaceMarker { } }
+namespace DevExpress.XtraSpreadsheet { internal static class NamespaceMarker { } }
+namespace DevExpress.XtraSpreadsheet.Model { internal static class NamespaceMarker { } }
+namespace DevExpress.XtraTab.ViewInfo { internal static class NamespaceMarker { } }
+namespace DevExpress.XtraTabbedMdi { internal static class NamespaceMarker { } }
+namespace DevExpress.XtraTreeList.ViewInfo { internal static class NamespaceMarker { } }

@@ -1,0 +1,10 @@
+// Stand-in for DevExpress: where a tool tip is anchored.
+namespace DevExpress.Utils
+{
+    public enum ToolTipAnchor
+    {
+        Default,
+        Cursor,
+        Object
+    }
+}
