@@ -27,6 +27,7 @@ namespace DevExpress.XtraGrid.Views.Base
             public object GroupValue;
             public string GroupKey;
             public int ChildDataRows;
+            public int FirstRow;
         }
 
         private IList _list;
@@ -260,7 +261,8 @@ namespace DevExpress.XtraGrid.Views.Base
                             Level = lvl,
                             GroupColumn = groupCols[lvl],
                             GroupValue = vals[lvl],
-                            GroupKey = parentKey + "\u0001" + Convert.ToString(vals[lvl], CultureInfo.InvariantCulture)
+                            GroupKey = parentKey + "\u0001" + Convert.ToString(vals[lvl], CultureInfo.InvariantCulture),
+                            FirstRow = h
                         };
                         open[lvl] = g;
                         _groups[g.Handle] = g;
@@ -776,6 +778,13 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         public int GetChildRowCount(int rowHandle) => GetGroup(rowHandle)?.ChildDataRows ?? 0;
+
+        /// <summary>The data row handles inside a group row.</summary>
+        internal IEnumerable<int> GetGroupDataRows(int groupRowHandle)
+        {
+            var g = GetGroup(groupRowHandle);
+            return g == null ? Enumerable.Empty<int>() : Enumerable.Range(g.FirstRow, g.ChildDataRows);
+        }
 
         // ------------------------------------------------------------------ refresh
 

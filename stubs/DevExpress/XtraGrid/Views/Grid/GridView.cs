@@ -22,7 +22,16 @@ namespace DevExpress.XtraGrid.Views.Grid
         private bool _rowEdited;
         private int _rowHeight = -1;
 
-        public GridView() { }
+        public GridView()
+        {
+            OptionsView = CreateOptionsView();
+            GroupSummary = new GridGroupSummaryItemCollection(this);
+        }
+
+        protected virtual GridOptionsView CreateOptionsView() => new GridOptionsView();
+
+        /// <summary>Totals shown in each group row.</summary>
+        public GridGroupSummaryItemCollection GroupSummary { get; }
 
         public GridView(GridControl ownerGrid) : this() { GridControl = ownerGrid; }
 
@@ -31,7 +40,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
         public GridOptionsNavigation OptionsNavigation { get; } = new GridOptionsNavigation();
         public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
-        public GridOptionsView OptionsView { get; } = new GridOptionsView();
+        public GridOptionsView OptionsView { get; }
         public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
         public GridOptionsFind OptionsFind { get; } = new GridOptionsFind();
         public GridOptionsHint OptionsHint { get; } = new GridOptionsHint();
@@ -466,7 +475,13 @@ namespace DevExpress.XtraGrid.Views.Grid
             var g = GetGroup(rowHandle);
             if (g == null) return string.Empty;
             string value = GetDisplayText(rowHandle, g.GroupColumn, g.GroupValue);
-            return g.GroupColumn.GetCaption() + ": " + value;
+            string text = g.GroupColumn.GetCaption() + ": " + value;
+            foreach (var item in GroupSummary)
+            {
+                string summary = item.GetDisplayText(this, GetGroupDataRows(rowHandle));
+                if (!string.IsNullOrEmpty(summary)) text += "  " + summary;
+            }
+            return text;
         }
 
         private void PaintGroupCell(DataGridViewCellPaintingEventArgs e, DisplayRow d)
