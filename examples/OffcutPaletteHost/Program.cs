@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
-using CuttingStockOptimiser.OffcutViewer;
+using Cso = CuttingStockOptimiser.OffcutViewer.CuttingStockOptimiser;
 
 namespace OffcutPaletteHost
 {
@@ -22,17 +22,17 @@ namespace OffcutPaletteHost
             var unitWeightFile = args.Length > 1 ? args[1] : Path.Combine(sampleData, "UnitWeights.xml");
             var refreshFile = args.Length > 2 ? args[2] : Path.Combine(sampleData, "OffcutsImperial.csv");
             var refreshUnit = args.Length > 3
-                ? (CuttingStockOptimiser.CsoDimensionUnitType)Enum.Parse(typeof(CuttingStockOptimiser.CsoDimensionUnitType), args[3], true)
-                : CuttingStockOptimiser.CsoDimensionUnitType.Imperial;
+                ? (Cso.CsoDimensionUnitType)Enum.Parse(typeof(Cso.CsoDimensionUnitType), args[3], true)
+                : Cso.CsoDimensionUnitType.Imperial;
 
             // The host has acmgd loaded; the palette code finds PaletteSet in it by reflection.
             Assembly.Load("acmgd");
 
-            var optimiser = new CuttingStockOptimiser();
-            var shown = CuttingStockOptimiser.DisplayOffCutList(
+            var optimiser = new Cso();
+            var shown = Cso.DisplayOffCutList(
                 offCutFile,
                 "Offcut List",
-                CuttingStockOptimiser.CsoDimensionUnitType.Metric,
+                Cso.CsoDimensionUnitType.Metric,
                 unitWeightFile,
                 new Dictionary<KeyValuePair<string, string>, double>(),
                 "$BTYPE-$BDIAM-");
@@ -42,7 +42,7 @@ namespace OffcutPaletteHost
                 return 1;
             }
 
-            var refreshed = CuttingStockOptimiser.RefreshOffcutList(refreshFile, refreshUnit);
+            var refreshed = Cso.RefreshOffcutList(refreshFile, refreshUnit);
             Console.WriteLine("RefreshOffcutList: " + refreshed);
 
             // The palette set's window; the loop ends when it is closed (hidden).
