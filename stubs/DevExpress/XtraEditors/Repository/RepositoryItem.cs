@@ -9,8 +9,19 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItem : Component
     {
         public string Name { get; set; } = string.Empty;
-        public bool ReadOnly { get; set; }
-        public bool Enabled { get; set; } = true;
+        private bool _readOnly;
+        private bool _enabled = true;
+
+        /// <summary>Raised when a setting that the editor shows changes.</summary>
+        internal event EventHandler PropertiesChanged;
+
+        protected internal void OnPropertiesChanged() => PropertiesChanged?.Invoke(this, EventArgs.Empty);
+
+        public bool ReadOnly { get { return _readOnly; } set { _readOnly = value; OnPropertiesChanged(); } }
+        public bool Enabled { get { return _enabled; } set { _enabled = value; OnPropertiesChanged(); } }
+        public bool AllowNullInput { get; set; } = true;
+        public bool AllowFocused { get; set; } = true;
+        public string CustomizationCaption { get; set; } = string.Empty;
         public bool AutoHeight { get; set; } = true;
         public object Tag { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
@@ -26,8 +37,30 @@ namespace DevExpress.XtraEditors.Repository
         /// <summary>The editor that these settings belong to, when they belong to one.</summary>
         public BaseEdit OwnerEdit { get; internal set; }
 
+        /// <summary>Creates an editor that uses these settings (for in-place editing).</summary>
+        internal virtual BaseEdit CreateEditor()
+        {
+            var e = new TextEdit();
+            e.UseRepositoryItem(this);
+            return e;
+        }
+
         public event EventHandler EditValueChanged;
         public event DevExpress.XtraEditors.Controls.ChangingEventHandler EditValueChanging;
+
+        public event EventHandler Enter;
+        public event EventHandler Leave;
+        public event System.Windows.Forms.KeyEventHandler KeyDown;
+        public event System.Windows.Forms.KeyPressEventHandler KeyPress;
+        public event System.ComponentModel.CancelEventHandler Validating;
+        public event EventHandler Click;
+
+        internal void RaiseEnter(object sender, EventArgs e) => Enter?.Invoke(sender, e);
+        internal void RaiseLeave(object sender, EventArgs e) => Leave?.Invoke(sender, e);
+        internal void RaiseKeyDown(object sender, System.Windows.Forms.KeyEventArgs e) => KeyDown?.Invoke(sender, e);
+        internal void RaiseKeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e) => KeyPress?.Invoke(sender, e);
+        internal void RaiseValidating(object sender, System.ComponentModel.CancelEventArgs e) => Validating?.Invoke(sender, e);
+        internal void RaiseClick(object sender, EventArgs e) => Click?.Invoke(sender, e);
 
         internal void RaiseEditValueChanged(object sender, EventArgs e) => EditValueChanged?.Invoke(sender, e);
 
@@ -41,7 +74,7 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         public virtual void BeginInit() { }
-        public virtual void EndInit() { }
+        public virtual void EndInit() => OnPropertiesChanged();
         public virtual void BeginUpdate() { }
         public virtual void EndUpdate() { }
 

@@ -1,0 +1,21 @@
+// Stand-in for DevExpress: settings of a multi-line text editor.
+using System.Windows.Forms;
+
+namespace DevExpress.XtraEditors.Repository
+{
+    public class RepositoryItemMemoEdit : RepositoryItemTextEdit
+    {
+        public bool AcceptsReturn { get; set; } = true;
+        public bool AcceptsTab { get; set; }
+        public ScrollBars ScrollBars { get; set; } = ScrollBars.Vertical;
+        public bool WordWrap { get; set; } = true;
+        public int LinesCount { get; set; }
+
+        internal override BaseEdit CreateEditor()
+        {
+            var e = new MemoEdit();
+            e.UseRepositoryItem(this);
+            return e;
+        }
+    }
+}
