@@ -5,13 +5,25 @@ namespace DevExpress.XtraEditors.Repository
 {
     public class RepositoryItemCheckEdit : RepositoryItem
     {
-        public string Caption { get; set; } = string.Empty;
+        private string _caption = "Check";
+
+        public string Caption { get { return _caption; } set { _caption = value ?? string.Empty; OnPropertiesChanged(); } }
+        public DevExpress.XtraEditors.Controls.CheckStyles CheckStyle { get; set; }
+        public int RadioGroupIndex { get; set; } = -1;
+        public System.Drawing.ContentAlignment GlyphVAlignment { get; set; }
         public object ValueChecked { get; set; } = true;
         public object ValueUnchecked { get; set; } = false;
         public object ValueGrayed { get; set; }
         public bool AllowGrayed { get; set; }
         public bool FullFocusRect { get; set; }
         public DevExpress.Utils.HorzAlignment GlyphAlignment { get; set; }
+
+        internal override BaseEdit CreateEditor()
+        {
+            var e = new CheckEdit();
+            e.UseRepositoryItem(this);
+            return e;
+        }
 
         public override string GetDisplayText(object value)
             => Equals(value, ValueChecked) || (value is bool b && b) ? "Checked" : "Unchecked";
