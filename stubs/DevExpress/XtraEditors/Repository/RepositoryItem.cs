@@ -38,7 +38,7 @@ namespace DevExpress.XtraEditors.Repository
         public BaseEdit OwnerEdit { get; internal set; }
 
         /// <summary>Creates an editor that uses these settings (for in-place editing).</summary>
-        internal virtual BaseEdit CreateEditor()
+        protected internal virtual BaseEdit CreateEditor()
         {
             var e = new TextEdit();
             e.UseRepositoryItem(this);

@@ -25,7 +25,7 @@ namespace DevExpress.XtraEditors.Repository
 
         internal void RaiseButtonClick(object sender, ButtonPressedEventArgs e) => ButtonClick?.Invoke(sender, e);
 
-        internal override BaseEdit CreateEditor()
+        protected internal override BaseEdit CreateEditor()
         {
             var e = new ButtonEdit();
             e.UseRepositoryItem(this);

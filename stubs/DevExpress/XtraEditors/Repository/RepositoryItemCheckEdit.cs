@@ -18,7 +18,7 @@ namespace DevExpress.XtraEditors.Repository
         public bool FullFocusRect { get; set; }
         public DevExpress.Utils.HorzAlignment GlyphAlignment { get; set; }
 
-        internal override BaseEdit CreateEditor()
+        protected internal override BaseEdit CreateEditor()
         {
             var e = new CheckEdit();
             e.UseRepositoryItem(this);

@@ -26,7 +26,7 @@ namespace DevExpress.XtraEditors.Repository
         internal string GetCheckedText()
             => string.Join(SeparatorChar + " ", Items.GetCheckedValues());
 
-        internal override BaseEdit CreateEditor()
+        protected internal override BaseEdit CreateEditor()
         {
             var e = new CheckedComboBoxEdit();
             e.UseRepositoryItem(this);

@@ -34,7 +34,7 @@ namespace DevExpress.XtraEditors.Repository
             SelectedValueChanged?.Invoke(sender, EventArgs.Empty);
         }
 
-        internal override BaseEdit CreateEditor()
+        protected internal override BaseEdit CreateEditor()
         {
             var e = new ComboBoxEdit();
             e.UseRepositoryItem(this);

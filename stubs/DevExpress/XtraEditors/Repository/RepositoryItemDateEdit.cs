@@ -29,7 +29,7 @@ namespace DevExpress.XtraEditors.Repository
             return base.GetDisplayText(value);
         }
 
-        internal override BaseEdit CreateEditor()
+        protected internal override BaseEdit CreateEditor()
         {
             var e = new DateEdit();
             e.UseRepositoryItem(this);

@@ -19,7 +19,7 @@ namespace DevExpress.XtraEditors.Repository
             return item != null ? item.Description : base.GetDisplayText(value);
         }
 
-        internal override BaseEdit CreateEditor()
+        protected internal override BaseEdit CreateEditor()
         {
             var e = new ImageComboBoxEdit();
             e.UseRepositoryItem(this);

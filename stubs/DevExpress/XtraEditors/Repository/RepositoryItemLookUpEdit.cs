@@ -68,7 +68,7 @@ namespace DevExpress.XtraEditors.Repository
             return Convert.ToString(GetField(row, _displayMember), CultureInfo.CurrentCulture);
         }
 
-        internal override BaseEdit CreateEditor()
+        protected internal override BaseEdit CreateEditor()
         {
             var e = new LookUpEdit();
             e.UseRepositoryItem(this);

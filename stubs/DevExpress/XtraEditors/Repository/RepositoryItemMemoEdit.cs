@@ -11,7 +11,7 @@ namespace DevExpress.XtraEditors.Repository
         public bool WordWrap { get; set; } = true;
         public int LinesCount { get; set; }
 
-        internal override BaseEdit CreateEditor()
+        protected internal override BaseEdit CreateEditor()
         {
             var e = new MemoEdit();
             e.UseRepositoryItem(this);

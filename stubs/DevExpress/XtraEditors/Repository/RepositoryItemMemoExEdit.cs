@@ -18,7 +18,7 @@ namespace DevExpress.XtraEditors.Repository
         public bool WordWrap { get; set; } = true;
         public bool ShowIcon { get; set; } = true;
 
-        internal override BaseEdit CreateEditor()
+        protected internal override BaseEdit CreateEditor()
         {
             var e = new MemoExEdit();
             e.UseRepositoryItem(this);

@@ -23,7 +23,7 @@ namespace DevExpress.XtraEditors.Repository
             return i >= 0 ? Items[i].Description : base.GetDisplayText(value);
         }
 
-        internal override BaseEdit CreateEditor()
+        protected internal override BaseEdit CreateEditor()
         {
             var e = new RadioGroup();
             e.UseRepositoryItem(this);

@@ -18,7 +18,7 @@ namespace DevExpress.XtraEditors.Repository
         public bool UseSystemPasswordChar { get; set; }
         public bool HideSelection { get; set; } = true;
 
-        internal override BaseEdit CreateEditor()
+        protected internal override BaseEdit CreateEditor()
         {
             var e = new TextEdit();
             e.UseRepositoryItem(this);
