@@ -8,7 +8,6 @@ namespace DevExpress.Utils.Extensions { internal static class NamespaceMarker { 
 namespace DevExpress.Utils.Internal { internal static class NamespaceMarker { } }
 namespace DevExpress.XtraBars.Docking { internal static class NamespaceMarker { } }
 namespace DevExpress.XtraBars.Docking2010 { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraEditors.ViewInfo { internal static class NamespaceMarker { } }
 namespace DevExpress.XtraGrid.Blending { internal static class NamespaceMarker { } }
 namespace DevExpress.XtraGrid.Controls { internal static class NamespaceMarker { } }
 namespace DevExpress.XtraGrid.Import { internal static class NamespaceMarker { } }

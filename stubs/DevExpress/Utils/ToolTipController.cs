@@ -18,6 +18,7 @@ namespace DevExpress.Utils
         public bool ShowBeak { get; set; }
         public ToolTipAnchor ToolTipAnchor { get; set; }
         public ToolTipType ToolTipType { get; set; }
+        public ToolTipLocation ToolTipLocation { get; set; }
 
         public void SetToolTip(Control control, string text) => _tip.SetToolTip(control, text);
 

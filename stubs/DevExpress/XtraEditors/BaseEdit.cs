@@ -95,7 +95,7 @@ namespace DevExpress.XtraEditors
         }
 
         /// <summary>Text shown for the current value.</summary>
-        public virtual string GetDisplayText(object value) => _properties.GetDisplayText(value);
+        public virtual string GetDisplayText(object value) => _properties.GetDisplayTextWithEvent(this, value);
 
         /// <summary>Sets the value, raising EditValueChanging (cancellable) then EditValueChanged; false if refused.</summary>
         protected internal bool SetEditValue(object value, bool fromCode)

@@ -85,6 +85,7 @@ namespace DevExpress.XtraEditors
                     if (c is CheckEdit other && other != this && other.Properties.RadioGroupIndex == Properties.RadioGroupIndex) other.Checked = false;
             CheckedChanged?.Invoke(this, e);
             CheckStateChanged?.Invoke(this, e);
+            Properties.RaiseCheckedChanged(this, e);
         }
 
         protected override void OnPropertiesChanged()

@@ -31,7 +31,7 @@ namespace DevExpress.XtraEditors
 
         protected override object ParseText(string text)
         {
-            if (string.IsNullOrWhiteSpace(text)) return Properties.AllowNullInput ? null : EditValue;
+            if (string.IsNullOrWhiteSpace(text)) return Properties.AllowNullInput != DevExpress.Utils.DefaultBoolean.False ? null : EditValue;
             return DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.None, out var d) ? (object)d : EditValue;
         }
 

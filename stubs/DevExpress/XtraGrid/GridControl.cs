@@ -94,6 +94,15 @@ namespace DevExpress.XtraGrid
 
         public bool IsPrintingAvailable => true;
 
+        /// <summary>Raised for keys pressed in a cell editor.</summary>
+        public event KeyPressEventHandler EditorKeyPress;
+        public event KeyEventHandler EditorKeyDown;
+        public event KeyEventHandler EditorKeyUp;
+
+        internal void RaiseEditorKeyPress(KeyPressEventArgs e) => EditorKeyPress?.Invoke(this, e);
+        internal void RaiseEditorKeyDown(KeyEventArgs e) => EditorKeyDown?.Invoke(this, e);
+        internal void RaiseEditorKeyUp(KeyEventArgs e) => EditorKeyUp?.Invoke(this, e);
+
         /// <summary>The list that DataSource and DataMember name, or null.</summary>
         internal IList GetDataList()
         {

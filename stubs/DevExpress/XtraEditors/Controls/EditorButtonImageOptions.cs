@@ -9,5 +9,6 @@ namespace DevExpress.XtraEditors.Controls
         public int ImageIndex { get; set; } = -1;
         public object Images { get; set; }
         public ImageLocation Location { get; set; } = ImageLocation.MiddleCenter;
+        public bool EnableTransparency { get; set; } = true;
     }
 }

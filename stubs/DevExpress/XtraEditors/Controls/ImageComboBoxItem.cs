@@ -1,7 +1,7 @@
 // Stand-in for DevExpress: an item of an image combo box: the value it stands for, its description and image index.
 namespace DevExpress.XtraEditors.Controls
 {
-    public class ImageComboBoxItem
+    public class ImageComboBoxItem : ComboBoxItem
     {
         public ImageComboBoxItem() { }
 
@@ -19,7 +19,6 @@ namespace DevExpress.XtraEditors.Controls
         }
 
         public string Description { get; set; } = string.Empty;
-        public object Value { get; set; }
         public int ImageIndex { get; set; } = -1;
 
         public override string ToString() => Description;

@@ -3,6 +3,7 @@ using System;
 using System.ComponentModel;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Repository
 {
@@ -19,7 +20,7 @@ namespace DevExpress.XtraEditors.Repository
 
         public bool ReadOnly { get { return _readOnly; } set { _readOnly = value; OnPropertiesChanged(); } }
         public bool Enabled { get { return _enabled; } set { _enabled = value; OnPropertiesChanged(); } }
-        public bool AllowNullInput { get; set; } = true;
+        public DefaultBoolean AllowNullInput { get; set; } = DefaultBoolean.Default;
         public bool AllowFocused { get; set; } = true;
         public string CustomizationCaption { get; set; } = string.Empty;
         public bool AutoHeight { get; set; } = true;
@@ -37,11 +38,20 @@ namespace DevExpress.XtraEditors.Repository
         /// <summary>The editor that these settings belong to, when they belong to one.</summary>
         public BaseEdit OwnerEdit { get; internal set; }
 
+        /// <summary>A copy of these settings for one editor: same handlers, shared item lists, own simple settings.</summary>
+        internal RepositoryItem CloneForEditor()
+        {
+            var c = (RepositoryItem)MemberwiseClone();
+            c.PropertiesChanged = null;
+            c.OwnerEdit = null;
+            return c;
+        }
+
         /// <summary>Creates an editor that uses these settings (for in-place editing).</summary>
         protected internal virtual BaseEdit CreateEditor()
         {
             var e = new TextEdit();
-            e.UseRepositoryItem(this);
+            e.UseRepositoryItem(CloneForEditor());
             return e;
         }
 
@@ -65,6 +75,18 @@ namespace DevExpress.XtraEditors.Repository
         internal void RaiseEditValueChanged(object sender, EventArgs e) => EditValueChanged?.Invoke(sender, e);
 
         internal void RaiseEditValueChanging(object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e) => EditValueChanging?.Invoke(sender, e);
+
+        public event CustomDisplayTextEventHandler CustomDisplayText;
+
+        /// <summary>The display text of a value, after CustomDisplayText handlers (sender is the editor or grid view).</summary>
+        internal string GetDisplayTextWithEvent(object sender, object value)
+        {
+            string text = GetDisplayText(value);
+            if (CustomDisplayText == null) return text;
+            var e = new CustomDisplayTextEventArgs(value, text);
+            CustomDisplayText(sender, e);
+            return e.DisplayText;
+        }
 
         /// <summary>Text to show for a value.</summary>
         public virtual string GetDisplayText(object value)

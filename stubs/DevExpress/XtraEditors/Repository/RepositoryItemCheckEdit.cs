@@ -18,10 +18,19 @@ namespace DevExpress.XtraEditors.Repository
         public bool FullFocusRect { get; set; }
         public DevExpress.Utils.HorzAlignment GlyphAlignment { get; set; }
 
+        public event EventHandler CheckedChanged;
+        public event EventHandler CheckStateChanged;
+
+        internal void RaiseCheckedChanged(object sender, EventArgs e)
+        {
+            CheckedChanged?.Invoke(sender, e);
+            CheckStateChanged?.Invoke(sender, e);
+        }
+
         protected internal override BaseEdit CreateEditor()
         {
             var e = new CheckEdit();
-            e.UseRepositoryItem(this);
+            e.UseRepositoryItem(CloneForEditor());
             return e;
         }
 

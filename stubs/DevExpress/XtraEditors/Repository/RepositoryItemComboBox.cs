@@ -37,7 +37,7 @@ namespace DevExpress.XtraEditors.Repository
         protected internal override BaseEdit CreateEditor()
         {
             var e = new ComboBoxEdit();
-            e.UseRepositoryItem(this);
+            e.UseRepositoryItem(CloneForEditor());
             return e;
         }
     }

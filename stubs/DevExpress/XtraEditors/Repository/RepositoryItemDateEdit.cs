@@ -32,7 +32,7 @@ namespace DevExpress.XtraEditors.Repository
         protected internal override BaseEdit CreateEditor()
         {
             var e = new DateEdit();
-            e.UseRepositoryItem(this);
+            e.UseRepositoryItem(CloneForEditor());
             return e;
         }
     }

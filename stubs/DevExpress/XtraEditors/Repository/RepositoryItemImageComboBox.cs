@@ -22,7 +22,7 @@ namespace DevExpress.XtraEditors.Repository
         protected internal override BaseEdit CreateEditor()
         {
             var e = new ImageComboBoxEdit();
-            e.UseRepositoryItem(this);
+            e.UseRepositoryItem(CloneForEditor());
             return e;
         }
     }

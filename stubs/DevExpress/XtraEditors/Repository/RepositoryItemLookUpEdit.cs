@@ -71,7 +71,7 @@ namespace DevExpress.XtraEditors.Repository
         protected internal override BaseEdit CreateEditor()
         {
             var e = new LookUpEdit();
-            e.UseRepositoryItem(this);
+            e.UseRepositoryItem(CloneForEditor());
             return e;
         }
     }

@@ -14,7 +14,7 @@ namespace DevExpress.XtraEditors.Repository
         protected internal override BaseEdit CreateEditor()
         {
             var e = new MemoEdit();
-            e.UseRepositoryItem(this);
+            e.UseRepositoryItem(CloneForEditor());
             return e;
         }
     }

@@ -9,6 +9,8 @@ namespace DevExpress.XtraGrid.Localization
         {
             { GridStringId.MenuColumnSortAscending, "Sort Ascending" },
             { GridStringId.MenuColumnSortDescending, "Sort Descending" },
+            { GridStringId.SortAscending, "Sort Ascending" },
+            { GridStringId.SortDescending, "Sort Descending" },
             { GridStringId.MenuColumnClearSorting, "Clear Sorting" },
             { GridStringId.MenuColumnGroup, "Group By This Column" },
             { GridStringId.MenuColumnGroupBoxColumn, "Show Group By Box" },

@@ -4,6 +4,8 @@ namespace DevExpress.XtraGrid.Localization
     public enum GridStringId
     {
         MenuColumnSortAscending,
+        SortAscending,
+        SortDescending,
         MenuColumnSortDescending,
         MenuColumnClearSorting,
         MenuColumnGroup,

@@ -29,6 +29,13 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public string PaintStyleName { get; set; } = "Default";
 
+        private DevExpress.Utils.BaseAppearanceCollection _appearance;
+
+        /// <summary>The appearances of the view's parts.</summary>
+        public DevExpress.Utils.BaseAppearanceCollection Appearance => GetAppearances();
+
+        internal virtual DevExpress.Utils.BaseAppearanceCollection GetAppearances() => _appearance ?? (_appearance = new DevExpress.Utils.BaseAppearanceCollection());
+
         public bool IsInitializing => _initCount > 0;
 
         /// <summary>The list of the grid control's data source, or null.</summary>

@@ -330,6 +330,13 @@ namespace DevExpress.XtraGrid.Views.Base
             return prop.GetValue(_list[listIndex]);
         }
 
+        /// <summary>The data type of the column's field, or null.</summary>
+        internal Type GetFieldType(GridColumn column)
+        {
+            EnsureModel();
+            return FindProperty(column?.FieldName)?.PropertyType;
+        }
+
         private PropertyDescriptor FindProperty(string fieldName)
         {
             if (_props == null || string.IsNullOrEmpty(fieldName)) return null;
@@ -424,7 +431,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (column == null) return string.Empty;
             string text;
-            if (column.ColumnEdit != null && column.DisplayFormat.IsEmpty) text = column.ColumnEdit.GetDisplayText(value);
+            if (column.ColumnEdit != null && column.DisplayFormat.IsEmpty) text = column.ColumnEdit.GetDisplayTextWithEvent(this, value);
             else text = column.DisplayFormat.GetDisplayText(value);
             if (CustomColumnDisplayText != null)
             {

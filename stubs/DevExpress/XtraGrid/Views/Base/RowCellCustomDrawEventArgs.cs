@@ -31,6 +31,9 @@ namespace DevExpress.XtraGrid.Views.Base
         public string DisplayText { get; set; }
         public bool Handled { get; set; }
 
+        /// <summary>The cell being drawn (a grid cell info with its editor view info).</summary>
+        public object Cell { get; internal set; }
+
         /// <summary>Paints the cell's background and text as the view would.</summary>
         public void DefaultDraw()
         {

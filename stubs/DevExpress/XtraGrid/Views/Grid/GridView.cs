@@ -7,6 +7,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
+using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
@@ -44,7 +45,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
         public GridOptionsFind OptionsFind { get; } = new GridOptionsFind();
         public GridOptionsHint OptionsHint { get; } = new GridOptionsHint();
-        public GridViewAppearances Appearance { get; } = new GridViewAppearances();
+        public new GridViewAppearances Appearance { get; } = new GridViewAppearances();
+
+        internal override BaseAppearanceCollection GetAppearances() => Appearance;
 
         public event RowCellCustomDrawEventHandler CustomDrawCell;
         public event RowCellStyleEventHandler RowCellStyle;
@@ -99,17 +102,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             _grid.CellPainting += OnCellPainting;
             _grid.CurrentCellChanged += OnCurrentCellChanged;
             _grid.SelectionChanged += OnGridSelectionChanged;
-            _grid.CellBeginEdit += OnCellBeginEdit;
-            _grid.EditingControlShowing += OnEditingControlShowing;
-            _grid.CellValidating += OnCellValidating;
-            _grid.CellValueChanged += OnCellValueChanged;
-            _grid.CurrentCellDirtyStateChanged += OnCurrentCellDirtyStateChanged;
-            _grid.CellEndEdit += OnCellEndEdit;
             _grid.RowValidating += OnRowValidating;
             _grid.CellMouseClick += OnCellMouseClick;
+            _grid.CellMouseDoubleClick += OnCellMouseDoubleClick;
+            _grid.Scroll += OnGridScroll;
             _grid.ColumnWidthChanged += OnColumnWidthChanged;
             _grid.CellToolTipTextNeeded += OnCellToolTipTextNeeded;
-            _grid.UserAddedRow += OnUserAddedRow;
             _grid.Click += OnGridClick;
             _grid.DoubleClick += OnGridDoubleClick;
             _grid.KeyDown += OnGridKeyDown;
@@ -127,17 +125,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             _grid.CellPainting -= OnCellPainting;
             _grid.CurrentCellChanged -= OnCurrentCellChanged;
             _grid.SelectionChanged -= OnGridSelectionChanged;
-            _grid.CellBeginEdit -= OnCellBeginEdit;
-            _grid.EditingControlShowing -= OnEditingControlShowing;
-            _grid.CellValidating -= OnCellValidating;
-            _grid.CellValueChanged -= OnCellValueChanged;
-            _grid.CurrentCellDirtyStateChanged -= OnCurrentCellDirtyStateChanged;
-            _grid.CellEndEdit -= OnCellEndEdit;
             _grid.RowValidating -= OnRowValidating;
             _grid.CellMouseClick -= OnCellMouseClick;
+            _grid.CellMouseDoubleClick -= OnCellMouseDoubleClick;
+            _grid.Scroll -= OnGridScroll;
             _grid.ColumnWidthChanged -= OnColumnWidthChanged;
             _grid.CellToolTipTextNeeded -= OnCellToolTipTextNeeded;
-            _grid.UserAddedRow -= OnUserAddedRow;
             _grid.Click -= OnGridClick;
             _grid.DoubleClick -= OnGridDoubleClick;
             _grid.KeyDown -= OnGridKeyDown;
@@ -187,9 +180,10 @@ namespace DevExpress.XtraGrid.Views.Grid
                 _grid.RowHeadersVisible = OptionsView.ShowIndicator;
                 _grid.ColumnHeadersVisible = OptionsView.ShowColumnHeaders;
                 _grid.MultiSelect = OptionsSelection.MultiSelect;
-                _grid.ReadOnly = !IsEditable;
+                _grid.ReadOnly = true;
+                _grid.EditMode = DataGridViewEditMode.EditProgrammatically;
                 _grid.AllowUserToResizeRows = OptionsCustomization.AllowRowSizing;
-                _grid.AllowUserToAddRows = IsEditable && OptionsView.NewItemRowPosition != NewItemRowPosition.None && cols.Count > 0;
+                _grid.AllowUserToAddRows = false;
                 _grid.AllowUserToDeleteRows = false;
                 _grid.AutoSizeColumnsMode = OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
                 if (ColumnPanelRowHeight > 0) _grid.ColumnHeadersHeight = ColumnPanelRowHeight;
@@ -212,6 +206,11 @@ namespace DevExpress.XtraGrid.Views.Grid
                         r.Cells[c].Value = v is DBNull ? null : v;
                     }
                 }
+                if (IsEditable && OptionsView.NewItemRowPosition != NewItemRowPosition.None)
+                {
+                    int ni = _grid.Rows.Add();
+                    _grid.Rows[ni].Tag = null;
+                }
                 ShowFocusAndSelection();
             }
             finally
@@ -223,7 +222,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private DataGridViewColumn CreateDisplayColumn(GridColumn col)
         {
             DataGridViewColumn dc;
-            if (col.ColumnEdit is RepositoryItemCheckEdit) dc = new DataGridViewCheckBoxColumn { ThreeState = false };
+            if (col.ColumnEdit is RepositoryItemCheckEdit || (col.ColumnEdit == null && GetFieldType(col) == typeof(bool))) dc = new DataGridViewCheckBoxColumn { ThreeState = false };
             else dc = new DataGridViewTextBoxColumn();
             dc.Name = string.IsNullOrEmpty(col.Name) ? "col" + col.FieldName : col.Name;
             dc.HeaderText = col.GetCaption();
@@ -420,6 +419,15 @@ namespace DevExpress.XtraGrid.Views.Grid
         private void OnCellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
             if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
+            if (_grid.Rows[e.RowIndex].Tag == null)
+            {
+                e.Paint(e.ClipBounds, DataGridViewPaintParts.Background | DataGridViewPaintParts.Border);
+                if (e.ColumnIndex == 0)
+                    using (var f = new Font(_grid.Font, FontStyle.Italic))
+                        TextRenderer.DrawText(e.Graphics, "Click here to add a new row", f, e.CellBounds, SystemColors.GrayText, TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.NoClipping);
+                e.Handled = true;
+                return;
+            }
             if (!(_grid.Rows[e.RowIndex].Tag is DisplayRow d)) return;
             if (d.Handle < 0)
             {
@@ -441,15 +449,18 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (!app.HasFont) app.Font = e.CellStyle.Font ?? _grid.Font;
             using (var cache = new GraphicsCache(e.Graphics))
             {
-                var args = new RowCellCustomDrawEventArgs(cache, e.CellBounds, app, d.Handle, col, value, text);
+                var cell = new DevExpress.XtraGrid.Views.Grid.ViewInfo.GridCellInfo(col, d.Handle, e.CellBounds) { CellValue = value };
+                var args = new RowCellCustomDrawEventArgs(cache, e.CellBounds, app, d.Handle, col, value, text) { Cell = cell };
                 CustomDrawCell(this, args);
+                bool icon = cell.ViewInfo.ShowErrorIcon;
                 if (args.Handled)
                 {
                     e.Paint(e.ClipBounds, DataGridViewPaintParts.Border);
+                    if (icon) DrawErrorIcon(e.Graphics, e.CellBounds);
                     e.Handled = true;
                     return;
                 }
-                if (args.DisplayText == text && app.BackColor == back && app.ForeColor == fore) return;
+                if (args.DisplayText == text && app.BackColor == back && app.ForeColor == fore && !icon) return;
                 e.Graphics.FillRectangle(cache.GetSolidBrush(app.BackColor), e.CellBounds);
                 e.Paint(e.ClipBounds, DataGridViewPaintParts.Border);
                 var bounds = Rectangle.Inflate(e.CellBounds, -2, 0);
@@ -459,8 +470,21 @@ namespace DevExpress.XtraGrid.Views.Grid
                         sf.Alignment = IsRight(e.CellStyle.Alignment) ? StringAlignment.Far : IsCenter(e.CellStyle.Alignment) ? StringAlignment.Center : StringAlignment.Near;
                     e.Graphics.DrawString(args.DisplayText ?? string.Empty, app.Font, cache.GetSolidBrush(app.ForeColor), bounds, sf);
                 }
+                if (icon) DrawErrorIcon(e.Graphics, e.CellBounds);
+                string tip = icon ? cell.ViewInfo.ErrorIconText ?? string.Empty : string.Empty;
+                if (_grid.Rows[e.RowIndex].Cells[e.ColumnIndex].ToolTipText != tip) _grid.Rows[e.RowIndex].Cells[e.ColumnIndex].ToolTipText = tip;
                 e.Handled = true;
             }
+        }
+
+        /// <summary>Draws an error icon at the right of a cell.</summary>
+        private static void DrawErrorIcon(Graphics g, Rectangle bounds)
+        {
+            var icon = new Rectangle(bounds.Right - 14, bounds.Top + (bounds.Height - 11) / 2, 11, 11);
+            g.FillEllipse(Brushes.Red, icon);
+            using (var f = new Font(FontFamily.GenericSansSerif, 7f, FontStyle.Bold))
+            using (var sf = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
+                g.DrawString("!", f, Brushes.White, icon, sf);
         }
 
         private static bool IsRight(DataGridViewContentAlignment a)
@@ -550,60 +574,130 @@ namespace DevExpress.XtraGrid.Views.Grid
             return item;
         }
 
-        private void OnCellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+        /// <summary>True when the cell may be edited: view and column editable and ShowingEditor not cancelled.</summary>
+        private bool CanEdit(int rowHandle, GridColumn col, RepositoryItem editor)
         {
-            int h = HandleAt(e.RowIndex);
-            var col = ColumnAt(e.ColumnIndex);
-            if (h < 0 && h != GridControl.NewItemRowHandle || col == null || col.ReadOnly || !col.OptionsColumn.AllowFocus) { e.Cancel = true; return; }
-            var editor = GetCellEditor(h, col);
-            if (editor != null && editor.ReadOnly) { e.Cancel = true; return; }
-            if (!RaiseShowingEditor()) e.Cancel = true;
+            if (!IsEditable || !IsDataRow(rowHandle) || col == null || col.ReadOnly || !col.OptionsColumn.AllowFocus) return false;
+            if (editor != null && editor.ReadOnly) return false;
+            return RaiseShowingEditor();
         }
 
-        private void OnEditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e) => RaiseShownEditor();
+        private BaseEdit _activeEditor;
+        private int _editorRow = GridControl.InvalidRowHandle;
+        private GridColumn _editorColumn;
+        private bool _closingEditor;
 
-        private void OnCurrentCellDirtyStateChanged(object sender, EventArgs e)
-        {
-            if (_populating || _grid.CurrentCell == null) return;
-            var col = ColumnAt(_grid.CurrentCell.ColumnIndex);
-            int h = HandleAt(_grid.CurrentCell.RowIndex);
-            if (col != null && IsDataRow(h)) RaiseCellValueChanging(h, col, _grid.CurrentCell.EditedFormattedValue);
-            if (_grid.CurrentCell is DataGridViewCheckBoxCell && _grid.IsCurrentCellDirty) _grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
-        }
+        /// <summary>The editor open in a cell, or null.</summary>
+        public BaseEdit ActiveEditor => _activeEditor;
 
-        private void OnCellValidating(object sender, DataGridViewCellValidatingEventArgs e)
+        public bool IsEditing => _activeEditor != null;
+
+        /// <summary>Opens an editor over the focused cell (its column's repository item, or a text editor).</summary>
+        public override void ShowEditor()
         {
-            if (_populating || !_grid.IsCurrentCellInEditMode && !_grid.IsCurrentCellDirty) return;
-            var args = new BaseContainerValidateEditorEventArgs(e.FormattedValue);
-            if (!RaiseValidatingEditor(args))
+            if (_grid == null || _activeEditor != null) return;
+            int h = FocusedRowHandle;
+            var col = FocusedColumn;
+            int r = DisplayIndexOf(h);
+            int c = -1;
+            for (int i = 0; i < _grid.Columns.Count; i++) if (_grid.Columns[i].Tag == col) c = i;
+            if (r < 0 || c < 0) return;
+            var item = GetCellEditor(h, col);
+            if (!CanEdit(h, col, item)) return;
+            if (_grid.Columns[c] is DataGridViewCheckBoxColumn)
             {
-                _grid.Rows[e.RowIndex].ErrorText = args.ErrorText;
-                e.Cancel = true;
+                ToggleCheckCell(h, col, item as RepositoryItemCheckEdit);
                 return;
             }
-            _grid.Rows[e.RowIndex].ErrorText = string.Empty;
-            if (!Equals(args.Value, e.FormattedValue) && _grid.EditingControl != null) _grid.EditingControl.Text = Convert.ToString(args.Value);
+            var editor = item != null ? item.CreateEditor() : new TextEdit();
+            editor.EditValue = GetRowCellValue(h, col) is DBNull ? null : GetRowCellValue(h, col);
+            editor.IsModified = false;
+            editor.Bounds = _grid.GetCellDisplayRectangle(c, r, false);
+            editor.EditValueChanging += (s, e) => RaiseCellValueChanging(_editorRow, _editorColumn, e.NewValue);
+            editor.KeyPress += (s, e) => GridControl?.RaiseEditorKeyPress(e);
+            editor.KeyDown += OnEditorKeyDown;
+            editor.KeyUp += (s, e) => GridControl?.RaiseEditorKeyUp(e);
+            editor.Leave += (s, e) => { if (!_closingEditor) CloseEditor(); };
+            _activeEditor = editor;
+            _editorRow = h;
+            _editorColumn = col;
+            _grid.Controls.Add(editor);
+            editor.BringToFront();
+            editor.Focus();
+            RaiseShownEditor();
         }
 
-        private void OnCellValueChanged(object sender, DataGridViewCellEventArgs e)
+        private void ToggleCheckCell(int rowHandle, GridColumn col, RepositoryItemCheckEdit item)
         {
-            if (_populating || e.RowIndex < 0 || e.ColumnIndex < 0) return;
-            int h = HandleAt(e.RowIndex);
-            var col = ColumnAt(e.ColumnIndex);
-            if (col == null || !IsDataRow(h)) return;
+            object v = GetRowCellValue(rowHandle, col);
+            object on = item?.ValueChecked ?? true, off = item?.ValueUnchecked ?? false;
+            bool isOn = Equals(v, on) || (v is bool b && b);
+            object next = isOn ? off : on;
+            RaiseCellValueChanging(rowHandle, col, next);
+            var args = new BaseContainerValidateEditorEventArgs(next);
+            if (!RaiseValidatingEditor(args)) return;
             _rowEdited = true;
-            object v = _grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
-            bool was = _populating;
-            _populating = true;
-            try { SetRowCellValue(h, col, v); }
-            catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is ArgumentException)
-            {
-                _grid.Rows[e.RowIndex].ErrorText = ex.Message;
-            }
-            finally { _populating = was; }
+            SetRowCellValue(rowHandle, col, args.Value);
         }
 
-        private void OnCellEndEdit(object sender, DataGridViewCellEventArgs e) => RaiseHiddenEditor();
+        private void OnEditorKeyDown(object sender, KeyEventArgs e)
+        {
+            GridControl?.RaiseEditorKeyDown(e);
+            if (e.Handled) return;
+            if (e.KeyCode == Keys.Escape) { HideEditor(); e.Handled = true; }
+            else if (e.KeyCode == Keys.Enter && !(sender is MemoEdit)) { CloseEditor(); e.Handled = true; }
+        }
+
+        /// <summary>Validates the editor's value (ValidatingEditor) and writes it to the cell; false if refused.</summary>
+        public override bool PostEditor()
+        {
+            if (_activeEditor == null) return true;
+            if (!_activeEditor.IsModified) return true;
+            var args = new BaseContainerValidateEditorEventArgs(_activeEditor.EditValue);
+            if (!RaiseValidatingEditor(args))
+            {
+                _activeEditor.ErrorText = args.ErrorText;
+                if (_grid != null)
+                {
+                    int r = DisplayIndexOf(_editorRow);
+                    if (r >= 0) _grid.Rows[r].ErrorText = args.ErrorText;
+                }
+                return false;
+            }
+            _rowEdited = true;
+            _activeEditor.IsModified = false;
+            SetRowCellValue(_editorRow, _editorColumn, args.Value);
+            return true;
+        }
+
+        /// <summary>Posts the editor's value and closes it.</summary>
+        public override void CloseEditor()
+        {
+            if (_activeEditor == null) return;
+            if (!PostEditor()) return;
+            HideEditor();
+        }
+
+        /// <summary>Closes the editor dropping its value.</summary>
+        public override void HideEditor()
+        {
+            if (_activeEditor == null) return;
+            _closingEditor = true;
+            try
+            {
+                var ed = _activeEditor;
+                _activeEditor = null;
+                _editorColumn = null;
+                _editorRow = GridControl.InvalidRowHandle;
+                _grid?.Controls.Remove(ed);
+                ed.Dispose();
+                _grid?.Focus();
+            }
+            finally { _closingEditor = false; }
+            RaiseHiddenEditor();
+        }
+
+        private void OnGridScroll(object sender, ScrollEventArgs e) => CloseEditor();
 
         private void OnRowValidating(object sender, DataGridViewCellCancelEventArgs e)
         {
@@ -614,34 +708,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             else _rowEdited = false;
         }
 
-        private void OnUserAddedRow(object sender, DataGridViewRowEventArgs e)
+        /// <summary>Adds a row through the new item row: the list gets an item, InitNewRow is raised and the row is focused.</summary>
+        private void AddRowFromNewItemRow()
         {
-            if (_populating) return;
-            BeginInvokeOrRun(AddNewRow);
-        }
-
-        private void BeginInvokeOrRun(Action a)
-        {
-            if (_grid != null && _grid.IsHandleCreated) _grid.BeginInvoke(a); else a();
-        }
-
-        public override bool PostEditor()
-        {
-            if (_grid != null && _grid.IsCurrentCellInEditMode)
-            {
-                if (!_grid.EndEdit()) return false;
-            }
-            return true;
-        }
-
-        public override void ShowEditor()
-        {
-            if (_grid != null && _grid.CurrentCell != null) _grid.BeginEdit(true);
-        }
-
-        public override void HideEditor()
-        {
-            if (_grid != null && _grid.IsCurrentCellInEditMode) _grid.CancelEdit();
+            AddNewRow();
+            if (_grid != null && _grid.IsHandleCreated) _grid.BeginInvoke((MethodInvoker)(() => { RefreshDisplay(); ShowEditor(); }));
         }
 
         // ------------------------------------------------------------------ mouse, keys, menus
@@ -650,7 +721,22 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (e.RowIndex >= 0)
             {
+                if (_grid.Rows[e.RowIndex].Tag == null && e.Button == MouseButtons.Left)
+                {
+                    AddRowFromNewItemRow();
+                    return;
+                }
                 int h = HandleAt(e.RowIndex);
+                if (IsDataRow(h) && e.Button == MouseButtons.Left && e.ColumnIndex >= 0 && IsEditable)
+                {
+                    var col0 = ColumnAt(e.ColumnIndex);
+                    if (_grid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn || (h == FocusedRowHandle && col0 == FocusedColumn && _lastClickedCell == new Point(e.ColumnIndex, e.RowIndex)))
+                    {
+                        ShowEditor();
+                    }
+                    _lastClickedCell = new Point(e.ColumnIndex, e.RowIndex);
+                    return;
+                }
                 if (h < 0 && IsGroupRow(h) && e.Button == MouseButtons.Left)
                 {
                     SetRowExpanded(h, !GetRowExpanded(h));
@@ -666,7 +752,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (e.ColumnIndex < 0) return;
             var col = ColumnAt(e.ColumnIndex);
             if (col == null) return;
-            if (e.Button == MouseButtons.Left && OptionsCustomization.AllowSort && col.OptionsColumn.AllowSort)
+            if (e.Button == MouseButtons.Left && OptionsCustomization.AllowSort && col.OptionsColumn.AllowSort != DefaultBoolean.False)
             {
                 var next = col.SortOrder == Data.ColumnSortOrder.Ascending ? Data.ColumnSortOrder.Descending : Data.ColumnSortOrder.Ascending;
                 if ((Control.ModifierKeys & Keys.Shift) == 0)
@@ -677,6 +763,13 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 ShowMenu(GridMenuType.Column, col, e.Location, e.ColumnIndex, e.RowIndex);
             }
+        }
+
+        private Point _lastClickedCell = new Point(-1, -1);
+
+        private void OnCellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && IsEditable && IsDataRow(HandleAt(e.RowIndex)) && !(_grid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn)) ShowEditor();
         }
 
         /// <summary>Builds the menu, lets PopupMenuShowing change it, and shows what is left.</summary>
@@ -705,9 +798,26 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private void OnGridClick(object sender, EventArgs e) => RaiseClick(e);
         private void OnGridDoubleClick(object sender, EventArgs e) => RaiseDoubleClick(e);
-        private void OnGridKeyDown(object sender, KeyEventArgs e) => RaiseKeyDown(e);
+        private void OnGridKeyDown(object sender, KeyEventArgs e)
+        {
+            RaiseKeyDown(e);
+            if (e.Handled) return;
+            if (e.KeyCode == Keys.F2 || (e.KeyCode == Keys.Enter && IsEditable)) { ShowEditor(); e.Handled = true; }
+            else if (e.KeyCode == Keys.Space && FocusedColumn != null && _grid.CurrentCell is DataGridViewCheckBoxCell) { ShowEditor(); e.Handled = true; }
+        }
         private void OnGridKeyUp(object sender, KeyEventArgs e) => RaiseKeyUp(e);
-        private void OnGridKeyPress(object sender, KeyPressEventArgs e) => RaiseKeyPress(e);
+        private void OnGridKeyPress(object sender, KeyPressEventArgs e)
+        {
+            RaiseKeyPress(e);
+            if (e.Handled || char.IsControl(e.KeyChar) || !IsEditable) return;
+            ShowEditor();
+            if (_activeEditor is TextEdit te && !(te is PopupBaseEdit) && !te.Properties.ReadOnly)
+            {
+                te.Text = e.KeyChar.ToString();
+                te.SelectionStart = te.Text.Length;
+                e.Handled = true;
+            }
+        }
         private void OnGridMouseDown(object sender, MouseEventArgs e) => RaiseMouseDown(e);
         private void OnGridMouseUp(object sender, MouseEventArgs e) => RaiseMouseUp(e);
 

@@ -4,20 +4,8 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraGrid.Views.Grid
 {
-    public class GridViewAppearances
+    public class GridViewAppearances : BaseAppearanceCollection
     {
-        private readonly Dictionary<string, AppearanceObject> _byName = new Dictionary<string, AppearanceObject>();
-
-        private AppearanceObject Get(string name)
-        {
-            if (!_byName.TryGetValue(name, out var a))
-            {
-                a = new AppearanceObject(name);
-                _byName[name] = a;
-            }
-            return a;
-        }
-
         public AppearanceObject Row => Get("Row");
         public AppearanceObject EvenRow => Get("EvenRow");
         public AppearanceObject OddRow => Get("OddRow");
@@ -33,8 +21,5 @@ namespace DevExpress.XtraGrid.Views.Grid
         public AppearanceObject ColumnFilterButton => Get("ColumnFilterButton");
         public AppearanceObject ColumnFilterButtonActive => Get("ColumnFilterButtonActive");
         public AppearanceObject BandPanel => Get("BandPanel");
-
-        /// <summary>The appearance with this name (created empty on first use).</summary>
-        public AppearanceObject GetAppearance(string name) => Get(name);
     }
 }

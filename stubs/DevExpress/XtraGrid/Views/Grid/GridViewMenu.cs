@@ -24,13 +24,13 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private void AddColumnItems(GridView view, GridColumn column)
         {
-            if (column.OptionsColumn.AllowSort)
+            if (column.OptionsColumn.AllowSort != DevExpress.Utils.DefaultBoolean.False)
             {
                 Items.Add(new DXMenuItem(S(GridStringId.MenuColumnSortAscending), (s, e) => column.SortOrder = ColumnSortOrder.Ascending));
                 Items.Add(new DXMenuItem(S(GridStringId.MenuColumnSortDescending), (s, e) => column.SortOrder = ColumnSortOrder.Descending));
                 Items.Add(new DXMenuItem(S(GridStringId.MenuColumnClearSorting), (s, e) => column.SortOrder = ColumnSortOrder.None));
             }
-            if (column.OptionsColumn.AllowGroup && view.OptionsCustomization.AllowGroup)
+            if (column.OptionsColumn.AllowGroup != DevExpress.Utils.DefaultBoolean.False && view.OptionsCustomization.AllowGroup)
             {
                 Items.Add(new DXMenuItem(S(GridStringId.MenuColumnGroup), (s, e) => column.GroupIndex = view.GroupCount) { BeginGroup = true });
                 Items.Add(new DXMenuItem(S(GridStringId.MenuColumnGroupBoxColumn), (s, e) => column.GroupIndex = view.GroupCount));
