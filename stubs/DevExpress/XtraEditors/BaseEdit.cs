@@ -76,6 +76,8 @@ namespace DevExpress.XtraEditors
 
         public string ToolTip { get; set; }
 
+        public bool ShowToolTips { get; set; } = true;
+
         public SuperToolTip SuperTip { get; set; }
 
         public ToolTipController ToolTipController { get; set; }

@@ -10,6 +10,7 @@ namespace DevExpress.XtraEditors
     public class ButtonEdit : TextEdit
     {
         private readonly FlowLayoutPanel _buttons;
+        private EditorButton _defaultButton;
 
         public ButtonEdit()
         {
@@ -34,7 +35,9 @@ namespace DevExpress.XtraEditors
             base.OnPropertiesChanged();
             if (_buttons == null) return;
             _buttons.Controls.Clear();
-            foreach (var b in Properties.Buttons)
+            var shown = new System.Collections.Generic.List<EditorButton>(Properties.Buttons);
+            if (shown.Count == 0) shown.Add(_defaultButton ?? (_defaultButton = Properties.CreateDefaultButton()));
+            foreach (var b in shown)
             {
                 if (!b.Visible) continue;
                 var btn = new Button

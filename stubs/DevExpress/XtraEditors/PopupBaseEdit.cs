@@ -36,7 +36,7 @@ namespace DevExpress.XtraEditors
         protected override void OnButtonPressed(EditorButton button)
         {
             if (button.Kind == ButtonPredefines.Combo || button.Kind == ButtonPredefines.DropDown || button.Kind == ButtonPredefines.Down
-                || button.Index == 0)
+                || button.Index <= 0)
             {
                 if (IsPopupOpen) ClosePopup(); else ShowPopup();
             }

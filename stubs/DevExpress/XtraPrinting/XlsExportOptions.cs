@@ -7,6 +7,12 @@ namespace DevExpress.XtraPrinting
 
         public XlsExportOptions(TextExportMode textExportMode) { TextExportMode = textExportMode; }
 
+        public XlsExportOptions(TextExportMode textExportMode, bool showGridLines)
+        {
+            TextExportMode = textExportMode;
+            ShowGridLines = showGridLines;
+        }
+
         public TextExportMode TextExportMode { get; set; } = TextExportMode.Value;
         public string SheetName { get; set; } = "Sheet";
         public bool ShowGridLines { get; set; }

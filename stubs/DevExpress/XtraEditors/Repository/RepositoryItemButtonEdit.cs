@@ -18,6 +18,9 @@ namespace DevExpress.XtraEditors.Repository
 
         public BorderStyles ButtonsStyle { get; set; }
 
+        /// <summary>The button shown when Buttons is empty.</summary>
+        internal virtual EditorButton CreateDefaultButton() => new EditorButton(ButtonPredefines.Ellipsis);
+
         public event ButtonPressedEventHandler ButtonClick;
         public event ButtonPressedEventHandler ButtonPressed;
 

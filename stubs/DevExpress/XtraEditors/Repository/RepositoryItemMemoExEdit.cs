@@ -6,11 +6,7 @@ namespace DevExpress.XtraEditors.Repository
 {
     public class RepositoryItemMemoExEdit : RepositoryItemPopupBase
     {
-        public RepositoryItemMemoExEdit()
-        {
-            Buttons.Clear();
-            Buttons.Add(new EditorButton(ButtonPredefines.Ellipsis));
-        }
+        internal override EditorButton CreateDefaultButton() => new EditorButton(ButtonPredefines.Ellipsis);
 
         public bool AcceptsReturn { get; set; } = true;
         public bool AcceptsTab { get; set; }

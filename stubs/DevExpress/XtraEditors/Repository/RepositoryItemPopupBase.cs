@@ -8,10 +8,8 @@ namespace DevExpress.XtraEditors.Repository
 {
     public class RepositoryItemPopupBase : RepositoryItemButtonEdit
     {
-        public RepositoryItemPopupBase()
-        {
-            Buttons.Add(new EditorButton(ButtonPredefines.Combo));
-        }
+        /// <summary>A popup editor without buttons shows a drop-down button.</summary>
+        internal override EditorButton CreateDefaultButton() => new EditorButton(ButtonPredefines.Combo);
 
         public bool PopupSizeable { get; set; } = true;
         public Size PopupFormSize { get; set; } = Size.Empty;
