@@ -52,9 +52,25 @@ namespace DevExpress.XtraEditors
                     Tag = b
                 };
                 btn.Click += (s, e) => PerformClick((EditorButton)((Control)s).Tag);
+                if (string.IsNullOrEmpty(b.Caption) && b.ImageOptions.Image == null && IsArrow(b.Kind))
+                {
+                    btn.Text = string.Empty;
+                    btn.Paint += (s, e) => PaintArrow(e.Graphics, ((Control)s).ClientRectangle, ((Control)s).Enabled);
+                }
                 _buttons.Controls.Add(btn);
             }
             if (Properties.TextEditStyle == TextEditStyles.HideTextEditor) EditBox.BackColor = SystemColors.Control;
+        }
+
+        private static bool IsArrow(ButtonPredefines kind)
+            => kind == ButtonPredefines.Combo || kind == ButtonPredefines.Down || kind == ButtonPredefines.DropDown || kind == ButtonPredefines.SpinDown;
+
+        /// <summary>Draws a down arrow in the middle of a button.</summary>
+        private static void PaintArrow(Graphics g, Rectangle r, bool enabled)
+        {
+            int cx = r.Left + r.Width / 2, cy = r.Top + r.Height / 2;
+            var pts = new[] { new Point(cx - 4, cy - 2), new Point(cx + 4, cy - 2), new Point(cx, cy + 2) };
+            g.FillPolygon(enabled ? SystemBrushes.ControlText : SystemBrushes.GrayText, pts);
         }
 
         /// <summary>Acts as a click on the button: raises ButtonPressed and ButtonClick.</summary>

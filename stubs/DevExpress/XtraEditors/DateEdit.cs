@@ -38,6 +38,8 @@ namespace DevExpress.XtraEditors
         protected override Control CreatePopupControl()
         {
             _calendar = new MonthCalendar { MaxSelectionCount = 1 };
+            var single = _calendar.SingleMonthSize;
+            _calendar.Size = new System.Drawing.Size(Math.Max(single.Width, 240), Math.Max(single.Height, 190));
             if (Properties.MinValue != DateTime.MinValue) _calendar.MinDate = Properties.MinValue;
             if (Properties.MaxValue != DateTime.MinValue) _calendar.MaxDate = Properties.MaxValue;
             if (EditValue is DateTime d && d >= _calendar.MinDate && d <= _calendar.MaxDate) _calendar.SetDate(d);

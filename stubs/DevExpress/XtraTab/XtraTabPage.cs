@@ -39,6 +39,6 @@ namespace DevExpress.XtraTab
         public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
 
         /// <summary>The tab control the page belongs to (even while hidden).</summary>
-        public new XtraTabControl TabControl { get; internal set; }
+        public XtraTabControl TabControl { get; internal set; }
     }
 }

@@ -101,6 +101,7 @@ namespace DevExpress.XtraVerticalGrid
             _table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
             int r = 0;
             AddRows(Rows, 0, ref r);
+            _table.RowStyles.Add(new RowStyle(SizeType.Percent, 100f));
             _table.RowCount = r + 1;
             _table.ResumeLayout();
         }

@@ -115,6 +115,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             _grid.KeyPress += OnGridKeyPress;
             _grid.MouseDown += OnGridMouseDown;
             _grid.MouseUp += OnGridMouseUp;
+            _grid.VisibleChanged += OnGridVisibleChanged;
             RefreshDisplay();
         }
 
@@ -138,6 +139,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             _grid.KeyPress -= OnGridKeyPress;
             _grid.MouseDown -= OnGridMouseDown;
             _grid.MouseUp -= OnGridMouseUp;
+            _grid.VisibleChanged -= OnGridVisibleChanged;
             _grid = null;
         }
 
@@ -652,7 +654,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public override bool PostEditor()
         {
             if (_activeEditor == null) return true;
-            if (!_activeEditor.IsModified) return true;
+            object cell = GetRowCellValue(_editorRow, _editorColumn);
+            if (!_activeEditor.IsModified && Equals(cell is DBNull ? null : cell, _activeEditor.EditValue)) return true;
             var args = new BaseContainerValidateEditorEventArgs(_activeEditor.EditValue);
             if (!RaiseValidatingEditor(args))
             {
@@ -794,6 +797,12 @@ namespace DevExpress.XtraGrid.Views.Grid
                 try { col.Width = e.Column.Width; }
                 finally { _populating = was; }
             }
+        }
+
+        /// <summary>The grid resets its current cell when first shown; show the view's focus again.</summary>
+        private void OnGridVisibleChanged(object sender, EventArgs e)
+        {
+            if (_grid != null && _grid.Visible && _grid.IsHandleCreated) _grid.BeginInvoke((MethodInvoker)(() => { if (_grid != null && !_populating) ShowFocusAndSelection(); }));
         }
 
         private void OnGridClick(object sender, EventArgs e) => RaiseClick(e);
