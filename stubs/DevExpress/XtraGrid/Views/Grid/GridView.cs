@@ -116,6 +116,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             _grid.MouseDown += OnGridMouseDown;
             _grid.MouseUp += OnGridMouseUp;
             _grid.VisibleChanged += OnGridVisibleChanged;
+            _grid.Paint += OnGridPaint;
             RefreshDisplay();
         }
 
@@ -140,6 +141,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             _grid.MouseDown -= OnGridMouseDown;
             _grid.MouseUp -= OnGridMouseUp;
             _grid.VisibleChanged -= OnGridVisibleChanged;
+            _grid.Paint -= OnGridPaint;
             _grid = null;
         }
 
@@ -540,7 +542,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private void OnCurrentCellChanged(object sender, EventArgs e)
         {
-            if (_populating || _grid.CurrentCell == null) return;
+            // only the user moves the focus through the display (the grid itself moves its current cell when first shown)
+            if (_populating || _grid.CurrentCell == null || !_grid.ContainsFocus) return;
             _populating = true;
             try
             {
@@ -553,7 +556,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private void OnGridSelectionChanged(object sender, EventArgs e)
         {
-            if (_populating) return;
+            if (_populating || !_grid.ContainsFocus) return;
             var handles = new List<int>();
             foreach (DataGridViewRow r in _grid.SelectedRows) handles.Add(HandleAt(r.Index));
             if (handles.Count == 0)
@@ -803,6 +806,16 @@ namespace DevExpress.XtraGrid.Views.Grid
         private void OnGridVisibleChanged(object sender, EventArgs e)
         {
             if (_grid != null && _grid.Visible && _grid.IsHandleCreated) _grid.BeginInvoke((MethodInvoker)(() => { if (_grid != null && !_populating) ShowFocusAndSelection(); }));
+        }
+
+        private bool _focusShownAfterPaint;
+
+        /// <summary>After the first paint the grid may have moved its current cell; show the view's focus once more.</summary>
+        private void OnGridPaint(object sender, PaintEventArgs e)
+        {
+            if (_focusShownAfterPaint || _grid == null) return;
+            _focusShownAfterPaint = true;
+            _grid.BeginInvoke((MethodInvoker)(() => { if (_grid != null && !_populating) ShowFocusAndSelection(); }));
         }
 
         private void OnGridClick(object sender, EventArgs e) => RaiseClick(e);
