@@ -471,7 +471,8 @@ namespace DevExpress.XtraTreeList
             BeginUpdate();
             foreach (XmlElement e in doc.SelectNodes("/TreeListLayout/Column"))
             {
-                var c = Columns.ColumnByName(e.GetAttribute("Name")) ?? Columns.ColumnByFieldName(e.GetAttribute("FieldName"));
+                var name = e.GetAttribute("Name");
+                var c = (name.Length > 0 ? Columns.ColumnByName(name) : null) ?? Columns.ColumnByFieldName(e.GetAttribute("FieldName"));
                 if (c == null) continue;
                 c.VisibleIndex = int.Parse(e.GetAttribute("VisibleIndex"), CultureInfo.InvariantCulture);
                 c.Width = int.Parse(e.GetAttribute("Width"), CultureInfo.InvariantCulture);

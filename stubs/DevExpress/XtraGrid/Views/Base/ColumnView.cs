@@ -537,23 +537,29 @@ namespace DevExpress.XtraGrid.Views.Base
             foreach (var h in GetSelectedRows().OrderByDescending(h => h)) DeleteRow(h);
         }
 
-        /// <summary>Adds a row to the list, focuses it and raises InitNewRow.</summary>
+        /// <summary>Adds a row to the list, focuses it, raises InitNewRow (the handler fills it) and then commits it.</summary>
         public void AddNewRow()
         {
             EnsureModel();
             object item = null;
-            if (_list is IBindingList bl && bl.AllowNew)
-            {
-                item = bl.AddNew();
-                (item as IEditableObject)?.EndEdit();
-            }
+            if (_list is IBindingList bl && bl.AllowNew) item = bl.AddNew();
             if (item == null) return;
             _dirty = true;
             EnsureModel();
-            int handle = -1;
+            int handle = GridControl.InvalidRowHandle;
             for (int h = 0; h < _rows.Count; h++) if (ReferenceEquals(_list[_rows[h]], item)) handle = h;
             FocusedRowHandle = handle;
             InitNewRow?.Invoke(this, new DevExpress.XtraGrid.Views.Grid.InitNewRowEventArgs(handle));
+            try
+            {
+                (item as IEditableObject)?.EndEdit();
+            }
+            catch (Exception ex) when (ex is DataException || ex is ArgumentException)
+            {
+                (item as IEditableObject)?.CancelEdit();
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            _dirty = true;
             ScheduleDisplayRefresh();
         }
 
@@ -892,7 +898,8 @@ namespace DevExpress.XtraGrid.Views.Base
             var order = new List<KeyValuePair<GridColumn, int>>();
             foreach (XmlElement e in nodes)
             {
-                var c = Columns.ColumnByName(e.GetAttribute("Name")) ?? Columns.ColumnByFieldName(e.GetAttribute("FieldName"));
+                var name = e.GetAttribute("Name");
+                var c = (name.Length > 0 ? Columns.ColumnByName(name) : null) ?? Columns.ColumnByFieldName(e.GetAttribute("FieldName"));
                 if (c == null) continue;
                 c.Width = int.Parse(e.GetAttribute("Width"), CultureInfo.InvariantCulture);
                 c.GroupIndex = int.Parse(e.GetAttribute("GroupIndex"), CultureInfo.InvariantCulture);
