@@ -73,14 +73,29 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public int ColumnPanelRowHeight { get; set; } = -1;
 
+        private int _pendingTopRow = -1;
+
+        /// <summary>The first row shown (kept across refreshes; a value set while a refresh is pending applies after it).</summary>
         public int TopRowIndex
         {
-            get { return _grid != null && _grid.Rows.Count > 0 ? Math.Max(0, _grid.FirstDisplayedScrollingRowIndex) : 0; }
+            get
+            {
+                if (_refreshPending && _pendingTopRow >= 0) return _pendingTopRow;
+                return _grid != null && _grid.Rows.Count > 0 ? Math.Max(0, _grid.FirstDisplayedScrollingRowIndex) : 0;
+            }
             set
             {
-                if (_grid == null || value < 0 || value >= _grid.Rows.Count) return;
-                try { _grid.FirstDisplayedScrollingRowIndex = value; } catch (InvalidOperationException) { }
+                if (value < 0) return;
+                if (_refreshPending) { _pendingTopRow = value; return; }
+                ApplyTopRow(value);
             }
+        }
+
+        private void ApplyTopRow(int value)
+        {
+            if (_grid == null || _grid.Rows.Count == 0) return;
+            value = Math.Min(value, _grid.Rows.Count - 1);
+            try { _grid.FirstDisplayedScrollingRowIndex = value; } catch (InvalidOperationException) { }
         }
 
         internal override bool IsMultiSelect => OptionsSelection.MultiSelect;
@@ -176,6 +191,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             try
             {
                 EnsureModel();
+                int top = _pendingTopRow >= 0 ? _pendingTopRow : (_grid.Rows.Count > 0 ? Math.Max(0, _grid.FirstDisplayedScrollingRowIndex) : 0);
+                _pendingTopRow = -1;
                 if (_grid.IsCurrentCellInEditMode) _grid.CancelEdit();
                 _grid.Rows.Clear();
                 _grid.Columns.Clear();
@@ -216,6 +233,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                     _grid.Rows[ni].Tag = null;
                 }
                 ShowFocusAndSelection();
+                if (top > 0) ApplyTopRow(top);
             }
             finally
             {
