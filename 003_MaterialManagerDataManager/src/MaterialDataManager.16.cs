@@ -316,7 +316,7 @@ namespace MaterialManager.DataManager
 			schedulePageViewTable = this.MmDataSet.SchedulePageView;
 			string strSelExp = string.Format( CultureInfo.InvariantCulture, "DrawingSheetId = '{0}' AND Barmark <> 'null' AND IsStriked <> '-1' AND LineNo IN (", drawingSheetId );
 			for( int i = 0; i < schRows.Length; i ++ )
-				strSelExp += string.Format( CultureInfo.InvariantCulture, "{0},", schRows[ i ][ "LineNo" ] );
+				strSelExp += string.Format( CultureInfo.InvariantCulture, "{0},", schRows[ i ].ItemArray[ 34 ] );
 
 			// Drops the comma left after the last line number so the IN list closes as "(1,2,3)".
 			// schRows is known to be non-empty here, so the list is never "()".
