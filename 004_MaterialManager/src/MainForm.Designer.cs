@@ -825,7 +825,6 @@ namespace MaterialManager
             this.barButtonStockBarOptimiser.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonStockBarOptimiser_Clicked);
             this.btnOpenProject.Caption = "&Open Project";
             this.btnOpenProject.Name = "btnOpenProject";
-            this.btnOpenProject.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnOpenProject_Clicked);
             this.btnPreviewBarSchedReport.Caption = "Bar Schedule Report";
             this.btnPreviewBarSchedReport.Name = "btnPreviewBarSchedReport";
             this.btnPreviewBarSchedReport.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnPreviewBarSchedReport_Clicked);
