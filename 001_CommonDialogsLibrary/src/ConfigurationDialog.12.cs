@@ -18,8 +18,6 @@ using MaterialManager.DataManager;
 
 namespace CommonDialogsLibrary
 {
-    [ClassInterface(ClassInterfaceType.None)]
-    [System.Runtime.InteropServices.ComVisible(false)]
     public partial class ConfigurationDialog : Form
     {
         #region EventHandlers

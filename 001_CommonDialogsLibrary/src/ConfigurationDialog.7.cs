@@ -17,7 +17,6 @@ using MaterialManager.DataManager;
 
 namespace CommonDialogsLibrary
 {
-    [ComVisible(false), ClassInterface(ClassInterfaceType.None)]
     public partial class ConfigurationDialog : System.Windows.Forms.Form
     {
         /// <summary>

@@ -3,6 +3,37 @@ using System;
 
 namespace CommonDialogsLibrary
 {
+    public class LocalizationSettings
+    {
+        public EUnitMode DimensionDisplayUnitMode { get; set; }
+
+        public Boolean UseFractionSymbols { get; set; }
+
+        public Boolean UseDashForInches { get; set; }
+
+        public String LengthUnit { get; set; }
+
+        public String LengthPrecision { get; set; }
+
+        /// <summary>
+        /// Maps the stored or displayed dimension unit ("Metric", "Imperial") to its unit mode;
+        /// anything other than "Imperial" is metric.
+        /// </summary>
+        public static EUnitMode GetDimensionDisplayUnitMode(String dimensionUnit)
+        {
+            if (String.Equals(dimensionUnit, "Imperial", StringComparison.OrdinalIgnoreCase))
+                return EUnitMode.Imperial;
+
+            return EUnitMode.Metric;
+        }
+
+        internal LocalizationSettings ShallowCopy()
+        {
+            return (LocalizationSettings)this.MemberwiseClone();
+        }
+    }
+
+
     public class ScheduleSettings
     {
         public Boolean ShowDimensionedBarShapeSketch { get; set; }

@@ -12,11 +12,6 @@ namespace CommonDialogsLibrary
 
     using MaterialManager.DataManager;
 
-    /// <summary>
-    /// The handler receives the number of the sheet that has just been issued.
-    /// </summary>
-    public delegate void InvalidateSODDelegate(string drawingSheetNo);
-
     [System.Runtime.InteropServices.ComVisible(false), System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
     public class IssueScheduleDialog : System.Windows.Forms.Form
     {

@@ -17,7 +17,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using DevExpress.XtraEditors.Controls;
 using MaterialManager.DataManager;
-using CommonDialogsLibrary.Help;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.Utils.Menu;
 using MaterialManager.DataManager.Extensions;
@@ -1583,8 +1582,8 @@ namespace CommonDialogsLibrary
 			string applicationPath = null;
 			this.MmDataManager.GetApplicationPath(ref applicationPath);
 			
-			Help.Help.SetInstalledPath(applicationPath);
-			Help.Help.ShowHelp(this.Handle, "RCD_Release");
+			Help.SetInstalledPath(applicationPath);
+			Help.ShowHelp(this.Handle, "RCD_Release");
 		}
 	    
         private void GridView_Release_FocusedRowChanged(object sender, FocusedRowChangedEventArgs e)

@@ -101,6 +101,18 @@ namespace CommonDialogsLibrary.Properties {
             }
         }
         
+        internal static string Production_Output_System_Harris {
+            get {
+                return ResourceManager.GetString("Production_Output_System_Harris", resourceCulture);
+            }
+        }
+        
+        internal static string Production_Output_System_Description_Harris {
+            get {
+                return ResourceManager.GetString("Production_Output_System_Description_Harris", resourceCulture);
+            }
+        }
+        
         internal static string Production_Output_System_Jalvelin {
             get {
                 return ResourceManager.GetString("Production_Output_System_Jalvelin", resourceCulture);
