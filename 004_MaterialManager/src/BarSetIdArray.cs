@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using CSF;
 
 namespace MaterialManager
 {
@@ -11,7 +10,7 @@ namespace MaterialManager
     [ClassInterface(ClassInterfaceType.None)]
     [Guid("295A3380-3B7C-43A6-813C-8936F7B83858")]
     [ProgId("MaterialManager.BarSetIdArray" + "." + "25.0")]
-	public class BarSetIdArray : Jalvelin.CADSTOOLS.IArray
+	public class BarSetIdArray : Jalvelin.CADSTOOLS.IArray, IArray
 	{
 		string[] m_aBarSetId;
 

@@ -11,10 +11,8 @@ using System.Xml.XPath;
 using System.Data.OleDb;
 using System.Globalization;
 
-using Excel = Microsoft.Office.Interop.Excel;
 using Microsoft.Win32;
 
-using Schnell;
 
 using CommonDialogsLibrary;
 
@@ -35,10 +33,8 @@ using DevExpress.XtraPrinting.Native;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraPrinting.Export.Pdf;
 using MaterialManager.DataManager;
-using MaterialManager.Misc;
 using MaterialManager.DataManager.SOD;
 
-using Ralnelix.Rebar.CuttingStockOptimiserService;
 
 namespace MaterialManager
 {

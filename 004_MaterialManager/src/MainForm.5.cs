@@ -2,9 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
-using Jalvelin.CSF.Common;
-using Jalvelin.CSF.DataAccess.Services;
-using Ralnelix.CommonUI;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
@@ -12,18 +9,9 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Registrator;
 using DevExpress.XtraGrid.Localization;
-using MaterialManager.Progress;
-using MaterialManager.PrintPreview;
 using DevExpress.XtraGrid.Views.Base;
-using System.Deployment.Application;
 using System.Xml.Xsl;
-using MaterialManager.Forms;
 using System.Data.SqlClient;
-using Ralnelix.Rebar.ProductionOutput.CSF;
-using MaterialManager.Tools;
-using Ralnelix.CommonUI.ColourSelection;
-using Ralnelix.Rebar.CuttingStockOptimiserService.Service;
-using MaterialManager.Utilities;
 using MaterialManager.DataManager;
 
 namespace MaterialManager

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 using CommonDialogsLibrary;
-using RMSDataManager;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTreeList;
@@ -17,22 +16,13 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.Utils;
-using CADSApplication;
 using DevExpress.XtraGrid.Views.Layout;
 
 using UserInfoDialogSystems;
 using MaterialManager.ProductionOutput;
-using MaterialManager.MmHelperClasses;
 using MaterialManager.DataManager;
 using MaterialManager.ScheduledElectronicFiles;
-using CADSApplication.CADReports;
-using CADSApplication.UserInterface;
-using MaterialManager.Prompts;
 using DevExpress.XtraBars;
-using CADSApplication.OutputProviders.Production;
-using CADSApplication.UserInterface.Reports;
-using CADSApplication.OutputProviders.Production.SOS;
-using Cads.Rebar.CuttingStockOptimiserService.ProductionOutput;
 using Cads.Rebar.ProductionOutputDataModel;
 
 namespace MaterialManager

@@ -16,7 +16,6 @@ using DevExpress.XtraTab.ViewInfo;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using MaterialManager.DataManager;
-using CSF;
 
 namespace MaterialManager
 {

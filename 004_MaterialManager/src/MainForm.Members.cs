@@ -1132,12 +1132,4 @@ namespace MaterialManager
         }
         #endregion
     }
-
-    /// <summary>
-    /// The common dialogs whose information dialog the window opens.
-    /// </summary>
-    public enum CommonDlg
-    {
-        CreateElectronicFileDialog = 11
-    }
 }

@@ -6,8 +6,6 @@ using System.IO;
 using MaterialManager.DataManager;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
-using Cads.Rebar.CuttingStockOptimiserCommonUI;
-using Cads.Rebar.CuttingStockOptimiserService;
 using Environment = System.Environment;
 
 namespace MaterialManager

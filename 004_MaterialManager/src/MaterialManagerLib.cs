@@ -13,17 +13,12 @@ using Microsoft.Win32;
 using System.Xml.XPath;
 using Cads.Rebar.ProductionOutputDataModel;
 using Cads.Rebar.ProductionOutput.SteelPAC;
-using Cads.Rebar.ProductionOutput.SouleSLE;
-using Cads.Rebar.ProductionOutput.SouleXML;
-using Schnell;
 
 
-using Pinnacle;
 using MaterialManager.ProductionOutput;
 using MaterialManager.ElectronicOutput;
 using Pinnacle.Model;
 using RMS.Model;
-using ROMAC.Model;
 using MaterialManager.OrderMaterials;
 
 namespace MaterialManager
