@@ -1,0 +1,53 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using MaterialManager;
+using MaterialManager.DataManager;
+
+namespace MaterialManagerHost
+{
+    /// <summary>
+    /// Plays the CAD host: creates the data manager, loads the configuration and the drawing's
+    /// data file named on the command line, hands them to MaterialManagerLib and shows the main
+    /// window until it is closed.
+    /// Usage: MaterialManagerHost.exe &lt;configuration.xml&gt; &lt;drawing data.xml&gt; [working directory]
+    /// </summary>
+    internal static class Program
+    {
+        [STAThread]
+        private static int Main(string[] args)
+        {
+            if (args.Length < 2)
+            {
+                Console.Error.WriteLine("Usage: MaterialManagerHost <configuration.xml> <drawing data.xml> [working directory]");
+                return 2;
+            }
+            string configFile = Path.GetFullPath(args[0]);
+            string dataFile = Path.GetFullPath(args[1]);
+            string workingDirectory = args.Length > 2 ? Path.GetFullPath(args[2]) : Path.GetDirectoryName(dataFile);
+            if (!workingDirectory.EndsWith(Path.DirectorySeparatorChar.ToString(), StringComparison.Ordinal))
+                workingDirectory += Path.DirectorySeparatorChar;
+
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+
+            var dataManager = new MaterialDataManager();
+            dataManager.ClientWorkingDirectory = workingDirectory;
+            dataManager.ClientInstalledWorkingDirectory = workingDirectory;
+            dataManager.LoadXMLConfig(configFile);
+            dataManager.ExtractDataFromXml(dataFile);
+
+            var materialManager = new MaterialManagerLib();
+            materialManager.SetDataManager(dataManager);
+            materialManager.SetDatabase(Path.ChangeExtension(dataFile, ".dwg"));
+            materialManager.SetWorkingDirectory(workingDirectory);
+            materialManager.DisplayMaterialManager();
+
+            Form mainWindow = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null;
+            if (mainWindow == null)
+                return 1;
+            Application.Run(mainWindow);
+            return 0;
+        }
+    }
+}
