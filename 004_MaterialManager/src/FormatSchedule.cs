@@ -7,6 +7,7 @@ using System.IO;
 using System.Data.OleDb;
 using System.Data;
 using CommonDialogsLibrary;
+using ECountry = MaterialManager.DataManager.ECountry;
 using MaterialManager.DataManager;
 using System.Runtime.InteropServices;
 using System.Windows.Forms.VisualStyles;

@@ -15,6 +15,7 @@ using Microsoft.Win32;
 
 
 using CommonDialogsLibrary;
+using ECountry = MaterialManager.DataManager.ECountry;
 
 using DevExpress.XtraEditors;
 using DevExpress.XtraBars;

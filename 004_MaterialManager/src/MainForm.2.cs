@@ -7,6 +7,7 @@ using MaterialManager.DataManager;
 using System.Resources;
 using System.Data.OleDb;
 using CommonDialogsLibrary;
+using ECountry = MaterialManager.DataManager.ECountry;
 using DevExpress.Data;
 using DevExpress.Data.Filtering;
 using DevExpress.XtraGrid;

@@ -28,6 +28,7 @@ using DevExpress.XtraBars.Docking2010;
 using DevExpress.Spreadsheet.Interop;
 using DevExpress.XtraEditors.Controls;
 using CommonDialogsLibrary;
+using ECountry = MaterialManager.DataManager.ECountry;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraBars.Ribbon;

@@ -7,6 +7,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using CommonDialogsLibrary;
+using ECountry = MaterialManager.DataManager.ECountry;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Views.BandedGrid;

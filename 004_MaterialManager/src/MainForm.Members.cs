@@ -7,6 +7,7 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using CommonDialogsLibrary;
+using ECountry = MaterialManager.DataManager.ECountry;
 using DevExpress.XtraBars;
 using DevExpress.XtraNavBar;
 using DevExpress.XtraTreeList;
@@ -46,7 +47,7 @@ namespace MaterialManager
         public string DataBaseName { get; set; }
         public string WorkingDirectory { get { return sWorkingDir; } set { sWorkingDir = value; } }
         public string ClientWorkingDirectory { get; set; }
-        public string KeyWorkingDir { get; set; }
+        public Microsoft.Win32.RegistryKey KeyWorkingDir { get; set; }
         public int iStandAlone;
         public bool m_bRefresh;
         public bool m_bReloadData;
@@ -701,7 +702,7 @@ namespace MaterialManager
             int topRowIndex = gridViewSchedulePage.TopRowIndex;
             List<MaterialDataSet.SchedulePageViewRow> rows = GetSelectedScheduleRows();
             // Only blank and diagram lines are deleted here; bar lines belong to the drawing.
-            var lineNos = rows.Where(r => r.IsBarmarkNull() || string.IsNullOrEmpty(r.Barmark) || r.IsDiagramLine != 0).Select(r => r.LineNo).OrderByDescending(n => n).ToList();
+            var lineNos = rows.Where(r => r.IsBarmarkNull() || string.IsNullOrEmpty(r.Barmark) || r.IsDiagramLine).Select(r => r.LineNo).OrderByDescending(n => n).ToList();
             if (lineNos.Count == 0)
             {
                 MessageBox.Show("Only blank lines, notes and diagram lines can be deleted.", MmDataManager.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -740,7 +741,7 @@ namespace MaterialManager
             int topRowIndex = gridViewSchedulePage.TopRowIndex;
             List<MaterialDataSet.SchedulePageViewRow> rows = GetSelectedScheduleRows();
             // Diagrams go under bar lines, from the bottom up so the line numbers above stay put.
-            foreach (var row in rows.Where(r => !r.IsBarmarkNull() && !string.IsNullOrEmpty(r.Barmark) && r.IsDiagramLine == 0).OrderByDescending(r => r.LineNo))
+            foreach (var row in rows.Where(r => !r.IsBarmarkNull() && !string.IsNullOrEmpty(r.Barmark) && !r.IsDiagramLine).OrderByDescending(r => r.LineNo))
                 MmDataManager.AttachDiagram(drawingSheetId, row.LineNo);
             MmDataManager.AdjustDiagramLinesToFitInPage(drawingSheetId, linesPerPage);
             RestoreFocusAfterEdit(focusedHandle, topRowIndex);
@@ -1047,19 +1048,23 @@ namespace MaterialManager
             MessageBox.Show("The stock bar optimiser is not installed.", MmDataManager.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
-        private string HelpFile
+        private void SetHelpInstalledPath()
         {
-            get { return System.IO.Path.Combine(MmDataManager.ClientInstalledWorkingDirectory ?? string.Empty, "HelpFiles", "RALNELIX_RC_Detailing_Suite.chm"); }
+            string applicationPath = string.Empty;
+            MmDataManager.GetApplicationPath(ref applicationPath);
+            Help.SetInstalledPath(applicationPath);
         }
 
         private void btnHelpContents_Clicked(object sender, ItemClickEventArgs e)
         {
-            Help.ShowHelp(this, HelpFile);
+            SetHelpInstalledPath();
+            Help.ShowMainHelp(this.Handle);
         }
 
         private void btnQuickGuide_Clicked(object sender, ItemClickEventArgs e)
         {
-            Help.ShowHelp(this, HelpFile, HelpNavigator.Topic, "MM_Quick_Guide");
+            SetHelpInstalledPath();
+            Help.ShowHelp(this.Handle, "MM_Quick_Guide");
         }
 
         private void barButtonAbout_Clicked(object sender, ItemClickEventArgs e)
