@@ -692,6 +692,26 @@ namespace MaterialManager
         }
         #endregion
 
+        /// <summary>
+        /// A line found by the search is shown with the rows that belong to it: its extended-leg
+        /// rows and its diagram lines are selected too.
+        /// </summary>
+        private void HighlightDependentRowsForSearchedRows()
+        {
+            if (GetActiveGridView() != gridViewSchedulePage)
+                return;
+            foreach (int handle in gridViewSchedulePage.GetSelectedRows() ?? new int[0])
+            {
+                for (int next = handle + 1; next < gridViewSchedulePage.RowCount; next++)
+                {
+                    var row = gridViewSchedulePage.GetDataRow(next) as MaterialDataSet.SchedulePageViewRow;
+                    if (row == null || !(row.IsExtendedBarmarkChildLine() || row.IsDiagramLine))
+                        break;
+                    gridViewSchedulePage.SelectRow(next);
+                }
+            }
+        }
+
         #region Schedule line edits (context menu and ribbon)
         private void DeleteScheduleLine()
         {
