@@ -39,20 +39,6 @@ namespace CommonDialogsLibrary
     };
 
     /// <summary>
-    /// Kept out of COM. Its implicit values run from Country_US = 0 to Country_UK_BS4466 = 3, so
-    /// append new countries rather than reorder.
-    /// </summary>
-    [ComVisible(false)]
-    [Guid("CD1E45DB-EE95-4864-AED0-3220E3A7A0B1")]
-    public enum ECountry
-    {
-        Country_US,
-        Country_UK,
-        Country_IND,
-        Country_UK_BS4466
-    };
-
-    /// <summary>
     /// Internal only and never seen by COM callers. None = 0 is the default value.
     /// </summary>
     internal enum EGridRowPosition

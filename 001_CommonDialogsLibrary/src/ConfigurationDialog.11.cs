@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.IO;
 using System.Windows.Forms;
-using MmDataManager;
-using MmDataManager.ExceptionHandler;
 using DevExpress.Data.Filtering;
 using System.Data.SqlClient;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
@@ -26,9 +24,9 @@ namespace CommonDialogsLibrary
         {
             // Look up every issue type that has its own revision-mark list under
             // IssueRevision/IssueTypeRevision in the XML configuration.
-            string sTokenPath = MmConfigManager.GetXmlTokenPath("IssueRevision/" + "IssueTypeRevision");
+            string sTokenPath = MmDataManager.MmConfigManager.GetXmlTokenPath("IssueRevision/" + "IssueTypeRevision");
             string sAttribName = "IssueType";
-            string[] arrayIssueType = MmConfigManager.GetOptionAttribValues(sTokenPath, sAttribName);
+            string[] arrayIssueType = MmDataManager.MmConfigManager.GetOptionAttribValues(sTokenPath, sAttribName);
             foreach (string item in arrayIssueType)
             {
                 // Comparison is exact and case-sensitive. When the issue type appears more than
@@ -69,7 +67,7 @@ namespace CommonDialogsLibrary
             string revmarkValue = string.Empty;
             datatable.TableName = issuetype;
             DataRow newrow = null;
-            string[] arrayRevMarkInConfig = MmConfigManager.GetIssueTypeRevMarkInConfig(sTokenPath, issuetype);
+            string[] arrayRevMarkInConfig = MmDataManager.MmConfigManager.GetIssueTypeRevMarkInConfig(sTokenPath, issuetype);
 
             // When the config has no marks for this issue type, no table is added. The issue type
             // then has no entry in revlist.
@@ -870,8 +868,8 @@ namespace CommonDialogsLibrary
                 // When per-issue-type marks are switched off, the single shared revision-mark list
                 // is rebuilt from the config. The per-type tables in revlist are dropped as part
                 // of this.
-                sTokenPath = MmConfigManager.GetXmlTokenPath("IssueRevision/RevisionMark");
-                sValues = MmConfigManager.GetListConfigValue(sTokenPath);
+                sTokenPath = MmDataManager.MmConfigManager.GetXmlTokenPath("IssueRevision/RevisionMark");
+                sValues = MmDataManager.MmConfigManager.GetListConfigValue(sTokenPath);
                 // Clear the table before refilling it so that toggling the checkbox repeatedly
                 // does not pile up duplicate rows.
                 RevisionMarkTable.Clear();
@@ -985,7 +983,7 @@ namespace CommonDialogsLibrary
         private void UpdateAdvancedOptions(bool validateOnUpdate)
         {
             String changevalue = "false";
-            string sTokenPath = MmConfigManager.GetXmlTokenPath("SOD/DispRunOutDim");
+            string sTokenPath = MmDataManager.MmConfigManager.GetXmlTokenPath("SOD/DispRunOutDim");
             string sAttributeFieldName = "UserVal";
 
             if (m_advancedOptionsDlg.DisplayRunoutDimensions)
@@ -996,9 +994,9 @@ namespace CommonDialogsLibrary
             {
                 changevalue = "false";
             }
-            MmConfigManager.SetAttribConfigValue(sTokenPath, sAttributeFieldName, changevalue);
+            MmDataManager.MmConfigManager.SetAttribConfigValue(sTokenPath, sAttributeFieldName, changevalue);
 
-            sTokenPath = MmConfigManager.GetXmlTokenPath("SOD/ShowTapRange");
+            sTokenPath = MmDataManager.MmConfigManager.GetXmlTokenPath("SOD/ShowTapRange");
             sAttributeFieldName = "UserVal";
             if (m_advancedOptionsDlg.ShowTaperedRange)
             {
@@ -1012,21 +1010,21 @@ namespace CommonDialogsLibrary
                 // options dialog unchanged.
                 changevalue = "false";
             }
-            MmConfigManager.SetAttribConfigValue(sTokenPath, sAttributeFieldName, changevalue);
-            sTokenPath = MmConfigManager.GetXmlTokenPath("SOD/ShowTapRange/AbbreviationText");
+            MmDataManager.MmConfigManager.SetAttribConfigValue(sTokenPath, sAttributeFieldName, changevalue);
+            sTokenPath = MmDataManager.MmConfigManager.GetXmlTokenPath("SOD/ShowTapRange/AbbreviationText");
             sAttributeFieldName = "UserVal";
             changevalue = m_advancedOptionsDlg.TaperedRangeText;
-            MmConfigManager.SetAttribConfigValue(sTokenPath, sAttributeFieldName, changevalue);
+            MmDataManager.MmConfigManager.SetAttribConfigValue(sTokenPath, sAttributeFieldName, changevalue);
 
-            sTokenPath = MmConfigManager.GetXmlTokenPath("SOD/ShowTapRange/TextLocation");
+            sTokenPath = MmDataManager.MmConfigManager.GetXmlTokenPath("SOD/ShowTapRange/TextLocation");
             sAttributeFieldName = "UserVal";
             changevalue = m_advancedOptionsDlg.TaperedTextLocation;
-            MmConfigManager.SetAttribConfigValue(sTokenPath, sAttributeFieldName, changevalue);
+            MmDataManager.MmConfigManager.SetAttribConfigValue(sTokenPath, sAttributeFieldName, changevalue);
 
-            sTokenPath = MmConfigManager.GetXmlTokenPath("SOD/SODScaleFactor");
+            sTokenPath = MmDataManager.MmConfigManager.GetXmlTokenPath("SOD/SODScaleFactor");
             sAttributeFieldName = "UserVal";
             changevalue = m_advancedOptionsDlg.SODScaleFactor;
-            MmConfigManager.SetAttribConfigValue(sTokenPath, sAttributeFieldName, changevalue);
+            MmDataManager.MmConfigManager.SetAttribConfigValue(sTokenPath, sAttributeFieldName, changevalue);
         }
         private void btnAdvancedOptionsFormat_Click(object sender, EventArgs e)
         {

@@ -3,12 +3,10 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml.Schema;
-using Ralnelix.Rebar.CuttingStockOptimiserUI;
 using System.Globalization;
 using System.Data.Common;
 using MaterialManager;
 using System.Linq;
-using Ralnelix.Common.UI;
 
 namespace CommonDialogsLibrary
 {

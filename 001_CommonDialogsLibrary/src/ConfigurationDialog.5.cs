@@ -6,15 +6,9 @@ using System.Data;
 using System.Globalization;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Repository;
-using CommonDialogsLibrary.Utilities;
 using MaterialManager.DataManager;
 using Microsoft.Win32;
 using ReportEngine;
-using MaterialManager.DataManager.MmRevisions;
-using MaterialManager.DataManager.MmSquareRecords;
-using MaterialManager.DataManager.MmEntities;
-using MaterialManager.DataManager.MmMetricReferences;
-using CommonDialogsLibrary.Dto;
 using DevExpress.XtraEditors.Controls;
 
 namespace CommonDialogsLibrary

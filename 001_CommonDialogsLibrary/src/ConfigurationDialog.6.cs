@@ -6,7 +6,6 @@ using MaterialManager.DataManager;
 using System.IO;
 using System.Drawing;
 using System.Collections.Generic;
-using Cads.Rebar.CuttingStockOptimiserService;
 using DevExpress.XtraEditors;
 using Microsoft.Win32;
 

@@ -10,9 +10,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Views.Base;
-using Cads.Rebar.CuttingStockOptimiserCommonUI;
 using DevExpress.XtraEditors.Repository;
-using UssdcInterface.UssdcDialogControl;
 using MaterialManager.DataManager;
 
 namespace CommonDialogsLibrary

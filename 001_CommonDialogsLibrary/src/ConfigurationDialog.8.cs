@@ -8,16 +8,10 @@ using System.Globalization;
 
 
 
-using Ralnelix.Rebar.CuttingStockOptimiserService;
-using CuttingOptimiseStockLibrary;
-using CoreServicesLibrary;
 using MaterialManager;
 using MaterialManager.DataManager;
-using PerformanceTracing;
-using ProductSecurity;
 
 using Microsoft.Win32;
-using Hspi;
 
 // Reinforcement Detailing Tools Suite
 namespace CommonDialogsLibrary

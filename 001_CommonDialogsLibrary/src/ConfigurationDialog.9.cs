@@ -1,4 +1,3 @@
-using CommonDialogUtilities;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;

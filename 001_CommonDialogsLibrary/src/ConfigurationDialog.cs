@@ -8,8 +8,6 @@ using System.Security.Principal;
 
 using System.Runtime.InteropServices;
 using UserInfoDialogSystems;
-using Cads.Rebar.CuttingStockOptimiserService;
-using CommonDialogsLibrary.Extension;
 using DevExpress.Utils.Extensions;
 using DevExpress.XtraEditors;
 

@@ -14,16 +14,9 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 
-using RegionalSettings;
 using MaterialManager.DataManager;
-using MaterialManager.Constants;
-using MaterialManager.TextFileManager;
-using MaterialManager.Validations;
-using MemberData;
-using RebarData;
 using ReportEngine;
 using DevExpress.LookAndFeel;
-using MaterialUserInterfaceManager;
 
 #endregion using statements
 

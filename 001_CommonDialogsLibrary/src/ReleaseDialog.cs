@@ -19,7 +19,6 @@ using DevExpress.XtraEditors.Controls;
 using MaterialManager.DataManager;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.Utils.Menu;
-using MaterialManager.DataManager.Extensions;
 
 namespace CommonDialogsLibrary
 {
