@@ -430,14 +430,21 @@ def item_value(f, key):
 
 
 def lookup_column(f, key):
-    # LookUpColumnInfo(fieldName, caption, width, formatType, formatString, visible, alignment): seven a column
+    # LookUpColumnInfo(fieldName, caption, width, formatType, formatString, visible, alignment): seven a column;
+    # the field names are the columns of the look-up's data source table
     ctl = key.split('.')[0]
     n = index_of(key) if re.search(r'Columns\d+$', key) else 0
     col, arg = divmod(n, 7)
-    if arg == 0:
-        return ('Column%d' % col, None)
-    if arg == 1:
-        return ('Column %d' % (col + 1), None)
+    names = []
+    m = re.search(r'(?:this\.)?' + re.escape(ctl) + r'\.Properties\.DataSource\s*=\s*(?:this\.)?(\w+)', f.body)
+    if m:
+        a = re.search(r'(?:this\.)?' + re.escape(m.group(1)) + r'\.Columns\.AddRange\([^{]*\{([^}]*)\}', f.body)
+        if a:
+            for c in re.findall(r'(?:this\.)?(\w+)', a.group(1)):
+                cn = re.search(r'(?:this\.)?' + re.escape(c) + r'\.ColumnName\s*=\s*"([^"]*)"', f.body)
+                names.append(cn.group(1) if cn else c)
+    if arg in (0, 1):
+        return (names[col] if col < len(names) else 'Column%d' % col, None)
     if arg == 2:
         return ('80', T_INT)
     if arg == 5:
