@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using MaterialManager.DataManager;
-using CuttingStockOptimiser.OffcutViewer;
+using Cso = CuttingStockOptimiser.OffcutViewer.CuttingStockOptimiser;
 
 namespace CommonDialogsLibrary
 {
@@ -10,22 +10,22 @@ namespace CommonDialogsLibrary
     /// </summary>
     internal static class OffcutList
     {
-        private static CuttingStockOptimiser.CsoDimensionUnitType Unit(MaterialDataManager dataManager)
+        private static Cso.CsoDimensionUnitType Unit(MaterialDataManager dataManager)
         {
             return dataManager.MmUnitsManager.DimensionDisplayUnitMode == EUnitMode.Imperial
-                ? CuttingStockOptimiser.CsoDimensionUnitType.Imperial
-                : CuttingStockOptimiser.CsoDimensionUnitType.Metric;
+                ? Cso.CsoDimensionUnitType.Imperial
+                : Cso.CsoDimensionUnitType.Metric;
         }
 
         internal static bool Display(MaterialDataManager dataManager, string offcutFileName, string windowCaption)
         {
-            return CuttingStockOptimiser.DisplayOffCutList(offcutFileName, windowCaption, Unit(dataManager), string.Empty,
+            return Cso.DisplayOffCutList(offcutFileName, windowCaption, Unit(dataManager), string.Empty,
                 new Dictionary<KeyValuePair<string, string>, double>(), string.Empty);
         }
 
         internal static bool Refresh(MaterialDataManager dataManager, string offcutFileName)
         {
-            return CuttingStockOptimiser.RefreshOffcutList(offcutFileName, Unit(dataManager));
+            return Cso.RefreshOffcutList(offcutFileName, Unit(dataManager));
         }
     }
 }
