@@ -8,6 +8,7 @@ using System.IO;
 using System.Linq;
 using CommonDialogsLibrary;
 using ECountry = MaterialManager.DataManager.ECountry;
+using UserInfoDialogSystems;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Views.BandedGrid;

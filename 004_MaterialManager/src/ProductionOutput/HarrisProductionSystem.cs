@@ -79,7 +79,7 @@ namespace MaterialManager.ProductionOutput
             }
             if (rows.Count == 0)
             {
-                message = ElectronicOutput.ElectronicOutputResources.Electronic_Output_Harris_Warning_Empty_Releases;
+                message = MaterialManager.ElectronicOutput.ElectronicOutputResources.Electronic_Output_Harris_Warning_Empty_Releases;
                 return false;
             }
             string path = OutPutLocation ?? string.Empty;

@@ -38,7 +38,7 @@ namespace MaterialManager.ScheduledElectronicFiles
             List<ScheduleOutputRow> rows = ScheduleOutputRows.ForDrawingSheets(MmDataManager, new[] { DrawingSheetNumber });
             if (rows.Count == 0)
             {
-                message = ElectronicOutput.ElectronicOutputResources.Electronic_Output_Warning_Empty_Bar_Set;
+                message = MaterialManager.ElectronicOutput.ElectronicOutputResources.Electronic_Output_Warning_Empty_Bar_Set;
                 return false;
             }
             string path = OutputPath;

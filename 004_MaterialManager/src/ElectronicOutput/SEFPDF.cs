@@ -5,8 +5,9 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using MaterialManager.DataManager;
+using MaterialManager.ScheduledElectronicFiles;
 
-namespace MaterialManager.ScheduledElectronicFiles
+namespace MaterialManager.ElectronicOutput
 {
     /// <summary>
     /// Writes the management PDF of the given drawing sheets: a plain text listing of each
