@@ -1152,7 +1152,11 @@ namespace MaterialManager
             if ((dataManager.Country == ECountry.UnitedKingdom || dataManager.Country == ECountry.Ireland)
                 && !dataManager.IsFeatureLicensed(MmFeatures.Extended_Bar_Dimensions))
             {
-                outputData.ClearDimension("R");
+                foreach (var barMark in outputData.BarMarks)
+                {
+                    if (barMark.DimList.ContainsKey("R"))
+                        barMark.DimList["R"] = 0;
+                }
             }
         }
         #endregion
