@@ -1,0 +1,267 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraTreeList;
+using MaterialManager;
+using MaterialManager.DataManager;
+using Xunit;
+
+namespace Tests.MaterialManagerPart
+{
+    /// <summary>
+    /// Part 004's jobs, each from the example host's start on the sample data.
+    /// </summary>
+    [Collection("WinForms")]
+    public class MaterialManagerTests
+    {
+        private static MmDrawingSheet[] Sheets(HostSession s)
+        {
+            MmDrawingSheet[] sheets = null;
+            s.DataManager.GetAllDrawingSheetsWithOutScheduleRefresh(ref sheets);
+            return sheets;
+        }
+
+        private static MaterialDataSet.SchedulePageViewRow[] Rows(GridView view)
+        {
+            return Enumerable.Range(0, view.RowCount).Select(h => view.GetDataRow(h) as MaterialDataSet.SchedulePageViewRow).Where(r => r != null).ToArray();
+        }
+
+        /// <summary>
+        /// Focuses the tree node of the first drawing sheet that has bar lines.
+        /// </summary>
+        private static string FocusSheetWithBars(HostSession s)
+        {
+            TreeList tree = s.Control<TreeList>("treeScheduleSheets");
+            var root = tree.Nodes[0];
+            for (int i = 0; i < root.Nodes.Count; i++)
+            {
+                tree.SetFocusedNode(root.Nodes[i]);
+                HostSession.Pump();
+                if (Rows(s.Control<GridView>("gridViewSchedulePage")).Any(r => !r.IsBarmarkNull() && r.Barmark.Length > 0))
+                    return root.Nodes[i].GetValue(s.Control<DevExpress.XtraTreeList.Columns.TreeListColumn>("treeListColumn4")).ToString();
+            }
+            throw new InvalidOperationException("the sample has no sheet with bars");
+        }
+
+        [Fact]
+        public void Start_ShowsTheDrawingsDataInTreesAndGrids()
+        {
+            using (var s = new HostSession())
+            {
+                Assert.True(s.Form.Visible);
+                TreeList sheets = s.Control<TreeList>("treeScheduleSheets");
+                Assert.Equal(Sheets(s).Select(d => d.DrawingSheetNo), Enumerable.Range(0, sheets.Nodes[0].Nodes.Count).Select(i => sheets.Nodes[0].Nodes[i].GetValue(0).ToString()));
+
+                MmMember[] members = null;
+                s.DataManager.GetAllMembers(ref members);
+                Assert.Equal(members.Length, s.Control<TreeList>("treeList_Members").Nodes[0].Nodes.Count);
+                Assert.Equal(s.DataManager.GetAllBidItems().Count, s.Control<TreeList>("treelistBidItem").Nodes[0].Nodes.Count);
+                Assert.Equal(s.DataManager.GetAllBidStructures().Count, s.Control<TreeList>("treelistBidStructure").Nodes[0].Nodes.Count);
+                Assert.True(s.Control<TreeList>("treeList2").Nodes[0].Nodes.Count > 0);
+
+                string sheetNo = FocusSheetWithBars(s);
+                var formatted = Rows(s.Control<GridView>("gridViewSchedulePage"));
+                Assert.NotEmpty(formatted);
+                Assert.All(formatted, r => Assert.Equal(sheetNo, r.DrawingSheetNo));
+                Assert.Equal(formatted.Length, s.Control<GridView>("barSetViewsAdvBandedGridView").RowCount);
+            }
+        }
+
+        [Fact]
+        public void SwitchSheet_FiltersBothGridsToTheFocusedSheet()
+        {
+            using (var s = new HostSession())
+            {
+                TreeList tree = s.Control<TreeList>("treeScheduleSheets");
+                var root = tree.Nodes[0];
+                Assert.True(root.Nodes.Count > 1, "the sample needs two drawing sheets");
+                var last = root.Nodes[root.Nodes.Count - 1];
+                tree.SetFocusedNode(last);
+                HostSession.Pump();
+                string sheetNo = last.GetValue(s.Control<DevExpress.XtraTreeList.Columns.TreeListColumn>("treeListColumn4")).ToString();
+                Assert.Equal(sheetNo, s.DataManager.CurrentDrawingSheet);
+                Assert.All(Rows(s.Control<GridView>("gridViewSchedulePage")), r => Assert.Equal(sheetNo, r.DrawingSheetNo));
+            }
+        }
+
+        [Fact]
+        public void InsertLineAndDelete_AddAndRemoveABlankScheduleLine()
+        {
+            using (var s = new HostSession())
+            {
+                FocusSheetWithBars(s);
+                GridView view = s.Control<GridView>("gridViewSchedulePage");
+                int before = view.RowCount;
+                view.FocusedRowHandle = 0;
+                view.ClearSelection();
+                view.SelectRow(0);
+                s.Click("btnRibbonInsertLines");
+                Assert.Equal(before + 1, view.RowCount);
+                var blank = Rows(view)[0];
+                Assert.True(blank.IsBarmarkNull() || blank.Barmark.Length == 0);
+
+                view.FocusedRowHandle = 0;
+                view.ClearSelection();
+                view.SelectRow(0);
+                s.Click("btnRibbonDelete");
+                Assert.Equal(before, view.RowCount);
+            }
+        }
+
+        [Fact]
+        public void PageBreak_AddMovesTheLineToTheNextPageAndRemoveBringsItBack()
+        {
+            using (var s = new HostSession())
+            {
+                FocusSheetWithBars(s);
+                GridView view = s.Control<GridView>("gridViewSchedulePage");
+                int handle = Math.Min(1, view.RowCount - 1);
+                int lineNo = Rows(view)[handle].LineNo;
+                int pageBefore = Rows(view)[handle].PageNo;
+                view.FocusedRowHandle = handle;
+                view.ClearSelection();
+                view.SelectRow(handle);
+                s.Click("btnRibbonNewPage");
+                var moved = Rows(view).First(r => r.LineNo == lineNo);
+                Assert.Equal(pageBefore + 1, moved.PageNo);
+
+                view.FocusedRowHandle = Array.FindIndex(Rows(view), r => r.LineNo == lineNo);
+                view.ClearSelection();
+                view.SelectRow(view.FocusedRowHandle);
+                s.Click("btnRibbonRemovePageBreak");
+                Assert.Equal(pageBefore, Rows(view).First(r => r.LineNo == lineNo).PageNo);
+            }
+        }
+
+        [Fact]
+        public void AttachAndDetachDiagram_AddAndRemoveTheDiagramLines()
+        {
+            using (var s = new HostSession())
+            {
+                FocusSheetWithBars(s);
+                GridView view = s.Control<GridView>("gridViewSchedulePage");
+                int handle = Array.FindIndex(Rows(view), r => !r.IsBarmarkNull() && r.Barmark.Length > 0 && !r.IsDiagramLine);
+                int diagramLines = Rows(view).Count(r => r.IsDiagramLine);
+                view.FocusedRowHandle = handle;
+                view.ClearSelection();
+                view.SelectRow(handle);
+                s.Click("btnRibbonAttachDiagram");
+                Assert.True(Rows(view).Count(r => r.IsDiagramLine) > diagramLines);
+
+                view.FocusedRowHandle = handle;
+                view.ClearSelection();
+                view.SelectRow(handle);
+                s.Click("btnRibbonDetachDiagram");
+                Assert.Equal(diagramLines, Rows(view).Count(r => r.IsDiagramLine));
+            }
+        }
+
+        [Fact]
+        public void SelectionFromTheHost_SelectsTheRowsAndHighlightSendsThemBack()
+        {
+            using (var s = new HostSession())
+            {
+                FocusSheetWithBars(s);
+                GridView view = s.Control<GridView>("gridViewSchedulePage");
+                var row = Rows(view).First(r => !r.IsBarmarkNull() && r.Barmark.Length > 0);
+                string[] ids;
+                s.DataManager.GetBarSetIDs(row.DrawingSheetId, row.LineNo, out ids);
+                s.Lib.SelectBarsetRows(ids);
+                HostSession.Pump();
+                Assert.Contains(Array.FindIndex(Rows(view), r => r.LineNo == row.LineNo), view.GetSelectedRows());
+
+                var received = new List<string>();
+                s.Lib.SelectBarset += array =>
+                {
+                    for (int i = 0; i < array.ItemCount; i++)
+                    {
+                        object item;
+                        array.GetItemAt(i, out item);
+                        received.Add((string)item);
+                    }
+                };
+                s.Click("btnRibbonHighlightinDrawing");
+                Assert.Equal(ids.OrderBy(x => x), received.Distinct().OrderBy(x => x));
+            }
+        }
+
+        [Fact]
+        public void Search_SelectsTheMatchingLines()
+        {
+            using (var s = new HostSession())
+            {
+                FocusSheetWithBars(s);
+                GridView view = s.Control<GridView>("gridViewSchedulePage");
+                string barmark = Rows(view).First(r => !r.IsBarmarkNull() && r.Barmark.Length > 0).Barmark;
+                s.Click("btnRibbonSearch");
+                var searchString = s.Control<System.Windows.Forms.ToolStripComboBox>("toolStripComboSearchString");
+                searchString.Text = barmark;
+                var result = s.Control<System.Windows.Forms.ToolStripLabel>("toolStripLabelResult");
+                s.Control<System.Windows.Forms.ToolStripButton>("toolStripButtonSearch").PerformClick();
+                HostSession.Pump();
+                Assert.EndsWith(view.GetSelectedRows().Length == 1 ? "1 match found" : "matches found", result.Text);
+                Assert.All(view.GetSelectedRows().Select(h => (MaterialDataSet.SchedulePageViewRow)view.GetDataRow(h)).Where(r => !r.IsDiagramLine && !r.IsBarmarkNull() && r.Barmark.Length > 0),
+                    r => Assert.Equal(barmark, r.Barmark));
+            }
+        }
+
+        [Fact]
+        public void ElectronicOutputs_WriteTheirFilesForTheSheet()
+        {
+            using (var s = new HostSession())
+            {
+                string sheetNo = FocusSheetWithBars(s);
+                var ui = new MmElectronicOutputUiData { OutputPath = s.Folder, DrawingSheetNo = sheetNo, OutputFileName = "out", ShowUiMsgBox = false };
+                string csf = s.Lib.GenerateCsfElectronicOutput(ui, new MmCsfInputData());
+                Assert.True(File.Exists(Path.Combine(s.Folder, "out.csf")), csf);
+                string schnell = s.Lib.GenerateSchnellElectronicOutput(ui);
+                Assert.True(File.Exists(Path.Combine(s.Folder, "out.txt")), schnell);
+                Assert.Contains(Rows(s.Control<GridView>("gridViewSchedulePage")).First(r => !r.IsBarmarkNull() && r.Barmark.Length > 0).Barmark,
+                    File.ReadAllText(Path.Combine(s.Folder, "out.csf")));
+            }
+        }
+
+        [Fact]
+        public void OrderMaterials_WritesTheRomacFileAndMarksTheReleaseOrdered()
+        {
+            using (var s = new HostSession())
+            {
+                MmMaterialRelease[] releases = null;
+                s.DataManager.GetAllReleases(ref releases);
+                var release = releases.First(r => !s.DataManager.CheckForDrawingFileName(r.ReleaseNumber) && s.DataManager.GetNoOfBarsetsInRelease(r.ReleaseId) > 0);
+                var order = new MmOrderData { OutputPath = s.Folder, OutputFileName = "order", ShowUiMsgBox = false };
+                order.AddReleaseOrderData(new MmReleaseOrderData { ReleaseNumber = release.ReleaseNumber, UniqueOrderNo = "U1" });
+                string[] ordered = null;
+                string message = s.Lib.OrderMaterialsRomac(order, ref ordered);
+                Assert.True(File.Exists(Path.Combine(s.Folder, "order.rom")), message);
+                Assert.Contains(release.ReleaseNumber, ordered);
+            }
+        }
+
+        [Fact]
+        public void OrderMaterials_RefusesAMissingOutputFolder()
+        {
+            using (var s = new HostSession())
+            {
+                string missing = Path.Combine(s.Folder, "missing");
+                var order = new MmOrderData { OutputPath = missing, OutputFileName = "order", ShowUiMsgBox = false };
+                string[] ordered = null;
+                Assert.Contains(missing, s.Lib.OrderMaterialsRomac(order, ref ordered));
+                Assert.False(Directory.Exists(missing));
+            }
+        }
+
+        [Fact]
+        public void Close_ClosesTheWindow()
+        {
+            using (var s = new HostSession())
+            {
+                s.Lib.CloseMaterialManager();
+                HostSession.Pump();
+                Assert.False(s.Form.Visible);
+            }
+        }
+    }
+}
