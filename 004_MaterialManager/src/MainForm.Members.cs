@@ -309,7 +309,8 @@ namespace MaterialManager
                 return;
             if (node.Level == 0)
             {
-                ShowWarningLable(m_DwgFileNodeWarning);
+                if (xtraTabControl1.SelectedTabPageIndex == 0)
+                    ShowWarningLable(m_DwgFileNodeWarning);
                 LoadDrawingFileFreeFormView();
             }
             else
@@ -319,7 +320,7 @@ namespace MaterialManager
                 string filterCriteria = string.Format(CultureInfo.InvariantCulture, "DrawingSheetNo = '{0}'", DoubleQuotes(sDwgSheetNo));
                 if (node.Tag is int && (int)node.Tag == 1)
                 {
-                    // The unassigned sheet has no formatted schedule.
+                    // The unassigned sheet has no formatted schedule: its bars show in the free-form view.
                     ShowWarningLable(m_UnassignedNodeWarning);
                     filterCriteria = string.Format(CultureInfo.InvariantCulture, "DrawingSheetNo = '{0}' and Barmark <> '' and IsStriked = '0'", DoubleQuotes(sDwgSheetNo));
                     if (xtraTabControl1.SelectedTabPageIndex != 1)
@@ -488,21 +489,21 @@ namespace MaterialManager
         #endregion
 
         #region Warning label
+        /// <summary>
+        /// The formatted view shows a warning instead of a schedule (drawing file or unassigned
+        /// sheet focused).
+        /// </summary>
         private void ShowWarningLable(string warning)
         {
             FormattedViewWarningLabel.Text = warning;
             FormattedViewWarningLabel.Visible = true;
             InfoIconLabel.Visible = true;
-            xtraTabControl1.TabPages[0].PageEnabled = false;
-            if (xtraTabControl1.SelectedTabPageIndex != 1)
-                xtraTabControl1.SelectedTabPageIndex = 1;
         }
 
         private void HideWarningLable()
         {
             FormattedViewWarningLabel.Visible = false;
             InfoIconLabel.Visible = false;
-            xtraTabControl1.TabPages[0].PageEnabled = true;
         }
         #endregion
 
