@@ -1,0 +1,145 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using MaterialManager.DataManager;
+
+namespace Tests.CommonDialogs
+{
+    /// <summary>
+    /// Plays the user while a dialog manager shows its dialog: DisplayDialog runs on an STA thread, and a
+    /// timer in that thread's message loop finds the dialog once it is shown, lets the test set its controls
+    /// and press its buttons, and closes any other window that pops up (recording its text as a failure).
+    /// </summary>
+    internal static class DialogDriver
+    {
+        public static void Drive<TForm>(Action display, Action<TForm> act, int timeoutMs = 60000, params string[] answers) where TForm : Form
+        {
+            Exception error = null;
+            var pending = new Queue<string>(answers ?? new string[0]);
+            var unexpected = new List<string>();
+            var thread = new Thread(() =>
+            {
+                bool acted = false;
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (!open.Visible)
+                            continue;
+                        if (!acted && open is TForm target)
+                        {
+                            acted = true;
+                            try { act(target); }
+                            catch (Exception ex) { error = ex; target.Close(); }
+                        }
+                        else if (!(open is TForm))
+                        {
+                            // a message box the test expects is answered by the button of that caption
+                            Button answer = pending.Count > 0 ? FindButton(open, pending.Peek()) : null;
+                            if (answer != null)
+                            {
+                                pending.Dequeue();
+                                answer.PerformClick();
+                                continue;
+                            }
+                            unexpected.Add(open.GetType().Name + ": " + Describe(open));
+                            open.Close();
+                        }
+                    }
+                };
+                timer.Start();
+                try { display(); }
+                catch (Exception ex) { error = error ?? ex; }
+                finally { timer.Stop(); timer.Dispose(); }
+                if (!acted && error == null)
+                    error = new InvalidOperationException(typeof(TForm).Name + " was not shown");
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            if (!thread.Join(timeoutMs))
+                throw new TimeoutException(typeof(TForm).Name + " did not close");
+            if (error != null)
+                throw new Exception("Dialog failed: " + error.Message + (unexpected.Count > 0 ? " | popups: " + string.Join(" | ", unexpected) : string.Empty), error);
+            if (unexpected.Count > 0)
+                throw new Exception("Unexpected windows: " + string.Join(" | ", unexpected));
+        }
+
+        private static Button FindButton(Control control, string caption)
+        {
+            foreach (Control child in control.Controls)
+            {
+                if (child is Button button && button.Text.Replace("&", string.Empty) == caption)
+                    return button;
+                Button found = FindButton(child, caption);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        private static string Describe(Control control)
+        {
+            var texts = new List<string> { control.Text };
+            foreach (Control child in control.Controls)
+                texts.Add(Describe(child));
+            return string.Join(" ", texts.Where(t => !string.IsNullOrWhiteSpace(t)));
+        }
+
+        /// <summary>A control or other field of a form by its name.</summary>
+        public static T Field<T>(object owner, string name)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                if (field != null)
+                    return (T)field.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        /// <summary>Calls a form's own handler, as a click on its control does.</summary>
+        public static void Invoke(object owner, string method, params object[] args)
+        {
+            MethodInfo info = owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            if (info == null)
+                throw new MissingMethodException(owner.GetType().Name, method);
+            info.Invoke(owner, args);
+        }
+    }
+
+    /// <summary>The data manager as the host sets it up: created, configuration loaded, then the drawing's data.</summary>
+    internal static class SampleData
+    {
+        public static string Folder
+        {
+            get
+            {
+                string dir = AppDomain.CurrentDomain.BaseDirectory;
+                while (dir != null && !Directory.Exists(Path.Combine(dir, "003_MaterialManagerDataManager", "sample")))
+                    dir = Path.GetDirectoryName(dir);
+                return Path.Combine(dir, "003_MaterialManagerDataManager", "sample");
+            }
+        }
+
+        /// <summary>A copy of the sample files in a fresh folder, so that the dialogs' saves don't touch the originals.</summary>
+        public static MaterialDataManager Load()
+        {
+            string work = Path.Combine(Path.GetTempPath(), "mm001_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(work);
+            foreach (string file in Directory.GetFiles(Folder))
+                File.Copy(file, Path.Combine(work, Path.GetFileName(file)));
+            var dataManager = new MaterialDataManager();
+            dataManager.ClientWorkingDirectory = work + Path.DirectorySeparatorChar;
+            dataManager.DontShow = true;
+            string config = Directory.GetFiles(work, "*.xml").First(f => !Path.GetFileName(f).StartsWith("Sample", StringComparison.OrdinalIgnoreCase));
+            dataManager.LoadXMLConfig(config);
+            dataManager.ExtractDataFromXml(Path.Combine(work, "Sample.xml"));
+            return dataManager;
+        }
+    }
+}

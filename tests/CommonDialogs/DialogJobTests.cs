@@ -1,0 +1,277 @@
+using System.Data;
+using System.IO;
+using System.Linq;
+using CommonDialogsLibrary;
+using CommonDialogsLibrary.CouplerConfiguration;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.Grid;
+using MaterialManager.DataManager;
+using Xunit;
+using static Tests.CommonDialogs.DialogDriver;
+
+namespace Tests.CommonDialogs
+{
+    /// <summary>
+    /// One test a dialog: the host's way in (data manager with the sample drawing data, SetDataManager,
+    /// DisplayDialog), the user's OK path, and what it changed in the data or handed back.
+    /// </summary>
+    [Collection("Dialogs")]
+    public class DialogJobTests
+    {
+        private static int SheetId(MaterialDataManager dm, string sheetNo)
+        {
+            int id = 0;
+            dm.GetDrawingSheetId(sheetNo, ref id);
+            return id;
+        }
+
+        private static void Click(object form, string button)
+        {
+            Field<SimpleButton>(form, button).PerformClick();
+        }
+
+        [Fact]
+        public void MemberDialog_MakeCurrent_SetsCurrentMember()
+        {
+            var dm = SampleData.Load();
+            var manager = new MemberDialogManager();
+            manager.SetDataManager(dm);
+            manager.SetCurrentMember("UNASSIGNED");
+            Drive<MemberDialog>(manager.DisplayDialog, form =>
+            {
+                var view = Field<GridView>(form, "GridView_Members");
+                view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).First(i => (string)view.GetRowCellValue(i, "MemberTitle") == "B1");
+                Click(form, "buttonMakeCurrent");
+                Click(form, "SimpleButton_Members_OK");
+            });
+            Assert.True(manager.GetDialogStatus());
+            Assert.Equal("B1", manager.GetCurrentMember());
+            Assert.Equal("B1", dm.CurrentMember);
+        }
+
+        [Fact]
+        public void ReleaseDialog_MakeCurrent_ReturnsRelease()
+        {
+            var dm = SampleData.Load();
+            var manager = new ReleaseDialogManager();
+            manager.SetDataManager(dm);
+            manager.SetCurrentRelease("UNASSIGNED");
+            Drive<ReleaseDialog>(manager.DisplayDialog, form =>
+            {
+                var view = Field<GridView>(form, "GridView_Release");
+                view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).First(i => (string)view.GetRowCellValue(i, "ReleaseNo") == "1");
+                Click(form, "buttonMakeCurrent");
+                Click(form, "SimpleButton_Release_OK");
+            });
+            Assert.True(manager.GetDialogStatus());
+            Assert.Equal("1", manager.GetCurrentRelease());
+        }
+
+        [Fact]
+        public void SplitReleaseDialog_RenumbersRelease()
+        {
+            var dm = SampleData.Load();
+            var manager = new SplitReleaseAndSubReleaseDialogManager();
+            manager.SetDataManager(dm);
+            manager.SetCurrentReleaseId(2);
+            Drive<SplitReleaseAndSubReleaseDialog>(manager.DisplayDialog, form =>
+            {
+                var table = Field<DataTable>(form, "dialogSplitReleaseTable");
+                table.Rows[0]["SubRelease"] = "A";
+                Click(form, "simpleButtonSplitOK");
+            });
+            var release = new MmMaterialRelease();
+            dm.GetRelease(2, ref release);
+            Assert.Equal("A", release.SubRelease);
+        }
+
+        [Fact]
+        public void IssueDrawingSheetDialog_IssuesSheet()
+        {
+            var dm = SampleData.Load();
+            var manager = new IssueDrawingSheetDialogManager();
+            manager.SetDataManager(dm);
+            Drive<IssueDrawingSheetDialog>(manager.DisplayDialog, form => Click(form, "SimpleButton_IssueDS_OK"));
+            Assert.True(manager.GetDialogStatus());
+            Assert.Equal("S-101", manager.GetIssuedDrawingSheetNumber());
+            Assert.True(dm.IsDrawingSheetIssued(SheetId(dm, "S-101")));
+        }
+
+        [Fact]
+        public void UnissueDrawingSheetDialog_UnissuesSheet()
+        {
+            var dm = SampleData.Load();
+            var issue = new IssueDrawingSheetDialogManager();
+            issue.SetDataManager(dm);
+            Drive<IssueDrawingSheetDialog>(issue.DisplayDialog, form => Click(form, "SimpleButton_IssueDS_OK"));
+            Assert.True(dm.IsDrawingSheetIssued(SheetId(dm, "S-101")));
+
+            var manager = new UnissueDrawingSheetDialogManager();
+            manager.SetDataManager(dm);
+            Drive<UnissueDrawingSheetDialog>(manager.DisplayDialog, form => Click(form, "SimpleButton_UnissueDS_OK"));
+            Assert.True(manager.GetDialogStatus());
+            Assert.Equal("S-101", manager.GetUnissuedDrawingSheetNumber());
+            Assert.False(dm.IsDrawingSheetIssued(SheetId(dm, "S-101")));
+        }
+
+        [Fact]
+        public void IssueAndUnissueScheduleDialogs_ChangeScheduleStatus()
+        {
+            var dm = SampleData.Load();
+            string invalidated = null;
+            var issue = new IssueScheduleDialogManager();
+            issue.SetDataManager(dm);
+            issue.InvalidateSODHandler = sheet => invalidated = sheet;
+            Drive<IssueScheduleDialog>(issue.DisplayDialog, form => Click(form, "simpleButton_IssueSchedule_OK"));
+            int status = 0;
+            dm.GetIssueStatusOfSchedule(SheetId(dm, "S-101"), ref status);
+            Assert.NotEqual(0, status);
+            Assert.Equal("S-101", invalidated);
+
+            var unissue = new UnissueScheduleDialogManager();
+            unissue.SetDataManager(dm);
+            Drive<UnissueScheduleDialog>(unissue.DisplayDialog, form => Click(form, "SimpleButton_UnissueSch_OK"));
+            dm.GetIssueStatusOfSchedule(SheetId(dm, "S-101"), ref status);
+            Assert.Equal(0, status);
+        }
+
+        [Fact]
+        public void SetCurrentDrawingSheetDialog_MakeCurrent_ReturnsSheet()
+        {
+            var dm = SampleData.Load();
+            var manager = new DrawingSheetDialogManager();
+            manager.SetDataManager(dm);
+            manager.SetCurrentDrawingSheet("UNASSIGNED");
+            Drive<SetCurrentDrawingSheetDialog>(manager.DisplayDialog, form =>
+            {
+                Field<GridView>(form, "GridView_DrawingSheets").FocusedRowHandle = 0;
+                Click(form, "SimpleButton_DrawingSheet_MakeCurrent");
+                Click(form, "SimpleButton_DrawingSheets_OK");
+            });
+            Assert.True(manager.GetDialogStatus());
+            Assert.Equal("S-101", manager.GetCurrentDrawingSheet());
+            Assert.Equal("S-101", dm.CurrentDrawingSheet);
+        }
+
+        [Fact]
+        public void CreateSODDialog_ReturnsCheckedItems()
+        {
+            var dm = SampleData.Load();
+            var manager = new CreateSODDialogManager();
+            manager.SetDataManager(dm);
+            manager.SetFilterOption((int)EFilter.Filter_DrawingSheet);
+            Drive<CreateSODDialog>(manager.DisplayDialog, form =>
+            {
+                var list = Field<CheckedListBoxControl>(form, "checkedListBoxControl_CreateSOD");
+                list.SetItemChecked(0, true);
+                Click(form, "btn_SOD_OK");
+            });
+            manager.GetSelectedItem(out MmStrArray selected);
+            Assert.Equal(1, selected.Count);
+        }
+
+        [Fact]
+        public void CreateElectronicScheduleFileDialog_ReturnsSheetsAndPath()
+        {
+            var dm = SampleData.Load();
+            string output = Path.Combine(dm.ClientWorkingDirectory, "out.csf");
+            var manager = new CreateElectronicScheduleFileDialogManager();
+            manager.SetDataManager(dm);
+            Drive<CreateElectronicScheduleFileDialog>(manager.DisplayDialog, form =>
+            {
+                Field<TextEdit>(form, "textElectFileName").Text = output;
+                Click(form, "btn_CreateElectFile_OK");
+            });
+            Assert.True(manager.GetDialogStatus());
+            string[] sheets = null;
+            manager.GetSelectedDrawingSheetNos(ref sheets);
+            Assert.Contains("S-101", sheets);
+            string path = null;
+            manager.GetOutputPath(ref path);
+            Assert.Equal(output, path);
+        }
+
+        [Fact]
+        public void OrderAndUnorderMaterialsDialogs_OrderThenUnorderRelease()
+        {
+            var dm = SampleData.Load();
+            var order = new OrderMaterialsDialogManager();
+            order.SetDataManager(dm);
+            Drive<OrderMaterialsDialog>(order.DisplayDialog, form => Click(form, "simpleButton_OrderMat_OK"));
+            Assert.True(order.GetDialogStatus());
+            string[] releases = null;
+            order.GetSelectedReleaseNos(ref releases);
+            Assert.Contains("1", releases);
+
+            dm.GetReleaseId("1", out int releaseId);
+            var release = new MmMaterialRelease();
+            dm.GetRelease(releaseId, ref release);
+            Assert.True(release.IsOrdered);
+
+            var unorder = new UnorderMaterialsDialogManager();
+            unorder.SetDataManager(dm);
+            Drive<UnorderMaterialsDialog>(unorder.DisplayDialog, form =>
+            {
+                Field<CheckedListBoxControl>(form, "checklist_unorder").SetItemChecked(0, true);
+                Click(form, "simpleButton_UnorderMat_OK");
+            }, answers: "Yes");
+            dm.GetRelease(releaseId, ref release);
+            Assert.False(release.IsOrdered);
+        }
+
+        [Fact]
+        public void BidItemDialog_MakeCurrent_ReturnsBidItem()
+        {
+            var dm = SampleData.Load();
+            var manager = new BidItemUserInterface();
+            manager.SetDataManager(dm);
+            Drive<BidItemDialog>(manager.DisplayDialog, form =>
+            {
+                var view = Field<GridView>(form, "BidItemGridView");
+                view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).First(i => (string)view.GetRowCellValue(i, "BidItem") == "BI-01");
+                Click(form, "buttonMakeCurrent");
+                Click(form, "buttonOK");
+            });
+            Assert.True(manager.GetDialogStatus());
+            Assert.Equal("BI-01", manager.GetCurrentBidItem());
+        }
+
+        [Fact]
+        public void BidStructureDialog_MakeCurrent_ReturnsBidStructure()
+        {
+            var dm = SampleData.Load();
+            var manager = new BidStructureUserInterface();
+            manager.SetDataManager(dm);
+            Drive<BidStructureDialog>(manager.DisplayDialog, form =>
+            {
+                var view = Field<GridView>(form, "gridviewBidStructures");
+                view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).First(i => (string)view.GetRowCellValue(i, "Code") == "BS-01");
+                Click(form, "buttonMakeCurrent");
+                Click(form, "buttonOK");
+            });
+            Assert.True(manager.GetDialogStatus());
+            Assert.Equal("BS-01", manager.GetCurrentBidStructure());
+        }
+
+        [Fact]
+        public void CouplerGradeDialog_AddsGrade()
+        {
+            var manager = new CouplerGradeConfigurationDialogManager();
+            manager.AddCouplerGrade("G1", "Grade one");
+            Drive<CouplerGradeConfigurationDialog>(manager.DisplayDialog, form =>
+            {
+                var view = Field<GridView>(form, "gridViewCouplerGrade");
+                view.AddNewRow();
+                view.SetRowCellValue(view.FocusedRowHandle, view.Columns[0], "G2");
+                view.SetRowCellValue(view.FocusedRowHandle, view.Columns[1], "Grade two");
+                view.UpdateCurrentRow();
+                Click(form, "buttonOK");
+            });
+            Assert.True(manager.DialogStatus);
+            Assert.Equal(2, manager.CouplerGradeCount);
+            string name = null, description = null;
+            Assert.True(manager.GetCouplerGrade(1, ref name, ref description));
+            Assert.Equal("G2", name);
+        }
+    }
+}
