@@ -21,3 +21,16 @@ namespace CommonDialogsLibrary
         UiNotConfigTemplate = 13
     }
 }
+
+namespace CommonDialogsLibrary
+{
+    /// <summary>
+    /// A release as the order and unorder dialogs list it, one an item of their check lists.
+    /// </summary>
+    internal struct Release
+    {
+        public string sReleaseNo;
+        public string sSubRelease;
+        public string sReleaseName;
+    }
+}
