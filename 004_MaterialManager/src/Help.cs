@@ -54,7 +54,7 @@ namespace MaterialManager
         /// </summary>
         public static string GetHelpFilePath()
         {
-            int installedVersion = MaterialDataManager.AutoCadInternalVersion;
+            string installedVersion = MaterialDataManager.AutoCadInternalVersion;
             string helpFileName = @"\HelpFiles\RALNELIX_RC_Detailing_Suite.chm";
             if (installedPath != null)
             {
