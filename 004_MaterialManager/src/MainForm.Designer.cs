@@ -1313,7 +1313,7 @@ namespace MaterialManager
             this.colTypeSize.Visible = true;
             this.colTypeSize.VisibleIndex = 4;
             this.colDisplayBarSize.Caption = "Size";
-            this.colDisplayBarSize.FieldName = "DisplayBarSize";
+            this.colDisplayBarSize.FieldName = "BarSize";
             this.colDisplayBarSize.Name = "colDisplayBarSize";
             this.colDisplayBarSize.Width = 40;
             this.colDisplayBarSize.OptionsColumn.AllowEdit = false;
