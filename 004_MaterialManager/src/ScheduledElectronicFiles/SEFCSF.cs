@@ -45,6 +45,8 @@ namespace MaterialManager.ScheduledElectronicFiles
                 new[] { r.DrawingSheetNo, r.ReleaseNumber, r.Barmark, r.Type, r.Size, r.Quantity.ToString(System.Globalization.CultureInfo.InvariantCulture), ScheduleOutputRow.Num(r.Length), r.ShapeCode }
                     .Concat(r.Dims.Select(ScheduleOutputRow.Num))
                     .Concat(new[] { ScheduleOutputRow.Num(r.UnitWeight), ScheduleOutputRow.Num(r.TotalWeight) }));
+            // The window's success message names the file written.
+            MmDataManager.OutputFileName = System.IO.Path.GetFileName(m_sPath);
         }
     }
 }

@@ -58,6 +58,8 @@ namespace MaterialManager.ScheduledElectronicFiles
                 r.Barmark, r.Size, r.Type, r.Quantity.ToString(CultureInfo.InvariantCulture), ScheduleOutputRow.Num(r.Length), r.ShapeCode, geometries[r.Barmark]
             });
             message = path;
+            // The window's success message names the file written.
+            MmDataManager.OutputFileName = System.IO.Path.GetFileName(path);
             return true;
         }
     }
