@@ -3035,7 +3035,7 @@ namespace CommonDialogsLibrary
 				if (!releases[i].ToString().Equals("UNASSIGNED", StringComparison.InvariantCultureIgnoreCase))
 				{
 					int count = 0;
-					totalWeight += MmDataManager.GetTotalWeightOfAllBarsetsOfRelease(releases[i].ToString(), ref count);
+					totalWeight += MmDataManager.GetTotalWeightOfAllBarsetsOfRelease(releases[i].ToString(), string.Empty, ref count);
 					totalCount += count;
 				}
 			}
