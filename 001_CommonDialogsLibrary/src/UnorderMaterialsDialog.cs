@@ -189,7 +189,7 @@ namespace CommonDialogsLibrary
 						sDisplayReleaseNo = MmDataManager.GetDisplayReleaseNumber(sReleaseNo, sSubreleaseNo);
 						// The id is looked up from the display number, which combines release and
 						// sub-release.
-						MmDataManager.GetReleaseId(sDisplayReleaseNo, out iID);
+						MmDataManager.GetReleaseId(sDisplayReleaseNo, ref iID);
 
 				  		// Numbers are recorded before the unorder call, so they are still returned
 				  		// to the caller if that call throws.
@@ -232,7 +232,7 @@ namespace CommonDialogsLibrary
 		private void simpleButton_UnorderMat_Help_Click(object sender, System.EventArgs e)
 		{
 			string sModulePath = null;
-			MmDataManager.GetApplicationPath(out sModulePath);
+			MmDataManager.GetApplicationPath(ref sModulePath);
 			Help.SetInstalledPath(sModulePath);
 			Help.ShowHelp(this.Handle,"MM_Un_order_Materials");
 		}
@@ -282,7 +282,7 @@ namespace CommonDialogsLibrary
 				checklist_unorder.Items.Clear();
 				MmMaterialRelease[] orderedReleases = null;
 
-				MmDataManager.GetAllOrderedReleases(out orderedReleases, true);
+				MmDataManager.GetAllOrderedReleases(ref orderedReleases, true);
 				if(orderedReleases == null || orderedReleases.Length == 0)
 				{
 					simpleButton_UnorderMat_OK.Enabled = false;
