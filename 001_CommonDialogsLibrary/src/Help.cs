@@ -51,7 +51,7 @@ namespace CommonDialogsLibrary
         public static string GetHelpFilePath()
         {
 
-            int iCadVersion = MaterialDataManager.AutoCadInternalVersion;
+            int iCadVersion = Convert.ToInt32(MaterialDataManager.AutoCadInternalVersion, System.Globalization.CultureInfo.InvariantCulture);
             string sAssemblyPath;
             string sAssemblyName = "\\HelpFiles\\RALNELIX_RC_Detailing_Suite.chm";
 

@@ -203,7 +203,8 @@ namespace Tests.CommonDialogs
             order.GetSelectedReleaseNos(ref releases);
             Assert.Contains("1", releases);
 
-            dm.GetReleaseId("1", out int releaseId);
+            int releaseId = 0;
+            dm.GetReleaseId("1", ref releaseId);
             var release = new MmMaterialRelease();
             dm.GetRelease(releaseId, ref release);
             Assert.True(release.IsOrdered);
