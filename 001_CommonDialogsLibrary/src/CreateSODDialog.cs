@@ -9,6 +9,7 @@ using System.Runtime.InteropServices;
 using System.Security.Permissions;
 using System.Windows.Forms;
 using MaterialManager.DataManager;
+using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using CommonDialogsLibrary.Properties;
 
