@@ -34,7 +34,6 @@ using DevExpress.XtraPrinting.Native;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraPrinting.Export.Pdf;
 using MaterialManager.DataManager;
-using MaterialManager.DataManager.SOD;
 
 
 namespace MaterialManager
