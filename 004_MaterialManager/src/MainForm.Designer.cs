@@ -1056,8 +1056,7 @@ namespace MaterialManager
             this.treeListColumn4.Caption = "Sheet No";
             this.treeListColumn4.FieldName = "Sheet No";
             this.treeListColumn4.Name = "treeListColumn4";
-            this.treeListColumn4.Visible = true;
-            this.treeListColumn4.VisibleIndex = 1;
+            this.treeListColumn4.Visible = false;
             this.treeScheduleSheets.FocusedNodeChanged += new DevExpress.XtraTreeList.FocusedNodeChangedEventHandler(this.treeScheduleSheets_FocusedNodeChanged);
             this.treeScheduleSheets.AfterFocusNode += new DevExpress.XtraTreeList.NodeEventHandler(this.treeScheduleSheets_AfterFocusNode);
             this.treeScheduleSheets.Enter += new System.EventHandler(this.treeScheduleSheets_Enter);

@@ -32,8 +32,12 @@ namespace MaterialManagerHost
             Application.SetCompatibleTextRenderingDefault(false);
 
             var dataManager = new MaterialDataManager();
+            dataManager.Country = ECountry.Country_UK;
+            dataManager.ProductName = "Material Manager";
             dataManager.ClientWorkingDirectory = workingDirectory;
             dataManager.ClientInstalledWorkingDirectory = workingDirectory;
+            dataManager.CadsRcPath = workingDirectory;
+            dataManager.DrawingFileName = Path.ChangeExtension(dataFile, ".dwg");
             dataManager.LoadXMLConfig(configFile);
             dataManager.ExtractDataFromXml(dataFile);
 
