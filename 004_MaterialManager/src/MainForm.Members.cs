@@ -329,6 +329,10 @@ namespace MaterialManager
                 else
                 {
                     HideWarningLable();
+                    // A sheet picked in the tree opens on its formatted schedule, as on load; a
+                    // call from the tab change (no sender) keeps the tab the user chose.
+                    if (sender != null && xtraTabControl1.SelectedTabPageIndex != 0)
+                        xtraTabControl1.SelectedTabPageIndex = 0;
                 }
                 dataViewSchedulePage.RowFilter = filterCriteria;
                 RefreshScheduleView(dataViewBarsetView, filterCriteria);
@@ -747,8 +751,10 @@ namespace MaterialManager
             List<MaterialDataSet.SchedulePageViewRow> rows = GetSelectedScheduleRows();
             if (rows.Count == 0)
                 return;
-            int atLineNo = isInsertScheduleLineBelow ? rows.Last().LineNo + 1 : rows.First().LineNo;
-            MmDataManager.InsertBlankLine(drawingSheetId, atLineNo, rows.Count, string.Empty);
+            // Lines go in at a position (OrderedLineNo): above the first selected line, or below the last.
+            int atOrderedLineNo = isInsertScheduleLineBelow ? rows.Max(r => r.OrderedLineNo) + 1 : rows.Min(r => r.OrderedLineNo);
+            MmDataManager.FindMaximumScheduleLineNo(drawingSheetId);
+            MmDataManager.InsertBlankLine(drawingSheetId, atOrderedLineNo, rows.Count, string.Empty);
             MmDataManager.CheckAndAddOrRemoveScheduleSheets(drawingSheetId, linesPerPage);
             RestoreFocusAfterEdit(isInsertScheduleLineBelow ? focusedHandle + rows.Count : focusedHandle, topRowIndex);
         }

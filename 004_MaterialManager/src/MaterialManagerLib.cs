@@ -42,8 +42,16 @@ namespace MaterialManager
     private int m_iStandAlone;
     private EDisplayMode m_eDispMode = EDisplayMode.DispMode_UK;
     MainForm m_MainForm;
-    [DllImport("user32.dll", EntryPoint = "BringWindowToTop")]
-    public static extern bool BringWindowToTop(IntPtr window);
+    // Brings the window in front through Windows Forms, which does this on every platform.
+    public static bool BringWindowToTop(IntPtr window)
+    {
+      var form = Control.FromHandle(window) as Form;
+      if (form == null)
+        return false;
+      form.BringToFront();
+      form.Activate();
+      return true;
+    }
 
     #region Electronic output generation
     /// <summary>

@@ -20,18 +20,33 @@ namespace Tests.MaterialManagerPart
         public MaterialManagerLib Lib { get; }
         public MainForm Form { get; }
 
-        public HostSession()
+        public HostSession(Action<System.Xml.XmlDocument> editConfiguration = null)
         {
             string sample = FindSampleFolder();
+            // The data manager reads the data file through a lower-cased path, so the copies
+            // get lower-case names in a lower-case folder.
             Folder = Path.Combine(Path.GetTempPath(), "mm004_" + Guid.NewGuid().ToString("N"));
-            CopyFolder(sample, Folder);
-            string configFile = Directory.GetFiles(Folder, "*.xml").First(f => Path.GetFileName(f).IndexOf("config", StringComparison.OrdinalIgnoreCase) >= 0);
-            DataFile = Directory.GetFiles(Folder, "*.xml").First(f => f != configFile);
+            Directory.CreateDirectory(Folder);
+            string configFile = Path.Combine(Folder, "sample_config.xml");
+            DataFile = Path.Combine(Folder, "sample.xml");
+            File.Copy(Path.Combine(sample, "Sample_config.xml"), configFile);
+            if (editConfiguration != null)
+            {
+                var configuration = new System.Xml.XmlDocument();
+                configuration.Load(configFile);
+                editConfiguration(configuration);
+                configuration.Save(configFile);
+            }
+            File.Copy(Path.Combine(sample, "Sample.xml"), DataFile);
             string workingDirectory = Folder + Path.DirectorySeparatorChar;
 
             DataManager = new MaterialDataManager();
+            DataManager.Country = ECountry.Country_UK;
+            DataManager.ProductName = "Material Manager";
             DataManager.ClientWorkingDirectory = workingDirectory;
             DataManager.ClientInstalledWorkingDirectory = workingDirectory;
+            DataManager.CadsRcPath = workingDirectory;
+            DataManager.DrawingFileName = Path.ChangeExtension(DataFile, ".dwg");
             DataManager.LoadXMLConfig(configFile);
             DataManager.ExtractDataFromXml(DataFile);
 
@@ -81,24 +96,8 @@ namespace Tests.MaterialManagerPart
 
         private static string FindSampleFolder()
         {
-            string dir = Path.GetDirectoryName(typeof(HostSession).Assembly.Location);
-            while (dir != null)
-            {
-                string sample = Path.Combine(dir, "003_MaterialManagerDataManager", "sample");
-                if (Directory.Exists(sample))
-                    return sample;
-                dir = Path.GetDirectoryName(dir);
-            }
-            throw new DirectoryNotFoundException("003_MaterialManagerDataManager/sample");
-        }
-
-        private static void CopyFolder(string from, string to)
-        {
-            Directory.CreateDirectory(to);
-            foreach (string file in Directory.GetFiles(from))
-                File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
-            foreach (string sub in Directory.GetDirectories(from))
-                CopyFolder(sub, Path.Combine(to, Path.GetFileName(sub)));
+            // tests/Tests.csproj copies part 003's sample files beside the test assembly.
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DataManagerSample");
         }
     }
 }

@@ -86,27 +86,48 @@ namespace Tests.MaterialManagerPart
             }
         }
 
+        /// <summary>
+        /// Closes the notes editor on the focused line with the text typed in it.
+        /// </summary>
+        private static void EditNotes(HostSession s, string text)
+        {
+            var editor = s.Control<DevExpress.XtraEditors.Repository.RepositoryItemMemoExEdit>("repositoryItemMemoExEdit1");
+            typeof(DevExpress.XtraEditors.Repository.RepositoryItemPopupBase)
+                .GetMethod("RaiseCloseUp", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(editor, new object[] { editor, new DevExpress.XtraEditors.Controls.CloseUpEventArgs(text) });
+            HostSession.Pump();
+        }
+
+        private static void SelectOnly(GridView view, int handle)
+        {
+            view.FocusedRowHandle = handle;
+            view.ClearSelection();
+            view.SelectRow(handle);
+        }
+
         [Fact]
-        public void InsertLineAndDelete_AddAndRemoveABlankScheduleLine()
+        public void InsertLineNotesAndDelete_AddANotesLineAndRemoveIt()
         {
             using (var s = new HostSession())
             {
                 FocusSheetWithBars(s);
                 GridView view = s.Control<GridView>("gridViewSchedulePage");
-                int before = view.RowCount;
-                view.FocusedRowHandle = 0;
-                view.ClearSelection();
-                view.SelectRow(0);
+                int firstBarLine = Rows(view)[0].LineNo;
+                SelectOnly(view, 0);
                 s.Click("btnRibbonInsertLines");
-                Assert.Equal(before + 1, view.RowCount);
-                var blank = Rows(view)[0];
-                Assert.True(blank.IsBarmarkNull() || blank.Barmark.Length == 0);
+                var inserted = Rows(view)[0];
+                Assert.True(inserted.IsBarmarkNull() || inserted.Barmark.Length == 0);
+                int insertedLineNo = inserted.LineNo;
+                Assert.Equal(firstBarLine, Rows(view)[1].LineNo);
 
-                view.FocusedRowHandle = 0;
-                view.ClearSelection();
-                view.SelectRow(0);
+                SelectOnly(view, 0);
+                EditNotes(s, "Cover 40 mm");
+                Assert.Equal("Cover 40 mm", Rows(view).First(r => r.LineNo == insertedLineNo).Notes);
+
+                SelectOnly(view, 0);
                 s.Click("btnRibbonDelete");
-                Assert.Equal(before, view.RowCount);
+                Assert.DoesNotContain(Rows(view), r => r.LineNo == insertedLineNo);
+                Assert.Equal(firstBarLine, Rows(view)[0].LineNo);
             }
         }
 
@@ -187,22 +208,38 @@ namespace Tests.MaterialManagerPart
             }
         }
 
+        private static void AddSearchOptions(System.Xml.XmlDocument configuration)
+        {
+            var schedules = configuration.SelectSingleNode("//Schedules");
+            var search = configuration.CreateElement("Search");
+            search.SetAttribute("UserVal", "Bar Mark");
+            string[] options = { "Bar Mark", "Shape Code", "Bar Size", "Bar Grade" };
+            for (int i = 0; i < options.Length; i++)
+            {
+                var option = configuration.CreateElement("Options");
+                option.SetAttribute("Option", options[i]);
+                option.SetAttribute("Index", i.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                search.AppendChild(option);
+            }
+            schedules.AppendChild(search);
+        }
+
         [Fact]
         public void Search_SelectsTheMatchingLines()
         {
-            using (var s = new HostSession())
+            using (var s = new HostSession(AddSearchOptions))
             {
                 FocusSheetWithBars(s);
                 GridView view = s.Control<GridView>("gridViewSchedulePage");
-                string barmark = Rows(view).First(r => !r.IsBarmarkNull() && r.Barmark.Length > 0).Barmark;
+                var barRows = Rows(view).Where(r => !r.IsBarmarkNull() && r.Barmark.Length > 0).ToArray();
+                string barmark = barRows[0].Barmark;
                 s.Click("btnRibbonSearch");
-                var searchString = s.Control<System.Windows.Forms.ToolStripComboBox>("toolStripComboSearchString");
-                searchString.Text = barmark;
-                var result = s.Control<System.Windows.Forms.ToolStripLabel>("toolStripLabelResult");
+                s.Control<System.Windows.Forms.ToolStripComboBox>("toolStripComboSearchString").Text = barmark;
                 s.Control<System.Windows.Forms.ToolStripButton>("toolStripButtonSearch").PerformClick();
                 HostSession.Pump();
-                Assert.EndsWith(view.GetSelectedRows().Length == 1 ? "1 match found" : "matches found", result.Text);
-                Assert.All(view.GetSelectedRows().Select(h => (MaterialDataSet.SchedulePageViewRow)view.GetDataRow(h)).Where(r => !r.IsDiagramLine && !r.IsBarmarkNull() && r.Barmark.Length > 0),
+                int matches = barRows.Count(r => r.Barmark == barmark);
+                Assert.Equal(matches == 1 ? "1 match found" : matches + " matches found", s.Control<System.Windows.Forms.ToolStripLabel>("toolStripLabelResult").Text);
+                Assert.All(view.GetSelectedRows().Select(h => (MaterialDataSet.SchedulePageViewRow)view.GetDataRow(h)).Where(r => !r.IsBarmarkNull() && r.Barmark.Length > 0),
                     r => Assert.Equal(barmark, r.Barmark));
             }
         }
@@ -214,12 +251,18 @@ namespace Tests.MaterialManagerPart
             {
                 string sheetNo = FocusSheetWithBars(s);
                 var ui = new MmElectronicOutputUiData { OutputPath = s.Folder, DrawingSheetNo = sheetNo, OutputFileName = "out", ShowUiMsgBox = false };
-                string csf = s.Lib.GenerateCsfElectronicOutput(ui, new MmCsfInputData());
-                Assert.True(File.Exists(Path.Combine(s.Folder, "out.csf")), csf);
+                string csf = s.Lib.GenerateCsfElectronicOutput(ui);
+                string csfFile = Directory.GetFiles(s.Folder, "out.csf", SearchOption.TopDirectoryOnly).Concat(Directory.GetFiles(s.Folder, "out.CSF")).FirstOrDefault();
+                Assert.True(csfFile != null, csf);
+                string barmark = Rows(s.Control<GridView>("gridViewSchedulePage")).First(r => !r.IsBarmarkNull() && r.Barmark.Length > 0).Barmark;
+                Assert.Contains(barmark, File.ReadAllText(csfFile));
+
+                var geometryAsked = new List<string>();
+                s.Lib.SchnellOutput += geometry => { geometryAsked.Add(geometry.Barmark); geometry.Geometry = "G-" + geometry.Barmark; };
                 string schnell = s.Lib.GenerateSchnellElectronicOutput(ui);
                 Assert.True(File.Exists(Path.Combine(s.Folder, "out.txt")), schnell);
-                Assert.Contains(Rows(s.Control<GridView>("gridViewSchedulePage")).First(r => !r.IsBarmarkNull() && r.Barmark.Length > 0).Barmark,
-                    File.ReadAllText(Path.Combine(s.Folder, "out.csf")));
+                Assert.Contains(barmark, geometryAsked);
+                Assert.Contains("G-" + barmark, File.ReadAllText(Path.Combine(s.Folder, "out.txt")));
             }
         }
 
