@@ -10,7 +10,7 @@ namespace MaterialManagerHost
     /// Plays the CAD host: creates the data manager, loads the configuration and the drawing's
     /// data file named on the command line, hands them to MaterialManagerLib and shows the main
     /// window until it is closed.
-    /// Usage: MaterialManagerHost.exe &lt;configuration.xml&gt; &lt;drawing data.xml&gt; [working directory]
+    /// Usage: MaterialManagerHost.exe &lt;configuration.xml&gt; &lt;drawing data.xml&gt; [working directory] [current drawing sheet]
     /// </summary>
     internal static class Program
     {
@@ -19,7 +19,7 @@ namespace MaterialManagerHost
         {
             if (args.Length < 2)
             {
-                Console.Error.WriteLine("Usage: MaterialManagerHost <configuration.xml> <drawing data.xml> [working directory]");
+                Console.Error.WriteLine("Usage: MaterialManagerHost <configuration.xml> <drawing data.xml> [working directory] [current drawing sheet]");
                 return 2;
             }
             string configFile = Path.GetFullPath(args[0]);
@@ -40,6 +40,8 @@ namespace MaterialManagerHost
             dataManager.DrawingFileName = Path.ChangeExtension(dataFile, ".dwg");
             dataManager.LoadXMLConfig(configFile);
             dataManager.ExtractDataFromXml(dataFile);
+            if (args.Length > 3)
+                dataManager.CurrentDrawingSheet = args[3];
 
             var materialManager = new MaterialManagerLib();
             materialManager.SetDataManager(dataManager);

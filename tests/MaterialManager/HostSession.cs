@@ -80,6 +80,60 @@ namespace Tests.MaterialManagerPart
             Pump();
         }
 
+        /// <summary>
+        /// Runs an action that opens a modal dialog of type T and lets the user's part (answer)
+        /// run on the dialog once it shows; true when the dialog showed.
+        /// </summary>
+        public static bool AnswerModal<T>(Action open, Action<T> answer) where T : Form
+        {
+            bool answered = false;
+            var seen = new System.Collections.Generic.List<Form>();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                if (answered)
+                {
+                    // A message the dialog shows after its answer (a notice) is acknowledged.
+                    Form notice = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal && !(f is T));
+                    if (notice != null)
+                        notice.DialogResult = DialogResult.OK;
+                    return;
+                }
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.IsHandleCreated);
+                if (dialog == null)
+                    return;
+                // The dialog is answered on the tick after it first shows, once its modal loop runs.
+                if (!seen.Contains(dialog))
+                {
+                    seen.Add(dialog);
+                    return;
+                }
+                answered = true;
+                answer(dialog);
+            };
+            timer.Start();
+            try
+            {
+                open();
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+            Pump();
+            return answered;
+        }
+
+        /// <summary>
+        /// Clicks the button that a dialog's designer names.
+        /// </summary>
+        public static void ClickButton(Form dialog, string buttonName)
+        {
+            FieldInfo field = dialog.GetType().GetField(buttonName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            ((Button)field.GetValue(dialog)).PerformClick();
+        }
+
         public void Dispose()
         {
             try

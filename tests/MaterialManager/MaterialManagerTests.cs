@@ -267,6 +267,112 @@ namespace Tests.MaterialManagerPart
         }
 
         [Fact]
+        public void PinnacleElectronicOutput_WritesTheJobAndItsBars()
+        {
+            using (var s = new HostSession())
+            {
+                string sheetNo = FocusSheetWithBars(s);
+                var ui = new MmElectronicOutputUiData { OutputPath = s.Folder, DrawingSheetNo = sheetNo, OutputFileName = "pin", ShowUiMsgBox = false };
+                string message = s.Lib.GeneratePinnacleElectronicOutput(ui, new MmPinnacleElectronicOutputUiData { JobNumber = "J-17", JobName = "Bridge", Grade = "B500B", SacCode = "S1", Description = "Deck" });
+                string pin = Path.Combine(s.Folder, "pin.PIN");
+                Assert.True(File.Exists(pin), message);
+                string[] lines = File.ReadAllLines(pin);
+                Assert.StartsWith("JOB|J-17|Bridge", lines[0]);
+                Assert.Contains(lines, l => l.StartsWith("ITEM|" + sheetNo + "|", StringComparison.Ordinal));
+            }
+        }
+
+        [Fact]
+        public void PdfOnSave_WritesAManagementPdfForEachSheet()
+        {
+            using (var s = new HostSession(c =>
+            {
+                var manager = c.CreateElement("Manager");
+                var system = c.CreateElement("ManagementSystem");
+                system.SetAttribute("UserVal", "RebarCAD Manager");
+                var location = c.CreateElement("ManFileLocation");
+                location.SetAttribute("UserVal", string.Empty);
+                manager.AppendChild(system);
+                manager.AppendChild(location);
+                c.DocumentElement.AppendChild(manager);
+            }))
+            {
+                Assert.True(s.Lib.GeneratePDFOnSave(s.Folder + Path.DirectorySeparatorChar));
+                foreach (MmDrawingSheet sheet in Sheets(s))
+                {
+                    string pdf = Path.Combine(s.Folder, sheet.DrawingSheetNo + ".pdf");
+                    Assert.True(File.Exists(pdf), pdf);
+                    Assert.StartsWith("%PDF-1.4", File.ReadAllText(pdf));
+                }
+            }
+        }
+
+        /// <summary>
+        /// The choices that the Format Schedule dialog offers (Options under each preset token).
+        /// </summary>
+        private static void AddFormatOptions(System.Xml.XmlDocument configuration)
+        {
+            var choices = new Dictionary<string, string[]>
+            {
+                { "FirstSortCol", new[] { "None", "Barmark", "MemberTitle", "ReleaseNumber" } },
+                { "SecondSortCol", new[] { "None", "Barmark", "MemberTitle", "ReleaseNumber" } },
+                { "ThirdSortCol", new[] { "None", "Barmark", "MemberTitle", "ReleaseNumber" } },
+                { "FirstSortOrder", new[] { "Ascending", "Descending" } },
+                { "SecondSortOrder", new[] { "Ascending", "Descending" } },
+                { "ThirdSortOrder", new[] { "Ascending", "Descending" } },
+                { "SegregateWith", new[] { "None", "Blank Line", "Page Break" } },
+                { "AttachDiagram", new[] { "Manual placement", "First instance", "Every instance" } },
+                { "FirstInstance", new[] { "Every shape", "Shape 99" } },
+                { "EveryInstance", new[] { "Every shape", "Shape 99" } },
+            };
+            foreach (var choice in choices)
+            {
+                var token = (System.Xml.XmlElement)configuration.SelectSingleNode("//PresetFormat//" + choice.Key);
+                foreach (string value in choice.Value)
+                {
+                    var option = configuration.CreateElement("Options");
+                    option.InnerText = value;
+                    token.AppendChild(option);
+                }
+            }
+        }
+
+        [Fact]
+        public void FormatSchedule_OkStoresTheSheetsFormatOptions()
+        {
+            using (var s = new HostSession(AddFormatOptions))
+            {
+                string sheetNo = FocusSheetWithBars(s);
+                string before = string.Empty;
+                s.DataManager.GetScheduleFormatOption(sheetNo, ref before);
+                bool shown = HostSession.AnswerModal<FormatSchedule>(() => s.Click("btnRibbonFormatSchedule"), dialog => HostSession.ClickButton(dialog, "simpleButton1"));
+                Assert.True(shown);
+                string after = string.Empty;
+                s.DataManager.GetScheduleFormatOption(sheetNo, ref after);
+                Assert.False(string.IsNullOrEmpty(after));
+            }
+        }
+
+        [Fact]
+        public void ProjectData_ShowsTheDrawingSheets()
+        {
+            using (var s = new HostSession())
+            {
+                FocusSheetWithBars(s);
+                var listed = new List<string>();
+                bool shown = HostSession.AnswerModal<ProjectDataDialog>(() => s.Click("btnRibbonProjectData"), dialog =>
+                {
+                    var combo = (DevExpress.XtraEditors.ComboBoxEdit)typeof(ProjectDataDialog).GetField("comboProjData_DS", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(dialog);
+                    foreach (object item in combo.Properties.Items)
+                        listed.Add(item.ToString());
+                    HostSession.ClickButton(dialog, "btnProjDataOK");
+                });
+                Assert.True(shown);
+                Assert.Equal(Sheets(s).Select(d => d.DrawingSheetNo).Where(n => n != "UNASSIGNED").OrderBy(n => n), listed.OrderBy(n => n));
+            }
+        }
+
+        [Fact]
         public void OrderMaterials_WritesTheRomacFileAndMarksTheReleaseOrdered()
         {
             using (var s = new HostSession())
