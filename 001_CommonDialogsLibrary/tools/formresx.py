@@ -312,7 +312,12 @@ def caption(f, name):
     return t
 
 
+FULL_NAMES = {k.split('.')[-1]: k for k in list(CAST_TYPES) + ['System.Drawing.Image', 'System.Drawing.Font',
+                                                               'DevExpress.Utils.SuperToolTip', 'System.Drawing.Icon']}
+
+
 def value_for(f, key, cast, method, ctx, layout):
+    cast = FULL_NAMES.get(cast, cast)
     if key in OVERRIDES.get(f.cls, {}):
         v = OVERRIDES[f.cls][key]
         if isinstance(v, tuple):

@@ -18,6 +18,12 @@ namespace Tests.CommonDialogs
     {
         public static void Drive<TForm>(Action display, Action<TForm> act, int timeoutMs = 60000, params string[] answers) where TForm : Form
         {
+            Drive(typeof(TForm), display, form => act((TForm)form), timeoutMs, answers);
+        }
+
+        /// <summary>The same for a dialog whose class the test can't name (an internal form).</summary>
+        public static void Drive(Type formType, Action display, Action<Form> act, int timeoutMs = 60000, params string[] answers)
+        {
             Exception error = null;
             var pending = new Queue<string>(answers ?? new string[0]);
             var unexpected = new List<string>();
@@ -31,13 +37,13 @@ namespace Tests.CommonDialogs
                     {
                         if (!open.Visible)
                             continue;
-                        if (!acted && open is TForm target)
+                        if (!acted && formType.IsInstanceOfType(open))
                         {
                             acted = true;
-                            try { act(target); }
-                            catch (Exception ex) { error = ex; target.Close(); }
+                            try { act(open); }
+                            catch (Exception ex) { error = ex; open.Close(); }
                         }
-                        else if (!(open is TForm))
+                        else if (!formType.IsInstanceOfType(open))
                         {
                             // a message box the test expects is answered by the button of that caption
                             Button answer = pending.Count > 0 ? FindButton(open, pending.Peek()) : null;
@@ -57,12 +63,12 @@ namespace Tests.CommonDialogs
                 catch (Exception ex) { error = error ?? ex; }
                 finally { timer.Stop(); timer.Dispose(); }
                 if (!acted && error == null)
-                    error = new InvalidOperationException(typeof(TForm).Name + " was not shown");
+                    error = new InvalidOperationException(formType.Name + " was not shown");
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             if (!thread.Join(timeoutMs))
-                throw new TimeoutException(typeof(TForm).Name + " did not close");
+                throw new TimeoutException(formType.Name + " did not close");
             if (error != null)
                 throw new Exception("Dialog failed: " + error.Message + (unexpected.Count > 0 ? " | popups: " + string.Join(" | ", unexpected) : string.Empty), error);
             if (unexpected.Count > 0)
@@ -112,34 +118,15 @@ namespace Tests.CommonDialogs
         }
     }
 
-    /// <summary>The data manager as the host sets it up: created, configuration loaded, then the drawing's data.</summary>
+    /// <summary>The data manager as the host sets it up (part 003's test host over the sample files), with the
+    /// after-issue warning turned off as a user who ticked "do not show again" has it.</summary>
     internal static class SampleData
     {
-        public static string Folder
-        {
-            get
-            {
-                string dir = AppDomain.CurrentDomain.BaseDirectory;
-                while (dir != null && !Directory.Exists(Path.Combine(dir, "003_MaterialManagerDataManager", "sample")))
-                    dir = Path.GetDirectoryName(dir);
-                return Path.Combine(dir, "003_MaterialManagerDataManager", "sample");
-            }
-        }
-
-        /// <summary>A copy of the sample files in a fresh folder, so that the dialogs' saves don't touch the originals.</summary>
         public static MaterialDataManager Load()
         {
-            string work = Path.Combine(Path.GetTempPath(), "mm001_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(work);
-            foreach (string file in Directory.GetFiles(Folder))
-                File.Copy(file, Path.Combine(work, Path.GetFileName(file)));
-            var dataManager = new MaterialDataManager();
-            dataManager.ClientWorkingDirectory = work + Path.DirectorySeparatorChar;
-            dataManager.DontShow = true;
-            string config = Directory.GetFiles(work, "*.xml").First(f => !Path.GetFileName(f).StartsWith("Sample", StringComparison.OrdinalIgnoreCase));
-            dataManager.LoadXMLConfig(config);
-            dataManager.ExtractDataFromXml(Path.Combine(work, "Sample.xml"));
-            return dataManager;
+            var host = new Tests.DataManager.DataManagerHost();
+            host.Manager.DontShow = true;
+            return host.Manager;
         }
     }
 }

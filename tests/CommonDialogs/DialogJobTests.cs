@@ -56,7 +56,7 @@ namespace Tests.CommonDialogs
             var manager = new ReleaseDialogManager();
             manager.SetDataManager(dm);
             manager.SetCurrentRelease("UNASSIGNED");
-            Drive<ReleaseDialog>(manager.DisplayDialog, form =>
+            Drive(typeof(ReleaseDialogManager).Assembly.GetType("CommonDialogsLibrary.ReleaseDialog"), manager.DisplayDialog, form =>
             {
                 var view = Field<GridView>(form, "GridView_Release");
                 view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).First(i => (string)view.GetRowCellValue(i, "ReleaseNo") == "1");
@@ -167,7 +167,7 @@ namespace Tests.CommonDialogs
                 Click(form, "btn_SOD_OK");
             });
             manager.GetSelectedItem(out MmStrArray selected);
-            Assert.Equal(1, selected.Count);
+            Assert.Equal(1, selected.ItemCount);
         }
 
         [Fact]
