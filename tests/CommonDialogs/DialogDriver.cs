@@ -27,9 +27,10 @@ namespace Tests.CommonDialogs
             Exception error = null;
             var pending = new Queue<string>(answers ?? new string[0]);
             var unexpected = new List<string>();
-            var thread = new Thread(() =>
+            Action work = () =>
             {
                 bool acted = false;
+                int ticksAfterAct = 0;
                 var timer = new System.Windows.Forms.Timer { Interval = 100 };
                 timer.Tick += (s, e) =>
                 {
@@ -37,7 +38,13 @@ namespace Tests.CommonDialogs
                     {
                         if (!open.Visible)
                             continue;
-                        if (!acted && formType.IsInstanceOfType(open))
+                        if (acted && formType.IsInstanceOfType(open) && ++ticksAfterAct > 50)
+                        {
+                            // the OK path left the dialog open: report what it shows and close it
+                            error = error ?? new InvalidOperationException(formType.Name + " stayed open: " + Describe(open));
+                            open.Close();
+                        }
+                        else if (!acted && formType.IsInstanceOfType(open))
                         {
                             acted = true;
                             try { act(open); }
@@ -64,10 +71,8 @@ namespace Tests.CommonDialogs
                 finally { timer.Stop(); timer.Dispose(); }
                 if (!acted && error == null)
                     error = new InvalidOperationException(formType.Name + " was not shown");
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            if (!thread.Join(timeoutMs))
+            };
+            if (!UiThread.Run(work, timeoutMs))
                 throw new TimeoutException(formType.Name + " did not close");
             if (error != null)
                 throw new Exception("Dialog failed: " + error.Message + (unexpected.Count > 0 ? " | popups: " + string.Join(" | ", unexpected) : string.Empty), error);
@@ -91,6 +96,13 @@ namespace Tests.CommonDialogs
         private static string Describe(Control control)
         {
             var texts = new List<string> { control.Text };
+            if (control.GetType().Name == "MessageBoxForm")
+            {
+                // the message box draws its text itself; it is held in a field
+                foreach (FieldInfo field in control.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+                    if (field.FieldType == typeof(string))
+                        texts.Add(field.GetValue(control) as string);
+            }
             foreach (Control child in control.Controls)
                 texts.Add(Describe(child));
             return string.Join(" ", texts.Where(t => !string.IsNullOrWhiteSpace(t)));
@@ -115,6 +127,36 @@ namespace Tests.CommonDialogs
             if (info == null)
                 throw new MissingMethodException(owner.GetType().Name, method);
             info.Invoke(owner, args);
+        }
+    }
+
+    /// <summary>
+    /// One STA thread for all windows: Mono's Windows Forms keeps one message queue, so every dialog of the
+    /// tests is shown from the same thread.
+    /// </summary>
+    internal static class UiThread
+    {
+        private static readonly System.Collections.Concurrent.BlockingCollection<Action> Work = new System.Collections.Concurrent.BlockingCollection<Action>();
+
+        static UiThread()
+        {
+            var thread = new Thread(() =>
+            {
+                foreach (Action action in Work.GetConsumingEnumerable())
+                    action();
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+        }
+
+        public static bool Run(Action action, int timeoutMs)
+        {
+            using (var done = new ManualResetEventSlim())
+            {
+                Work.Add(() => { try { action(); } finally { done.Set(); } });
+                return done.Wait(timeoutMs);
+            }
         }
     }
 
