@@ -30,7 +30,16 @@ STATUS = [('No estimate', 0), ('Matches estimate', 1), ('Below estimate', 2), ('
 AVAILABILITY = [('Available', True), ('Not available', False)]
 BILLING = [('(none)', -1), ('Billing code 1', 1), ('Billing code 2', 2), ('Billing code 3', 3), ('Billing code 4', 4)]
 
+# the electronic schedule formats; the extension in brackets names the file type (004 MainForm.7 compares these)
+ESD_FORMATS = ['SteelPAC (SDI)', 'Pinnacle   (PIN)', 'Ariadis (SDI)', 'CADS-RC Standard Output (CSF)', 'Harris (TSV)']
+
+
+def combo_items(ctl, items):
+    return {'%s.Items%s' % (ctl, i or ''): text for i, text in enumerate(items)}
+
+
 OVERRIDES = {
+    'CreateElectronicScheduleFileDialog': combo_items('comboScheduleFileFormat.Properties', ESD_FORMATS),
     'BidItemDialog': dict(
         **image_items('repStatusCboBox', STATUS, T_INT),
         **image_items('repAvailabilityCboBox', AVAILABILITY, T_BOOL),
@@ -42,6 +51,7 @@ OVERRIDES = {
     'ConfigurationDialog': dict(
         **radio_items('radioManagementSystemFileLocation.Properties', ['Same folder as the drawing', 'Fixed location']),
         **radio_items('radioElectronicFileLocation.Properties', ['Same folder as the drawing', 'Fixed location']),
+        **combo_items('comboElectronicFileFormat.Properties', ESD_FORMATS),
         **{'comboLanguage.Properties.Items': 'English (UK)', 'comboLanguage.Properties.Items1': 'English (US)'}),
 }
 

@@ -168,6 +168,12 @@ namespace Tests.CommonDialogs
         {
             var host = new Tests.DataManager.DataManagerHost();
             host.Manager.DontShow = true;
+            // the product's per-user folders key, as its installation leaves it, pointing at the working folder
+            using (var folders = host.Manager.GetRegistryKey(false, "Folders", true, out bool created))
+            {
+                folders.SetValue("ElectronicScheduleFilePath", host.Folder);
+                folders.SetValue("ProductionOutputPath", host.Folder + Path.DirectorySeparatorChar);
+            }
             return host.Manager;
         }
     }

@@ -145,7 +145,7 @@ namespace Tests.CommonDialogs
             Drive<SetCurrentDrawingSheetDialog>(manager.DisplayDialog, form =>
             {
                 Field<GridView>(form, "GridView_DrawingSheets").FocusedRowHandle = 0;
-                Click(form, "SimpleButton_DrawingSheet_MakeCurrent");
+                Click(form, "SimpleButton_Members_MakeCurrent");
                 Click(form, "SimpleButton_DrawingSheets_OK");
             });
             Assert.True(manager.GetDialogStatus());
@@ -179,6 +179,8 @@ namespace Tests.CommonDialogs
             manager.SetDataManager(dm);
             Drive<CreateElectronicScheduleFileDialog>(manager.DisplayDialog, form =>
             {
+                Field<LookUpEdit>(form, "LookUpEdit_ElectronicFile").EditValue = "S-101";
+                Field<ComboBoxEdit>(form, "comboScheduleFileFormat").SelectedIndex = 3;
                 Field<TextEdit>(form, "textElectFileName").Text = output;
                 Click(form, "btn_CreateElectFile_OK");
             });
@@ -261,11 +263,9 @@ namespace Tests.CommonDialogs
             manager.AddCouplerGrade("G1", "Grade one");
             Drive<CouplerGradeConfigurationDialog>(manager.DisplayDialog, form =>
             {
-                var view = Field<GridView>(form, "gridViewCouplerGrade");
-                view.AddNewRow();
-                view.SetRowCellValue(view.FocusedRowHandle, view.Columns[0], "G2");
-                view.SetRowCellValue(view.FocusedRowHandle, view.Columns[1], "Grade two");
-                view.UpdateCurrentRow();
+                Field<TextEdit>(form, "textEditGradeName").Text = "G2";
+                Field<TextEdit>(form, "textEditGradeDescription").Text = "Grade two";
+                Click(form, "simpleButtonAdd");
                 Click(form, "buttonOK");
             });
             Assert.True(manager.DialogStatus);
