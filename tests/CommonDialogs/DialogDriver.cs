@@ -18,12 +18,19 @@ namespace Tests.CommonDialogs
     {
         public static void Drive<TForm>(Action display, Action<TForm> act, int timeoutMs = 60000, params string[] answers) where TForm : Form
         {
+            Drive(typeof(TForm), display, form => act((TForm)form), timeoutMs, answers);
+        }
+
+        /// <summary>The same for a dialog whose class the test can't name (an internal form).</summary>
+        public static void Drive(Type formType, Action display, Action<Form> act, int timeoutMs = 60000, params string[] answers)
+        {
             Exception error = null;
             var pending = new Queue<string>(answers ?? new string[0]);
             var unexpected = new List<string>();
-            var thread = new Thread(() =>
+            Action work = () =>
             {
                 bool acted = false;
+                int ticksAfterAct = 0;
                 var timer = new System.Windows.Forms.Timer { Interval = 100 };
                 timer.Tick += (s, e) =>
                 {
@@ -31,13 +38,19 @@ namespace Tests.CommonDialogs
                     {
                         if (!open.Visible)
                             continue;
-                        if (!acted && open is TForm target)
+                        if (acted && formType.IsInstanceOfType(open) && ++ticksAfterAct > 50)
+                        {
+                            // the OK path left the dialog open: report what it shows and close it
+                            error = error ?? new InvalidOperationException(formType.Name + " stayed open: " + Describe(open));
+                            open.Close();
+                        }
+                        else if (!acted && formType.IsInstanceOfType(open))
                         {
                             acted = true;
-                            try { act(target); }
-                            catch (Exception ex) { error = ex; target.Close(); }
+                            try { act(open); }
+                            catch (Exception ex) { error = ex; open.Close(); }
                         }
-                        else if (!(open is TForm))
+                        else if (!formType.IsInstanceOfType(open))
                         {
                             // a message box the test expects is answered by the button of that caption
                             Button answer = pending.Count > 0 ? FindButton(open, pending.Peek()) : null;
@@ -57,12 +70,10 @@ namespace Tests.CommonDialogs
                 catch (Exception ex) { error = error ?? ex; }
                 finally { timer.Stop(); timer.Dispose(); }
                 if (!acted && error == null)
-                    error = new InvalidOperationException(typeof(TForm).Name + " was not shown");
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            if (!thread.Join(timeoutMs))
-                throw new TimeoutException(typeof(TForm).Name + " did not close");
+                    error = new InvalidOperationException(formType.Name + " was not shown");
+            };
+            if (!UiThread.Run(work, timeoutMs))
+                throw new TimeoutException(formType.Name + " did not close");
             if (error != null)
                 throw new Exception("Dialog failed: " + error.Message + (unexpected.Count > 0 ? " | popups: " + string.Join(" | ", unexpected) : string.Empty), error);
             if (unexpected.Count > 0)
@@ -85,6 +96,13 @@ namespace Tests.CommonDialogs
         private static string Describe(Control control)
         {
             var texts = new List<string> { control.Text };
+            if (control.GetType().Name == "MessageBoxForm")
+            {
+                // the message box draws its text itself; it is held in a field
+                foreach (FieldInfo field in control.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+                    if (field.FieldType == typeof(string))
+                        texts.Add(field.GetValue(control) as string);
+            }
             foreach (Control child in control.Controls)
                 texts.Add(Describe(child));
             return string.Join(" ", texts.Where(t => !string.IsNullOrWhiteSpace(t)));
@@ -112,34 +130,51 @@ namespace Tests.CommonDialogs
         }
     }
 
-    /// <summary>The data manager as the host sets it up: created, configuration loaded, then the drawing's data.</summary>
-    internal static class SampleData
+    /// <summary>
+    /// One STA thread for all windows: Mono's Windows Forms keeps one message queue, so every dialog of the
+    /// tests is shown from the same thread.
+    /// </summary>
+    internal static class UiThread
     {
-        public static string Folder
+        private static readonly System.Collections.Concurrent.BlockingCollection<Action> Work = new System.Collections.Concurrent.BlockingCollection<Action>();
+
+        static UiThread()
         {
-            get
+            var thread = new Thread(() =>
             {
-                string dir = AppDomain.CurrentDomain.BaseDirectory;
-                while (dir != null && !Directory.Exists(Path.Combine(dir, "003_MaterialManagerDataManager", "sample")))
-                    dir = Path.GetDirectoryName(dir);
-                return Path.Combine(dir, "003_MaterialManagerDataManager", "sample");
-            }
+                foreach (Action action in Work.GetConsumingEnumerable())
+                    action();
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
         }
 
-        /// <summary>A copy of the sample files in a fresh folder, so that the dialogs' saves don't touch the originals.</summary>
+        public static bool Run(Action action, int timeoutMs)
+        {
+            using (var done = new ManualResetEventSlim())
+            {
+                Work.Add(() => { try { action(); } finally { done.Set(); } });
+                return done.Wait(timeoutMs);
+            }
+        }
+    }
+
+    /// <summary>The data manager as the host sets it up (part 003's test host over the sample files), with the
+    /// after-issue warning turned off as a user who ticked "do not show again" has it.</summary>
+    internal static class SampleData
+    {
         public static MaterialDataManager Load()
         {
-            string work = Path.Combine(Path.GetTempPath(), "mm001_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(work);
-            foreach (string file in Directory.GetFiles(Folder))
-                File.Copy(file, Path.Combine(work, Path.GetFileName(file)));
-            var dataManager = new MaterialDataManager();
-            dataManager.ClientWorkingDirectory = work + Path.DirectorySeparatorChar;
-            dataManager.DontShow = true;
-            string config = Directory.GetFiles(work, "*.xml").First(f => !Path.GetFileName(f).StartsWith("Sample", StringComparison.OrdinalIgnoreCase));
-            dataManager.LoadXMLConfig(config);
-            dataManager.ExtractDataFromXml(Path.Combine(work, "Sample.xml"));
-            return dataManager;
+            var host = new Tests.DataManager.DataManagerHost();
+            host.Manager.DontShow = true;
+            // the product's per-user folders key, as its installation leaves it, pointing at the working folder
+            using (var folders = host.Manager.GetRegistryKey(false, "Folders", true, out bool created))
+            {
+                folders.SetValue("ElectronicScheduleFilePath", host.Folder);
+                folders.SetValue("ProductionOutputPath", host.Folder + Path.DirectorySeparatorChar);
+            }
+            return host.Manager;
         }
     }
 }
