@@ -1,8 +1,10 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using MaterialManager;
 using MaterialManager.DataManager;
+using Microsoft.Win32;
 
 namespace MaterialManagerHost
 {
@@ -42,6 +44,14 @@ namespace MaterialManagerHost
             dataManager.ExtractDataFromXml(dataFile);
             if (args.Length > 3)
                 dataManager.CurrentDrawingSheet = args[3];
+
+            // The installed product's folders key, as its installation leaves it, pointing at the
+            // working directory (the window reads it when it opens).
+            Version version = typeof(MaterialDataManager).Assembly.GetName().Version;
+            using (RegistryKey folders = Registry.LocalMachine.CreateSubKey(string.Format(CultureInfo.InvariantCulture, @"SOFTWARE\CADS\MaterialManager\{0}.{1}\Folders", version.Major, version.Minor)))
+            {
+                folders.SetValue("ExeDir", workingDirectory);
+            }
 
             var materialManager = new MaterialManagerLib();
             materialManager.SetDataManager(dataManager);

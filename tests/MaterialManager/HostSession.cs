@@ -50,6 +50,13 @@ namespace Tests.MaterialManagerPart
             DataManager.LoadXMLConfig(configFile);
             DataManager.ExtractDataFromXml(DataFile);
 
+            // The installed product's folders key, as its installation leaves it.
+            Version version = typeof(MaterialDataManager).Assembly.GetName().Version;
+            using (Microsoft.Win32.RegistryKey folders = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(string.Format(System.Globalization.CultureInfo.InvariantCulture, @"SOFTWARE\CADS\MaterialManager\{0}.{1}\Folders", version.Major, version.Minor)))
+            {
+                folders.SetValue("ExeDir", workingDirectory);
+            }
+
             Lib = new MaterialManagerLib();
             Lib.SetDataManager(DataManager);
             Lib.SetDatabase(Path.ChangeExtension(DataFile, ".dwg"));
