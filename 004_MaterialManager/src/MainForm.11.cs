@@ -641,8 +641,8 @@ namespace MaterialManager
             String thirdSortOption = string.Empty;
             String thirdSortOrder = string.Empty;
             MmDataManager.GetFormatFirstSortColumn(formatOptionForDrawingSheetScheduleForDrawingSheet, ref firstSortOption);
-            MaterialDataManager.GetFormatSecondSort(formatOptionForDrawingSheetScheduleForDrawingSheet, ref secondSortOption, ref secondSortOrder);
-            MaterialDataManager.GetFormatThirdSort(formatOptionForDrawingSheetScheduleForDrawingSheet, ref thirdSortOption, ref thirdSortOrder);
+            MmDataManager.GetFormatSecondSort(formatOptionForDrawingSheetScheduleForDrawingSheet, ref secondSortOption, ref secondSortOrder);
+            MmDataManager.GetFormatThirdSort(formatOptionForDrawingSheetScheduleForDrawingSheet, ref thirdSortOption, ref thirdSortOrder);
             bool isFirstSortOptionEnabled = !(firstSortOption.IndexOf("None") >= 0);
             bool isSecondSortOptionEnabled = !(secondSortOption.IndexOf("None") >= 0);
             bool isThirdSortOptionEnabled = !(thirdSortOption.IndexOf("None") >= 0);
