@@ -920,8 +920,18 @@ namespace MaterialManager
             DeleteAllExtendedBarmarkBlankScheduleLinesAndUpdateFocusedLineNo();
             using (var formatSchedule = new FormatSchedule(this))
             {
+                // The dialog edits the sheet's own format; a sheet without one starts from the
+                // configured preset, as the dialog's Reset does.
+                string scheduleFormat = string.Empty;
+                MmDataManager.GetScheduleFormatOption(GetDrawingSheet(), ref scheduleFormat);
+                if (string.IsNullOrEmpty(scheduleFormat))
+                    MmDataManager.BuildFormatStringFromCurrentConfig(ref scheduleFormat);
+                formatSchedule.DrawingSheet = GetDrawingSheet();
+                formatSchedule.ScheduleFormat = scheduleFormat;
                 if (MaterialManagerLib.ShowAcadModalDialog(formatSchedule) == DialogResult.OK)
                 {
+                    // OK leaves the edited format in the dialog; the sheet keeps it and is re-laid out.
+                    MmDataManager.UpdateScheduleFormatOption(formatSchedule.DrawingSheet, formatSchedule.ScheduleFormat);
                     UpdateScheduleForFormatOptionChanges(true, GetDrawingSheetId());
                     OnInvaildateSOD(GetDrawingSheet());
                 }
