@@ -372,21 +372,80 @@ namespace Tests.MaterialManagerPart
             }
         }
 
+        private static MmMaterialRelease ReleaseWithBars(HostSession s)
+        {
+            MmMaterialRelease[] releases = null;
+            s.DataManager.GetAllReleases(ref releases);
+            return releases.First(r => !s.DataManager.CheckForDrawingFileName(r.ReleaseNumber) && s.DataManager.GetNoOfBarsetsInRelease(r.ReleaseId) > 0);
+        }
+
+        private static MmOrderData Order(HostSession s, MmMaterialRelease release, string fileName)
+        {
+            var order = new MmOrderData { OutputPath = s.Folder, OutputFileName = fileName, ShowUiMsgBox = false };
+            order.AddReleaseOrderData(new MmReleaseOrderData { ReleaseNumber = release.ReleaseNumber, UniqueOrderNo = "U1", SubRelease = release.SubRelease });
+            return order;
+        }
+
+        private static bool IsOrdered(HostSession s, string releaseNumber)
+        {
+            MmMaterialRelease[] releases = null;
+            s.DataManager.GetAllReleases(ref releases);
+            return releases.First(r => r.ReleaseNumber == releaseNumber).IsOrdered;
+        }
+
         [Fact]
         public void OrderMaterials_WritesTheRomacFileAndMarksTheReleaseOrdered()
         {
             using (var s = new HostSession())
             {
-                MmMaterialRelease[] releases = null;
-                s.DataManager.GetAllReleases(ref releases);
-                var release = releases.First(r => !s.DataManager.CheckForDrawingFileName(r.ReleaseNumber) && s.DataManager.GetNoOfBarsetsInRelease(r.ReleaseId) > 0);
-                var order = new MmOrderData { OutputPath = s.Folder, OutputFileName = "order", ShowUiMsgBox = false };
-                order.AddReleaseOrderData(new MmReleaseOrderData { ReleaseNumber = release.ReleaseNumber, UniqueOrderNo = "U1" });
+                var release = ReleaseWithBars(s);
                 string[] ordered = null;
-                string message = s.Lib.OrderMaterialsRomac(order, ref ordered);
+                string message = s.Lib.OrderMaterialsRomac(Order(s, release, "order"), ref ordered);
                 Assert.True(File.Exists(Path.Combine(s.Folder, "order.rom")), message);
                 Assert.Contains(release.ReleaseNumber, ordered);
+                Assert.True(IsOrdered(s, release.ReleaseNumber));
             }
+        }
+
+        /// <summary>
+        /// Orders the sample's release through one production system, on a fresh start, and
+        /// returns the file written and the release's bar mark.
+        /// </summary>
+        private static string[] OrderThrough(Func<HostSession, MmOrderData, string> orderMaterials, string fileName)
+        {
+            using (var s = new HostSession())
+            {
+                var release = ReleaseWithBars(s);
+                MmBarmark[] barmarks = null;
+                MmBarset[] barsets = null;
+                s.DataManager.GetAllBarMarksAndBarsetsOfRelease(release.ReleaseId, ref barmarks, ref barsets);
+                string message = orderMaterials(s, Order(s, release, Path.GetFileNameWithoutExtension(fileName)));
+                string path = Path.Combine(s.Folder, fileName);
+                Assert.True(File.Exists(path), message);
+                Assert.True(IsOrdered(s, release.ReleaseNumber));
+                return new[] { File.ReadAllText(path), barsets[0].Barmark, release.ReleaseNumber };
+            }
+        }
+
+        [Fact]
+        public void OrderMaterials_EachProductionSystemWritesItsFile()
+        {
+            string[] ordered = null;
+            string[] harris = OrderThrough((s, o) => s.Lib.OrderMaterialsHarris(o, ref ordered), "harris.tsv");
+            Assert.Contains(harris[2] + "\t", harris[0]);
+            Assert.Contains("\t" + harris[1] + "\t", harris[0]);
+
+            string[] canada = OrderThrough((s, o) => s.Lib.OrderMaterialsCanada(o, ref ordered), "canada.wid");
+            Assert.Contains(canada[1], canada[0]);
+
+            string[] rms = OrderThrough((s, o) => s.Lib.OrderMaterialsRms(o, new MmRmsInputData { ProjectName = "Bridge", Contractor = "C" }, ref ordered), "rms.cdi");
+            Assert.StartsWith("PROJECT,Bridge", rms[0]);
+
+            string[] pinnacle = OrderThrough((s, o) => s.Lib.OrderMaterialsPinnacle(o, new MmPinnacleInputData { JobNumber = "J-9" }, ref ordered), "pinnacle.pin");
+            Assert.StartsWith("JOB|J-9", pinnacle[0]);
+
+            string[] excel = OrderThrough((s, o) => s.Lib.OrderMaterialsExcel(o, ref ordered), "excel.xls");
+            Assert.Contains(excel[1], excel[0]);
         }
 
         [Fact]
