@@ -106,6 +106,22 @@ namespace Tests.MaterialManagerPart
         }
 
         [Fact]
+        public void Refresh_ShowsWhatTheHostChanged()
+        {
+            using (var s = new HostSession())
+            {
+                TreeList members = s.Control<TreeList>("treeList_Members");
+                int before = members.Nodes[0].Nodes.Count;
+                int memberId = 0;
+                s.DataManager.AddMember(new MmMember { MemberTitle = "B-NEW", Description = "New beam", Multiplier = 1, JobNumber = "2000" }, ref memberId);
+                s.Lib.RefreshMaterialManager();
+                HostSession.Pump();
+                Assert.Equal(before + 1, members.Nodes[0].Nodes.Count);
+                Assert.Contains(Enumerable.Range(0, members.Nodes[0].Nodes.Count), i => "B-NEW".Equals(members.Nodes[0].Nodes[i].GetValue(0)));
+            }
+        }
+
+        [Fact]
         public void InsertLineNotesAndDelete_AddANotesLineAndRemoveIt()
         {
             using (var s = new HostSession())
