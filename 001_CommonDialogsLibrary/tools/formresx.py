@@ -59,7 +59,7 @@ PREFIXES = ['simplebutton', 'button', 'btn', 'labelcontrol', 'label', 'lbl', 'ch
             'comboboxedit', 'combobox', 'combo', 'cbo', 'cmb', 'textedit', 'textbox', 'text', 'txt', 'lookupedit',
             'lookup', 'dateedit', 'date', 'memoedit', 'memo', 'groupbox', 'groupcontrol', 'group', 'grp', 'panel',
             'radiogroup', 'radio', 'gridcontrol', 'gridview', 'grid', 'gridcol', 'tabpage', 'tab', 'listbox', 'list',
-            'picturebox', 'pic', 'popupcontaineredit', 'popup']
+            'picturebox', 'pic', 'popupcontaineredit', 'popup', 'col', 'grid col', 'repository item']
 
 
 def short(t):
@@ -303,6 +303,8 @@ def caption(f, name):
     k = kind(f.types.get(name))
     if k == 'button':
         last = re.split(r'_', name)[-1]
+        if '_' in name and last.lower() not in ('ok', 'cancel', 'help', 'close'):
+            return words(last)
         for known in ('OK', 'Cancel', 'Help', 'Close', 'Apply', 'Browse', 'Add', 'Delete', 'Remove', 'New', 'Edit',
                       'Up', 'Down', 'Save', 'Preview', 'Print'):
             if last.lower() == known.lower() or name.lower().endswith(known.lower()):
