@@ -47,6 +47,16 @@ namespace CommonDialogsLibrary
             _selSubReleaseNos = new ArrayList();
         }
 
+        /// <summary>
+        /// Without a list from the host, the dialog offers all unordered releases of the data manager.
+        /// </summary>
+        private List<MmMaterialRelease> GetUnorderedReleases()
+        {
+            MmMaterialRelease[] releases = null;
+            _mMDataManager.GetAllUnorderedReleases(ref releases);
+            return releases == null ? new List<MmMaterialRelease>() : new List<MmMaterialRelease>(releases);
+        }
+
         public void OnConfigDialogLoad()
         {
             // The event is raised only when a handler is attached, so loading works without
@@ -62,7 +72,7 @@ namespace CommonDialogsLibrary
             m_MyDlg.ConfigurationDialogLoaded += OnConfigDialogLoad;
             // The data manager, load event and unordered releases must be set before the dialog is
             // shown, since both display paths open it straight away.
-            m_MyDlg.UnorderReleaseList = this.UnoderedReleaseList;
+            m_MyDlg.UnorderReleaseList = this.UnoderedReleaseList ?? GetUnorderedReleases();
 
             // The hosting CAD application is detected by finding its managed module among the
             // loaded assemblies; when none is found the loop ends and the plain modal dialog below

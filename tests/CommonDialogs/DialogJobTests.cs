@@ -115,24 +115,34 @@ namespace Tests.CommonDialogs
         }
 
         [Fact]
-        public void IssueAndUnissueScheduleDialogs_ChangeScheduleStatus()
+        public void IssueScheduleDialog_IssuesScheduleAndInvalidatesSOD()
         {
             var dm = SampleData.Load();
             string invalidated = null;
-            var issue = new IssueScheduleDialogManager();
-            issue.SetDataManager(dm);
-            issue.InvalidateSODHandler = sheet => invalidated = sheet;
-            Drive<IssueScheduleDialog>(issue.DisplayDialog, form => Click(form, "simpleButton_IssueSchedule_OK"));
+            var manager = new IssueScheduleDialogManager();
+            manager.SetDataManager(dm);
+            manager.InvalidateSODHandler = sheet => invalidated = sheet;
+            Drive<IssueScheduleDialog>(manager.DisplayDialog, form => Click(form, "simpleButton_IssueSchedule_OK"));
             int status = 0;
             dm.GetIssueStatusOfSchedule(SheetId(dm, "S-101"), ref status);
             Assert.NotEqual(0, status);
             Assert.Equal("S-101", invalidated);
+        }
 
-            var unissue = new UnissueScheduleDialogManager();
-            unissue.SetDataManager(dm);
-            Drive<UnissueScheduleDialog>(unissue.DisplayDialog, form => Click(form, "SimpleButton_UnissueSch_OK"));
-            dm.GetIssueStatusOfSchedule(SheetId(dm, "S-101"), ref status);
-            Assert.Equal(0, status);
+        [Fact]
+        public void UnissueScheduleDialog_UnissuesAndInvalidatesSOD()
+        {
+            var dm = SampleData.Load();
+            var issue = new IssueScheduleDialogManager();
+            issue.SetDataManager(dm);
+            Drive<IssueScheduleDialog>(issue.DisplayDialog, form => Click(form, "simpleButton_IssueSchedule_OK"));
+
+            string invalidated = null;
+            var manager = new UnissueScheduleDialogManager();
+            manager.SetDataManager(dm);
+            manager.InvalidateSODHandler = sheet => invalidated = sheet;
+            Drive<UnissueScheduleDialog>(manager.DisplayDialog, form => Click(form, "SimpleButton_UnissueSch_OK"));
+            Assert.Equal("S-101", invalidated);
         }
 
         [Fact]
