@@ -1,4 +1,5 @@
 using System.Data;
+using System.Windows.Forms;
 using System.IO;
 using System.Linq;
 using CommonDialogsLibrary;
@@ -25,9 +26,12 @@ namespace Tests.CommonDialogs
             return id;
         }
 
-        private static void Click(object form, string button)
+        /// <summary>Clicks a button as the user does: queued on the dialog's message loop, so that a message box the
+        /// click opens is answered by the driver.</summary>
+        private static void Click(Form form, string button)
         {
-            Field<SimpleButton>(form, button).PerformClick();
+            SimpleButton control = Field<SimpleButton>(form, button);
+            form.BeginInvoke((MethodInvoker)(() => control.PerformClick()));
         }
 
         [Fact]
@@ -204,31 +208,55 @@ namespace Tests.CommonDialogs
         }
 
         [Fact]
-        public void OrderAndUnorderMaterialsDialogs_OrderThenUnorderRelease()
+        public void OrderMaterialsDialog_ReturnsCheckedReleaseAndPath()
         {
             var dm = SampleData.Load();
-            var order = new OrderMaterialsDialogManager();
-            order.SetDataManager(dm);
-            Drive<OrderMaterialsDialog>(order.DisplayDialog, form => Click(form, "simpleButton_OrderMat_OK"));
-            Assert.True(order.GetDialogStatus());
+            var manager = new OrderMaterialsDialogManager();
+            manager.SetDataManager(dm);
+            Drive<OrderMaterialsDialog>(manager.DisplayDialog, form =>
+            {
+                var view = Field<GridView>(form, "gridView1");
+                // the user ticks the row's check box: its in-place editor commits the value and raises CheckStateChanged
+                view.FocusedRowHandle = 0;
+                view.SetRowCellValue(0, view.Columns["releaseChecked"], true);
+                Invoke(form, "repositoryItemCheckEdit1_CheckStateChanged", null, System.EventArgs.Empty);
+                Field<TextBox>(form, "text_UON").Text = "U1";
+                Click(form, "simpleButton_OrderMat_OK");
+            });
+            Assert.True(manager.GetDialogStatus());
             string[] releases = null;
-            order.GetSelectedReleaseNos(ref releases);
-            Assert.Contains("1", releases);
+            manager.GetSelectedReleaseNos(ref releases);
+            Assert.Equal(new[] { "1" }, releases);
+            string uon = null;
+            manager.GetUON(ref uon);
+            Assert.Equal("U1", uon);
+            string path = null;
+            manager.GetOutputPath(ref path);
+            Assert.False(string.IsNullOrEmpty(path));
+        }
 
-            int releaseId = 0;
-            dm.GetReleaseId("1", ref releaseId);
+        [Fact]
+        public void UnorderMaterialsDialog_UnordersCheckedRelease()
+        {
+            var dm = SampleData.Load();
+            dm.OrderRelease(2, "U1", "CADS-RC Standard File Output (.CSF)", "out.csf", "BI-01", string.Empty);
             var release = new MmMaterialRelease();
-            dm.GetRelease(releaseId, ref release);
+            dm.GetRelease(2, ref release);
             Assert.True(release.IsOrdered);
 
-            var unorder = new UnorderMaterialsDialogManager();
-            unorder.SetDataManager(dm);
-            Drive<UnorderMaterialsDialog>(unorder.DisplayDialog, form =>
+            var manager = new UnorderMaterialsDialogManager();
+            manager.SetDataManager(dm);
+            Drive<UnorderMaterialsDialog>(manager.DisplayDialog, form =>
             {
-                Field<CheckedListBoxControl>(form, "checklist_unorder").SetItemChecked(0, true);
+                var list = Field<CheckedListBox>(form, "checklist_unorder");
+                list.SetItemChecked(0, true);
+                list.SelectedIndex = 0;
                 Click(form, "simpleButton_UnorderMat_OK");
             }, answers: "Yes");
-            dm.GetRelease(releaseId, ref release);
+            string[] releases = null;
+            manager.GetSelectedReleaseNos(ref releases);
+            Assert.Equal(new[] { "1" }, releases);
+            dm.GetRelease(2, ref release);
             Assert.False(release.IsOrdered);
         }
 
