@@ -94,16 +94,32 @@ namespace Tests.MaterialManagerPart
         public static bool AnswerModal<T>(Action open, Action<T> answer) where T : Form
         {
             bool answered = false;
+            int ticksAfterAnswer = 0;
             var seen = new System.Collections.Generic.List<Form>();
             var timer = new Timer { Interval = 100 };
             timer.Tick += (sender, e) =>
             {
+                if (answered && ++ticksAfterAnswer > 100)
+                {
+                    // Nothing may keep a test waiting: whatever is still open is closed.
+                    foreach (Form open_ in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                        open_.Close();
+                    return;
+                }
                 if (answered)
                 {
                     // A message the dialog shows after its answer (a notice) is acknowledged.
                     Form notice = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal && !(f is T));
                     if (notice != null)
-                        notice.DialogResult = DialogResult.OK;
+                    {
+                        // A question is answered Yes, a notice OK.
+                        Button button = Buttons(notice).FirstOrDefault(b => b.Text.Replace("&", string.Empty) == "Yes")
+                            ?? Buttons(notice).FirstOrDefault(b => b.Text.Replace("&", string.Empty) == "OK");
+                        if (button != null)
+                            button.PerformClick();
+                        else
+                            notice.DialogResult = DialogResult.OK;
+                    }
                     return;
                 }
                 T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.IsHandleCreated);
@@ -116,7 +132,9 @@ namespace Tests.MaterialManagerPart
                     return;
                 }
                 answered = true;
-                answer(dialog);
+                // The answer runs after this tick returns, so a message it raises is answered
+                // by a later tick.
+                dialog.BeginInvoke(new Action(() => answer(dialog)));
             };
             timer.Start();
             try
@@ -130,6 +148,17 @@ namespace Tests.MaterialManagerPart
             }
             Pump();
             return answered;
+        }
+
+        private static System.Collections.Generic.IEnumerable<Button> Buttons(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                if (child is Button)
+                    yield return (Button)child;
+                foreach (Button button in Buttons(child))
+                    yield return button;
+            }
         }
 
         /// <summary>

@@ -465,6 +465,34 @@ namespace Tests.MaterialManagerPart
         }
 
         [Fact]
+        public void UnorderMaterials_ReleasesTheOrderedReleaseAndTellsTheHost()
+        {
+            using (var s = new HostSession())
+            {
+                var release = ReleaseWithBars(s);
+                string[] ordered = null;
+                s.Lib.OrderMaterialsRomac(Order(s, release, "order"), ref ordered);
+                Assert.True(IsOrdered(s, release.ReleaseNumber));
+                var unordered = new List<string>();
+                s.Lib.ReleaseUnOrdered += releaseNumber => unordered.Add(releaseNumber);
+                // The window is reactivated after the order, so its order buttons follow the data.
+                s.Form.EnableDisableOrderUnorderOptions();
+
+                bool shown = HostSession.AnswerModal<CommonDialogsLibrary.UnorderMaterialsDialog>(() => s.Click("btnRibbonUnorderMaterial"), dialog =>
+                {
+                    var list = (System.Windows.Forms.CheckedListBox)typeof(CommonDialogsLibrary.UnorderMaterialsDialog)
+                        .GetField("checklist_unorder", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(dialog);
+                    list.SetItemChecked(0, true);
+                    list.SelectedIndex = 0;
+                    HostSession.ClickButton(dialog, "simpleButton_UnorderMat_OK");
+                });
+                Assert.True(shown);
+                Assert.False(IsOrdered(s, release.ReleaseNumber));
+                Assert.Contains(release.ReleaseNumber, unordered);
+            }
+        }
+
+        [Fact]
         public void OrderMaterials_RefusesAMissingOutputFolder()
         {
             using (var s = new HostSession())
