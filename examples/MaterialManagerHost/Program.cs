@@ -54,6 +54,14 @@ namespace MaterialManagerHost
             }
 
             var materialManager = new MaterialManagerLib();
+            // The window asks the host for the drawing's total bar weight before it prints or
+            // orders; this host's drawing is the data file itself.
+            materialManager.CadsRcTotalWeightEventInMMLib += unused =>
+            {
+                double totalWeight = 0;
+                dataManager.GetTotalWeightOfDrawingFile(ref totalWeight);
+                dataManager.TotalWeightInCadsRc = totalWeight;
+            };
             materialManager.SetDataManager(dataManager);
             materialManager.SetDatabase(Path.ChangeExtension(dataFile, ".dwg"));
             materialManager.SetWorkingDirectory(workingDirectory);

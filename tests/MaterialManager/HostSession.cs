@@ -58,6 +58,13 @@ namespace Tests.MaterialManagerPart
             }
 
             Lib = new MaterialManagerLib();
+            // The host answers the window's question for the drawing's total bar weight.
+            Lib.CadsRcTotalWeightEventInMMLib += unused =>
+            {
+                double totalWeight = 0;
+                DataManager.GetTotalWeightOfDrawingFile(ref totalWeight);
+                DataManager.TotalWeightInCadsRc = totalWeight;
+            };
             Lib.SetDataManager(DataManager);
             Lib.SetDatabase(Path.ChangeExtension(DataFile, ".dwg"));
             Lib.SetWorkingDirectory(workingDirectory);
@@ -159,6 +166,40 @@ namespace Tests.MaterialManagerPart
                 foreach (Button button in Buttons(child))
                     yield return button;
             }
+        }
+
+        /// <summary>
+        /// Runs an action and answers Yes (or OK) to every question it raises.
+        /// </summary>
+        public static void AnswerQuestions(Action open)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                Form question = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal);
+                if (question == null)
+                    return;
+                Button button = Buttons(question).FirstOrDefault(b => b.Text.Replace("&", string.Empty) == "Yes")
+                    ?? Buttons(question).FirstOrDefault(b => b.Text.Replace("&", string.Empty) == "OK");
+                question.BeginInvoke(new Action(() =>
+                {
+                    if (button != null)
+                        button.PerformClick();
+                    else
+                        question.DialogResult = DialogResult.OK;
+                }));
+            };
+            timer.Start();
+            try
+            {
+                open();
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+            Pump();
         }
 
         /// <summary>
