@@ -245,14 +245,14 @@ namespace ReportEngine
                 case EWeightReportTemplate.WeightByRelease:
                     return Group(lines, "WeightReport", new[] { new[] { "ReleaseNumber", "Release", "MaterialRelease" } });
                 default:
-                    return Group(lines, "WeightReport", new[] { new[] { "Barmark", "BarMark" }, new[] { "Grade" }, new[] { "Size", "BarSize" } });
+                    return Group(lines, "WeightReport", new[] { new[] { "Barmark", "BarMark" }, new[] { "Grade", "Type" }, new[] { "Size", "BarSize" } });
             }
         }
 
         private DataTable BuildSummary(ESummaryReportTemplate template)
         {
             DataTable lines = ScheduleLines();
-            string[] grade = { "Grade" };
+            string[] grade = { "Grade", "Type" };
             string[] size = { "Size", "BarSize" };
             string[] release = { "ReleaseNumber", "Release", "MaterialRelease" };
             switch (template)

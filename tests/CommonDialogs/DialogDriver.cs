@@ -16,6 +16,9 @@ namespace Tests.CommonDialogs
     /// </summary>
     internal static class DialogDriver
     {
+        /// <summary>The Tag of each expected window the last Drive closed (e.g. a report preview's data).</summary>
+        public static readonly List<object> Accepted = new List<object>();
+
         public static void Drive<TForm>(Action display, Action<TForm> act, int timeoutMs = 60000, params string[] answers) where TForm : Form
         {
             Drive(typeof(TForm), display, form => act((TForm)form), timeoutMs, answers);
@@ -25,6 +28,7 @@ namespace Tests.CommonDialogs
         public static void Drive(Type formType, Action display, Action<Form> act, int timeoutMs = 60000, params string[] answers)
         {
             Exception error = null;
+            Accepted.Clear();
             var pending = new Queue<string>(answers ?? new string[0]);
             var unexpected = new List<string>();
             Action work = () =>
@@ -52,6 +56,15 @@ namespace Tests.CommonDialogs
                         }
                         else if (!formType.IsInstanceOfType(open))
                         {
+                            // a window the test expects ("window:" and the start of its caption) is kept and closed
+                            if (pending.Count > 0 && pending.Peek().StartsWith("window:", StringComparison.Ordinal)
+                                && open.Text.StartsWith(pending.Peek().Substring(7), StringComparison.Ordinal))
+                            {
+                                pending.Dequeue();
+                                Accepted.Add(open.Tag);
+                                open.Close();
+                                continue;
+                            }
                             // a message box the test expects is answered by the button of that caption
                             Button answer = pending.Count > 0 ? FindButton(open, pending.Peek()) : null;
                             if (answer != null)
@@ -69,6 +82,24 @@ namespace Tests.CommonDialogs
                 try { display(); }
                 catch (Exception ex) { error = error ?? ex; }
                 finally { timer.Stop(); timer.Dispose(); }
+                // windows the dialog left open (a modeless preview): the expected ones are kept, the others reported
+                Application.DoEvents();
+                foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!open.Visible)
+                        continue;
+                    if (pending.Count > 0 && pending.Peek().StartsWith("window:", StringComparison.Ordinal)
+                        && open.Text.StartsWith(pending.Peek().Substring(7), StringComparison.Ordinal))
+                    {
+                        pending.Dequeue();
+                        Accepted.Add(open.Tag);
+                    }
+                    else
+                    {
+                        unexpected.Add(open.GetType().Name + ": " + Describe(open));
+                    }
+                    open.Close();
+                }
                 if (!acted && error == null)
                     error = new InvalidOperationException(formType.Name + " was not shown");
             };

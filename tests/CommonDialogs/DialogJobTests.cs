@@ -312,5 +312,22 @@ namespace Tests.CommonDialogs
             Assert.True(manager.GetCouplerGrade(1, ref name, ref description));
             Assert.Equal("G2", name);
         }
+
+        [Fact]
+        public void WeightReportDialog_PreviewShowsWeightByDrawingSheet()
+        {
+            var dm = SampleData.Load();
+            var manager = new WeightReportDialogManager();
+            manager.SetDataManager(dm);
+            Drive<WeightReportDialog>(manager.DisplayDialog, form =>
+            {
+                Click(form, "btn_WgtRpt_Preview");
+                Click(form, "SimpleButton_WgtRpt_OK");
+            }, answers: "window:Weight Report");
+            var report = (DataSet)Accepted.Single();
+            DataTable table = report.Tables[0];
+            DataRow sheet = table.Rows.Cast<DataRow>().Single(r => (string)r["DrawingSheetNo"] == "S-101");
+            Assert.True((double)sheet["Weight"] > 0);
+        }
     }
 }
