@@ -24,6 +24,16 @@ namespace Tests.CommonDialogs
             Drive(typeof(TForm), display, form => act((TForm)form), timeoutMs, answers);
         }
 
+        /// <summary>For a dialog whose OK applies and leaves it open: once the test has acted, the dialog is closed.</summary>
+        public static void DriveAndClose<TForm>(Action display, Action<TForm> act, params string[] answers) where TForm : Form
+        {
+            KeepOpen = true;
+            try { Drive(typeof(TForm), display, form => act((TForm)form), 60000, answers); }
+            finally { KeepOpen = false; }
+        }
+
+        private static bool KeepOpen;
+
         /// <summary>The same for a dialog whose class the test can't name (an internal form).</summary>
         public static void Drive(Type formType, Action display, Action<Form> act, int timeoutMs = 60000, params string[] answers)
         {
@@ -45,8 +55,9 @@ namespace Tests.CommonDialogs
                         if (acted && formType.IsInstanceOfType(open) && ++ticksAfterAct > 50)
                         {
                             // the OK path left the dialog open: report what it shows and close it
-                            error = error ?? new InvalidOperationException(formType.Name + " stayed open: " + Describe(open));
-                            open.Close();
+                            if (!KeepOpen)
+                                error = error ?? new InvalidOperationException(formType.Name + " stayed open: " + Describe(open));
+                            open.Dispose();
                         }
                         else if (!acted && formType.IsInstanceOfType(open))
                         {
@@ -199,6 +210,11 @@ namespace Tests.CommonDialogs
         {
             var host = new Tests.DataManager.DataManagerHost();
             host.Manager.DontShow = true;
+            // the schedule-on-drawing table templates ship with part 001 and sit under the working folder's Templates
+            string templates = Path.Combine(host.Folder, "Templates", "SOD_Tables");
+            Directory.CreateDirectory(templates);
+            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CommonDialogsSample")))
+                File.Copy(file, Path.Combine(templates, Path.GetFileName(file)));
             // the product's per-user folders key, as its installation leaves it, pointing at the working folder
             using (var folders = host.Manager.GetRegistryKey(false, "Folders", true, out bool created))
             {

@@ -329,5 +329,26 @@ namespace Tests.CommonDialogs
             DataRow sheet = table.Rows.Cast<DataRow>().Single(r => (string)r["DrawingSheetNo"] == "S-101");
             Assert.True((double)sheet["Weight"] > 0);
         }
+
+        [Fact]
+        public void ConfigurationDialog_SavesChangedSetting()
+        {
+            var dm = SampleData.Load();
+            string callout = Path.Combine(dm.ClientWorkingDirectory, "RevisionCallout.dwg");
+            File.WriteAllText(callout, string.Empty);
+            var manager = new ConfigurationDialogManager();
+            manager.SetDataManager(dm);
+            DriveAndClose<ConfigurationDialog>(manager.DisplayDialog, form =>
+            {
+                Field<CheckEdit>(form, "checkUseDash").Checked = true;
+                Field<TextBox>(form, "textBlockPath").Text = callout;
+                // OK applies and saves the configuration and leaves the dialog open
+                Click(form, "btnConfigOK");
+            }, "OK", "OK");
+            Assert.True(manager.GetDialogStatus());
+            var saved = new System.Xml.XmlDocument();
+            saved.Load(dm.MmConfigManager.XMLFileName);
+            Assert.Equal("true", ((System.Xml.XmlElement)saved.SelectSingleNode("//DashForInches")).GetAttribute("UserVal"));
+        }
     }
 }
