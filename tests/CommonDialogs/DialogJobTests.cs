@@ -350,5 +350,40 @@ namespace Tests.CommonDialogs
             saved.Load(dm.MmConfigManager.XMLFileName);
             Assert.Equal("true", ((System.Xml.XmlElement)saved.SelectSingleNode("//DashForInches")).GetAttribute("UserVal"));
         }
+
+        [Fact]
+        public void CouplerSymbolDialog_DeletesCustomSymbol()
+        {
+            var manager = new CouplerSymbolConfigurationDialogManager();
+            manager.TensionSymbol = "Tension.dwg";
+            manager.ThreadSymbol = "Thread.dwg";
+            manager.CompressionSymbol = "Compression.dwg";
+            manager.AddCouplerSymbol("Custom.dwg");
+            Drive<CouplerSymbolConfigurationDialog>(manager.DisplayDialog, form =>
+            {
+                // the three standard symbols come first; the custom one is the fourth row
+                Field<GridView>(form, "gridViewCouplerSymbolConfiguration").FocusedRowHandle = 3;
+                Click(form, "simpleButtonDelete");
+                Click(form, "buttonOK");
+            });
+            Assert.True(manager.DialogStatus);
+            Assert.Equal(0, manager.CouplerSymbolCount);
+        }
+
+        [Fact]
+        public void RangeTextConfigurationDialog_ReturnsTextSettings()
+        {
+            var manager = new CommonDialogsLibrary.RangeTextConfiguration.RangeTextConfigurationDialogManager();
+            manager.RangeTextStyle = "Standard";
+            manager.RangeTextHeight = "2.5";
+            manager.RangeTextWidthFactor = "1";
+            Drive<RangeTextConfigurationDialog>(manager.DisplayDialog, form =>
+            {
+                Field<TextEdit>(form, "textEditRangeTextHeight").Text = "3.5";
+                Click(form, "simpleButtonOk");
+            });
+            Assert.True(manager.DialogStatus);
+            Assert.Equal("3.5", manager.RangeTextHeight);
+        }
     }
 }
