@@ -178,6 +178,8 @@ class Layout:
 
     def item_size(self, name):
         k = kind(self.f.types.get(name))
+        if k == 'label' and re.search(r'Heading|Warn', name) and not re.search(r'HeadingTitle', name):
+            return (560, 44)
         if k == 'label':
             return (150, 20)
         if k == 'editor':
@@ -212,6 +214,11 @@ class Layout:
     def container(self, name):
         kids = [c for c in self.f.children.get(name, []) if c in self.f.types]
         kids = list(reversed(kids))
+        # a panel of heading labels sits on top, as the dialogs' banners do
+        heads = [c for c in kids if kind(self.f.types.get(c)) == 'container' and any('Heading' in g for g in self.f.children.get(c, []))]
+        kids = heads + [c for c in kids if c not in heads]
+        titles = [c for c in kids if 'HeadingTitle' in c]
+        kids = titles + [c for c in kids if c not in titles]
         top = 22 if short(self.f.types.get(name, '')) in ('GroupBox', 'GroupControl') else 8
         if name == '$this':
             top = 8
@@ -309,6 +316,12 @@ def caption(f, name):
                       'Up', 'Down', 'Save', 'Preview', 'Print'):
             if last.lower() == known.lower() or name.lower().endswith(known.lower()):
                 return {'Up': 'Move Up', 'Down': 'Move Down', 'Browse': '...' if False else 'Browse...'}.get(known, known)
+    if k == 'label' and 'HeadingTitle' in name:
+        return re.sub(r' Dialog$', '', words(f.cls))
+    if k == 'label' and 'Heading' in name:
+        return ''
+    if k == 'label' and re.search(r'Warn|Value', name):
+        return t
     if k == 'label' and not t.endswith(':'):
         return t + ':'
     return t
