@@ -16,15 +16,29 @@ namespace Tests.CommonDialogs
     /// </summary>
     internal static class DialogDriver
     {
+        /// <summary>The Tag of each expected window the last Drive closed (e.g. a report preview's data).</summary>
+        public static readonly List<object> Accepted = new List<object>();
+
         public static void Drive<TForm>(Action display, Action<TForm> act, int timeoutMs = 60000, params string[] answers) where TForm : Form
         {
             Drive(typeof(TForm), display, form => act((TForm)form), timeoutMs, answers);
         }
 
+        /// <summary>For a dialog whose OK applies and leaves it open: once the test has acted, the dialog is closed.</summary>
+        public static void DriveAndClose<TForm>(Action display, Action<TForm> act, params string[] answers) where TForm : Form
+        {
+            KeepOpen = true;
+            try { Drive(typeof(TForm), display, form => act((TForm)form), 60000, answers); }
+            finally { KeepOpen = false; }
+        }
+
+        private static bool KeepOpen;
+
         /// <summary>The same for a dialog whose class the test can't name (an internal form).</summary>
         public static void Drive(Type formType, Action display, Action<Form> act, int timeoutMs = 60000, params string[] answers)
         {
             Exception error = null;
+            Accepted.Clear();
             var pending = new Queue<string>(answers ?? new string[0]);
             var unexpected = new List<string>();
             Action work = () =>
@@ -41,8 +55,9 @@ namespace Tests.CommonDialogs
                         if (acted && formType.IsInstanceOfType(open) && ++ticksAfterAct > 50)
                         {
                             // the OK path left the dialog open: report what it shows and close it
-                            error = error ?? new InvalidOperationException(formType.Name + " stayed open: " + Describe(open));
-                            open.Close();
+                            if (!KeepOpen)
+                                error = error ?? new InvalidOperationException(formType.Name + " stayed open: " + Describe(open));
+                            open.Dispose();
                         }
                         else if (!acted && formType.IsInstanceOfType(open))
                         {
@@ -52,6 +67,15 @@ namespace Tests.CommonDialogs
                         }
                         else if (!formType.IsInstanceOfType(open))
                         {
+                            // a window the test expects ("window:" and the start of its caption) is kept and closed
+                            if (pending.Count > 0 && pending.Peek().StartsWith("window:", StringComparison.Ordinal)
+                                && open.Text.StartsWith(pending.Peek().Substring(7), StringComparison.Ordinal))
+                            {
+                                pending.Dequeue();
+                                Accepted.Add(open.Tag);
+                                open.Close();
+                                continue;
+                            }
                             // a message box the test expects is answered by the button of that caption
                             Button answer = pending.Count > 0 ? FindButton(open, pending.Peek()) : null;
                             if (answer != null)
@@ -69,6 +93,24 @@ namespace Tests.CommonDialogs
                 try { display(); }
                 catch (Exception ex) { error = error ?? ex; }
                 finally { timer.Stop(); timer.Dispose(); }
+                // windows the dialog left open (a modeless preview): the expected ones are kept, the others reported
+                Application.DoEvents();
+                foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!open.Visible)
+                        continue;
+                    if (pending.Count > 0 && pending.Peek().StartsWith("window:", StringComparison.Ordinal)
+                        && open.Text.StartsWith(pending.Peek().Substring(7), StringComparison.Ordinal))
+                    {
+                        pending.Dequeue();
+                        Accepted.Add(open.Tag);
+                    }
+                    else
+                    {
+                        unexpected.Add(open.GetType().Name + ": " + Describe(open));
+                    }
+                    open.Close();
+                }
                 if (!acted && error == null)
                     error = new InvalidOperationException(formType.Name + " was not shown");
             };
@@ -168,6 +210,11 @@ namespace Tests.CommonDialogs
         {
             var host = new Tests.DataManager.DataManagerHost();
             host.Manager.DontShow = true;
+            // the schedule-on-drawing table templates ship with part 001 and sit under the working folder's Templates
+            string templates = Path.Combine(host.Folder, "Templates", "SOD_Tables");
+            Directory.CreateDirectory(templates);
+            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CommonDialogsSample")))
+                File.Copy(file, Path.Combine(templates, Path.GetFileName(file)));
             // the product's per-user folders key, as its installation leaves it, pointing at the working folder
             using (var folders = host.Manager.GetRegistryKey(false, "Folders", true, out bool created))
             {

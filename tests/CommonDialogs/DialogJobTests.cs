@@ -312,5 +312,78 @@ namespace Tests.CommonDialogs
             Assert.True(manager.GetCouplerGrade(1, ref name, ref description));
             Assert.Equal("G2", name);
         }
+
+        [Fact]
+        public void WeightReportDialog_PreviewShowsWeightByDrawingSheet()
+        {
+            var dm = SampleData.Load();
+            var manager = new WeightReportDialogManager();
+            manager.SetDataManager(dm);
+            Drive<WeightReportDialog>(manager.DisplayDialog, form =>
+            {
+                Click(form, "btn_WgtRpt_Preview");
+                Click(form, "SimpleButton_WgtRpt_OK");
+            }, answers: "window:Weight Report");
+            var report = (DataSet)Accepted.Single();
+            DataTable table = report.Tables[0];
+            DataRow sheet = table.Rows.Cast<DataRow>().Single(r => (string)r["DrawingSheetNo"] == "S-101");
+            Assert.True((double)sheet["Weight"] > 0);
+        }
+
+        [Fact]
+        public void ConfigurationDialog_SavesChangedSetting()
+        {
+            var dm = SampleData.Load();
+            string callout = Path.Combine(dm.ClientWorkingDirectory, "RevisionCallout.dwg");
+            File.WriteAllText(callout, string.Empty);
+            var manager = new ConfigurationDialogManager();
+            manager.SetDataManager(dm);
+            DriveAndClose<ConfigurationDialog>(manager.DisplayDialog, form =>
+            {
+                Field<CheckEdit>(form, "checkUseDash").Checked = true;
+                Field<TextBox>(form, "textBlockPath").Text = callout;
+                // OK applies and saves the configuration and leaves the dialog open
+                Click(form, "btnConfigOK");
+            }, "OK", "OK");
+            Assert.True(manager.GetDialogStatus());
+            var saved = new System.Xml.XmlDocument();
+            saved.Load(dm.MmConfigManager.XMLFileName);
+            Assert.Equal("true", ((System.Xml.XmlElement)saved.SelectSingleNode("//DashForInches")).GetAttribute("UserVal"));
+        }
+
+        [Fact]
+        public void CouplerSymbolDialog_DeletesCustomSymbol()
+        {
+            var manager = new CouplerSymbolConfigurationDialogManager();
+            manager.TensionSymbol = "Tension.dwg";
+            manager.ThreadSymbol = "Thread.dwg";
+            manager.CompressionSymbol = "Compression.dwg";
+            manager.AddCouplerSymbol("Custom.dwg");
+            Drive<CouplerSymbolConfigurationDialog>(manager.DisplayDialog, form =>
+            {
+                // the three standard symbols come first; the custom one is the fourth row
+                Field<GridView>(form, "gridViewCouplerSymbolConfiguration").FocusedRowHandle = 3;
+                Click(form, "simpleButtonDelete");
+                Click(form, "buttonOK");
+            });
+            Assert.True(manager.DialogStatus);
+            Assert.Equal(0, manager.CouplerSymbolCount);
+        }
+
+        [Fact]
+        public void RangeTextConfigurationDialog_ReturnsTextSettings()
+        {
+            var manager = new CommonDialogsLibrary.RangeTextConfiguration.RangeTextConfigurationDialogManager();
+            manager.RangeTextStyle = "Standard";
+            manager.RangeTextHeight = "2.5";
+            manager.RangeTextWidthFactor = "1";
+            Drive<RangeTextConfigurationDialog>(manager.DisplayDialog, form =>
+            {
+                Field<TextEdit>(form, "textEditRangeTextHeight").Text = "3.5";
+                Click(form, "simpleButtonOk");
+            });
+            Assert.True(manager.DialogStatus);
+            Assert.Equal("3.5", manager.RangeTextHeight);
+        }
     }
 }
