@@ -58,6 +58,13 @@ namespace Tests.MaterialManagerPart
             }
 
             Lib = new MaterialManagerLib();
+            // The product's per-user folders, as its installation leaves them, point at the working folder.
+            using (Microsoft.Win32.RegistryKey userFolders = DataManager.GetRegistryKey(false, "Folders", true, out bool created))
+            {
+                userFolders.SetValue("ElectronicScheduleFilePath", Folder);
+                userFolders.SetValue("ProductionOutputPath", workingDirectory);
+            }
+
             // The host answers the window's question for the drawing's total bar weight.
             Lib.CadsRcTotalWeightEventInMMLib += unused =>
             {
@@ -101,6 +108,7 @@ namespace Tests.MaterialManagerPart
         public static bool AnswerModal<T>(Action open, Action<T> answer) where T : Form
         {
             bool answered = false;
+            Exception failure = null;
             int ticksAfterAnswer = 0;
             var seen = new System.Collections.Generic.List<Form>();
             var timer = new Timer { Interval = 100 };
@@ -141,7 +149,18 @@ namespace Tests.MaterialManagerPart
                 answered = true;
                 // The answer runs after this tick returns, so a message it raises is answered
                 // by a later tick.
-                dialog.BeginInvoke(new Action(() => answer(dialog)));
+                dialog.BeginInvoke(new Action(() =>
+                {
+                    try
+                    {
+                        answer(dialog);
+                    }
+                    catch (Exception ex)
+                    {
+                        failure = ex;
+                        dialog.Close();
+                    }
+                }));
             };
             timer.Start();
             try
@@ -154,6 +173,8 @@ namespace Tests.MaterialManagerPart
                 timer.Dispose();
             }
             Pump();
+            if (failure != null)
+                throw new InvalidOperationException("The answer to the dialog failed.", failure);
             return answered;
         }
 

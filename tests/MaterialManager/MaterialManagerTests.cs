@@ -283,6 +283,30 @@ namespace Tests.MaterialManagerPart
         }
 
         [Fact]
+        public void CreateElectronicFile_WritesTheChosenFormatForTheSheet()
+        {
+            using (var s = new HostSession())
+            {
+                string sheetNo = FocusSheetWithBars(s);
+                string output = Path.Combine(s.Folder, "window.csf");
+                bool shown = HostSession.AnswerModal<CommonDialogsLibrary.CreateElectronicScheduleFileDialog>(() => s.Click("btnRibbonCreateElectronicFile"), dialog =>
+                {
+                    Func<string, object> field = name => typeof(CommonDialogsLibrary.CreateElectronicScheduleFileDialog)
+                        .GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(dialog);
+                    ((DevExpress.XtraEditors.LookUpEdit)field("LookUpEdit_ElectronicFile")).EditValue = sheetNo;
+                    var format = (DevExpress.XtraEditors.ComboBoxEdit)field("comboScheduleFileFormat");
+                    format.SelectedIndex = format.Properties.Items.Cast<object>().ToList().FindIndex(i => i.ToString().EndsWith("Standard Output (CSF)", StringComparison.Ordinal));
+                    ((DevExpress.XtraEditors.TextEdit)field("textElectFileName")).Text = output;
+                    HostSession.ClickButton(dialog, "btn_CreateElectFile_OK");
+                });
+                Assert.True(shown);
+                Assert.True(File.Exists(output));
+                string barmark = Rows(s.Control<GridView>("gridViewSchedulePage")).First(r => !r.IsBarmarkNull() && r.Barmark.Length > 0).Barmark;
+                Assert.Contains(barmark, File.ReadAllText(output));
+            }
+        }
+
+        [Fact]
         public void PinnacleElectronicOutput_WritesTheJobAndItsBars()
         {
             using (var s = new HostSession())
