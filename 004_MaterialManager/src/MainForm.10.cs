@@ -11,12 +11,11 @@ using System.Xml.XPath;
 using System.Data.OleDb;
 using System.Globalization;
 
-using Excel = Microsoft.Office.Interop.Excel;
 using Microsoft.Win32;
 
-using Schnell;
 
 using CommonDialogsLibrary;
+using ECountry = MaterialManager.DataManager.ECountry;
 
 using DevExpress.XtraEditors;
 using DevExpress.XtraBars;
@@ -35,10 +34,7 @@ using DevExpress.XtraPrinting.Native;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraPrinting.Export.Pdf;
 using MaterialManager.DataManager;
-using MaterialManager.Misc;
-using MaterialManager.DataManager.SOD;
 
-using Ralnelix.Rebar.CuttingStockOptimiserService;
 
 namespace MaterialManager
 {

@@ -7,6 +7,8 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using CommonDialogsLibrary;
+using ECountry = MaterialManager.DataManager.ECountry;
+using UserInfoDialogSystems;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Views.BandedGrid;
@@ -16,7 +18,6 @@ using DevExpress.XtraTab.ViewInfo;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using MaterialManager.DataManager;
-using CSF;
 
 namespace MaterialManager
 {

@@ -13,17 +13,12 @@ using Microsoft.Win32;
 using System.Xml.XPath;
 using Cads.Rebar.ProductionOutputDataModel;
 using Cads.Rebar.ProductionOutput.SteelPAC;
-using Cads.Rebar.ProductionOutput.SouleSLE;
-using Cads.Rebar.ProductionOutput.SouleXML;
-using Schnell;
 
 
-using Pinnacle;
 using MaterialManager.ProductionOutput;
 using MaterialManager.ElectronicOutput;
 using Pinnacle.Model;
 using RMS.Model;
-using ROMAC.Model;
 using MaterialManager.OrderMaterials;
 
 namespace MaterialManager
@@ -47,8 +42,16 @@ namespace MaterialManager
     private int m_iStandAlone;
     private EDisplayMode m_eDispMode = EDisplayMode.DispMode_UK;
     MainForm m_MainForm;
-    [DllImport("user32.dll", EntryPoint = "BringWindowToTop")]
-    public static extern bool BringWindowToTop(IntPtr window);
+    // Brings the window in front through Windows Forms, which does this on every platform.
+    public static bool BringWindowToTop(IntPtr window)
+    {
+      var form = Control.FromHandle(window) as Form;
+      if (form == null)
+        return false;
+      form.BringToFront();
+      form.Activate();
+      return true;
+    }
 
     #region Electronic output generation
     /// <summary>

@@ -1,0 +1,77 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Windows.Forms;
+using MaterialManager;
+using MaterialManager.DataManager;
+using Microsoft.Win32;
+
+namespace MaterialManagerHost
+{
+    /// <summary>
+    /// Plays the CAD host: creates the data manager, loads the configuration and the drawing's
+    /// data file named on the command line, hands them to MaterialManagerLib and shows the main
+    /// window until it is closed.
+    /// Usage: MaterialManagerHost.exe &lt;configuration.xml&gt; &lt;drawing data.xml&gt; [working directory] [current drawing sheet]
+    /// </summary>
+    internal static class Program
+    {
+        [STAThread]
+        private static int Main(string[] args)
+        {
+            if (args.Length < 2)
+            {
+                Console.Error.WriteLine("Usage: MaterialManagerHost <configuration.xml> <drawing data.xml> [working directory] [current drawing sheet]");
+                return 2;
+            }
+            string configFile = Path.GetFullPath(args[0]);
+            string dataFile = Path.GetFullPath(args[1]);
+            string workingDirectory = args.Length > 2 ? Path.GetFullPath(args[2]) : Path.GetDirectoryName(dataFile);
+            if (!workingDirectory.EndsWith(Path.DirectorySeparatorChar.ToString(), StringComparison.Ordinal))
+                workingDirectory += Path.DirectorySeparatorChar;
+
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+
+            var dataManager = new MaterialDataManager();
+            dataManager.Country = ECountry.Country_UK;
+            dataManager.ProductName = "Material Manager";
+            dataManager.ClientWorkingDirectory = workingDirectory;
+            dataManager.ClientInstalledWorkingDirectory = workingDirectory;
+            dataManager.CadsRcPath = workingDirectory;
+            dataManager.DrawingFileName = Path.ChangeExtension(dataFile, ".dwg");
+            dataManager.LoadXMLConfig(configFile);
+            dataManager.ExtractDataFromXml(dataFile);
+            if (args.Length > 3)
+                dataManager.CurrentDrawingSheet = args[3];
+
+            // The installed product's folders key, as its installation leaves it, pointing at the
+            // working directory (the window reads it when it opens).
+            Version version = typeof(MaterialDataManager).Assembly.GetName().Version;
+            using (RegistryKey folders = Registry.LocalMachine.CreateSubKey(string.Format(CultureInfo.InvariantCulture, @"SOFTWARE\CADS\MaterialManager\{0}.{1}\Folders", version.Major, version.Minor)))
+            {
+                folders.SetValue("ExeDir", workingDirectory);
+            }
+
+            var materialManager = new MaterialManagerLib();
+            // The window asks the host for the drawing's total bar weight before it prints or
+            // orders; this host's drawing is the data file itself.
+            materialManager.CadsRcTotalWeightEventInMMLib += unused =>
+            {
+                double totalWeight = 0;
+                dataManager.GetTotalWeightOfDrawingFile(ref totalWeight);
+                dataManager.TotalWeightInCadsRc = totalWeight;
+            };
+            materialManager.SetDataManager(dataManager);
+            materialManager.SetDatabase(Path.ChangeExtension(dataFile, ".dwg"));
+            materialManager.SetWorkingDirectory(workingDirectory);
+            materialManager.DisplayMaterialManager();
+
+            Form mainWindow = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null;
+            if (mainWindow == null)
+                return 1;
+            Application.Run(mainWindow);
+            return 0;
+        }
+    }
+}

@@ -1,0 +1,227 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using MaterialManager.DataManager;
+
+namespace Tests.CommonDialogs
+{
+    /// <summary>
+    /// Plays the user while a dialog manager shows its dialog: DisplayDialog runs on an STA thread, and a
+    /// timer in that thread's message loop finds the dialog once it is shown, lets the test set its controls
+    /// and press its buttons, and closes any other window that pops up (recording its text as a failure).
+    /// </summary>
+    internal static class DialogDriver
+    {
+        /// <summary>The Tag of each expected window the last Drive closed (e.g. a report preview's data).</summary>
+        public static readonly List<object> Accepted = new List<object>();
+
+        public static void Drive<TForm>(Action display, Action<TForm> act, int timeoutMs = 60000, params string[] answers) where TForm : Form
+        {
+            Drive(typeof(TForm), display, form => act((TForm)form), timeoutMs, answers);
+        }
+
+        /// <summary>For a dialog whose OK applies and leaves it open: once the test has acted, the dialog is closed.</summary>
+        public static void DriveAndClose<TForm>(Action display, Action<TForm> act, params string[] answers) where TForm : Form
+        {
+            KeepOpen = true;
+            try { Drive(typeof(TForm), display, form => act((TForm)form), 60000, answers); }
+            finally { KeepOpen = false; }
+        }
+
+        private static bool KeepOpen;
+
+        /// <summary>The same for a dialog whose class the test can't name (an internal form).</summary>
+        public static void Drive(Type formType, Action display, Action<Form> act, int timeoutMs = 60000, params string[] answers)
+        {
+            Exception error = null;
+            Accepted.Clear();
+            var pending = new Queue<string>(answers ?? new string[0]);
+            var unexpected = new List<string>();
+            Action work = () =>
+            {
+                bool acted = false;
+                int ticksAfterAct = 0;
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (!open.Visible)
+                            continue;
+                        if (acted && formType.IsInstanceOfType(open) && ++ticksAfterAct > 50)
+                        {
+                            // the OK path left the dialog open: report what it shows and close it
+                            if (!KeepOpen)
+                                error = error ?? new InvalidOperationException(formType.Name + " stayed open: " + Describe(open));
+                            open.Dispose();
+                        }
+                        else if (!acted && formType.IsInstanceOfType(open))
+                        {
+                            acted = true;
+                            try { act(open); }
+                            catch (Exception ex) { error = ex; open.Close(); }
+                        }
+                        else if (!formType.IsInstanceOfType(open))
+                        {
+                            // a window the test expects ("window:" and the start of its caption) is kept and closed
+                            if (pending.Count > 0 && pending.Peek().StartsWith("window:", StringComparison.Ordinal)
+                                && open.Text.StartsWith(pending.Peek().Substring(7), StringComparison.Ordinal))
+                            {
+                                pending.Dequeue();
+                                Accepted.Add(open.Tag);
+                                open.Close();
+                                continue;
+                            }
+                            // a message box the test expects is answered by the button of that caption
+                            Button answer = pending.Count > 0 ? FindButton(open, pending.Peek()) : null;
+                            if (answer != null)
+                            {
+                                pending.Dequeue();
+                                answer.PerformClick();
+                                continue;
+                            }
+                            unexpected.Add(open.GetType().Name + ": " + Describe(open));
+                            open.Close();
+                        }
+                    }
+                };
+                timer.Start();
+                try { display(); }
+                catch (Exception ex) { error = error ?? ex; }
+                finally { timer.Stop(); timer.Dispose(); }
+                // windows the dialog left open (a modeless preview): the expected ones are kept, the others reported
+                Application.DoEvents();
+                foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!open.Visible)
+                        continue;
+                    if (pending.Count > 0 && pending.Peek().StartsWith("window:", StringComparison.Ordinal)
+                        && open.Text.StartsWith(pending.Peek().Substring(7), StringComparison.Ordinal))
+                    {
+                        pending.Dequeue();
+                        Accepted.Add(open.Tag);
+                    }
+                    else
+                    {
+                        unexpected.Add(open.GetType().Name + ": " + Describe(open));
+                    }
+                    open.Close();
+                }
+                if (!acted && error == null)
+                    error = new InvalidOperationException(formType.Name + " was not shown");
+            };
+            if (!UiThread.Run(work, timeoutMs))
+                throw new TimeoutException(formType.Name + " did not close");
+            if (error != null)
+                throw new Exception("Dialog failed: " + error.Message + (unexpected.Count > 0 ? " | popups: " + string.Join(" | ", unexpected) : string.Empty), error);
+            if (unexpected.Count > 0)
+                throw new Exception("Unexpected windows: " + string.Join(" | ", unexpected));
+        }
+
+        private static Button FindButton(Control control, string caption)
+        {
+            foreach (Control child in control.Controls)
+            {
+                if (child is Button button && button.Text.Replace("&", string.Empty) == caption)
+                    return button;
+                Button found = FindButton(child, caption);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        private static string Describe(Control control)
+        {
+            var texts = new List<string> { control.Text };
+            if (control.GetType().Name == "MessageBoxForm")
+            {
+                // the message box draws its text itself; it is held in a field
+                foreach (FieldInfo field in control.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+                    if (field.FieldType == typeof(string))
+                        texts.Add(field.GetValue(control) as string);
+            }
+            foreach (Control child in control.Controls)
+                texts.Add(Describe(child));
+            return string.Join(" ", texts.Where(t => !string.IsNullOrWhiteSpace(t)));
+        }
+
+        /// <summary>A control or other field of a form by its name.</summary>
+        public static T Field<T>(object owner, string name)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                if (field != null)
+                    return (T)field.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        /// <summary>Calls a form's own handler, as a click on its control does.</summary>
+        public static void Invoke(object owner, string method, params object[] args)
+        {
+            MethodInfo info = owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            if (info == null)
+                throw new MissingMethodException(owner.GetType().Name, method);
+            info.Invoke(owner, args);
+        }
+    }
+
+    /// <summary>
+    /// One STA thread for all windows: Mono's Windows Forms keeps one message queue, so every dialog of the
+    /// tests is shown from the same thread.
+    /// </summary>
+    internal static class UiThread
+    {
+        private static readonly System.Collections.Concurrent.BlockingCollection<Action> Work = new System.Collections.Concurrent.BlockingCollection<Action>();
+
+        static UiThread()
+        {
+            var thread = new Thread(() =>
+            {
+                foreach (Action action in Work.GetConsumingEnumerable())
+                    action();
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+        }
+
+        public static bool Run(Action action, int timeoutMs)
+        {
+            using (var done = new ManualResetEventSlim())
+            {
+                Work.Add(() => { try { action(); } finally { done.Set(); } });
+                return done.Wait(timeoutMs);
+            }
+        }
+    }
+
+    /// <summary>The data manager as the host sets it up (part 003's test host over the sample files), with the
+    /// after-issue warning turned off as a user who ticked "do not show again" has it.</summary>
+    internal static class SampleData
+    {
+        public static MaterialDataManager Load()
+        {
+            var host = new Tests.DataManager.DataManagerHost();
+            host.Manager.DontShow = true;
+            // the schedule-on-drawing table templates ship with part 001 and sit under the working folder's Templates
+            string templates = Path.Combine(host.Folder, "Templates", "SOD_Tables");
+            Directory.CreateDirectory(templates);
+            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CommonDialogsSample")))
+                File.Copy(file, Path.Combine(templates, Path.GetFileName(file)));
+            // the product's per-user folders key, as its installation leaves it, pointing at the working folder
+            using (var folders = host.Manager.GetRegistryKey(false, "Folders", true, out bool created))
+            {
+                folders.SetValue("ElectronicScheduleFilePath", host.Folder);
+                folders.SetValue("ProductionOutputPath", host.Folder + Path.DirectorySeparatorChar);
+            }
+            return host.Manager;
+        }
+    }
+}

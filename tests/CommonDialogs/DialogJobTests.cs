@@ -1,0 +1,389 @@
+using System.Data;
+using System.Windows.Forms;
+using System.IO;
+using System.Linq;
+using CommonDialogsLibrary;
+using CommonDialogsLibrary.CouplerConfiguration;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.Grid;
+using MaterialManager.DataManager;
+using Xunit;
+using static Tests.CommonDialogs.DialogDriver;
+
+namespace Tests.CommonDialogs
+{
+    /// <summary>
+    /// One test a dialog: the host's way in (data manager with the sample drawing data, SetDataManager,
+    /// DisplayDialog), the user's OK path, and what it changed in the data or handed back.
+    /// </summary>
+    [Collection("Dialogs")]
+    public class DialogJobTests
+    {
+        private static int SheetId(MaterialDataManager dm, string sheetNo)
+        {
+            int id = 0;
+            dm.GetDrawingSheetId(sheetNo, ref id);
+            return id;
+        }
+
+        /// <summary>Clicks a button as the user does: queued on the dialog's message loop, so that a message box the
+        /// click opens is answered by the driver.</summary>
+        private static void Click(Form form, string button)
+        {
+            SimpleButton control = Field<SimpleButton>(form, button);
+            form.BeginInvoke((MethodInvoker)(() => control.PerformClick()));
+        }
+
+        [Fact]
+        public void MemberDialog_MakeCurrent_SetsCurrentMember()
+        {
+            var dm = SampleData.Load();
+            var manager = new MemberDialogManager();
+            manager.SetDataManager(dm);
+            manager.SetCurrentMember("UNASSIGNED");
+            Drive<MemberDialog>(manager.DisplayDialog, form =>
+            {
+                var view = Field<GridView>(form, "GridView_Members");
+                view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).First(i => (string)view.GetRowCellValue(i, "MemberTitle") == "B1");
+                Click(form, "buttonMakeCurrent");
+                Click(form, "SimpleButton_Members_OK");
+            });
+            Assert.True(manager.GetDialogStatus());
+            Assert.Equal("B1", manager.GetCurrentMember());
+            Assert.Equal("B1", dm.CurrentMember);
+        }
+
+        [Fact]
+        public void ReleaseDialog_MakeCurrent_ReturnsRelease()
+        {
+            var dm = SampleData.Load();
+            var manager = new ReleaseDialogManager();
+            manager.SetDataManager(dm);
+            manager.SetCurrentRelease("UNASSIGNED");
+            Drive(typeof(ReleaseDialogManager).Assembly.GetType("CommonDialogsLibrary.ReleaseDialog"), manager.DisplayDialog, form =>
+            {
+                var view = Field<GridView>(form, "GridView_Release");
+                view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).First(i => (string)view.GetRowCellValue(i, "ReleaseNo") == "1");
+                Click(form, "buttonMakeCurrent");
+                Click(form, "SimpleButton_Release_OK");
+            });
+            Assert.True(manager.GetDialogStatus());
+            Assert.Equal("1", manager.GetCurrentRelease());
+        }
+
+        [Fact]
+        public void SplitReleaseDialog_RenumbersRelease()
+        {
+            var dm = SampleData.Load();
+            var manager = new SplitReleaseAndSubReleaseDialogManager();
+            manager.SetDataManager(dm);
+            manager.SetCurrentReleaseId(2);
+            Drive<SplitReleaseAndSubReleaseDialog>(manager.DisplayDialog, form =>
+            {
+                var table = Field<DataTable>(form, "dialogSplitReleaseTable");
+                table.Rows[0]["SubRelease"] = "A";
+                Click(form, "simpleButtonSplitOK");
+            });
+            var release = new MmMaterialRelease();
+            dm.GetRelease(2, ref release);
+            Assert.Equal("A", release.SubRelease);
+        }
+
+        [Fact]
+        public void IssueDrawingSheetDialog_IssuesSheet()
+        {
+            var dm = SampleData.Load();
+            var manager = new IssueDrawingSheetDialogManager();
+            manager.SetDataManager(dm);
+            Drive<IssueDrawingSheetDialog>(manager.DisplayDialog, form => Click(form, "SimpleButton_IssueDS_OK"));
+            Assert.True(manager.GetDialogStatus());
+            Assert.Equal("S-101", manager.GetIssuedDrawingSheetNumber());
+            Assert.True(dm.IsDrawingSheetIssued(SheetId(dm, "S-101")));
+        }
+
+        [Fact]
+        public void UnissueDrawingSheetDialog_UnissuesSheet()
+        {
+            var dm = SampleData.Load();
+            var issue = new IssueDrawingSheetDialogManager();
+            issue.SetDataManager(dm);
+            Drive<IssueDrawingSheetDialog>(issue.DisplayDialog, form => Click(form, "SimpleButton_IssueDS_OK"));
+            Assert.True(dm.IsDrawingSheetIssued(SheetId(dm, "S-101")));
+
+            var manager = new UnissueDrawingSheetDialogManager();
+            manager.SetDataManager(dm);
+            Drive<UnissueDrawingSheetDialog>(manager.DisplayDialog, form => Click(form, "SimpleButton_UnissueDS_OK"));
+            Assert.True(manager.GetDialogStatus());
+            Assert.Equal("S-101", manager.GetUnissuedDrawingSheetNumber());
+            Assert.False(dm.IsDrawingSheetIssued(SheetId(dm, "S-101")));
+        }
+
+        [Fact]
+        public void IssueScheduleDialog_IssuesScheduleAndInvalidatesSOD()
+        {
+            var dm = SampleData.Load();
+            string invalidated = null;
+            var manager = new IssueScheduleDialogManager();
+            manager.SetDataManager(dm);
+            manager.InvalidateSODHandler = sheet => invalidated = sheet;
+            Drive<IssueScheduleDialog>(manager.DisplayDialog, form => Click(form, "simpleButton_IssueSchedule_OK"));
+            int status = 0;
+            dm.GetIssueStatusOfSchedule(SheetId(dm, "S-101"), ref status);
+            Assert.NotEqual(0, status);
+            Assert.Equal("S-101", invalidated);
+        }
+
+        [Fact]
+        public void UnissueScheduleDialog_UnissuesAndInvalidatesSOD()
+        {
+            var dm = SampleData.Load();
+            var issue = new IssueScheduleDialogManager();
+            issue.SetDataManager(dm);
+            Drive<IssueScheduleDialog>(issue.DisplayDialog, form => Click(form, "simpleButton_IssueSchedule_OK"));
+
+            string invalidated = null;
+            var manager = new UnissueScheduleDialogManager();
+            manager.SetDataManager(dm);
+            manager.InvalidateSODHandler = sheet => invalidated = sheet;
+            Drive<UnissueScheduleDialog>(manager.DisplayDialog, form => Click(form, "SimpleButton_UnissueSch_OK"));
+            Assert.Equal("S-101", invalidated);
+        }
+
+        [Fact]
+        public void SetCurrentDrawingSheetDialog_MakeCurrent_ReturnsSheet()
+        {
+            var dm = SampleData.Load();
+            var manager = new DrawingSheetDialogManager();
+            manager.SetDataManager(dm);
+            manager.SetCurrentDrawingSheet("UNASSIGNED");
+            Drive<SetCurrentDrawingSheetDialog>(manager.DisplayDialog, form =>
+            {
+                Field<GridView>(form, "GridView_DrawingSheets").FocusedRowHandle = 0;
+                Click(form, "SimpleButton_Members_MakeCurrent");
+                Click(form, "SimpleButton_DrawingSheets_OK");
+            });
+            Assert.True(manager.GetDialogStatus());
+            Assert.Equal("S-101", manager.GetCurrentDrawingSheet());
+            Assert.Equal("S-101", dm.CurrentDrawingSheet);
+        }
+
+        [Fact]
+        public void CreateSODDialog_ReturnsCheckedItems()
+        {
+            var dm = SampleData.Load();
+            var manager = new CreateSODDialogManager();
+            manager.SetDataManager(dm);
+            manager.SetFilterOption((int)EFilter.Filter_DrawingSheet);
+            Drive<CreateSODDialog>(manager.DisplayDialog, form =>
+            {
+                var list = Field<CheckedListBoxControl>(form, "checkedListBoxControl_CreateSOD");
+                list.SetItemChecked(0, true);
+                Click(form, "btn_SOD_OK");
+            });
+            manager.GetSelectedItem(out MmStrArray selected);
+            Assert.Equal(1, selected.ItemCount);
+        }
+
+        [Fact]
+        public void CreateElectronicScheduleFileDialog_ReturnsSheetsAndPath()
+        {
+            var dm = SampleData.Load();
+            string output = Path.Combine(dm.ClientWorkingDirectory, "out.csf");
+            var manager = new CreateElectronicScheduleFileDialogManager();
+            manager.SetDataManager(dm);
+            Drive<CreateElectronicScheduleFileDialog>(manager.DisplayDialog, form =>
+            {
+                Field<LookUpEdit>(form, "LookUpEdit_ElectronicFile").EditValue = "S-101";
+                Field<ComboBoxEdit>(form, "comboScheduleFileFormat").SelectedIndex = 3;
+                Field<TextEdit>(form, "textElectFileName").Text = output;
+                Click(form, "btn_CreateElectFile_OK");
+            });
+            Assert.True(manager.GetDialogStatus());
+            string[] sheets = null;
+            manager.GetSelectedDrawingSheetNos(ref sheets);
+            Assert.Contains("S-101", sheets);
+            string path = null;
+            manager.GetOutputPath(ref path);
+            Assert.Equal(output, path);
+        }
+
+        [Fact]
+        public void OrderMaterialsDialog_ReturnsCheckedReleaseAndPath()
+        {
+            var dm = SampleData.Load();
+            var manager = new OrderMaterialsDialogManager();
+            manager.SetDataManager(dm);
+            Drive<OrderMaterialsDialog>(manager.DisplayDialog, form =>
+            {
+                var view = Field<GridView>(form, "gridView1");
+                // the user ticks the row's check box: its in-place editor commits the value and raises CheckStateChanged
+                view.FocusedRowHandle = 0;
+                view.SetRowCellValue(0, view.Columns["releaseChecked"], true);
+                Invoke(form, "repositoryItemCheckEdit1_CheckStateChanged", null, System.EventArgs.Empty);
+                Field<TextBox>(form, "text_UON").Text = "U1";
+                Click(form, "simpleButton_OrderMat_OK");
+            });
+            Assert.True(manager.GetDialogStatus());
+            string[] releases = null;
+            manager.GetSelectedReleaseNos(ref releases);
+            Assert.Equal(new[] { "1" }, releases);
+            string uon = null;
+            manager.GetUON(ref uon);
+            Assert.Equal("U1", uon);
+            string path = null;
+            manager.GetOutputPath(ref path);
+            Assert.False(string.IsNullOrEmpty(path));
+        }
+
+        [Fact]
+        public void UnorderMaterialsDialog_UnordersCheckedRelease()
+        {
+            var dm = SampleData.Load();
+            dm.OrderRelease(2, "U1", "CADS-RC Standard File Output (.CSF)", "out.csf", "BI-01", string.Empty);
+            var release = new MmMaterialRelease();
+            dm.GetRelease(2, ref release);
+            Assert.True(release.IsOrdered);
+
+            var manager = new UnorderMaterialsDialogManager();
+            manager.SetDataManager(dm);
+            Drive<UnorderMaterialsDialog>(manager.DisplayDialog, form =>
+            {
+                var list = Field<CheckedListBox>(form, "checklist_unorder");
+                list.SetItemChecked(0, true);
+                list.SelectedIndex = 0;
+                Click(form, "simpleButton_UnorderMat_OK");
+            }, answers: "Yes");
+            string[] releases = null;
+            manager.GetSelectedReleaseNos(ref releases);
+            Assert.Equal(new[] { "1" }, releases);
+            dm.GetRelease(2, ref release);
+            Assert.False(release.IsOrdered);
+        }
+
+        [Fact]
+        public void BidItemDialog_MakeCurrent_ReturnsBidItem()
+        {
+            var dm = SampleData.Load();
+            var manager = new BidItemUserInterface();
+            manager.SetDataManager(dm);
+            Drive<BidItemDialog>(manager.DisplayDialog, form =>
+            {
+                var view = Field<GridView>(form, "BidItemGridView");
+                view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).First(i => (string)view.GetRowCellValue(i, "BidItem") == "BI-01");
+                Click(form, "buttonMakeCurrent");
+                Click(form, "buttonOK");
+            });
+            Assert.True(manager.GetDialogStatus());
+            Assert.Equal("BI-01", manager.GetCurrentBidItem());
+        }
+
+        [Fact]
+        public void BidStructureDialog_MakeCurrent_ReturnsBidStructure()
+        {
+            var dm = SampleData.Load();
+            var manager = new BidStructureUserInterface();
+            manager.SetDataManager(dm);
+            Drive<BidStructureDialog>(manager.DisplayDialog, form =>
+            {
+                var view = Field<GridView>(form, "gridviewBidStructures");
+                view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).First(i => (string)view.GetRowCellValue(i, "Code") == "BS-01");
+                Click(form, "buttonMakeCurrent");
+                Click(form, "buttonOK");
+            });
+            Assert.True(manager.GetDialogStatus());
+            Assert.Equal("BS-01", manager.GetCurrentBidStructure());
+        }
+
+        [Fact]
+        public void CouplerGradeDialog_AddsGrade()
+        {
+            var manager = new CouplerGradeConfigurationDialogManager();
+            manager.AddCouplerGrade("G1", "Grade one");
+            Drive<CouplerGradeConfigurationDialog>(manager.DisplayDialog, form =>
+            {
+                Field<TextEdit>(form, "textEditGradeName").Text = "G2";
+                Field<TextEdit>(form, "textEditGradeDescription").Text = "Grade two";
+                Click(form, "simpleButtonAdd");
+                Click(form, "buttonOK");
+            });
+            Assert.True(manager.DialogStatus);
+            Assert.Equal(2, manager.CouplerGradeCount);
+            string name = null, description = null;
+            Assert.True(manager.GetCouplerGrade(1, ref name, ref description));
+            Assert.Equal("G2", name);
+        }
+
+        [Fact]
+        public void WeightReportDialog_PreviewShowsWeightByDrawingSheet()
+        {
+            var dm = SampleData.Load();
+            var manager = new WeightReportDialogManager();
+            manager.SetDataManager(dm);
+            Drive<WeightReportDialog>(manager.DisplayDialog, form =>
+            {
+                Click(form, "btn_WgtRpt_Preview");
+                Click(form, "SimpleButton_WgtRpt_OK");
+            }, answers: "window:Weight Report");
+            var report = (DataSet)Accepted.Single();
+            DataTable table = report.Tables[0];
+            DataRow sheet = table.Rows.Cast<DataRow>().Single(r => (string)r["DrawingSheetNo"] == "S-101");
+            Assert.True((double)sheet["Weight"] > 0);
+        }
+
+        [Fact]
+        public void ConfigurationDialog_SavesChangedSetting()
+        {
+            var dm = SampleData.Load();
+            string callout = Path.Combine(dm.ClientWorkingDirectory, "RevisionCallout.dwg");
+            File.WriteAllText(callout, string.Empty);
+            var manager = new ConfigurationDialogManager();
+            manager.SetDataManager(dm);
+            DriveAndClose<ConfigurationDialog>(manager.DisplayDialog, form =>
+            {
+                Field<CheckEdit>(form, "checkUseDash").Checked = true;
+                Field<TextBox>(form, "textBlockPath").Text = callout;
+                // OK applies and saves the configuration and leaves the dialog open
+                Click(form, "btnConfigOK");
+            }, "OK", "OK");
+            Assert.True(manager.GetDialogStatus());
+            var saved = new System.Xml.XmlDocument();
+            saved.Load(dm.MmConfigManager.XMLFileName);
+            Assert.Equal("true", ((System.Xml.XmlElement)saved.SelectSingleNode("//DashForInches")).GetAttribute("UserVal"));
+        }
+
+        [Fact]
+        public void CouplerSymbolDialog_DeletesCustomSymbol()
+        {
+            var manager = new CouplerSymbolConfigurationDialogManager();
+            manager.TensionSymbol = "Tension.dwg";
+            manager.ThreadSymbol = "Thread.dwg";
+            manager.CompressionSymbol = "Compression.dwg";
+            manager.AddCouplerSymbol("Custom.dwg");
+            Drive<CouplerSymbolConfigurationDialog>(manager.DisplayDialog, form =>
+            {
+                // the three standard symbols come first; the custom one is the fourth row
+                Field<GridView>(form, "gridViewCouplerSymbolConfiguration").FocusedRowHandle = 3;
+                Click(form, "simpleButtonDelete");
+                Click(form, "buttonOK");
+            });
+            Assert.True(manager.DialogStatus);
+            Assert.Equal(0, manager.CouplerSymbolCount);
+        }
+
+        [Fact]
+        public void RangeTextConfigurationDialog_ReturnsTextSettings()
+        {
+            var manager = new CommonDialogsLibrary.RangeTextConfiguration.RangeTextConfigurationDialogManager();
+            manager.RangeTextStyle = "Standard";
+            manager.RangeTextHeight = "2.5";
+            manager.RangeTextWidthFactor = "1";
+            Drive<RangeTextConfigurationDialog>(manager.DisplayDialog, form =>
+            {
+                Field<TextEdit>(form, "textEditRangeTextHeight").Text = "3.5";
+                Click(form, "simpleButtonOk");
+            });
+            Assert.True(manager.DialogStatus);
+            Assert.Equal("3.5", manager.RangeTextHeight);
+        }
+    }
+}
