@@ -50,7 +50,8 @@ namespace Tests.CommonDialogs
                 {
                     foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
                     {
-                        if (!open.Visible)
+                        // only this thread's windows: other tests' windows live on their own threads
+                        if (!open.Visible || open.InvokeRequired)
                             continue;
                         if (acted && formType.IsInstanceOfType(open) && ++ticksAfterAct > 50)
                         {
@@ -97,7 +98,7 @@ namespace Tests.CommonDialogs
                 Application.DoEvents();
                 foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    if (!open.Visible)
+                    if (!open.Visible || open.InvokeRequired)
                         continue;
                     if (pending.Count > 0 && pending.Peek().StartsWith("window:", StringComparison.Ordinal)
                         && open.Text.StartsWith(pending.Peek().Substring(7), StringComparison.Ordinal))
@@ -170,6 +171,12 @@ namespace Tests.CommonDialogs
                 throw new MissingMethodException(owner.GetType().Name, method);
             info.Invoke(owner, args);
         }
+    }
+
+    /// <summary>The dialog tests run alone: they share the data manager's files and the user's registry with no other test.</summary>
+    [Xunit.CollectionDefinition("Dialogs", DisableParallelization = true)]
+    public class DialogsCollection
+    {
     }
 
     /// <summary>
