@@ -377,7 +377,7 @@ namespace Tests.MaterialManagerPart
             }
         }
 
-        [Fact(Skip = "The dialog's designer casts its editors' Properties to ISupportInitialize; stubs/DevExpress RepositoryItem does not implement it yet (devx).")]
+        [Fact]
         public void FormatSchedule_OkStoresTheSheetsFormatOptions()
         {
             using (var s = new HostSession(AddFormatOptions))
@@ -393,7 +393,7 @@ namespace Tests.MaterialManagerPart
             }
         }
 
-        [Fact(Skip = "The dialog's designer casts its editors' Properties to ISupportInitialize; stubs/DevExpress RepositoryItem does not implement it yet (devx).")]
+        [Fact]
         public void ProjectData_ShowsTheDrawingSheets()
         {
             using (var s = new HostSession())

@@ -8,8 +8,10 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors
 {
-    public class CheckedListBoxControl : UserControl
+    public class CheckedListBoxControl : UserControl, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         private readonly CheckedListBox _list;
         private bool _syncing;
 

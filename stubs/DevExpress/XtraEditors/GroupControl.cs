@@ -4,8 +4,10 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraEditors
 {
-    public class GroupControl : GroupBox
+    public class GroupControl : GroupBox, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         private bool _showCaption = true;
         private string _caption = string.Empty;
 

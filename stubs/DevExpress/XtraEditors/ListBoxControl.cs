@@ -3,8 +3,10 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors
 {
-    public class ListBoxControl : ListBox
+    public class ListBoxControl : ListBox, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public ListBoxControl()
         {
             IntegralHeight = false;

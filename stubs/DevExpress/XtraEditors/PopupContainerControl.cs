@@ -3,8 +3,10 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors
 {
-    public class PopupContainerControl : Panel
+    public class PopupContainerControl : Panel, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public PopupContainerEdit OwnerEdit { get; internal set; }
 
         public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();

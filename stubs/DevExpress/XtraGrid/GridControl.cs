@@ -109,6 +109,8 @@ namespace DevExpress.XtraGrid
             if (_dataSource == null) return null;
             try
             {
+                if (_dataSource is System.Data.DataSet set && string.IsNullOrEmpty(_dataMember) && set.Tables.Count > 0)
+                    return ((System.ComponentModel.IListSource)set.Tables[0]).GetList();
                 return ListBindingHelper.GetList(_dataSource, _dataMember) as IList;
             }
             catch (ArgumentException)

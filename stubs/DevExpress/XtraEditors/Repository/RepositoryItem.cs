@@ -7,7 +7,7 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Repository
 {
-    public class RepositoryItem : Component
+    public class RepositoryItem : Component, System.ComponentModel.ISupportInitialize
     {
         public string Name { get; set; } = string.Empty;
         private bool _readOnly;

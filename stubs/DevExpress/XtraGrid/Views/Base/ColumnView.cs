@@ -568,7 +568,8 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (!PostEditor()) return false;
             EnsureModel();
-            if (IsDataRow(_focusedRowHandle))
+            var editedRow = IsDataRow(_focusedRowHandle) ? GetRow(_focusedRowHandle) as System.Data.DataRowView : null;
+            if (IsDataRow(_focusedRowHandle) && (editedRow == null || editedRow.IsEdit || editedRow.IsNew))
             {
                 if (!RaiseValidateRow(_focusedRowHandle)) return false;
                 (GetRow(_focusedRowHandle) as IEditableObject)?.EndEdit();
