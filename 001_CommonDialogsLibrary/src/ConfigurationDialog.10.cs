@@ -10,7 +10,6 @@ using System.Resources;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraEditors.Repository;
 using System.Linq;
 

@@ -8,7 +8,6 @@ using System.Security.Principal;
 
 using System.Runtime.InteropServices;
 using UserInfoDialogSystems;
-using DevExpress.Utils.Extensions;
 using DevExpress.XtraEditors;
 
 namespace CommonDialogsLibrary

@@ -1,7 +1,6 @@
 namespace CommonDialogsLibrary
 {
 using DevExpress.LookAndFeel;
-using DevExpress.Skins;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;

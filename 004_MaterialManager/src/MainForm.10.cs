@@ -27,12 +27,9 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraNavBar;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraTab;
 using DevExpress.Utils;
-using DevExpress.XtraPrinting.Native;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraPrinting.Export.Pdf;
 using MaterialManager.DataManager;
 
 

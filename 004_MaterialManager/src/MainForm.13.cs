@@ -14,7 +14,6 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraNavBar;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
-using DevExpress.XtraPrinting.Native;
 using Microsoft.Win32;
 using MaterialManager.DataManager;
 using DevExpress.XtraTreeList.Nodes;

@@ -9,30 +9,20 @@ using System.Data.OleDb;
 using CommonDialogsLibrary;
 using ECountry = MaterialManager.DataManager.ECountry;
 using DevExpress.Data;
-using DevExpress.Data.Filtering;
 using DevExpress.XtraGrid;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Import;
-using DevExpress.XtraGrid.Menu;
-using DevExpress.XtraGrid.Registrator;
 using DevExpress.XtraGrid.Views.BandedGrid;
-using DevExpress.XtraGrid.Views.BandedGrid.ViewInfo;
-using DevExpress.XtraGrid.Views.Base.ViewInfo;
-using DevExpress.XtraGrid.Views.Card;
-using DevExpress.XtraGrid.Views.Card.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using System.Globalization;
 using System.Reflection;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraPrinting.Preview;
 
 namespace MaterialManager
 {

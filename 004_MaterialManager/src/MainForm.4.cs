@@ -1,42 +1,28 @@
 using System;
 using DevExpress.XtraEditors;
 using DevExpress.XtraNavBar;
-using DevExpress.XtraTabbedMdi;
 using DevExpress.XtraBars;
 using System.Windows.Forms;
-using DevExpress.XtraSpreadsheet;
 using MaterialManager.DataManager;
-using DevExpress.Spreadsheet;
-using DevExpress.XtraSpreadsheet.Model;
 using System.IO;
 using System.Drawing;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraPrintingLinks;
-using DevExpress.XtraRichEdit;
 using MaterialManager;
 using System.Globalization;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTreeList.Columns;
-using DevExpress.XtraGrid.Views.Tile;
-using DevExpress.XtraTreeList.ViewInfo;
 using System.Collections.Generic;
 using DevExpress.XtraTreeList.Nodes;
-using DevExpress.XtraNavBar.ViewInfo;
 using Microsoft.Win32;
-using DevExpress.XtraBars.Docking2010;
-using DevExpress.Spreadsheet.Interop;
 using DevExpress.XtraEditors.Controls;
 using CommonDialogsLibrary;
 using ECountry = MaterialManager.DataManager.ECountry;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraBars.Ribbon;
-using DevExpress.XtraBars.Docking;
 using CDL = CommonDialogsLibrary;
 using System.Globalization;
-using DevExpress.XtraGrid.Views.Layout;
-using DevExpress.XtraGrid.Blending;
 namespace MaterialManager
 {
     public partial class MainForm

@@ -16,7 +16,6 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.Utils;
-using DevExpress.XtraGrid.Views.Layout;
 
 using UserInfoDialogSystems;
 using MaterialManager.ProductionOutput;

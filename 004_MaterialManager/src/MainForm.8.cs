@@ -7,7 +7,6 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Localization;
 using DevExpress.XtraGrid.Views.Base;
-using DevExpress.Data.Filtering;
 using DevExpress.Data;
 using DevExpress.Utils;
 using MaterialManager.DataManager;
