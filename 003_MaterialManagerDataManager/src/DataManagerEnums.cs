@@ -285,12 +285,12 @@ namespace MaterialManager.DataManager
         StagedReIssued = 5
     }
 
-    /// <summary>Issue status of a schedule sheet (ScheduleSheet.IssueStatus).</summary>
+    /// <summary>Issue status of a schedule sheet (ScheduleSheet.IssueStatus): the issue sets 1 (issued) or 3 (reissued), an edit after issue sets 2.</summary>
     public enum EstimateIssueStatus
     {
         NOT_ISSUED = 0,
-        ADDITIONS = 1,
-        ISSUED = 2,
+        ISSUED = 1,
+        ADDITIONS = 2,
         ISSUED_WITH_ADDITIONS = 3
     }
 

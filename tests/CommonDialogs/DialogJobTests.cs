@@ -147,6 +147,10 @@ namespace Tests.CommonDialogs
             manager.InvalidateSODHandler = sheet => invalidated = sheet;
             Drive<UnissueScheduleDialog>(manager.DisplayDialog, form => Click(form, "SimpleButton_UnissueSch_OK"));
             Assert.Equal("S-101", invalidated);
+            int status = -1;
+            dm.GetIssueStatusOfSchedule(SheetId(dm, "S-101"), ref status);
+            Assert.Equal(0, status);
+            Assert.False(dm.IsScheduleSheetIssued(SheetId(dm, "S-101")));
         }
 
         [Fact]
