@@ -34,6 +34,18 @@ namespace Tests.CommonDialogs
 
         private static bool KeepOpen;
 
+        /// <summary>For a dialog that opens a sub-dialog of its own: the test acts on the sub-dialog once it is shown.</summary>
+        public static void DriveWithSub(Type formType, Action display, Action<Form> act, Type subType, Action<Form> subAct, params string[] answers)
+        {
+            SubType = subType;
+            SubAct = subAct;
+            try { Drive(formType, display, act, 60000, answers); }
+            finally { SubType = null; SubAct = null; }
+        }
+
+        private static Type SubType;
+        private static Action<Form> SubAct;
+
         /// <summary>The same for a dialog whose class the test can't name (an internal form).</summary>
         public static void Drive(Type formType, Action display, Action<Form> act, int timeoutMs = 60000, params string[] answers)
         {
@@ -64,6 +76,13 @@ namespace Tests.CommonDialogs
                         {
                             acted = true;
                             try { act(open); }
+                            catch (Exception ex) { error = ex; open.Close(); }
+                        }
+                        else if (SubAct != null && SubType.IsInstanceOfType(open))
+                        {
+                            Action<Form> subAct = SubAct;
+                            SubAct = null;
+                            try { subAct(open); }
                             catch (Exception ex) { error = ex; open.Close(); }
                         }
                         else if (!formType.IsInstanceOfType(open))

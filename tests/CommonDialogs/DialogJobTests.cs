@@ -5,6 +5,8 @@ using System.Linq;
 using CommonDialogsLibrary;
 using CommonDialogsLibrary.CouplerConfiguration;
 using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Grid;
 using MaterialManager.DataManager;
 using Xunit;
@@ -69,6 +71,41 @@ namespace Tests.CommonDialogs
             });
             Assert.True(manager.GetDialogStatus());
             Assert.Equal("1", manager.GetCurrentRelease());
+        }
+
+        [Fact]
+        public void ReleasePropertiesDialog_SavesSheetNumber()
+        {
+            var dm = SampleData.Load();
+            var manager = new ReleaseDialogManager();
+            manager.SetDataManager(dm);
+            System.Reflection.Assembly dialogs = typeof(ReleaseDialogManager).Assembly;
+            DriveWithSub(dialogs.GetType("CommonDialogsLibrary.ReleaseDialog"), manager.DisplayDialog, form =>
+            {
+                var view = Field<GridView>(form, "GridView_Release");
+                view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).First(i => (string)view.GetRowCellValue(i, "ReleaseNo") == "1");
+                var button = Field<RepositoryItemButtonEdit>(form, "repItemPropertiesButton");
+                // the row's properties button opens the properties dialog; once it is closed, OK saves the releases
+                form.BeginInvoke((MethodInvoker)(() =>
+                {
+                    Invoke(form, "repItemPropertiesButton_ButtonClick", button, new ButtonPressedEventArgs(button.Buttons[0]));
+                    Field<SimpleButton>(form, "SimpleButton_Release_OK").PerformClick();
+                }));
+            }, dialogs.GetType("CommonDialogsLibrary.ReleasePropertiesDialog"), properties =>
+            {
+                // the user types into the box shown beside "Sheet Number:" (no other control may cover it)
+                var sheet = Field<TextEdit>(properties, "textSheetNumber");
+                Assert.Same(sheet, sheet.Parent.GetChildAtPoint(new System.Drawing.Point(sheet.Left + sheet.Width / 2, sheet.Top + sheet.Height / 2), System.Windows.Forms.GetChildAtPointSkip.Invisible));
+                sheet.Text = "SH-9";
+                Field<TextEdit>(properties, "textDrawingSetNumber").Text = "DS-2";
+                properties.BeginInvoke((MethodInvoker)(() => Field<SimpleButton>(properties, "buttonJalvelinOK").PerformClick()));
+            });
+            int id = 0;
+            dm.GetReleaseId("1", ref id);
+            var release = new MmMaterialRelease { JobNumber = "2000" };
+            dm.GetReleaseProperties(id, ref release);
+            Assert.Equal("SH-9", release.SheetNumber);
+            Assert.Equal("DS-2", release.DrawingSetNumber);
         }
 
         [Fact]
