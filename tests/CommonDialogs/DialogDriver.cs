@@ -34,13 +34,18 @@ namespace Tests.CommonDialogs
 
         private static bool KeepOpen;
 
-        /// <summary>For a dialog that opens a sub-dialog of its own: the test acts on the sub-dialog once it is shown.</summary>
-        public static void DriveWithSub(Type formType, Action display, Action<Form> act, Type subType, Action<Form> subAct, params string[] answers)
+        /// <summary>For a dialog that opens a sub-dialog of its own: while the result is not disposed, the next
+        /// Drive acts on the sub-dialog once it is shown.</summary>
+        public static IDisposable Sub(Type subType, Action<Form> subAct)
         {
             SubType = subType;
             SubAct = subAct;
-            try { Drive(formType, display, act, 60000, answers); }
-            finally { SubType = null; SubAct = null; }
+            return new SubReset();
+        }
+
+        private sealed class SubReset : IDisposable
+        {
+            public void Dispose() { SubType = null; SubAct = null; }
         }
 
         private static Type SubType;
@@ -74,6 +79,9 @@ namespace Tests.CommonDialogs
                         }
                         else if (!acted && formType.IsInstanceOfType(open))
                         {
+                            // the user acts once no message box of its start covers the dialog
+                            if (!open.Enabled)
+                                continue;
                             acted = true;
                             try { act(open); }
                             catch (Exception ex) { error = ex; open.Close(); }

@@ -8,6 +8,8 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraVerticalGrid;
+using DevExpress.XtraVerticalGrid.Rows;
 using MaterialManager.DataManager;
 using Xunit;
 using static Tests.CommonDialogs.DialogDriver;
@@ -80,7 +82,16 @@ namespace Tests.CommonDialogs
             var manager = new ReleaseDialogManager();
             manager.SetDataManager(dm);
             System.Reflection.Assembly dialogs = typeof(ReleaseDialogManager).Assembly;
-            DriveWithSub(dialogs.GetType("CommonDialogsLibrary.ReleaseDialog"), manager.DisplayDialog, form =>
+            using (Sub(dialogs.GetType("CommonDialogsLibrary.ReleasePropertiesDialog"), properties =>
+            {
+                // the user types into the box shown beside "Sheet Number:" (no other control may cover it)
+                var sheet = Field<TextEdit>(properties, "textSheetNumber");
+                Assert.Same(sheet, sheet.Parent.GetChildAtPoint(new System.Drawing.Point(sheet.Left + sheet.Width / 2, sheet.Top + sheet.Height / 2), System.Windows.Forms.GetChildAtPointSkip.Invisible));
+                sheet.Text = "SH-9";
+                Field<TextEdit>(properties, "textDrawingSetNumber").Text = "DS-2";
+                properties.BeginInvoke((MethodInvoker)(() => Field<SimpleButton>(properties, "buttonJalvelinOK").PerformClick()));
+            }))
+            Drive(dialogs.GetType("CommonDialogsLibrary.ReleaseDialog"), manager.DisplayDialog, form =>
             {
                 var view = Field<GridView>(form, "GridView_Release");
                 view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).First(i => (string)view.GetRowCellValue(i, "ReleaseNo") == "1");
@@ -91,14 +102,6 @@ namespace Tests.CommonDialogs
                     Invoke(form, "repItemPropertiesButton_ButtonClick", button, new ButtonPressedEventArgs(button.Buttons[0]));
                     Field<SimpleButton>(form, "SimpleButton_Release_OK").PerformClick();
                 }));
-            }, dialogs.GetType("CommonDialogsLibrary.ReleasePropertiesDialog"), properties =>
-            {
-                // the user types into the box shown beside "Sheet Number:" (no other control may cover it)
-                var sheet = Field<TextEdit>(properties, "textSheetNumber");
-                Assert.Same(sheet, sheet.Parent.GetChildAtPoint(new System.Drawing.Point(sheet.Left + sheet.Width / 2, sheet.Top + sheet.Height / 2), System.Windows.Forms.GetChildAtPointSkip.Invisible));
-                sheet.Text = "SH-9";
-                Field<TextEdit>(properties, "textDrawingSetNumber").Text = "DS-2";
-                properties.BeginInvoke((MethodInvoker)(() => Field<SimpleButton>(properties, "buttonJalvelinOK").PerformClick()));
             });
             int id = 0;
             dm.GetReleaseId("1", ref id);
@@ -390,6 +393,57 @@ namespace Tests.CommonDialogs
             var saved = new System.Xml.XmlDocument();
             saved.Load(dm.MmConfigManager.XMLFileName);
             Assert.Equal("true", ((System.Xml.XmlElement)saved.SelectSingleNode("//DashForInches")).GetAttribute("UserVal"));
+        }
+
+        [Fact]
+        public void ConfigureProductionOutputDialog_SavesRmsSetting()
+        {
+            var dm = SampleData.Load();
+            string callout = Path.Combine(dm.ClientWorkingDirectory, "RevisionCallout.dwg");
+            File.WriteAllText(callout, string.Empty);
+            var manager = new ConfigurationDialogManager();
+            manager.SetDataManager(dm);
+            using (Sub(typeof(ConfigureProductionOutputDialog), output =>
+            {
+                // the RMS category's first row is DetlStr
+                var rms = (CategoryRow)Field<VGridControl>(output, "vGrid_ConfigurePO").Rows[0];
+                ((EditorRow)rms.ChildRows[0]).Properties.Value = "D1";
+                output.BeginInvoke((MethodInvoker)(() => Field<SimpleButton>(output, "btn_ConfigurePOFormat_OK").PerformClick()));
+            }))
+            DriveAndClose<ConfigurationDialog>(manager.DisplayDialog, form =>
+            {
+                // on the Release/Order tab the user picks the production system
+                Field<TabControl>(form, "configTabControl").SelectedTab = Field<TabPage>(form, "ReleaseOrderTab");
+                var system = Field<ComboBoxEdit>(form, "comboProdOutputSystem");
+                system.SelectedIndex = system.Properties.Items.IndexOf("RMS File Output (.CDI)");
+                Field<TextBox>(form, "textBlockPath").Text = callout;
+                // Configure opens the production output settings of the chosen system; OK then saves the configuration
+                form.BeginInvoke((MethodInvoker)(() =>
+                {
+                    Field<SimpleButton>(form, "btn_ConfigurePO").PerformClick();
+                    Field<SimpleButton>(form, "btnConfigOK").PerformClick();
+                }));
+            }, "OK", "OK");
+            var saved = new System.Xml.XmlDocument();
+            saved.Load(dm.MmConfigManager.XMLFileName);
+            Assert.Equal("D1", ((System.Xml.XmlElement)saved.SelectSingleNode("//RMS/RMS_DetlStr")).GetAttribute("UserVal"));
+        }
+
+        [Fact]
+        public void ConfigureCSFProductionOutputDialog_SavesChoice()
+        {
+            var dm = SampleData.Load();
+            Drive<ConfigureCSFProductionOutputDialog>(() =>
+            {
+                using (var dialog = new ConfigureCSFProductionOutputDialog { MmDataManager = dm })
+                    dialog.ShowDialog();
+            }, form =>
+            {
+                Field<CheckBox>(form, "CheckDashForInches").Checked = true;
+                Click(form, "btn_ConfigurePOFormat_OK");
+            });
+            string path = dm.MmConfigManager.GetXmlTokenPath("Configuration/ReleaseOrder/ProductionOutputConfig/RebarCAD/CSF_UseDash");
+            Assert.Equal("Yes", dm.MmConfigManager.GetAttribConfigValue(path, "UserVal"));
         }
 
         [Fact]
