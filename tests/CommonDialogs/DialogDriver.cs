@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using MaterialManager.DataManager;
+using Microsoft.Win32;
 
 namespace Tests.CommonDialogs
 {
@@ -237,12 +238,16 @@ namespace Tests.CommonDialogs
     }
 
     /// <summary>The data manager as the host sets it up (part 003's test host over the sample files), with the
-    /// after-issue warning turned off as a user who ticked "do not show again" has it.</summary>
+    /// after-issue warning turned off as a user who ticked "do not show again" has it. Restore puts back what
+    /// Load changed: the per-user folders key as it was and the working folder deleted.</summary>
     internal static class SampleData
     {
+        private static readonly Stack<Action> Undo = new Stack<Action>();
+
         public static MaterialDataManager Load()
         {
             var host = new Tests.DataManager.DataManagerHost();
+            Undo.Push(host.Dispose);
             host.Manager.DontShow = true;
             // the schedule-on-drawing table templates ship with part 001 and sit under the working folder's Templates
             string templates = Path.Combine(host.Folder, "Templates", "SOD_Tables");
@@ -252,10 +257,46 @@ namespace Tests.CommonDialogs
             // the product's per-user folders key, as its installation leaves it, pointing at the working folder
             using (var folders = host.Manager.GetRegistryKey(false, "Folders", true, out bool created))
             {
+                string path = folders.Name.Substring(folders.Name.IndexOf('\\') + 1);
+                var before = folders.GetValueNames().ToDictionary(name => name, name => folders.GetValue(name));
+                Undo.Push(() => RestoreKey(path, created, before));
                 folders.SetValue("ElectronicScheduleFilePath", host.Folder);
                 folders.SetValue("ProductionOutputPath", host.Folder + Path.DirectorySeparatorChar);
             }
             return host.Manager;
+        }
+
+        public static void Restore()
+        {
+            while (Undo.Count > 0)
+                Undo.Pop()();
+        }
+
+        private static void RestoreKey(string path, bool created, Dictionary<string, object> before)
+        {
+            if (created)
+            {
+                // the key and the parents made for it go, up to the first one that holds anything else
+                Registry.CurrentUser.DeleteSubKeyTree(path, false);
+                for (string parent = path.Substring(0, path.LastIndexOf('\\')); parent.Contains("\\"); parent = parent.Substring(0, parent.LastIndexOf('\\')))
+                {
+                    using (RegistryKey key = Registry.CurrentUser.OpenSubKey(parent))
+                        if (key == null || key.SubKeyCount > 0 || key.ValueCount > 0)
+                            break;
+                    Registry.CurrentUser.DeleteSubKey(parent, false);
+                }
+                return;
+            }
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(path, true))
+            {
+                if (key == null)
+                    return;
+                foreach (string name in key.GetValueNames())
+                    if (!before.ContainsKey(name))
+                        key.DeleteValue(name, false);
+                foreach (var value in before)
+                    key.SetValue(value.Key, value.Value);
+            }
         }
     }
 }

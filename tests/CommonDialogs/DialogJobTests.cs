@@ -21,8 +21,11 @@ namespace Tests.CommonDialogs
     /// DisplayDialog), the user's OK path, and what it changed in the data or handed back.
     /// </summary>
     [Collection("Dialogs")]
-    public class DialogJobTests
+    public class DialogJobTests : System.IDisposable
     {
+        /// <summary>Each test leaves the user's registry and the temporary folder as it found them.</summary>
+        public void Dispose() => SampleData.Restore();
+
         private static int SheetId(MaterialDataManager dm, string sheetNo)
         {
             int id = 0;
