@@ -131,9 +131,9 @@ def parse(path, text):
             f.types.setdefault(a.group(1), a.group(2))
         for a in re.finditer(r'(?:this\.)?(\w+)\.FieldName\s*=\s*"([^"]*)"', body):
             f.fieldnames[a.group(1)] = a.group(2)
-        for a in re.finditer(r'(?:this\.)?(\w+)\.Controls\.Add\(\s*this\.(\w+)\s*\)', body):
+        for a in re.finditer(r'(?:this\.)?(\w+)\.Controls\.Add\(\s*(?:this\.)?(\w+)\s*\)', body):
             f.children.setdefault(a.group(1), []).append(a.group(2))
-        for a in re.finditer(r'(?<![\w.])(?:this\.)?Controls\.Add\(\s*this\.(\w+)\s*\)', body):
+        for a in re.finditer(r'(?<![\w.])(?:this\.)?Controls\.Add\(\s*(?:this\.)?(\w+)\s*\)', body):
             f.children['$this'].append(a.group(1))
         for a in re.finditer(r'(?:this\.)?(\w+)?\.?Controls\.AddRange\(\s*new\s+[\w.]+\[\]\s*\{([^}]*)\}', body):
             parent = a.group(1) or '$this'
@@ -331,17 +331,21 @@ FULL_NAMES = {k.split('.')[-1]: k for k in list(CAST_TYPES) + ['System.Drawing.I
                                                                'DevExpress.Utils.SuperToolTip', 'System.Drawing.Icon']}
 
 
+def override(v):
+    """An OVERRIDES value as (text, type)."""
+    if isinstance(v, tuple):
+        return v
+    if isinstance(v, bool):
+        return (str(v), T_BOOL)
+    if isinstance(v, int):
+        return (str(v), T_INT)
+    return (v, None)
+
+
 def value_for(f, key, cast, method, ctx, layout):
     cast = FULL_NAMES.get(cast, cast)
     if key in OVERRIDES.get(f.cls, {}):
-        v = OVERRIDES[f.cls][key]
-        if isinstance(v, tuple):
-            return v
-        if isinstance(v, bool):
-            return (str(v), T_BOOL)
-        if isinstance(v, int):
-            return (str(v), T_INT)
-        return (v, None)
+        return override(OVERRIDES[f.cls][key])
     if method == 'GetString':
         if key.endswith('.NullText'):
             return ('', None)
@@ -481,6 +485,8 @@ def generate(f):
     def add(k, v, t=None):
         if k not in seen:
             seen.add(k)
+            if k in OVERRIDES.get(f.cls, {}):
+                v, t = override(OVERRIDES[f.cls][k])
             entries.append((k, v, t))
 
     for ctl, name in f.apply:
