@@ -5,7 +5,11 @@ using System.Linq;
 using CommonDialogsLibrary;
 using CommonDialogsLibrary.CouplerConfiguration;
 using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraVerticalGrid;
+using DevExpress.XtraVerticalGrid.Rows;
 using MaterialManager.DataManager;
 using Xunit;
 using static Tests.CommonDialogs.DialogDriver;
@@ -17,8 +21,11 @@ namespace Tests.CommonDialogs
     /// DisplayDialog), the user's OK path, and what it changed in the data or handed back.
     /// </summary>
     [Collection("Dialogs")]
-    public class DialogJobTests
+    public class DialogJobTests : System.IDisposable
     {
+        /// <summary>Each test leaves the user's registry and the temporary folder as it found them.</summary>
+        public void Dispose() => SampleData.Restore();
+
         private static int SheetId(MaterialDataManager dm, string sheetNo)
         {
             int id = 0;
@@ -69,6 +76,42 @@ namespace Tests.CommonDialogs
             });
             Assert.True(manager.GetDialogStatus());
             Assert.Equal("1", manager.GetCurrentRelease());
+        }
+
+        [Fact]
+        public void ReleasePropertiesDialog_SavesSheetNumber()
+        {
+            var dm = SampleData.Load();
+            var manager = new ReleaseDialogManager();
+            manager.SetDataManager(dm);
+            System.Reflection.Assembly dialogs = typeof(ReleaseDialogManager).Assembly;
+            using (Sub(dialogs.GetType("CommonDialogsLibrary.ReleasePropertiesDialog"), properties =>
+            {
+                // the user types into the box shown beside "Sheet Number:" (no other control may cover it)
+                var sheet = Field<TextEdit>(properties, "textSheetNumber");
+                Assert.Same(sheet, sheet.Parent.GetChildAtPoint(new System.Drawing.Point(sheet.Left + sheet.Width / 2, sheet.Top + sheet.Height / 2), System.Windows.Forms.GetChildAtPointSkip.Invisible));
+                sheet.Text = "SH-9";
+                Field<TextEdit>(properties, "textDrawingSetNumber").Text = "DS-2";
+                properties.BeginInvoke((MethodInvoker)(() => Field<SimpleButton>(properties, "buttonJalvelinOK").PerformClick()));
+            }))
+            Drive(dialogs.GetType("CommonDialogsLibrary.ReleaseDialog"), manager.DisplayDialog, form =>
+            {
+                var view = Field<GridView>(form, "GridView_Release");
+                view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).First(i => (string)view.GetRowCellValue(i, "ReleaseNo") == "1");
+                var button = Field<RepositoryItemButtonEdit>(form, "repItemPropertiesButton");
+                // the row's properties button opens the properties dialog; once it is closed, OK saves the releases
+                form.BeginInvoke((MethodInvoker)(() =>
+                {
+                    Invoke(form, "repItemPropertiesButton_ButtonClick", button, new ButtonPressedEventArgs(button.Buttons[0]));
+                    Field<SimpleButton>(form, "SimpleButton_Release_OK").PerformClick();
+                }));
+            });
+            int id = 0;
+            dm.GetReleaseId("1", ref id);
+            var release = new MmMaterialRelease { JobNumber = "2000" };
+            dm.GetReleaseProperties(id, ref release);
+            Assert.Equal("SH-9", release.SheetNumber);
+            Assert.Equal("DS-2", release.DrawingSetNumber);
         }
 
         [Fact]
@@ -147,6 +190,10 @@ namespace Tests.CommonDialogs
             manager.InvalidateSODHandler = sheet => invalidated = sheet;
             Drive<UnissueScheduleDialog>(manager.DisplayDialog, form => Click(form, "SimpleButton_UnissueSch_OK"));
             Assert.Equal("S-101", invalidated);
+            int status = -1;
+            dm.GetIssueStatusOfSchedule(SheetId(dm, "S-101"), ref status);
+            Assert.Equal(0, status);
+            Assert.False(dm.IsScheduleSheetIssued(SheetId(dm, "S-101")));
         }
 
         [Fact]
@@ -349,6 +396,57 @@ namespace Tests.CommonDialogs
             var saved = new System.Xml.XmlDocument();
             saved.Load(dm.MmConfigManager.XMLFileName);
             Assert.Equal("true", ((System.Xml.XmlElement)saved.SelectSingleNode("//DashForInches")).GetAttribute("UserVal"));
+        }
+
+        [Fact]
+        public void ConfigureProductionOutputDialog_SavesRmsSetting()
+        {
+            var dm = SampleData.Load();
+            string callout = Path.Combine(dm.ClientWorkingDirectory, "RevisionCallout.dwg");
+            File.WriteAllText(callout, string.Empty);
+            var manager = new ConfigurationDialogManager();
+            manager.SetDataManager(dm);
+            using (Sub(typeof(ConfigureProductionOutputDialog), output =>
+            {
+                // the RMS category's first row is DetlStr
+                var rms = (CategoryRow)Field<VGridControl>(output, "vGrid_ConfigurePO").Rows[0];
+                ((EditorRow)rms.ChildRows[0]).Properties.Value = "D1";
+                output.BeginInvoke((MethodInvoker)(() => Field<SimpleButton>(output, "btn_ConfigurePOFormat_OK").PerformClick()));
+            }))
+            DriveAndClose<ConfigurationDialog>(manager.DisplayDialog, form =>
+            {
+                // on the Release/Order tab the user picks the production system
+                Field<TabControl>(form, "configTabControl").SelectedTab = Field<TabPage>(form, "ReleaseOrderTab");
+                var system = Field<ComboBoxEdit>(form, "comboProdOutputSystem");
+                system.SelectedIndex = system.Properties.Items.IndexOf("RMS File Output (.CDI)");
+                Field<TextBox>(form, "textBlockPath").Text = callout;
+                // Configure opens the production output settings of the chosen system; OK then saves the configuration
+                form.BeginInvoke((MethodInvoker)(() =>
+                {
+                    Field<SimpleButton>(form, "btn_ConfigurePO").PerformClick();
+                    Field<SimpleButton>(form, "btnConfigOK").PerformClick();
+                }));
+            }, "OK", "OK");
+            var saved = new System.Xml.XmlDocument();
+            saved.Load(dm.MmConfigManager.XMLFileName);
+            Assert.Equal("D1", ((System.Xml.XmlElement)saved.SelectSingleNode("//RMS/RMS_DetlStr")).GetAttribute("UserVal"));
+        }
+
+        [Fact]
+        public void ConfigureCSFProductionOutputDialog_SavesChoice()
+        {
+            var dm = SampleData.Load();
+            Drive<ConfigureCSFProductionOutputDialog>(() =>
+            {
+                using (var dialog = new ConfigureCSFProductionOutputDialog { MmDataManager = dm })
+                    dialog.ShowDialog();
+            }, form =>
+            {
+                Field<CheckBox>(form, "CheckDashForInches").Checked = true;
+                Click(form, "btn_ConfigurePOFormat_OK");
+            });
+            string path = dm.MmConfigManager.GetXmlTokenPath("Configuration/ReleaseOrder/ProductionOutputConfig/RebarCAD/CSF_UseDash");
+            Assert.Equal("Yes", dm.MmConfigManager.GetAttribConfigValue(path, "UserVal"));
         }
 
         [Fact]
