@@ -529,6 +529,115 @@ namespace Tests.MaterialManagerPart
             }
         }
 
+        /// <summary>
+        /// The host adds a bar set to the sample's sheet S-101 and refreshes the window.
+        /// </summary>
+        private static void AddBarset(HostSession s, string barmark, int releaseId)
+        {
+            string id = null;
+            s.DataManager.AddBarset(new MmBarset
+            {
+                Barmark = barmark, JobNumber = "2000", DrawingSheetId = 2, MemberId = 2, Multiplier = 1, HiddenMultiplier = 1, Quantity = 3,
+                ReleaseId = releaseId, ModelName = "Model", Description = "Top bars", TypeOfRange = "0", UniqueId = "U-" + barmark, SheetNo = 1,
+                BidItemId = 2, BidStructureId = 2, BarsetNumber = "3", BarLabelNotes = "", ExtraLabelNotes1 = "", ExtraLabelNotes2 = "",
+                ExtraLabelNotes3 = "", ExtraLabelNotes4 = "", DisplaySpacing = "", BarSupportSymbol = "", IssueType = "", LockedReason = ""
+            }, ref id, null, null);
+            s.Lib.RefreshMaterialManager();
+            HostSession.Pump();
+        }
+
+        private static int[] LinesOf(GridView view, string barmark)
+        {
+            return Rows(view).Where(r => !r.IsBarmarkNull() && r.Barmark == barmark).Select(r => r.LineNo).Distinct().ToArray();
+        }
+
+        [Fact]
+        public void CombineAndUncombine_JoinTheLinesOfOneBarMarkAndSplitThemAgain()
+        {
+            using (var s = new HostSession())
+            {
+                AddBarset(s, "A01", 2);
+                FocusSheetWithBars(s);
+                GridView view = s.Control<GridView>("gridViewSchedulePage");
+                Assert.Equal(2, LinesOf(view, "A01").Length);
+                // With the tree focused, the whole sheet is combined.
+                s.Control<TreeList>("treeScheduleSheets").Focus();
+                s.Click("btnRibbonCombineBars");
+                Assert.Single(LinesOf(view, "A01"));
+
+                int handle = Array.FindIndex(Rows(view), r => !r.IsBarmarkNull() && r.Barmark == "A01");
+                view.FocusedRowHandle = handle;
+                view.ClearSelection();
+                view.SelectRow(handle);
+                s.Click("barButtonUnCombine");
+                Assert.Equal(2, LinesOf(view, "A01").Length);
+            }
+        }
+
+        [Fact]
+        public void Resort_OrdersTheScheduleByTheFormattedSortOrder()
+        {
+            using (var s = new HostSession())
+            {
+                FocusSheetWithBars(s);
+                GridView view = s.Control<GridView>("gridViewSchedulePage");
+                s.Form.FormattedSortOrder = "Barmark DESC";
+                s.Control<System.Windows.Forms.MenuItem>("menuItemResort").PerformClick();
+                HostSession.Pump();
+                var marks = Rows(view).Where(r => !r.IsBarmarkNull() && r.Barmark.Length > 0).Select(r => r.Barmark).ToList();
+                Assert.Equal(marks.OrderByDescending(m => m, StringComparer.Ordinal), marks);
+            }
+        }
+
+        [Fact]
+        public void IssueAndUnissue_IssueTheSheetsScheduleAndTellTheHost()
+        {
+            using (var s = new HostSession())
+            {
+                FocusSheetWithBars(s);
+                var invalidated = new List<string>();
+                s.Lib.InvalidateSOD += sheet => invalidated.Add(sheet);
+                Assert.True(HostSession.AnswerModal<CommonDialogsLibrary.IssueScheduleDialog>(() => s.Click("btnRibbonIssue"),
+                    dialog => HostSession.ClickButton(dialog, "simpleButton_IssueSchedule_OK")));
+                int status = 0;
+                s.DataManager.GetIssueStatusOfSchedule(2, ref status);
+                Assert.NotEqual(0, status);
+                Assert.Equal(new[] { "S-101" }, invalidated);
+
+                Assert.True(HostSession.AnswerModal<CommonDialogsLibrary.UnissueScheduleDialog>(() => s.Click("btnRibbonUnissue"),
+                    dialog => HostSession.ClickButton(dialog, "SimpleButton_UnissueSch_OK")));
+                Assert.Equal(new[] { "S-101", "S-101" }, invalidated);
+            }
+        }
+
+        [Fact]
+        public void Configure_OpensTheConfigurationDialogAndTellsTheHost()
+        {
+            using (var s = new HostSession())
+            {
+                int loaded = 0;
+                s.Lib.ConfigurationDialogLoaded += () => loaded++;
+                Assert.True(HostSession.AnswerModal<CommonDialogsLibrary.ConfigurationDialog>(() => s.Click("btnRibbonConfigure"),
+                    dialog => HostSession.ClickButton(dialog, "btnConfigCancel")));
+                Assert.Equal(1, loaded);
+            }
+        }
+
+        [Fact]
+        public void HarrisElectronicOutput_WritesTheReleasesOfTheDrawing()
+        {
+            using (var s = new HostSession())
+            {
+                // Every release needs bars for a Harris file: the unassigned release gets one.
+                AddBarset(s, "A02", 1);
+                var ui = new MmElectronicOutputUiData { OutputPath = s.Folder, DrawingSheetNo = "S-101", OutputFileName = "out", ShowUiMsgBox = false };
+                string message = s.Lib.GenerateHarrisElectronicOutput(ui);
+                Assert.Contains("Harris electronic output file", message);
+                string written = Directory.GetFiles(s.Folder).Single(f => f.EndsWith(".tsv", StringComparison.OrdinalIgnoreCase));
+                Assert.Contains("A01", File.ReadAllText(written));
+            }
+        }
+
         [Fact]
         public void Close_ClosesTheWindow()
         {
