@@ -20,6 +20,16 @@ namespace Tests.MaterialManagerPart
         public MaterialManagerLib Lib { get; }
         public MainForm Form { get; }
 
+        // The product's keys that the session and the window write: the installation's folders,
+        // the per-user folders, layouts and "do not show" flags, and the window position.
+        private readonly RegistrySnapshot[] _registry =
+        {
+            new RegistrySnapshot(Microsoft.Win32.Registry.LocalMachine, @"SOFTWARE\CADS\MaterialManager"),
+            new RegistrySnapshot(Microsoft.Win32.Registry.CurrentUser, @"Software\CADS\MaterialManager"),
+            new RegistrySnapshot(Microsoft.Win32.Registry.CurrentUser, @"Software\CADS\UserAppData"),
+            new RegistrySnapshot(Microsoft.Win32.Registry.CurrentUser, @"Software\Ralnelix"),
+        };
+
         public HostSession(Action<System.Xml.XmlDocument> editConfiguration = null)
         {
             string sample = FindSampleFolder();
@@ -242,6 +252,8 @@ namespace Tests.MaterialManagerPart
             }
             finally
             {
+                foreach (RegistrySnapshot key in _registry)
+                    key.Restore();
                 try { Directory.Delete(Folder, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
             }
         }

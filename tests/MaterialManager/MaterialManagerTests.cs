@@ -224,26 +224,10 @@ namespace Tests.MaterialManagerPart
             }
         }
 
-        private static void AddSearchOptions(System.Xml.XmlDocument configuration)
-        {
-            var schedules = configuration.SelectSingleNode("//Schedules");
-            var search = configuration.CreateElement("Search");
-            search.SetAttribute("UserVal", "Bar Mark");
-            string[] options = { "Bar Mark", "Shape Code", "Bar Size", "Bar Grade" };
-            for (int i = 0; i < options.Length; i++)
-            {
-                var option = configuration.CreateElement("Options");
-                option.SetAttribute("Option", options[i]);
-                option.SetAttribute("Index", i.ToString(System.Globalization.CultureInfo.InvariantCulture));
-                search.AppendChild(option);
-            }
-            schedules.AppendChild(search);
-        }
-
         [Fact]
         public void Search_SelectsTheMatchingLines()
         {
-            using (var s = new HostSession(AddSearchOptions))
+            using (var s = new HostSession())
             {
                 FocusSheetWithBars(s);
                 GridView view = s.Control<GridView>("gridViewSchedulePage");
@@ -325,17 +309,7 @@ namespace Tests.MaterialManagerPart
         [Fact]
         public void PdfOnSave_WritesAManagementPdfForEachSheet()
         {
-            using (var s = new HostSession(c =>
-            {
-                var manager = c.CreateElement("Manager");
-                var system = c.CreateElement("ManagementSystem");
-                system.SetAttribute("UserVal", "RebarCAD Manager");
-                var location = c.CreateElement("ManFileLocation");
-                location.SetAttribute("UserVal", string.Empty);
-                manager.AppendChild(system);
-                manager.AppendChild(location);
-                c.DocumentElement.AppendChild(manager);
-            }))
+            using (var s = new HostSession(c => ((System.Xml.XmlElement)c.SelectSingleNode("//Manager/ManagementSystem")).SetAttribute("UserVal", "RebarCAD Manager")))
             {
                 Assert.True(s.Lib.GeneratePDFOnSave(s.Folder + Path.DirectorySeparatorChar));
                 foreach (MmDrawingSheet sheet in Sheets(s))
@@ -347,40 +321,10 @@ namespace Tests.MaterialManagerPart
             }
         }
 
-        /// <summary>
-        /// The choices that the Format Schedule dialog offers (Options under each preset token).
-        /// </summary>
-        private static void AddFormatOptions(System.Xml.XmlDocument configuration)
-        {
-            var choices = new Dictionary<string, string[]>
-            {
-                { "FirstSortCol", new[] { "None", "Barmark", "MemberTitle", "ReleaseNumber" } },
-                { "SecondSortCol", new[] { "None", "Barmark", "MemberTitle", "ReleaseNumber" } },
-                { "ThirdSortCol", new[] { "None", "Barmark", "MemberTitle", "ReleaseNumber" } },
-                { "FirstSortOrder", new[] { "Ascending", "Descending" } },
-                { "SecondSortOrder", new[] { "Ascending", "Descending" } },
-                { "ThirdSortOrder", new[] { "Ascending", "Descending" } },
-                { "SegregateWith", new[] { "None", "Blank Line", "Page Break" } },
-                { "AttachDiagram", new[] { "Manual placement", "First instance", "Every instance" } },
-                { "FirstInstance", new[] { "Every shape", "Shape 99" } },
-                { "EveryInstance", new[] { "Every shape", "Shape 99" } },
-            };
-            foreach (var choice in choices)
-            {
-                var token = (System.Xml.XmlElement)configuration.SelectSingleNode("//PresetFormat//" + choice.Key);
-                foreach (string value in choice.Value)
-                {
-                    var option = configuration.CreateElement("Options");
-                    option.InnerText = value;
-                    token.AppendChild(option);
-                }
-            }
-        }
-
         [Fact]
         public void FormatSchedule_OkStoresTheSheetsFormatOptions()
         {
-            using (var s = new HostSession(AddFormatOptions))
+            using (var s = new HostSession())
             {
                 string sheetNo = FocusSheetWithBars(s);
                 string before = string.Empty;
