@@ -234,6 +234,62 @@ namespace Tests.MaterialManagerPart
         }
 
         /// <summary>
+        /// Runs an action that asks for a file name in the save dialog (Mono's own form), types
+        /// the path and saves, then answers the question that follows with "No".
+        /// </summary>
+        public static void AnswerSaveDialog(Action open, string path)
+        {
+            bool saved = false;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal);
+                if (dialog == null)
+                    return;
+                var buttons = Buttons(dialog).ToList();
+                Button save = buttons.FirstOrDefault(b => b.Text.Replace("&", string.Empty) == "Save");
+                Button no = buttons.FirstOrDefault(b => b.Text.Replace("&", string.Empty) == "No");
+                if (!saved && save != null)
+                {
+                    saved = true;
+                    // The file name box is the combo box that shows no file type filter.
+                    ComboBox fileName = Controls<ComboBox>(dialog).First(c => !c.Text.Contains("(*."));
+                    dialog.BeginInvoke(new Action(() =>
+                    {
+                        fileName.Text = path;
+                        save.PerformClick();
+                    }));
+                }
+                else if (no != null)
+                {
+                    dialog.BeginInvoke(new Action(no.PerformClick));
+                }
+            };
+            timer.Start();
+            try
+            {
+                open();
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+            Pump();
+        }
+
+        private static System.Collections.Generic.IEnumerable<T> Controls<T>(Control parent) where T : Control
+        {
+            foreach (Control child in parent.Controls)
+            {
+                if (child is T)
+                    yield return (T)child;
+                foreach (T inner in Controls<T>(child))
+                    yield return inner;
+            }
+        }
+
+        /// <summary>
         /// Clicks the button that a dialog's designer names.
         /// </summary>
         public static void ClickButton(Form dialog, string buttonName)

@@ -583,6 +583,21 @@ namespace Tests.MaterialManagerPart
         }
 
         [Fact]
+        public void FreeFormExport_WritesTheScheduleToTheChosenFile()
+        {
+            using (var s = new HostSession())
+            {
+                FocusSheetWithBars(s);
+                s.Control<DevExpress.XtraTab.XtraTabControl>("xtraTabControl1").SelectedTabPageIndex = 1;
+                HostSession.Pump();
+                string path = Path.Combine(s.Folder, "schedule.xls");
+                HostSession.AnswerSaveDialog(() => s.Click("btnRibbonFreeFormExcelPreview"), path);
+                Assert.True(File.Exists(path));
+                Assert.Contains("A01", File.ReadAllText(path));
+            }
+        }
+
+        [Fact]
         public void Close_ClosesTheWindow()
         {
             using (var s = new HostSession())
