@@ -48,6 +48,11 @@ namespace Tests.MaterialManagerPart
                 configuration.Save(configFile);
             }
             File.Copy(Path.Combine(sample, "Sample.xml"), DataFile);
+            // The installation's schedule-on-drawing table templates (part 001's sample) in the working folder.
+            string templates = Path.Combine(Folder, "Templates", "SOD_Tables");
+            Directory.CreateDirectory(templates);
+            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CommonDialogsSample")))
+                File.Copy(file, Path.Combine(templates, Path.GetFileName(file)));
             string workingDirectory = Folder + Path.DirectorySeparatorChar;
 
             DataManager = new MaterialDataManager();
