@@ -20,6 +20,16 @@ namespace Tests.MaterialManagerPart
         public MaterialManagerLib Lib { get; }
         public MainForm Form { get; }
 
+        // The product's keys that the session and the window write: the installation's folders,
+        // the per-user folders, layouts and "do not show" flags, and the window position.
+        private readonly RegistrySnapshot[] _registry =
+        {
+            new RegistrySnapshot(Microsoft.Win32.Registry.LocalMachine, @"SOFTWARE\CADS\MaterialManager"),
+            new RegistrySnapshot(Microsoft.Win32.Registry.CurrentUser, @"Software\CADS\MaterialManager"),
+            new RegistrySnapshot(Microsoft.Win32.Registry.CurrentUser, @"Software\CADS\UserAppData"),
+            new RegistrySnapshot(Microsoft.Win32.Registry.CurrentUser, @"Software\Ralnelix"),
+        };
+
         public HostSession(Action<System.Xml.XmlDocument> editConfiguration = null)
         {
             string sample = FindSampleFolder();
@@ -38,6 +48,11 @@ namespace Tests.MaterialManagerPart
                 configuration.Save(configFile);
             }
             File.Copy(Path.Combine(sample, "Sample.xml"), DataFile);
+            // The installation's schedule-on-drawing table templates (part 001's sample) in the working folder.
+            string templates = Path.Combine(Folder, "Templates", "SOD_Tables");
+            Directory.CreateDirectory(templates);
+            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CommonDialogsSample")))
+                File.Copy(file, Path.Combine(templates, Path.GetFileName(file)));
             string workingDirectory = Folder + Path.DirectorySeparatorChar;
 
             DataManager = new MaterialDataManager();
@@ -224,6 +239,62 @@ namespace Tests.MaterialManagerPart
         }
 
         /// <summary>
+        /// Runs an action that asks for a file name in the save dialog (Mono's own form), types
+        /// the path and saves, then answers the question that follows with "No".
+        /// </summary>
+        public static void AnswerSaveDialog(Action open, string path)
+        {
+            bool saved = false;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal);
+                if (dialog == null)
+                    return;
+                var buttons = Buttons(dialog).ToList();
+                Button save = buttons.FirstOrDefault(b => b.Text.Replace("&", string.Empty) == "Save");
+                Button no = buttons.FirstOrDefault(b => b.Text.Replace("&", string.Empty) == "No");
+                if (!saved && save != null)
+                {
+                    saved = true;
+                    // The file name box is the combo box that shows no file type filter.
+                    ComboBox fileName = Controls<ComboBox>(dialog).First(c => !c.Text.Contains("(*."));
+                    dialog.BeginInvoke(new Action(() =>
+                    {
+                        fileName.Text = path;
+                        save.PerformClick();
+                    }));
+                }
+                else if (no != null)
+                {
+                    dialog.BeginInvoke(new Action(no.PerformClick));
+                }
+            };
+            timer.Start();
+            try
+            {
+                open();
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+            Pump();
+        }
+
+        private static System.Collections.Generic.IEnumerable<T> Controls<T>(Control parent) where T : Control
+        {
+            foreach (Control child in parent.Controls)
+            {
+                if (child is T)
+                    yield return (T)child;
+                foreach (T inner in Controls<T>(child))
+                    yield return inner;
+            }
+        }
+
+        /// <summary>
         /// Clicks the button that a dialog's designer names.
         /// </summary>
         public static void ClickButton(Form dialog, string buttonName)
@@ -242,6 +313,8 @@ namespace Tests.MaterialManagerPart
             }
             finally
             {
+                foreach (RegistrySnapshot key in _registry)
+                    key.Restore();
                 try { Directory.Delete(Folder, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
             }
         }

@@ -224,26 +224,10 @@ namespace Tests.MaterialManagerPart
             }
         }
 
-        private static void AddSearchOptions(System.Xml.XmlDocument configuration)
-        {
-            var schedules = configuration.SelectSingleNode("//Schedules");
-            var search = configuration.CreateElement("Search");
-            search.SetAttribute("UserVal", "Bar Mark");
-            string[] options = { "Bar Mark", "Shape Code", "Bar Size", "Bar Grade" };
-            for (int i = 0; i < options.Length; i++)
-            {
-                var option = configuration.CreateElement("Options");
-                option.SetAttribute("Option", options[i]);
-                option.SetAttribute("Index", i.ToString(System.Globalization.CultureInfo.InvariantCulture));
-                search.AppendChild(option);
-            }
-            schedules.AppendChild(search);
-        }
-
         [Fact]
         public void Search_SelectsTheMatchingLines()
         {
-            using (var s = new HostSession(AddSearchOptions))
+            using (var s = new HostSession())
             {
                 FocusSheetWithBars(s);
                 GridView view = s.Control<GridView>("gridViewSchedulePage");
@@ -325,17 +309,7 @@ namespace Tests.MaterialManagerPart
         [Fact]
         public void PdfOnSave_WritesAManagementPdfForEachSheet()
         {
-            using (var s = new HostSession(c =>
-            {
-                var manager = c.CreateElement("Manager");
-                var system = c.CreateElement("ManagementSystem");
-                system.SetAttribute("UserVal", "RebarCAD Manager");
-                var location = c.CreateElement("ManFileLocation");
-                location.SetAttribute("UserVal", string.Empty);
-                manager.AppendChild(system);
-                manager.AppendChild(location);
-                c.DocumentElement.AppendChild(manager);
-            }))
+            using (var s = new HostSession(c => ((System.Xml.XmlElement)c.SelectSingleNode("//Manager/ManagementSystem")).SetAttribute("UserVal", "RebarCAD Manager")))
             {
                 Assert.True(s.Lib.GeneratePDFOnSave(s.Folder + Path.DirectorySeparatorChar));
                 foreach (MmDrawingSheet sheet in Sheets(s))
@@ -347,40 +321,10 @@ namespace Tests.MaterialManagerPart
             }
         }
 
-        /// <summary>
-        /// The choices that the Format Schedule dialog offers (Options under each preset token).
-        /// </summary>
-        private static void AddFormatOptions(System.Xml.XmlDocument configuration)
-        {
-            var choices = new Dictionary<string, string[]>
-            {
-                { "FirstSortCol", new[] { "None", "Barmark", "MemberTitle", "ReleaseNumber" } },
-                { "SecondSortCol", new[] { "None", "Barmark", "MemberTitle", "ReleaseNumber" } },
-                { "ThirdSortCol", new[] { "None", "Barmark", "MemberTitle", "ReleaseNumber" } },
-                { "FirstSortOrder", new[] { "Ascending", "Descending" } },
-                { "SecondSortOrder", new[] { "Ascending", "Descending" } },
-                { "ThirdSortOrder", new[] { "Ascending", "Descending" } },
-                { "SegregateWith", new[] { "None", "Blank Line", "Page Break" } },
-                { "AttachDiagram", new[] { "Manual placement", "First instance", "Every instance" } },
-                { "FirstInstance", new[] { "Every shape", "Shape 99" } },
-                { "EveryInstance", new[] { "Every shape", "Shape 99" } },
-            };
-            foreach (var choice in choices)
-            {
-                var token = (System.Xml.XmlElement)configuration.SelectSingleNode("//PresetFormat//" + choice.Key);
-                foreach (string value in choice.Value)
-                {
-                    var option = configuration.CreateElement("Options");
-                    option.InnerText = value;
-                    token.AppendChild(option);
-                }
-            }
-        }
-
         [Fact]
         public void FormatSchedule_OkStoresTheSheetsFormatOptions()
         {
-            using (var s = new HostSession(AddFormatOptions))
+            using (var s = new HostSession())
             {
                 string sheetNo = FocusSheetWithBars(s);
                 string before = string.Empty;
@@ -526,6 +470,130 @@ namespace Tests.MaterialManagerPart
                 string[] ordered = null;
                 Assert.Contains(missing, s.Lib.OrderMaterialsRomac(order, ref ordered));
                 Assert.False(Directory.Exists(missing));
+            }
+        }
+
+        /// <summary>
+        /// The host adds a bar set to the sample's sheet S-101 and refreshes the window.
+        /// </summary>
+        private static void AddBarset(HostSession s, string barmark, int releaseId)
+        {
+            string id = null;
+            s.DataManager.AddBarset(new MmBarset
+            {
+                Barmark = barmark, JobNumber = "2000", DrawingSheetId = 2, MemberId = 2, Multiplier = 1, HiddenMultiplier = 1, Quantity = 3,
+                ReleaseId = releaseId, ModelName = "Model", Description = "Top bars", TypeOfRange = "0", UniqueId = "U-" + barmark, SheetNo = 1,
+                BidItemId = 2, BidStructureId = 2, BarsetNumber = "3", BarLabelNotes = "", ExtraLabelNotes1 = "", ExtraLabelNotes2 = "",
+                ExtraLabelNotes3 = "", ExtraLabelNotes4 = "", DisplaySpacing = "", BarSupportSymbol = "", IssueType = "", LockedReason = ""
+            }, ref id, null, null);
+            s.Lib.RefreshMaterialManager();
+            HostSession.Pump();
+        }
+
+        private static int[] LinesOf(GridView view, string barmark)
+        {
+            return Rows(view).Where(r => !r.IsBarmarkNull() && r.Barmark == barmark).Select(r => r.LineNo).Distinct().ToArray();
+        }
+
+        [Fact]
+        public void CombineAndUncombine_JoinTheLinesOfOneBarMarkAndSplitThemAgain()
+        {
+            using (var s = new HostSession())
+            {
+                AddBarset(s, "A01", 2);
+                FocusSheetWithBars(s);
+                GridView view = s.Control<GridView>("gridViewSchedulePage");
+                Assert.Equal(2, LinesOf(view, "A01").Length);
+                // With the tree focused, the whole sheet is combined.
+                s.Control<TreeList>("treeScheduleSheets").Focus();
+                s.Click("btnRibbonCombineBars");
+                Assert.Single(LinesOf(view, "A01"));
+
+                int handle = Array.FindIndex(Rows(view), r => !r.IsBarmarkNull() && r.Barmark == "A01");
+                view.FocusedRowHandle = handle;
+                view.ClearSelection();
+                view.SelectRow(handle);
+                s.Click("barButtonUnCombine");
+                Assert.Equal(2, LinesOf(view, "A01").Length);
+            }
+        }
+
+        [Fact]
+        public void Resort_OrdersTheScheduleByTheFormattedSortOrder()
+        {
+            using (var s = new HostSession())
+            {
+                FocusSheetWithBars(s);
+                GridView view = s.Control<GridView>("gridViewSchedulePage");
+                s.Form.FormattedSortOrder = "Barmark DESC";
+                s.Control<System.Windows.Forms.MenuItem>("menuItemResort").PerformClick();
+                HostSession.Pump();
+                var marks = Rows(view).Where(r => !r.IsBarmarkNull() && r.Barmark.Length > 0).Select(r => r.Barmark).ToList();
+                Assert.Equal(marks.OrderByDescending(m => m, StringComparer.Ordinal), marks);
+            }
+        }
+
+        [Fact]
+        public void IssueAndUnissue_IssueTheSheetsScheduleAndTellTheHost()
+        {
+            using (var s = new HostSession())
+            {
+                FocusSheetWithBars(s);
+                var invalidated = new List<string>();
+                s.Lib.InvalidateSOD += sheet => invalidated.Add(sheet);
+                Assert.True(HostSession.AnswerModal<CommonDialogsLibrary.IssueScheduleDialog>(() => s.Click("btnRibbonIssue"),
+                    dialog => HostSession.ClickButton(dialog, "simpleButton_IssueSchedule_OK")));
+                int status = 0;
+                s.DataManager.GetIssueStatusOfSchedule(2, ref status);
+                Assert.NotEqual(0, status);
+                Assert.Equal(new[] { "S-101" }, invalidated);
+
+                Assert.True(HostSession.AnswerModal<CommonDialogsLibrary.UnissueScheduleDialog>(() => s.Click("btnRibbonUnissue"),
+                    dialog => HostSession.ClickButton(dialog, "SimpleButton_UnissueSch_OK")));
+                Assert.Equal(new[] { "S-101", "S-101" }, invalidated);
+            }
+        }
+
+        [Fact]
+        public void Configure_OpensTheConfigurationDialogAndTellsTheHost()
+        {
+            using (var s = new HostSession())
+            {
+                int loaded = 0;
+                s.Lib.ConfigurationDialogLoaded += () => loaded++;
+                Assert.True(HostSession.AnswerModal<CommonDialogsLibrary.ConfigurationDialog>(() => s.Click("btnRibbonConfigure"),
+                    dialog => HostSession.ClickButton(dialog, "btnConfigCancel")));
+                Assert.Equal(1, loaded);
+            }
+        }
+
+        [Fact]
+        public void HarrisElectronicOutput_WritesTheReleasesOfTheDrawing()
+        {
+            using (var s = new HostSession())
+            {
+                // Every release needs bars for a Harris file: the unassigned release gets one.
+                AddBarset(s, "A02", 1);
+                var ui = new MmElectronicOutputUiData { OutputPath = s.Folder, DrawingSheetNo = "S-101", OutputFileName = "out", ShowUiMsgBox = false };
+                string message = s.Lib.GenerateHarrisElectronicOutput(ui);
+                Assert.Contains("Harris electronic output file", message);
+                string written = Directory.GetFiles(s.Folder).Single(f => f.EndsWith(".tsv", StringComparison.OrdinalIgnoreCase));
+                Assert.Contains("A01", File.ReadAllText(written));
+            }
+        }
+
+        [Fact]
+        public void FreeFormExport_WritesTheScheduleToTheChosenFile()
+        {
+            using (var s = new HostSession())
+            {
+                FocusSheetWithBars(s);
+                s.Control<DevExpress.XtraTab.XtraTabControl>("xtraTabControl1").SelectedTabPageIndex = 1;
+                HostSession.Pump();
+                string path = Path.Combine(s.Folder, "schedule.xls");
+                HostSession.AnswerSaveDialog(() => s.Click("btnRibbonFreeFormExcelPreview"), path);
+                Assert.True(File.Exists(path));
+                Assert.Contains("A01", File.ReadAllText(path));
             }
         }
 
