@@ -215,11 +215,13 @@ namespace DevExpress.XtraGrid.Views.Grid
                 if (cols.Count == 0) return;
                 var rows = DisplayRows;
                 if (rows.Count > 0) _grid.Rows.Add(rows.Count);
+                // RowHeight only raises the height: a row is never lower than one line of its font needs
+                int rowHeight = _rowHeight > 0 ? Math.Max(_rowHeight, MinRowHeight()) : -1;
                 for (int i = 0; i < rows.Count; i++)
                 {
                     var r = _grid.Rows[i];
                     r.Tag = rows[i];
-                    if (_rowHeight > 0) r.Height = _rowHeight;
+                    if (rowHeight > 0) r.Height = rowHeight;
                     if (rows[i].Handle < 0) { r.ReadOnly = true; continue; }
                     for (int c = 0; c < cols.Count; c++)
                     {
@@ -373,6 +375,15 @@ namespace DevExpress.XtraGrid.Views.Grid
                 }
         }
 
+        /// <summary>The height a row needs to show one line of text in the row font.</summary>
+        private int MinRowHeight()
+        {
+            var app = new AppearanceObject();
+            app.Combine(Appearance.Row);
+            Font font = app.HasFont ? app.Font : _grid.DefaultCellStyle.Font ?? _grid.Font;
+            return font.Height + 6;
+        }
+
         // ------------------------------------------------------------------ appearance
 
         /// <summary>The appearance of a cell: row, column, format conditions, then RowStyle and RowCellStyle handlers.</summary>
@@ -485,13 +496,17 @@ namespace DevExpress.XtraGrid.Views.Grid
                 if (args.DisplayText == text && app.BackColor == back && app.ForeColor == fore && !icon) return;
                 e.Graphics.FillRectangle(cache.GetSolidBrush(app.BackColor), e.CellBounds);
                 e.Paint(e.ClipBounds, DataGridViewPaintParts.Border);
-                var bounds = Rectangle.Inflate(e.CellBounds, -2, 0);
-                using (var sf = app.TextOptions.GetStringFormat())
-                {
-                    if (app.TextOptions.HAlignment == HorzAlignment.Default)
-                        sf.Alignment = IsRight(e.CellStyle.Alignment) ? StringAlignment.Far : IsCenter(e.CellStyle.Alignment) ? StringAlignment.Center : StringAlignment.Near;
-                    e.Graphics.DrawString(args.DisplayText ?? string.Empty, app.Font, cache.GetSolidBrush(app.ForeColor), bounds, sf);
-                }
+                // the text is drawn as the grid's own cells draw theirs, inside the cell's grid lines
+                var bounds = new Rectangle(e.CellBounds.X, e.CellBounds.Y, e.CellBounds.Width - 2, e.CellBounds.Height - 2);
+                var h = app.TextOptions.HAlignment;
+                bool right = h == HorzAlignment.Far || (h == HorzAlignment.Default && IsRight(e.CellStyle.Alignment));
+                bool center = h == HorzAlignment.Center || (h == HorzAlignment.Default && IsCenter(e.CellStyle.Alignment));
+                var v = app.TextOptions.VAlignment;
+                TextFormatFlags flags = TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix
+                    | (right ? TextFormatFlags.Right : center ? TextFormatFlags.HorizontalCenter : TextFormatFlags.Left)
+                    | (v == VertAlignment.Top ? TextFormatFlags.Top : v == VertAlignment.Bottom ? TextFormatFlags.Bottom : TextFormatFlags.VerticalCenter)
+                    | (app.TextOptions.WordWrap == WordWrap.Wrap ? TextFormatFlags.WordBreak : TextFormatFlags.SingleLine);
+                TextRenderer.DrawText(e.Graphics, args.DisplayText ?? string.Empty, app.Font, bounds, app.ForeColor, flags);
                 if (icon) DrawErrorIcon(e.Graphics, e.CellBounds);
                 string tip = icon ? cell.ViewInfo.ErrorIconText ?? string.Empty : string.Empty;
                 if (_grid.Rows[e.RowIndex].Cells[e.ColumnIndex].ToolTipText != tip) _grid.Rows[e.RowIndex].Cells[e.ColumnIndex].ToolTipText = tip;
