@@ -1246,6 +1246,8 @@ namespace MaterialManager
                 this.colRevisionMark,
                 this.colNotes,
             });
+            // The paste reads each row's schedule line number from this hidden column.
+            this.gridViewSchedulePage.Columns.Add(new DevExpress.XtraGrid.Columns.GridColumn { FieldName = "LineNo", Name = "colLineNo" });
             this.colBarMarkDiagram.Caption = "Diagram";
             this.colBarMarkDiagram.FieldName = "BarMarkDiagram";
             this.colBarMarkDiagram.Name = "colBarMarkDiagram";
