@@ -156,7 +156,7 @@ namespace Tests.MaterialManagerPart
             }
         }
 
-        [Fact(Skip = "The DevExpress stand-in's GridControl binds its DataSet table only when DataSource is set; the dialog's table joins its DataSet later, so the grid stays empty.")]
+        [Fact]
         public void HeaderRevision_OverrideOfAPageIsStoredOnOk()
         {
             using (var s = new HostSession())

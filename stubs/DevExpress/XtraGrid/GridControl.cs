@@ -111,7 +111,9 @@ namespace DevExpress.XtraGrid
             {
                 if (_dataSource is System.Data.DataSet set && string.IsNullOrEmpty(_dataMember) && set.Tables.Count > 0)
                     return ((System.ComponentModel.IListSource)set.Tables[0]).GetList();
-                return ListBindingHelper.GetList(_dataSource, _dataMember) as IList;
+                IList list = ListBindingHelper.GetList(_dataSource, _dataMember) as IList;
+                if (_boundList == null && list is IBindingList late) { _boundList = late; late.ListChanged += OnListChanged; }
+                return list;
             }
             catch (ArgumentException)
             {
