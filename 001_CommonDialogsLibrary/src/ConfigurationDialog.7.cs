@@ -10,14 +10,11 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Views.Base;
-using Cads.Rebar.CuttingStockOptimiserCommonUI;
 using DevExpress.XtraEditors.Repository;
-using UssdcInterface.UssdcDialogControl;
 using MaterialManager.DataManager;
 
 namespace CommonDialogsLibrary
 {
-    [ComVisible(false), ClassInterface(ClassInterfaceType.None)]
     public partial class ConfigurationDialog : System.Windows.Forms.Form
     {
         /// <summary>

@@ -1,8 +1,6 @@
-using CommonDialogUtilities;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraGrid.Views.Grid;
 using MaterialManager.DataManager;
 using Microsoft.Win32;

@@ -11,12 +11,11 @@ using System.Xml.XPath;
 using System.Data.OleDb;
 using System.Globalization;
 
-using Excel = Microsoft.Office.Interop.Excel;
 using Microsoft.Win32;
 
-using Schnell;
 
 using CommonDialogsLibrary;
+using ECountry = MaterialManager.DataManager.ECountry;
 
 using DevExpress.XtraEditors;
 using DevExpress.XtraBars;
@@ -28,17 +27,11 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraNavBar;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraTab;
 using DevExpress.Utils;
-using DevExpress.XtraPrinting.Native;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraPrinting.Export.Pdf;
 using MaterialManager.DataManager;
-using MaterialManager.Misc;
-using MaterialManager.DataManager.SOD;
 
-using Ralnelix.Rebar.CuttingStockOptimiserService;
 
 namespace MaterialManager
 {

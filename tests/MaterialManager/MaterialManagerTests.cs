@@ -1,0 +1,543 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraTreeList;
+using MaterialManager;
+using MaterialManager.DataManager;
+using Xunit;
+
+namespace Tests.MaterialManagerPart
+{
+    /// <summary>
+    /// Part 004's jobs, each from the example host's start on the sample data.
+    /// </summary>
+    [Collection("WinForms")]
+    public class MaterialManagerTests
+    {
+        private static MmDrawingSheet[] Sheets(HostSession s)
+        {
+            MmDrawingSheet[] sheets = null;
+            s.DataManager.GetAllDrawingSheetsWithOutScheduleRefresh(ref sheets);
+            return sheets;
+        }
+
+        private static MaterialDataSet.SchedulePageViewRow[] Rows(GridView view)
+        {
+            return Enumerable.Range(0, view.RowCount).Select(h => view.GetDataRow(h) as MaterialDataSet.SchedulePageViewRow).Where(r => r != null).ToArray();
+        }
+
+        /// <summary>
+        /// Focuses the tree node of the first drawing sheet that has bar lines.
+        /// </summary>
+        private static string FocusSheetWithBars(HostSession s)
+        {
+            TreeList tree = s.Control<TreeList>("treeScheduleSheets");
+            var root = tree.Nodes[0];
+            for (int i = 0; i < root.Nodes.Count; i++)
+            {
+                tree.SetFocusedNode(root.Nodes[i]);
+                HostSession.Pump();
+                if (Rows(s.Control<GridView>("gridViewSchedulePage")).Any(r => !r.IsBarmarkNull() && r.Barmark.Length > 0))
+                    return root.Nodes[i].GetValue(s.Control<DevExpress.XtraTreeList.Columns.TreeListColumn>("treeListColumn4")).ToString();
+            }
+            throw new InvalidOperationException("the sample has no sheet with bars");
+        }
+
+        [Fact]
+        public void Start_ShowsTheDrawingsDataInTreesAndGrids()
+        {
+            using (var s = new HostSession())
+            {
+                Assert.True(s.Form.Visible);
+                TreeList sheets = s.Control<TreeList>("treeScheduleSheets");
+                Assert.Equal(Sheets(s).Select(d => d.DrawingSheetNo), Enumerable.Range(0, sheets.Nodes[0].Nodes.Count).Select(i => sheets.Nodes[0].Nodes[i].GetValue(0).ToString()));
+
+                MmMember[] members = null;
+                s.DataManager.GetAllMembers(ref members);
+                Assert.Equal(members.Length, s.Control<TreeList>("treeList_Members").Nodes[0].Nodes.Count);
+                Assert.Equal(s.DataManager.GetAllBidItems().Count, s.Control<TreeList>("treelistBidItem").Nodes[0].Nodes.Count);
+                Assert.Equal(s.DataManager.GetAllBidStructures().Count, s.Control<TreeList>("treelistBidStructure").Nodes[0].Nodes.Count);
+                Assert.True(s.Control<TreeList>("treeList2").Nodes[0].Nodes.Count > 0);
+
+                string sheetNo = FocusSheetWithBars(s);
+                var formatted = Rows(s.Control<GridView>("gridViewSchedulePage"));
+                Assert.NotEmpty(formatted);
+                Assert.All(formatted, r => Assert.Equal(sheetNo, r.DrawingSheetNo));
+                Assert.Equal(formatted.Length, s.Control<GridView>("barSetViewsAdvBandedGridView").RowCount);
+            }
+        }
+
+        [Fact]
+        public void SwitchSheet_FiltersBothGridsToTheFocusedSheet()
+        {
+            using (var s = new HostSession())
+            {
+                TreeList tree = s.Control<TreeList>("treeScheduleSheets");
+                var root = tree.Nodes[0];
+                Assert.True(root.Nodes.Count > 1, "the sample needs two drawing sheets");
+                var last = root.Nodes[root.Nodes.Count - 1];
+                tree.SetFocusedNode(last);
+                HostSession.Pump();
+                string sheetNo = last.GetValue(s.Control<DevExpress.XtraTreeList.Columns.TreeListColumn>("treeListColumn4")).ToString();
+                Assert.Equal(sheetNo, s.DataManager.CurrentDrawingSheet);
+                Assert.All(Rows(s.Control<GridView>("gridViewSchedulePage")), r => Assert.Equal(sheetNo, r.DrawingSheetNo));
+            }
+        }
+
+        /// <summary>
+        /// Closes the notes editor on the focused line with the text typed in it.
+        /// </summary>
+        private static void EditNotes(HostSession s, string text)
+        {
+            var editor = s.Control<DevExpress.XtraEditors.Repository.RepositoryItemMemoExEdit>("repositoryItemMemoExEdit1");
+            typeof(DevExpress.XtraEditors.Repository.RepositoryItemPopupBase)
+                .GetMethod("RaiseCloseUp", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(editor, new object[] { editor, new DevExpress.XtraEditors.Controls.CloseUpEventArgs(text) });
+            HostSession.Pump();
+        }
+
+        private static void SelectOnly(GridView view, int handle)
+        {
+            view.FocusedRowHandle = handle;
+            view.ClearSelection();
+            view.SelectRow(handle);
+        }
+
+        [Fact]
+        public void Refresh_ShowsWhatTheHostChanged()
+        {
+            using (var s = new HostSession())
+            {
+                TreeList members = s.Control<TreeList>("treeList_Members");
+                int before = members.Nodes[0].Nodes.Count;
+                int memberId = 0;
+                s.DataManager.AddMember(new MmMember { MemberTitle = "B-NEW", Description = "New beam", Multiplier = 1, JobNumber = "2000" }, ref memberId);
+                s.Lib.RefreshMaterialManager();
+                HostSession.Pump();
+                Assert.Equal(before + 1, members.Nodes[0].Nodes.Count);
+                Assert.Contains(Enumerable.Range(0, members.Nodes[0].Nodes.Count), i => "B-NEW".Equals(members.Nodes[0].Nodes[i].GetValue(0)));
+            }
+        }
+
+        [Fact]
+        public void InsertLineNotesAndDelete_AddANotesLineAndRemoveIt()
+        {
+            using (var s = new HostSession())
+            {
+                FocusSheetWithBars(s);
+                GridView view = s.Control<GridView>("gridViewSchedulePage");
+                int firstBarLine = Rows(view)[0].LineNo;
+                SelectOnly(view, 0);
+                s.Click("btnRibbonInsertLines");
+                var inserted = Rows(view)[0];
+                Assert.True(inserted.IsBarmarkNull() || inserted.Barmark.Length == 0);
+                int insertedLineNo = inserted.LineNo;
+                Assert.Equal(firstBarLine, Rows(view)[1].LineNo);
+
+                SelectOnly(view, 0);
+                EditNotes(s, "Cover 40 mm");
+                Assert.Equal("Cover 40 mm", Rows(view).First(r => r.LineNo == insertedLineNo).Notes);
+
+                SelectOnly(view, 0);
+                s.Click("btnRibbonDelete");
+                Assert.DoesNotContain(Rows(view), r => r.LineNo == insertedLineNo);
+                Assert.Equal(firstBarLine, Rows(view)[0].LineNo);
+            }
+        }
+
+        [Fact]
+        public void PageBreak_AddMovesTheLineToTheNextPageAndRemoveBringsItBack()
+        {
+            using (var s = new HostSession())
+            {
+                FocusSheetWithBars(s);
+                GridView view = s.Control<GridView>("gridViewSchedulePage");
+                int handle = Math.Min(1, view.RowCount - 1);
+                int lineNo = Rows(view)[handle].LineNo;
+                int pageBefore = Rows(view)[handle].PageNo;
+                view.FocusedRowHandle = handle;
+                view.ClearSelection();
+                view.SelectRow(handle);
+                s.Click("btnRibbonNewPage");
+                var moved = Rows(view).First(r => r.LineNo == lineNo);
+                Assert.Equal(pageBefore + 1, moved.PageNo);
+
+                view.FocusedRowHandle = Array.FindIndex(Rows(view), r => r.LineNo == lineNo);
+                view.ClearSelection();
+                view.SelectRow(view.FocusedRowHandle);
+                s.Click("btnRibbonRemovePageBreak");
+                Assert.Equal(pageBefore, Rows(view).First(r => r.LineNo == lineNo).PageNo);
+            }
+        }
+
+        [Fact]
+        public void AttachAndDetachDiagram_AddAndRemoveTheDiagramLines()
+        {
+            using (var s = new HostSession())
+            {
+                FocusSheetWithBars(s);
+                GridView view = s.Control<GridView>("gridViewSchedulePage");
+                int handle = Array.FindIndex(Rows(view), r => !r.IsBarmarkNull() && r.Barmark.Length > 0 && !r.IsDiagramLine);
+                int diagramLines = Rows(view).Count(r => r.IsDiagramLine);
+                view.FocusedRowHandle = handle;
+                view.ClearSelection();
+                view.SelectRow(handle);
+                s.Click("btnRibbonAttachDiagram");
+                Assert.True(Rows(view).Count(r => r.IsDiagramLine) > diagramLines);
+
+                view.FocusedRowHandle = handle;
+                view.ClearSelection();
+                view.SelectRow(handle);
+                s.Click("btnRibbonDetachDiagram");
+                Assert.Equal(diagramLines, Rows(view).Count(r => r.IsDiagramLine));
+            }
+        }
+
+        [Fact]
+        public void SelectionFromTheHost_SelectsTheRowsAndHighlightSendsThemBack()
+        {
+            using (var s = new HostSession())
+            {
+                FocusSheetWithBars(s);
+                GridView view = s.Control<GridView>("gridViewSchedulePage");
+                var row = Rows(view).First(r => !r.IsBarmarkNull() && r.Barmark.Length > 0);
+                string[] ids;
+                s.DataManager.GetBarSetIDs(row.DrawingSheetId, row.LineNo, out ids);
+                s.Lib.SelectBarsetRows(ids);
+                HostSession.Pump();
+                Assert.Contains(Array.FindIndex(Rows(view), r => r.LineNo == row.LineNo), view.GetSelectedRows());
+
+                var received = new List<string>();
+                s.Lib.SelectBarset += array =>
+                {
+                    for (int i = 0; i < array.ItemCount; i++)
+                    {
+                        object item;
+                        array.GetItemAt(i, out item);
+                        received.Add((string)item);
+                    }
+                };
+                s.Click("btnRibbonHighlightinDrawing");
+                Assert.Equal(ids.OrderBy(x => x), received.Distinct().OrderBy(x => x));
+            }
+        }
+
+        private static void AddSearchOptions(System.Xml.XmlDocument configuration)
+        {
+            var schedules = configuration.SelectSingleNode("//Schedules");
+            var search = configuration.CreateElement("Search");
+            search.SetAttribute("UserVal", "Bar Mark");
+            string[] options = { "Bar Mark", "Shape Code", "Bar Size", "Bar Grade" };
+            for (int i = 0; i < options.Length; i++)
+            {
+                var option = configuration.CreateElement("Options");
+                option.SetAttribute("Option", options[i]);
+                option.SetAttribute("Index", i.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                search.AppendChild(option);
+            }
+            schedules.AppendChild(search);
+        }
+
+        [Fact]
+        public void Search_SelectsTheMatchingLines()
+        {
+            using (var s = new HostSession(AddSearchOptions))
+            {
+                FocusSheetWithBars(s);
+                GridView view = s.Control<GridView>("gridViewSchedulePage");
+                var barRows = Rows(view).Where(r => !r.IsBarmarkNull() && r.Barmark.Length > 0).ToArray();
+                string barmark = barRows[0].Barmark;
+                s.Click("btnRibbonSearch");
+                s.Control<System.Windows.Forms.ToolStripComboBox>("toolStripComboSearchString").Text = barmark;
+                s.Control<System.Windows.Forms.ToolStripButton>("toolStripButtonSearch").PerformClick();
+                HostSession.Pump();
+                int matches = barRows.Count(r => r.Barmark == barmark);
+                Assert.Equal(matches == 1 ? "1 match found" : matches + " matches found", s.Control<System.Windows.Forms.ToolStripLabel>("toolStripLabelResult").Text);
+                Assert.All(view.GetSelectedRows().Select(h => (MaterialDataSet.SchedulePageViewRow)view.GetDataRow(h)).Where(r => !r.IsBarmarkNull() && r.Barmark.Length > 0),
+                    r => Assert.Equal(barmark, r.Barmark));
+            }
+        }
+
+        [Fact]
+        public void ElectronicOutputs_WriteTheirFilesForTheSheet()
+        {
+            using (var s = new HostSession())
+            {
+                string sheetNo = FocusSheetWithBars(s);
+                var ui = new MmElectronicOutputUiData { OutputPath = s.Folder, DrawingSheetNo = sheetNo, OutputFileName = "out", ShowUiMsgBox = false };
+                string csf = s.Lib.GenerateCsfElectronicOutput(ui);
+                string csfFile = Directory.GetFiles(s.Folder, "out.csf", SearchOption.TopDirectoryOnly).Concat(Directory.GetFiles(s.Folder, "out.CSF")).FirstOrDefault();
+                Assert.True(csfFile != null, csf);
+                string barmark = Rows(s.Control<GridView>("gridViewSchedulePage")).First(r => !r.IsBarmarkNull() && r.Barmark.Length > 0).Barmark;
+                Assert.Contains(barmark, File.ReadAllText(csfFile));
+
+                var geometryAsked = new List<string>();
+                s.Lib.SchnellOutput += geometry => { geometryAsked.Add(geometry.Barmark); geometry.Geometry = "G-" + geometry.Barmark; };
+                string schnell = s.Lib.GenerateSchnellElectronicOutput(ui);
+                Assert.True(File.Exists(Path.Combine(s.Folder, "out.txt")), schnell);
+                Assert.Contains(barmark, geometryAsked);
+                Assert.Contains("G-" + barmark, File.ReadAllText(Path.Combine(s.Folder, "out.txt")));
+            }
+        }
+
+        [Fact]
+        public void CreateElectronicFile_WritesTheChosenFormatForTheSheet()
+        {
+            using (var s = new HostSession())
+            {
+                string sheetNo = FocusSheetWithBars(s);
+                string output = Path.Combine(s.Folder, "window.csf");
+                bool shown = HostSession.AnswerModal<CommonDialogsLibrary.CreateElectronicScheduleFileDialog>(() => s.Click("btnRibbonCreateElectronicFile"), dialog =>
+                {
+                    Func<string, object> field = name => typeof(CommonDialogsLibrary.CreateElectronicScheduleFileDialog)
+                        .GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(dialog);
+                    ((DevExpress.XtraEditors.LookUpEdit)field("LookUpEdit_ElectronicFile")).EditValue = sheetNo;
+                    var format = (DevExpress.XtraEditors.ComboBoxEdit)field("comboScheduleFileFormat");
+                    format.SelectedIndex = format.Properties.Items.Cast<object>().ToList().FindIndex(i => i.ToString().EndsWith("Standard Output (CSF)", StringComparison.Ordinal));
+                    ((DevExpress.XtraEditors.TextEdit)field("textElectFileName")).Text = output;
+                    HostSession.ClickButton(dialog, "btn_CreateElectFile_OK");
+                });
+                Assert.True(shown);
+                Assert.True(File.Exists(output));
+                string barmark = Rows(s.Control<GridView>("gridViewSchedulePage")).First(r => !r.IsBarmarkNull() && r.Barmark.Length > 0).Barmark;
+                Assert.Contains(barmark, File.ReadAllText(output));
+            }
+        }
+
+        [Fact]
+        public void PinnacleElectronicOutput_WritesTheJobAndItsBars()
+        {
+            using (var s = new HostSession())
+            {
+                string sheetNo = FocusSheetWithBars(s);
+                var ui = new MmElectronicOutputUiData { OutputPath = s.Folder, DrawingSheetNo = sheetNo, OutputFileName = "pin", ShowUiMsgBox = false };
+                string message = s.Lib.GeneratePinnacleElectronicOutput(ui, new MmPinnacleElectronicOutputUiData { JobNumber = "J-17", JobName = "Bridge", Grade = "B500B", SacCode = "S1", Description = "Deck" });
+                string pin = Path.Combine(s.Folder, "pin.PIN");
+                Assert.True(File.Exists(pin), message);
+                string[] lines = File.ReadAllLines(pin);
+                Assert.StartsWith("JOB|J-17|Bridge", lines[0]);
+                Assert.Contains(lines, l => l.StartsWith("ITEM|" + sheetNo + "|", StringComparison.Ordinal));
+            }
+        }
+
+        [Fact]
+        public void PdfOnSave_WritesAManagementPdfForEachSheet()
+        {
+            using (var s = new HostSession(c =>
+            {
+                var manager = c.CreateElement("Manager");
+                var system = c.CreateElement("ManagementSystem");
+                system.SetAttribute("UserVal", "RebarCAD Manager");
+                var location = c.CreateElement("ManFileLocation");
+                location.SetAttribute("UserVal", string.Empty);
+                manager.AppendChild(system);
+                manager.AppendChild(location);
+                c.DocumentElement.AppendChild(manager);
+            }))
+            {
+                Assert.True(s.Lib.GeneratePDFOnSave(s.Folder + Path.DirectorySeparatorChar));
+                foreach (MmDrawingSheet sheet in Sheets(s))
+                {
+                    string pdf = Path.Combine(s.Folder, sheet.DrawingSheetNo + ".pdf");
+                    Assert.True(File.Exists(pdf), pdf);
+                    Assert.StartsWith("%PDF-1.4", File.ReadAllText(pdf));
+                }
+            }
+        }
+
+        /// <summary>
+        /// The choices that the Format Schedule dialog offers (Options under each preset token).
+        /// </summary>
+        private static void AddFormatOptions(System.Xml.XmlDocument configuration)
+        {
+            var choices = new Dictionary<string, string[]>
+            {
+                { "FirstSortCol", new[] { "None", "Barmark", "MemberTitle", "ReleaseNumber" } },
+                { "SecondSortCol", new[] { "None", "Barmark", "MemberTitle", "ReleaseNumber" } },
+                { "ThirdSortCol", new[] { "None", "Barmark", "MemberTitle", "ReleaseNumber" } },
+                { "FirstSortOrder", new[] { "Ascending", "Descending" } },
+                { "SecondSortOrder", new[] { "Ascending", "Descending" } },
+                { "ThirdSortOrder", new[] { "Ascending", "Descending" } },
+                { "SegregateWith", new[] { "None", "Blank Line", "Page Break" } },
+                { "AttachDiagram", new[] { "Manual placement", "First instance", "Every instance" } },
+                { "FirstInstance", new[] { "Every shape", "Shape 99" } },
+                { "EveryInstance", new[] { "Every shape", "Shape 99" } },
+            };
+            foreach (var choice in choices)
+            {
+                var token = (System.Xml.XmlElement)configuration.SelectSingleNode("//PresetFormat//" + choice.Key);
+                foreach (string value in choice.Value)
+                {
+                    var option = configuration.CreateElement("Options");
+                    option.InnerText = value;
+                    token.AppendChild(option);
+                }
+            }
+        }
+
+        [Fact]
+        public void FormatSchedule_OkStoresTheSheetsFormatOptions()
+        {
+            using (var s = new HostSession(AddFormatOptions))
+            {
+                string sheetNo = FocusSheetWithBars(s);
+                string before = string.Empty;
+                s.DataManager.GetScheduleFormatOption(sheetNo, ref before);
+                bool shown = HostSession.AnswerModal<FormatSchedule>(() => s.Click("btnRibbonFormatSchedule"), dialog => HostSession.ClickButton(dialog, "simpleButton1"));
+                Assert.True(shown);
+                string after = string.Empty;
+                s.DataManager.GetScheduleFormatOption(sheetNo, ref after);
+                Assert.False(string.IsNullOrEmpty(after));
+            }
+        }
+
+        [Fact]
+        public void ProjectData_ShowsTheDrawingSheets()
+        {
+            using (var s = new HostSession())
+            {
+                FocusSheetWithBars(s);
+                var listed = new List<string>();
+                bool shown = HostSession.AnswerModal<ProjectDataDialog>(() => s.Click("btnRibbonProjectData"), dialog =>
+                {
+                    var combo = (DevExpress.XtraEditors.ComboBoxEdit)typeof(ProjectDataDialog).GetField("comboProjData_DS", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(dialog);
+                    foreach (object item in combo.Properties.Items)
+                        listed.Add(item.ToString());
+                    HostSession.ClickButton(dialog, "btnProjDataOK");
+                });
+                Assert.True(shown);
+                Assert.Equal(Sheets(s).Select(d => d.DrawingSheetNo).Where(n => n != "UNASSIGNED").OrderBy(n => n), listed.OrderBy(n => n));
+            }
+        }
+
+        private static MmMaterialRelease ReleaseWithBars(HostSession s)
+        {
+            MmMaterialRelease[] releases = null;
+            s.DataManager.GetAllReleases(ref releases);
+            return releases.First(r => !s.DataManager.CheckForDrawingFileName(r.ReleaseNumber) && s.DataManager.GetNoOfBarsetsInRelease(r.ReleaseId) > 0);
+        }
+
+        private static MmOrderData Order(HostSession s, MmMaterialRelease release, string fileName)
+        {
+            var order = new MmOrderData { OutputPath = s.Folder, OutputFileName = fileName, ShowUiMsgBox = false };
+            order.AddReleaseOrderData(new MmReleaseOrderData { ReleaseNumber = release.ReleaseNumber, UniqueOrderNo = "U1", SubRelease = release.SubRelease });
+            return order;
+        }
+
+        private static bool IsOrdered(HostSession s, string releaseNumber)
+        {
+            MmMaterialRelease[] releases = null;
+            s.DataManager.GetAllReleases(ref releases);
+            return releases.First(r => r.ReleaseNumber == releaseNumber).IsOrdered;
+        }
+
+        [Fact]
+        public void OrderMaterials_WritesTheRomacFileAndMarksTheReleaseOrdered()
+        {
+            using (var s = new HostSession())
+            {
+                var release = ReleaseWithBars(s);
+                string[] ordered = null;
+                string message = s.Lib.OrderMaterialsRomac(Order(s, release, "order"), ref ordered);
+                Assert.True(File.Exists(Path.Combine(s.Folder, "order.rom")), message);
+                Assert.Contains(release.ReleaseNumber, ordered);
+                Assert.True(IsOrdered(s, release.ReleaseNumber));
+            }
+        }
+
+        /// <summary>
+        /// Orders the sample's release through one production system, on a fresh start, and
+        /// returns the file written and the release's bar mark.
+        /// </summary>
+        private static string[] OrderThrough(Func<HostSession, MmOrderData, string> orderMaterials, string fileName)
+        {
+            using (var s = new HostSession())
+            {
+                var release = ReleaseWithBars(s);
+                MmBarmark[] barmarks = null;
+                MmBarset[] barsets = null;
+                s.DataManager.GetAllBarMarksAndBarsetsOfRelease(release.ReleaseId, ref barmarks, ref barsets);
+                string message = orderMaterials(s, Order(s, release, Path.GetFileNameWithoutExtension(fileName)));
+                string path = Path.Combine(s.Folder, fileName);
+                Assert.True(File.Exists(path), message);
+                Assert.True(IsOrdered(s, release.ReleaseNumber));
+                return new[] { File.ReadAllText(path), barsets[0].Barmark, release.ReleaseNumber };
+            }
+        }
+
+        [Fact]
+        public void OrderMaterials_EachProductionSystemWritesItsFile()
+        {
+            string[] ordered = null;
+            string[] harris = OrderThrough((s, o) => s.Lib.OrderMaterialsHarris(o, ref ordered), "harris.tsv");
+            Assert.Contains(harris[2] + "\t", harris[0]);
+            Assert.Contains("\t" + harris[1] + "\t", harris[0]);
+
+            string[] canada = OrderThrough((s, o) => s.Lib.OrderMaterialsCanada(o, ref ordered), "canada.wid");
+            Assert.Contains(canada[1], canada[0]);
+
+            string[] rms = OrderThrough((s, o) => s.Lib.OrderMaterialsRms(o, new MmRmsInputData { ProjectName = "Bridge", Contractor = "C" }, ref ordered), "rms.cdi");
+            Assert.StartsWith("PROJECT,Bridge", rms[0]);
+
+            string[] pinnacle = OrderThrough((s, o) => s.Lib.OrderMaterialsPinnacle(o, new MmPinnacleInputData { JobNumber = "J-9" }, ref ordered), "pinnacle.pin");
+            Assert.StartsWith("JOB|J-9", pinnacle[0]);
+
+            string[] excel = OrderThrough((s, o) => s.Lib.OrderMaterialsExcel(o, ref ordered), "excel.xls");
+            Assert.Contains(excel[1], excel[0]);
+        }
+
+        [Fact]
+        public void UnorderMaterials_ReleasesTheOrderedReleaseAndTellsTheHost()
+        {
+            using (var s = new HostSession())
+            {
+                var release = ReleaseWithBars(s);
+                string[] ordered = null;
+                s.Lib.OrderMaterialsRomac(Order(s, release, "order"), ref ordered);
+                Assert.True(IsOrdered(s, release.ReleaseNumber));
+                var unordered = new List<string>();
+                s.Lib.ReleaseUnOrdered += releaseNumber => unordered.Add(releaseNumber);
+                // The window is reactivated after the order, so its order buttons follow the data.
+                s.Form.EnableDisableOrderUnorderOptions();
+
+                bool shown = HostSession.AnswerModal<CommonDialogsLibrary.UnorderMaterialsDialog>(() => s.Click("btnRibbonUnorderMaterial"), dialog =>
+                {
+                    var list = (System.Windows.Forms.CheckedListBox)typeof(CommonDialogsLibrary.UnorderMaterialsDialog)
+                        .GetField("checklist_unorder", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(dialog);
+                    list.SetItemChecked(0, true);
+                    list.SelectedIndex = 0;
+                    HostSession.ClickButton(dialog, "simpleButton_UnorderMat_OK");
+                });
+                Assert.True(shown);
+                Assert.False(IsOrdered(s, release.ReleaseNumber));
+                Assert.Contains(release.ReleaseNumber, unordered);
+            }
+        }
+
+        [Fact]
+        public void OrderMaterials_RefusesAMissingOutputFolder()
+        {
+            using (var s = new HostSession())
+            {
+                string missing = Path.Combine(s.Folder, "missing");
+                var order = new MmOrderData { OutputPath = missing, OutputFileName = "order", ShowUiMsgBox = false };
+                string[] ordered = null;
+                Assert.Contains(missing, s.Lib.OrderMaterialsRomac(order, ref ordered));
+                Assert.False(Directory.Exists(missing));
+            }
+        }
+
+        [Fact]
+        public void Close_ClosesTheWindow()
+        {
+            using (var s = new HostSession())
+            {
+                s.Lib.CloseMaterialManager();
+                HostSession.Pump();
+                Assert.False(s.Form.Visible);
+            }
+        }
+    }
+}
