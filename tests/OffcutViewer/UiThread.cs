@@ -15,18 +15,37 @@ namespace Tests.OffcutViewer
         private static Control Start()
         {
             Control marshaller = null;
+            Exception failure = null;
             using (var ready = new ManualResetEventSlim())
             {
                 var thread = new Thread(() =>
                 {
-                    marshaller = new Control();
-                    marshaller.CreateControl();
-                    ready.Set();
+                    // A failed start (e.g. no X display) is handed to the caller instead of leaving it waiting.
+                    try
+                    {
+                        marshaller = new Control();
+                        marshaller.CreateControl();
+                    }
+                    catch (Exception exception)
+                    {
+                        failure = exception;
+                        return;
+                    }
+                    finally
+                    {
+                        ready.Set();
+                    }
+
                     Application.Run();
                 }) { IsBackground = true, Name = "Offcut palette UI" };
                 thread.SetApartmentState(ApartmentState.STA);
                 thread.Start();
                 ready.Wait();
+            }
+
+            if (failure != null)
+            {
+                throw new InvalidOperationException("The UI thread did not start: " + failure.Message, failure);
             }
 
             return marshaller;
