@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Cso = CuttingStockOptimiser.OffcutViewer.CuttingStockOptimiser;
 using CuttingStockOptimiser.OffcutViewer.UserControl;
@@ -31,9 +30,6 @@ namespace Tests.OffcutViewer
         private static readonly string SettingsExchangeFile = Path.Combine(ExchangeFolder, "{0}\\CSV_File.csv");
         private static readonly string RefreshExchangeFile = Path.Combine(ExchangeFolder, "Daily_Offcuts 3-8m");
 
-        // Taken first (before the folders are looked at) and held until Dispose has cleaned up: every test run
-        // on this machine shares the exchange folder, and another run would read or delete this run's files.
-        private readonly FileStream _exchangeLock = LockExchangeFolder();
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "offcut-tests-" + Guid.NewGuid().ToString("N"));
         private readonly bool _hostFolderExisted = Directory.Exists(Path.GetDirectoryName(ExchangeFolder));
         private readonly bool _exchangeFolderExisted = Directory.Exists(ExchangeFolder);
@@ -69,28 +65,6 @@ namespace Tests.OffcutViewer
             else if (!_exchangeFolderExisted && Directory.Exists(ExchangeFolder))
             {
                 Directory.Delete(ExchangeFolder, true);
-            }
-
-            _exchangeLock.Dispose();
-        }
-
-        private static FileStream LockExchangeFolder()
-        {
-            var deadline = DateTime.UtcNow.AddMinutes(2);
-            while (true)
-            {
-                var file = new FileStream(Path.Combine(Path.GetTempPath(), "offcut-tests-exchange.lock"),
-                    FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
-                try
-                {
-                    file.Lock(0, 1);
-                    return file;
-                }
-                catch (IOException) when (DateTime.UtcNow < deadline)
-                {
-                    file.Dispose();
-                    Thread.Sleep(20);
-                }
             }
         }
 
