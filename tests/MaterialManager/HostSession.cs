@@ -53,6 +53,9 @@ namespace Tests.MaterialManagerPart
             Directory.CreateDirectory(templates);
             foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CommonDialogsSample")))
                 File.Copy(file, Path.Combine(templates, Path.GetFileName(file)));
+            // The installation's revision callout block, which the configuration dialog's OK requires.
+            Directory.CreateDirectory(Path.Combine(Folder, "Blocks"));
+            File.WriteAllBytes(Path.Combine(Folder, "Blocks", "RevisionCallout.dwg"), new byte[0]);
             string workingDirectory = Folder + Path.DirectorySeparatorChar;
 
             DataManager = new MaterialDataManager();

@@ -555,15 +555,30 @@ namespace Tests.MaterialManagerPart
         }
 
         [Fact]
-        public void Configure_OpensTheConfigurationDialogAndTellsTheHost()
+        public void Configure_OkAppliesTheChangeTellsTheHostAndReloadsTheWindow()
         {
             using (var s = new HostSession())
             {
-                int loaded = 0;
+                int loaded = 0, sketchChanged = 0;
                 s.Lib.ConfigurationDialogLoaded += () => loaded++;
-                Assert.True(HostSession.AnswerModal<CommonDialogsLibrary.ConfigurationDialog>(() => s.Click("btnRibbonConfigure"),
-                    dialog => HostSession.ClickButton(dialog, "btnConfigCancel")));
+                s.Lib.DimSketchChanged += () => sketchChanged++;
+                bool showSketches = !s.DataManager.DimensionSketches;
+                Assert.True(HostSession.AnswerModal<CommonDialogsLibrary.ConfigurationDialog>(() => s.Click("btnRibbonConfigure"), dialog =>
+                {
+                    // The user changes "show dimensioned sketches", applies it with OK and closes the dialog.
+                    var sketches = (DevExpress.XtraEditors.CheckEdit)typeof(CommonDialogsLibrary.ConfigurationDialog)
+                        .GetField("checkShowDimensionedSketches", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(dialog);
+                    sketches.Checked = showSketches;
+                    HostSession.ClickButton(dialog, "btnConfigOK");
+                    HostSession.ClickButton(dialog, "btnConfigCancel");
+                }));
                 Assert.Equal(1, loaded);
+                Assert.Equal(1, sketchChanged);
+                Assert.Equal(showSketches, s.DataManager.DimensionSketches);
+                // The window reloads the drawing's sheets tree for the new configuration, its first node focused.
+                TreeList sheets = s.Control<TreeList>("treeScheduleSheets");
+                Assert.NotNull(sheets.FocusedNode);
+                Assert.Equal(Sheets(s).Length, sheets.Nodes[0].Nodes.Count);
             }
         }
 

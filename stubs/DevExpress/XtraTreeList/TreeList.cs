@@ -343,11 +343,12 @@ namespace DevExpress.XtraTreeList
 
         internal void OnNodesChanged()
         {
-            if (_focused != null && !AllNodes().Contains(_focused))
+            // A tree with nodes always has a focused node: the first one when the list was empty or the focused node went.
+            if (_focused == null || !AllNodes().Contains(_focused))
             {
                 var old = _focused;
-                _focused = null;
-                RaiseFocusChanged(old, null);
+                _focused = Nodes.FirstNode;
+                if (_focused != old) RaiseFocusChanged(old, _focused);
             }
             if (_suspend == 0) RebuildView();
         }
