@@ -559,6 +559,7 @@ namespace Tests.MaterialManagerPart
         {
             using (var s = new HostSession())
             {
+                string sheetNo = FocusSheetWithBars(s);
                 int loaded = 0, sketchChanged = 0;
                 s.Lib.ConfigurationDialogLoaded += () => loaded++;
                 s.Lib.DimSketchChanged += () => sketchChanged++;
@@ -575,10 +576,11 @@ namespace Tests.MaterialManagerPart
                 Assert.Equal(1, loaded);
                 Assert.Equal(1, sketchChanged);
                 Assert.Equal(showSketches, s.DataManager.DimensionSketches);
-                // The window reloads the drawing's sheets tree for the new configuration, its first node focused.
+                // The window reloads its trees and schedule for the new configuration and keeps the sheet.
                 TreeList sheets = s.Control<TreeList>("treeScheduleSheets");
-                Assert.NotNull(sheets.FocusedNode);
                 Assert.Equal(Sheets(s).Length, sheets.Nodes[0].Nodes.Count);
+                Assert.Equal(sheetNo, sheets.FocusedNode.GetValue(s.Control<DevExpress.XtraTreeList.Columns.TreeListColumn>("treeListColumn4")));
+                Assert.Contains(Rows(s.Control<GridView>("gridViewSchedulePage")), r => !r.IsBarmarkNull() && r.Barmark.Length > 0 && r.DrawingSheetNo == sheetNo);
             }
         }
 
