@@ -343,9 +343,11 @@ namespace MaterialManager
             TogglePrintPreviewMenu();
         }
 
-        private void FilterByNavigationNode(TreeList tree, string filterFormat, string subReleaseFilter = null)
+        private void FilterByNavigationNode(TreeList tree, NavBarGroup group, string filterFormat, string subReleaseFilter = null)
         {
-            if (MmDataManager == null || tree.FocusedNode == null)
+            // Only the tree of the navigation group in view filters the schedule: the others
+            // also move their focus when they are rebuilt.
+            if (MmDataManager == null || tree.FocusedNode == null || navBarControl1.ActiveGroup != group)
                 return;
             if (tree.FocusedNode.Level == 0)
             {
@@ -370,23 +372,23 @@ namespace MaterialManager
         {
             if (treeList_Members.FocusedNode != null && treeList_Members.FocusedNode.Level == 1 && MmDataManager != null)
                 MmDataManager.CurrentMember = Convert.ToString(treeList_Members.FocusedNode.GetValue(treeList_Members.Columns[0]), CultureInfo.InvariantCulture);
-            FilterByNavigationNode(treeList_Members, "MemberTitle = '{0}' and Barmark <> 'null' AND IsStriked=0");
+            FilterByNavigationNode(treeList_Members, navBarGroup_Members, "MemberTitle = '{0}' and Barmark <> 'null' AND IsStriked=0");
         }
 
         private void treeList2_FocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e)
         {
             string subRelease = treeList2.FocusedNode == null ? null : Convert.ToString(treeList2.FocusedNode.GetValue(treeListColumnSubRelease), CultureInfo.InvariantCulture);
-            FilterByNavigationNode(treeList2, "ReleaseNumber = '{0}' and SubRelease = '{1}' and Barmark <> 'null' AND IsStriked=0", subRelease ?? string.Empty);
+            FilterByNavigationNode(treeList2, navBarGroup_MatReleases, "ReleaseNumber = '{0}' and SubRelease = '{1}' and Barmark <> 'null' AND IsStriked=0", subRelease ?? string.Empty);
         }
 
         private void treelistBidItem_FocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e)
         {
-            FilterByNavigationNode(treelistBidItem, "BidItem = '{0}' and Barmark <> 'null' AND IsStriked=0");
+            FilterByNavigationNode(treelistBidItem, navBarGroupBidItem, "BidItem = '{0}' and Barmark <> 'null' AND IsStriked=0");
         }
 
         private void treelistBidStructure_FocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e)
         {
-            FilterByNavigationNode(treelistBidStructure, "BidStructure = '{0}' and Barmark <> 'null' AND IsStriked=0");
+            FilterByNavigationNode(treelistBidStructure, navBarGroupBidStructure, "BidStructure = '{0}' and Barmark <> 'null' AND IsStriked=0");
         }
 
         private void navBarControl1_ActiveGroupChanged(object sender, NavBarGroupEventArgs e)
@@ -481,6 +483,9 @@ namespace MaterialManager
         /// </summary>
         private void gridViewSchedulePage_customMouseup()
         {
+            // While the drawing tree is rebuilt its passing focus on the root is no user's choice.
+            if (dwgTreeOnLoad)
+                return;
             schedViewContextMenu_Popup(null, null);
             EnableDisableOptions();
         }
