@@ -725,6 +725,8 @@ namespace MaterialManager
                     {
                         LoadBidStructureTreeView();
                     }
+                    // With another group in view the drawing tree was not rebuilt: the flag is cleared too.
+                    dwgTreeOnLoad = false;
                 }
 
                 SetFocusOnGridViews(prevTreeIndex, prevDwgIndex, prevDwgRevIndex, prevMemDwgIndex, prevMemRevIndex, prevRelDwgIndex, prevRelDwgRevIndex, oseActiveGroup);

@@ -111,6 +111,15 @@ namespace Tests.MaterialManagerPart
         }
 
         /// <summary>
+        /// Activates the main window again, as the window manager does when the user returns to it.
+        /// </summary>
+        public void Activate()
+        {
+            typeof(Form).GetMethod("OnActivated", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Form, new object[] { EventArgs.Empty });
+            Pump();
+        }
+
+        /// <summary>
         /// Clicks a ribbon or menu item by its designer name.
         /// </summary>
         public void Click(string itemName)

@@ -585,6 +585,28 @@ namespace Tests.MaterialManagerPart
         }
 
         [Fact]
+        public void Activation_RefreshWithAnotherGroupInView_TheSheetsTreeStillFiltersTheSchedule()
+        {
+            using (var s = new HostSession())
+            {
+                string sheetNo = FocusSheetWithBars(s);
+                var nav = s.Control<DevExpress.XtraNavBar.NavBarControl>("navBarControl1");
+                nav.ActiveGroup = s.Control<DevExpress.XtraNavBar.NavBarGroup>("navBarGroup_Members");
+                HostSession.Pump();
+                // The host asks for a refresh; the user returns to the window and then to the drawings.
+                s.Form.m_bRefresh = true;
+                s.Activate();
+                nav.ActiveGroup = s.Control<DevExpress.XtraNavBar.NavBarGroup>("navBarGroup_Drawings");
+                HostSession.Pump();
+                // Another sheet picked in the tree replaces the first sheet's schedule.
+                TreeList sheets = s.Control<TreeList>("treeScheduleSheets");
+                sheets.SetFocusedNode(sheets.Nodes[0].Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().First(n => !sheetNo.Equals(n.GetValue(s.Control<DevExpress.XtraTreeList.Columns.TreeListColumn>("treeListColumn4")))));
+                HostSession.Pump();
+                Assert.DoesNotContain(Rows(s.Control<GridView>("gridViewSchedulePage")), r => r.DrawingSheetNo == sheetNo);
+            }
+        }
+
+        [Fact]
         public void HarrisElectronicOutput_WritesTheReleasesOfTheDrawing()
         {
             using (var s = new HostSession())
