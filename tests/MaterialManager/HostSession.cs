@@ -53,6 +53,9 @@ namespace Tests.MaterialManagerPart
             Directory.CreateDirectory(templates);
             foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CommonDialogsSample")))
                 File.Copy(file, Path.Combine(templates, Path.GetFileName(file)));
+            // The installation's revision callout block, which the configuration dialog's OK requires.
+            Directory.CreateDirectory(Path.Combine(Folder, "Blocks"));
+            File.WriteAllBytes(Path.Combine(Folder, "Blocks", "RevisionCallout.dwg"), new byte[0]);
             string workingDirectory = Folder + Path.DirectorySeparatorChar;
 
             DataManager = new MaterialDataManager();
@@ -105,6 +108,15 @@ namespace Tests.MaterialManagerPart
         {
             FieldInfo field = typeof(MainForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
             return (T)field.GetValue(Form);
+        }
+
+        /// <summary>
+        /// Activates the main window again, as the window manager does when the user returns to it.
+        /// </summary>
+        public void Activate()
+        {
+            typeof(Form).GetMethod("OnActivated", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Form, new object[] { EventArgs.Empty });
+            Pump();
         }
 
         /// <summary>

@@ -555,15 +555,54 @@ namespace Tests.MaterialManagerPart
         }
 
         [Fact]
-        public void Configure_OpensTheConfigurationDialogAndTellsTheHost()
+        public void Configure_OkAppliesTheChangeTellsTheHostAndReloadsTheWindow()
         {
             using (var s = new HostSession())
             {
-                int loaded = 0;
+                string sheetNo = FocusSheetWithBars(s);
+                int loaded = 0, sketchChanged = 0;
                 s.Lib.ConfigurationDialogLoaded += () => loaded++;
-                Assert.True(HostSession.AnswerModal<CommonDialogsLibrary.ConfigurationDialog>(() => s.Click("btnRibbonConfigure"),
-                    dialog => HostSession.ClickButton(dialog, "btnConfigCancel")));
+                s.Lib.DimSketchChanged += () => sketchChanged++;
+                bool showSketches = !s.DataManager.DimensionSketches;
+                Assert.True(HostSession.AnswerModal<CommonDialogsLibrary.ConfigurationDialog>(() => s.Click("btnRibbonConfigure"), dialog =>
+                {
+                    // The user changes "show dimensioned sketches", applies it with OK and closes the dialog.
+                    var sketches = (DevExpress.XtraEditors.CheckEdit)typeof(CommonDialogsLibrary.ConfigurationDialog)
+                        .GetField("checkShowDimensionedSketches", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(dialog);
+                    sketches.Checked = showSketches;
+                    HostSession.ClickButton(dialog, "btnConfigOK");
+                    HostSession.ClickButton(dialog, "btnConfigCancel");
+                }));
                 Assert.Equal(1, loaded);
+                Assert.Equal(1, sketchChanged);
+                Assert.Equal(showSketches, s.DataManager.DimensionSketches);
+                // The window reloads its trees and schedule for the new configuration and keeps the sheet.
+                TreeList sheets = s.Control<TreeList>("treeScheduleSheets");
+                Assert.Equal(Sheets(s).Length, sheets.Nodes[0].Nodes.Count);
+                Assert.Equal(sheetNo, sheets.FocusedNode.GetValue(s.Control<DevExpress.XtraTreeList.Columns.TreeListColumn>("treeListColumn4")));
+                Assert.Contains(Rows(s.Control<GridView>("gridViewSchedulePage")), r => !r.IsBarmarkNull() && r.Barmark.Length > 0 && r.DrawingSheetNo == sheetNo);
+            }
+        }
+
+        [Fact]
+        public void Activation_RefreshWithAnotherGroupInView_TheSheetsTreeStillFiltersTheSchedule()
+        {
+            using (var s = new HostSession())
+            {
+                string sheetNo = FocusSheetWithBars(s);
+                var nav = s.Control<DevExpress.XtraNavBar.NavBarControl>("navBarControl1");
+                nav.ActiveGroup = s.Control<DevExpress.XtraNavBar.NavBarGroup>("navBarGroup_Members");
+                HostSession.Pump();
+                // The host asks for a refresh; the user returns to the window and then to the drawings.
+                s.Form.m_bRefresh = true;
+                s.Activate();
+                nav.ActiveGroup = s.Control<DevExpress.XtraNavBar.NavBarGroup>("navBarGroup_Drawings");
+                HostSession.Pump();
+                // Another sheet picked in the tree replaces the first sheet's schedule.
+                TreeList sheets = s.Control<TreeList>("treeScheduleSheets");
+                sheets.SetFocusedNode(sheets.Nodes[0].Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().First(n => !sheetNo.Equals(n.GetValue(s.Control<DevExpress.XtraTreeList.Columns.TreeListColumn>("treeListColumn4")))));
+                HostSession.Pump();
+                Assert.DoesNotContain(Rows(s.Control<GridView>("gridViewSchedulePage")), r => r.DrawingSheetNo == sheetNo);
             }
         }
 
