@@ -8,32 +8,8 @@ namespace MaterialManager.DataManager
     [ComVisible(true)]
     [ClassInterface(ClassInterfaceType.None)]
     [ProgId("DataManager.MmBarSetIdArray.25.0")]
-    public class MmBarSetIdArray : IMmArray
+    public class MmBarSetIdArray : MmStrArray
     {
-        private string[] _ids = new string[0];
-
-        public int ItemCount => _ids.Length;
-
-        public void GetItemAt(int index, out object item)
-        {
-            item = _ids[index];
-        }
-
-        public void SetItemAt(int index, object item)
-        {
-            _ids[index] = (string)item;
-        }
-
-        public void SetArray(object[] items)
-        {
-            _ids = Array.ConvertAll(items, i => (string)i);
-        }
-
-        /// <summary>Keeps a copy of the given ids.</summary>
-        public void CopyFrom(string[] inputArray)
-        {
-            _ids = (string[])inputArray.Clone();
-        }
     }
 
     /// <summary>Array of ids handed to COM clients through IMmArray.</summary>
@@ -41,32 +17,8 @@ namespace MaterialManager.DataManager
     [ComVisible(true)]
     [ClassInterface(ClassInterfaceType.None)]
     [ProgId("DataManager.MmBidStructureIdArray.25.0")]
-    public class MmBidStructureIdArray : IMmArray
+    public class MmBidStructureIdArray : MmStrArray
     {
-        private string[] _ids = new string[0];
-
-        public int ItemCount => _ids.Length;
-
-        public void GetItemAt(int index, out object item)
-        {
-            item = _ids[index];
-        }
-
-        public void SetItemAt(int index, object item)
-        {
-            _ids[index] = (string)item;
-        }
-
-        public void SetArray(object[] items)
-        {
-            _ids = Array.ConvertAll(items, i => (string)i);
-        }
-
-        /// <summary>Keeps a copy of the given ids.</summary>
-        public void CopyFrom(string[] inputArray)
-        {
-            _ids = (string[])inputArray.Clone();
-        }
     }
 
     /// <summary>Array of ids handed to COM clients through IMmArray.</summary>
@@ -74,32 +26,8 @@ namespace MaterialManager.DataManager
     [ComVisible(true)]
     [ClassInterface(ClassInterfaceType.None)]
     [ProgId("DataManager.MmBidItemIdArray.25.0")]
-    public class MmBidItemIdArray : IMmArray
+    public class MmBidItemIdArray : MmStrArray
     {
-        private string[] _ids = new string[0];
-
-        public int ItemCount => _ids.Length;
-
-        public void GetItemAt(int index, out object item)
-        {
-            item = _ids[index];
-        }
-
-        public void SetItemAt(int index, object item)
-        {
-            _ids[index] = (string)item;
-        }
-
-        public void SetArray(object[] items)
-        {
-            _ids = Array.ConvertAll(items, i => (string)i);
-        }
-
-        /// <summary>Keeps a copy of the given ids.</summary>
-        public void CopyFrom(string[] inputArray)
-        {
-            _ids = (string[])inputArray.Clone();
-        }
     }
 
     /// <summary>Array of ids handed to COM clients through IMmArray.</summary>
@@ -107,32 +35,8 @@ namespace MaterialManager.DataManager
     [ComVisible(true)]
     [ClassInterface(ClassInterfaceType.None)]
     [ProgId("DataManager.MmMemberIdArray.25.0")]
-    public class MmMemberIdArray : IMmArray
+    public class MmMemberIdArray : MmStrArray
     {
-        private string[] _ids = new string[0];
-
-        public int ItemCount => _ids.Length;
-
-        public void GetItemAt(int index, out object item)
-        {
-            item = _ids[index];
-        }
-
-        public void SetItemAt(int index, object item)
-        {
-            _ids[index] = (string)item;
-        }
-
-        public void SetArray(object[] items)
-        {
-            _ids = Array.ConvertAll(items, i => (string)i);
-        }
-
-        /// <summary>Keeps a copy of the given ids.</summary>
-        public void CopyFrom(string[] inputArray)
-        {
-            _ids = (string[])inputArray.Clone();
-        }
     }
 
     /// <summary>Array of ids handed to COM clients through IMmArray.</summary>
@@ -140,32 +44,8 @@ namespace MaterialManager.DataManager
     [ComVisible(true)]
     [ClassInterface(ClassInterfaceType.None)]
     [ProgId("DataManager.MmReleaseIdArray.25.0")]
-    public class MmReleaseIdArray : IMmArray
+    public class MmReleaseIdArray : MmStrArray
     {
-        private string[] _ids = new string[0];
-
-        public int ItemCount => _ids.Length;
-
-        public void GetItemAt(int index, out object item)
-        {
-            item = _ids[index];
-        }
-
-        public void SetItemAt(int index, object item)
-        {
-            _ids[index] = (string)item;
-        }
-
-        public void SetArray(object[] items)
-        {
-            _ids = Array.ConvertAll(items, i => (string)i);
-        }
-
-        /// <summary>Keeps a copy of the given ids.</summary>
-        public void CopyFrom(string[] inputArray)
-        {
-            _ids = (string[])inputArray.Clone();
-        }
     }
 
     /// <summary>Array of ids handed to COM clients through IMmArray.</summary>
@@ -173,32 +53,8 @@ namespace MaterialManager.DataManager
     [ComVisible(true)]
     [ClassInterface(ClassInterfaceType.None)]
     [ProgId("DataManager.MmDrawingSheetIdArray.25.0")]
-    public class MmDrawingSheetIdArray : IMmArray
+    public class MmDrawingSheetIdArray : MmStrArray
     {
-        private string[] _ids = new string[0];
-
-        public int ItemCount => _ids.Length;
-
-        public void GetItemAt(int index, out object item)
-        {
-            item = _ids[index];
-        }
-
-        public void SetItemAt(int index, object item)
-        {
-            _ids[index] = (string)item;
-        }
-
-        public void SetArray(object[] items)
-        {
-            _ids = Array.ConvertAll(items, i => (string)i);
-        }
-
-        /// <summary>Keeps a copy of the given ids.</summary>
-        public void CopyFrom(string[] inputArray)
-        {
-            _ids = (string[])inputArray.Clone();
-        }
     }
 
     /// <summary>Array of ids handed to COM clients through IMmArray.</summary>
@@ -206,32 +62,8 @@ namespace MaterialManager.DataManager
     [ComVisible(true)]
     [ClassInterface(ClassInterfaceType.None)]
     [ProgId("DataManager.MmBarmarkIdArray.25.0")]
-    public class MmBarmarkIdArray : IMmArray
+    public class MmBarmarkIdArray : MmStrArray
     {
-        private string[] _ids = new string[0];
-
-        public int ItemCount => _ids.Length;
-
-        public void GetItemAt(int index, out object item)
-        {
-            item = _ids[index];
-        }
-
-        public void SetItemAt(int index, object item)
-        {
-            _ids[index] = (string)item;
-        }
-
-        public void SetArray(object[] items)
-        {
-            _ids = Array.ConvertAll(items, i => (string)i);
-        }
-
-        /// <summary>Keeps a copy of the given ids.</summary>
-        public void CopyFrom(string[] inputArray)
-        {
-            _ids = (string[])inputArray.Clone();
-        }
     }
 
     /// <summary>Array of strings handed to COM clients through IMmArray.</summary>
@@ -265,5 +97,5 @@ namespace MaterialManager.DataManager
         {
             _ids = (string[])inputArray.Clone();
         }
-}
+    }
 }
