@@ -239,25 +239,8 @@ namespace MaterialManager.DataManager
             showLinesSegregation = parts.Count > 0;
             segregationColumn = SortColumnName(GetFormatOptionValue(format, "Sortcol1")) ?? string.Empty;
 
-            string attach = GetFormatOptionValue(format, "AttachDiagram") ?? "Manual";
-            switch (attach)
-            {
-                case "FirstInstance All":
-                    attachDiagramOption = (int)EAttachDiagramOption.AttachDiagram_FirstInstance_All;
-                    break;
-                case "FirstInstance 99":
-                    attachDiagramOption = (int)EAttachDiagramOption.AttachDiagram_FirstInstance_99;
-                    break;
-                case "EveryInstance All":
-                    attachDiagramOption = (int)EAttachDiagramOption.AttachDiagram_EveryInstance_All;
-                    break;
-                case "EveryInstance 99":
-                    attachDiagramOption = (int)EAttachDiagramOption.AttachDiagram_EveryInstance_99;
-                    break;
-                default:
-                    attachDiagramOption = (int)EAttachDiagramOption.AttachDiagram_Manual;
-                    break;
-            }
+            bool attachForFirstInstance = false;
+            GetFormatAttachDiagramOption(format, ref attachForFirstInstance, ref attachDiagramOption);
 
             attachDiagram = attachDiagramOption != (int)EAttachDiagramOption.AttachDiagram_Manual;
             lockIssuedSchedulePage = IsLockedIssuedLinesEnabled();
