@@ -249,24 +249,24 @@ namespace MaterialManager
 
         private void LoadBidItemTreeView()
         {
-            treelistBidItem.BeginUnboundLoad();
-            treelistBidItem.ClearNodes();
-            TreeListNode root = treelistBidItem.AppendNode(new object[] { DrawingFileTitle(MmDataManager) }, null);
-            foreach (string bidItem in MmDataManager.GetAllBidItems() ?? new List<string>())
-                treelistBidItem.AppendNode(new object[] { bidItem }, root);
-            root.Expanded = true;
-            treelistBidItem.EndUnboundLoad();
+            LoadNamesTreeView(treelistBidItem, MmDataManager.GetAllBidItems());
         }
 
         private void LoadBidStructureTreeView()
         {
-            treelistBidStructure.BeginUnboundLoad();
-            treelistBidStructure.ClearNodes();
-            TreeListNode root = treelistBidStructure.AppendNode(new object[] { DrawingFileTitle(MmDataManager) }, null);
-            foreach (string bidStructure in MmDataManager.GetAllBidStructures() ?? new List<string>())
-                treelistBidStructure.AppendNode(new object[] { bidStructure }, root);
+            LoadNamesTreeView(treelistBidStructure, MmDataManager.GetAllBidStructures());
+        }
+
+        /// <summary>Fills a tree with the drawing file as its root and one node per name under it.</summary>
+        private void LoadNamesTreeView(TreeList tree, List<string> names)
+        {
+            tree.BeginUnboundLoad();
+            tree.ClearNodes();
+            TreeListNode root = tree.AppendNode(new object[] { DrawingFileTitle(MmDataManager) }, null);
+            foreach (string name in names ?? new List<string>())
+                tree.AppendNode(new object[] { name }, root);
             root.Expanded = true;
-            treelistBidStructure.EndUnboundLoad();
+            tree.EndUnboundLoad();
         }
 
         /// <summary>
