@@ -721,7 +721,7 @@ namespace MaterialManager.DataManager
             if (isLocalMachine)
             {
                 // When the base software key is missing, the user is warned and null is returned.
-                if (Registry.LocalMachine.OpenSubKey(@"software\Ralnelix") == null)
+                if (Registry.LocalMachine.OpenSubKey(@"software\CADS") == null)
                 {
                     MessageBox.Show(string.Format(CultureInfo.InvariantCulture, "RALNELIX Software needs to be installed properly. Some features may not work"));
                     return null;
@@ -733,7 +733,7 @@ namespace MaterialManager.DataManager
 
                 // The path keyed by assembly version is preferred. The path built for the CAD
                 // version and country is the fallback.
-                retVal = string.Format(CultureInfo.InvariantCulture, @"SOFTWARE\RALNELIX\MaterialManager\{0}\Folders",GetAssemblyVersion());
+                retVal = string.Format(CultureInfo.InvariantCulture, @"SOFTWARE\CADS\MaterialManager\{0}\Folders",GetAssemblyVersion());
 
                 // Each CAD version and country selects its own install path. A country that none
                 // of the branches matches leaves the fallback as an empty string.
@@ -859,7 +859,7 @@ namespace MaterialManager.DataManager
             }
             else
             {
-                return string.Format(CultureInfo.InvariantCulture, @"SOFTWARE\RALNELIX\MaterialManager\{0}\{1}\Folders", GetAssemblyVersion(), ProductName);
+                return string.Format(CultureInfo.InvariantCulture, @"SOFTWARE\CADS\MaterialManager\{0}\{1}\Folders", GetAssemblyVersion(), ProductName);
             }
         }
 
