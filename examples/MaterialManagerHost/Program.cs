@@ -40,6 +40,9 @@ namespace MaterialManagerHost
             dataManager.ClientInstalledWorkingDirectory = workingDirectory;
             dataManager.CadsRcPath = workingDirectory;
             dataManager.DrawingFileName = Path.ChangeExtension(dataFile, ".dwg");
+            // The per-user folders (electronic schedule, production output, management system,
+            // default configuration), as the host writes them before it shows the window.
+            dataManager.WriteHkcuRegistryValue();
             dataManager.LoadXMLConfig(configFile);
             dataManager.ExtractDataFromXml(dataFile);
             if (args.Length > 3)
@@ -62,6 +65,19 @@ namespace MaterialManagerHost
                 dataManager.GetTotalWeightOfDrawingFile(ref totalWeight);
                 dataManager.TotalWeightInCadsRc = totalWeight;
             };
+            // The drawing's response to what the window tells the host: this host prints it.
+            materialManager.SelectBarset += ids => Print("SelectBarset", Items(ids));
+            materialManager.EditBarsinPropertyPalette += ids => Print("EditBarsinPropertyPalette", Items(ids));
+            materialManager.ReleaseOrdering += (string release, ref bool unlabelled) => Print("ReleaseOrdering", release);
+            materialManager.ReleaseOrdered += release => Print("ReleaseOrdered", release);
+            materialManager.ReleaseUnOrdered += release => Print("ReleaseUnOrdered", release);
+            materialManager.InvalidateSOD += sheet => Print("InvalidateSOD", sheet);
+            materialManager.ConfigFileChanged += file => Print("ConfigFileChanged", file);
+            materialManager.ConfigFileSaved += file => Print("ConfigFileSaved", file);
+            materialManager.DimSketchChanged += () => Print("DimSketchChanged");
+            materialManager.LabelColourChanged += () => Print("LabelColourChanged");
+            materialManager.RefreshOffcutList += () => Print("RefreshOffcutList");
+            materialManager.SchnellOutput += shape => Print("SchnellOutput", shape);
             materialManager.SetDataManager(dataManager);
             materialManager.SetDatabase(Path.ChangeExtension(dataFile, ".dwg"));
             materialManager.SetWorkingDirectory(workingDirectory);
@@ -71,7 +87,25 @@ namespace MaterialManagerHost
             if (mainWindow == null)
                 return 1;
             Application.Run(mainWindow);
+            // The host saves the drawing's data with the drawing.
+            dataManager.SaveDatabase();
             return 0;
+        }
+
+        private static void Print(string hostEvent, params object[] arguments)
+        {
+            Console.WriteLine("{0}({1})", hostEvent, string.Join(", ", arguments));
+        }
+
+        private static string Items(IArray ids)
+        {
+            var items = new string[ids.ItemCount];
+            for (int i = 0; i < items.Length; i++)
+            {
+                ids.GetItemAt(i, out object item);
+                items[i] = Convert.ToString(item, CultureInfo.InvariantCulture);
+            }
+            return "[" + string.Join(", ", items) + "]";
         }
     }
 }

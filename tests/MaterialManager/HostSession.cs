@@ -55,7 +55,7 @@ namespace Tests.MaterialManagerPart
                 File.Copy(file, Path.Combine(templates, Path.GetFileName(file)));
             // The installation's revision callout block, which the configuration dialog's OK requires.
             Directory.CreateDirectory(Path.Combine(Folder, "Blocks"));
-            File.WriteAllBytes(Path.Combine(Folder, "Blocks", "RevisionCallout.dwg"), new byte[0]);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CommonDialogsSample", "Blocks", "RevisionCallout.dwg"), Path.Combine(Folder, "Blocks", "RevisionCallout.dwg"));
             string workingDirectory = Folder + Path.DirectorySeparatorChar;
 
             DataManager = new MaterialDataManager();
@@ -65,6 +65,7 @@ namespace Tests.MaterialManagerPart
             DataManager.ClientInstalledWorkingDirectory = workingDirectory;
             DataManager.CadsRcPath = workingDirectory;
             DataManager.DrawingFileName = Path.ChangeExtension(DataFile, ".dwg");
+            DataManager.WriteHkcuRegistryValue();
             DataManager.LoadXMLConfig(configFile);
             DataManager.ExtractDataFromXml(DataFile);
 
@@ -76,12 +77,6 @@ namespace Tests.MaterialManagerPart
             }
 
             Lib = new MaterialManagerLib();
-            // The product's per-user folders, as its installation leaves them, point at the working folder.
-            using (Microsoft.Win32.RegistryKey userFolders = DataManager.GetRegistryKey(false, "Folders", true, out bool created))
-            {
-                userFolders.SetValue("ElectronicScheduleFilePath", Folder);
-                userFolders.SetValue("ProductionOutputPath", workingDirectory);
-            }
 
             // The host answers the window's question for the drawing's total bar weight.
             Lib.CadsRcTotalWeightEventInMMLib += unused =>
