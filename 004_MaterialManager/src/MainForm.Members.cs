@@ -52,6 +52,8 @@ namespace MaterialManager
         public bool m_bRefresh;
         public bool m_bReloadData;
         public bool IsCSBOLicensed { get; set; }
+        /// <summary>The library that opened the window; it writes the production output of its own systems.</summary>
+        internal MaterialManagerLib MmLib { get; set; }
         #endregion
 
         #region Format options (written by FormatSchedule, read by the schedule views)
@@ -991,7 +993,8 @@ namespace MaterialManager
 
         /// <summary>
         /// Orders the releases chosen in the order dialog: the host checks each release for
-        /// unlabelled bars, the data manager marks it ordered and the host is told.
+        /// unlabelled bars, the chosen production system's writer writes the file and marks the
+        /// releases ordered, and the host is told of each one.
         /// </summary>
         private void btnOrderMaterials_Clicked(object sender, ItemClickEventArgs e)
         {
@@ -1007,16 +1010,54 @@ namespace MaterialManager
                 return;
             string[] releaseNos = null;
             orderManager.GetSelectedReleaseNos(ref releaseNos);
-            foreach (string releaseNo in releaseNos ?? new string[0])
+            string[] subReleaseNos = null;
+            orderManager.GetSelectedSubReleaseNos(ref subReleaseNos);
+            string uon = string.Empty;
+            orderManager.GetUON(ref uon);
+            string outputFile = string.Empty;
+            orderManager.GetOutputPath(ref outputFile);
+            var orderData = new MmOrderData { OutputPath = System.IO.Path.GetDirectoryName(outputFile), OutputFileName = System.IO.Path.GetFileNameWithoutExtension(outputFile), ShowUiMsgBox = true };
+            for (int i = 0; i < (releaseNos ?? new string[0]).Length; i++)
             {
                 bool unlabelledBarsFound = false;
-                ReleaseOrdering?.Invoke(releaseNo, ref unlabelledBarsFound);
+                ReleaseOrdering?.Invoke(releaseNos[i], ref unlabelledBarsFound);
                 if (unlabelledBarsFound)
                     continue;
-                ReleaseOrdered?.Invoke(releaseNo);
+                orderData.AddReleaseOrderData(new MmReleaseOrderData { ReleaseNumber = releaseNos[i], SubRelease = subReleaseNos?[i], UniqueOrderNo = uon });
             }
+            string[] orderedReleaseNos = null;
+            string message = OrderMaterials(orderManager.ProductionSystem, orderData, ref orderedReleaseNos);
+            if (orderedReleaseNos == null && !string.IsNullOrEmpty(message))
+                MessageBox.Show(message, MmDataManager.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            foreach (string releaseNo in orderedReleaseNos ?? new string[0])
+                ReleaseOrdered?.Invoke(releaseNo);
             RefreshMMView();
             EnableDisableOrderUnorderOptions();
+        }
+
+        /// <summary>
+        /// Hands the order to the writer of the production system the order dialog names: the data
+        /// manager's for CSF, Arma+, Shear97, aSa and Soulé, the library's for the others.
+        /// </summary>
+        private string OrderMaterials(string productionSystem, MmOrderData orderData, ref string[] orderedReleaseNos)
+        {
+            switch (productionSystem)
+            {
+                case "CADS-RC": return MmDataManager.OrderMaterialsCsf(orderData, new MmCsfInputData(), "CSF", ref orderedReleaseNos);
+                case "Arma+":
+                case "Shear97": return MmDataManager.OrderMaterialsCsf(orderData, null, productionSystem, ref orderedReleaseNos);
+                case "aSa": return MmDataManager.OrderMaterialsAsaCad(orderData, new MmAsaCadInputData(), ref orderedReleaseNos);
+                case "aSaRdx": return MmDataManager.OrderMaterialsAsaRdx(orderData, new MmAsaRdxInputData(), ref orderedReleaseNos);
+                case "Soulé": return MmDataManager.OrderMaterialsSouleSle(orderData, new MmSouleSleInputData(), ref orderedReleaseNos);
+                case "SouléXML": return MmDataManager.OrderMaterialsSouleXml(orderData, new MmSouleXmlInputData(), ref orderedReleaseNos);
+                case "Canada Wide": return MmLib.OrderMaterialsCanada(orderData, ref orderedReleaseNos);
+                case "Excel": return MmLib.OrderMaterialsExcel(orderData, ref orderedReleaseNos);
+                case "Harris": return MmLib.OrderMaterialsHarris(orderData, ref orderedReleaseNos);
+                case "Pinnacle": return MmLib.OrderMaterialsPinnacle(orderData, new MmPinnacleInputData(), ref orderedReleaseNos);
+                case "RMS": return MmLib.OrderMaterialsRms(orderData, new MmRmsInputData(), ref orderedReleaseNos);
+                case "Romac": return MmLib.OrderMaterialsRomac(orderData, ref orderedReleaseNos);
+            }
+            return null;
         }
 
         private void btnUnorderMaterials_Clicked(object sender, ItemClickEventArgs e)

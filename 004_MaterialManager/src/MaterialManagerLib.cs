@@ -627,6 +627,7 @@ namespace MaterialManager
         if (m_MainForm == null)
         {
           m_MainForm = new MainForm();
+          m_MainForm.MmLib = this;
           m_MainForm.m_bRefresh = true;
           m_MainForm.IsCSBOLicensed = m_DataMgr.IsStockBarOptimiserAllowed;
         }

@@ -461,6 +461,34 @@ namespace Tests.MaterialManagerPart
         }
 
         [Fact]
+        public void OrderMaterials_FromTheWindowWritesTheChosenSystemsFileAndMarksTheReleaseOrdered()
+        {
+            // Excel is the system the last order chose, as the order dialog keeps it in the configuration.
+            using (var s = new HostSession(c => c.SelectSingleNode("Configuration/ReleaseOrder/OutputSystem").Attributes["UserVal"].Value = "Excel File Output (.XLS)"))
+            {
+                var release = ReleaseWithBars(s);
+                var ordered = new List<string>();
+                s.Lib.ReleaseOrdered += releaseNumber => ordered.Add(releaseNumber);
+
+                bool shown = HostSession.AnswerModal<CommonDialogsLibrary.OrderMaterialsDialog>(() => s.Click("btnRibbonOrderMaterials"), dialog =>
+                {
+                    // The release's check cell is ticked as Space ticks it.
+                    var view = Tests.CommonDialogs.DialogDriver.Field<GridView>(dialog, "gridView1");
+                    view.FocusedRowHandle = 0;
+                    view.FocusedColumn = Tests.CommonDialogs.DialogDriver.Field<DevExpress.XtraGrid.Columns.GridColumn>(dialog, "ColChecked");
+                    view.ShowEditor();
+                    Tests.CommonDialogs.DialogDriver.Field<System.Windows.Forms.TextBox>(dialog, "text_UON").Text = "ORD1";
+                    Tests.CommonDialogs.DialogDriver.Field<System.Windows.Forms.TextBox>(dialog, "textBoxOutputPath").Text = s.Folder;
+                    HostSession.ClickButton(dialog, "simpleButton_OrderMat_OK");
+                });
+                Assert.True(shown);
+                Assert.True(File.Exists(Path.Combine(s.Folder, "ORD1.xls")));
+                Assert.True(IsOrdered(s, release.ReleaseNumber));
+                Assert.Contains(release.ReleaseNumber, ordered);
+            }
+        }
+
+        [Fact]
         public void OrderMaterials_RefusesAMissingOutputFolder()
         {
             using (var s = new HostSession())
