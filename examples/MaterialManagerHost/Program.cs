@@ -35,7 +35,8 @@ namespace MaterialManagerHost
 
             var dataManager = new MaterialDataManager();
             dataManager.Country = ECountry.Country_UK;
-            dataManager.ProductName = "Material Manager";
+            // The UK product; its name also names its sections of the configuration (its CSF output).
+            dataManager.ProductName = "RebarCAD";
             dataManager.ClientWorkingDirectory = workingDirectory;
             dataManager.ClientInstalledWorkingDirectory = workingDirectory;
             dataManager.CadsRcPath = workingDirectory;

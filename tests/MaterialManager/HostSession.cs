@@ -60,7 +60,7 @@ namespace Tests.MaterialManagerPart
 
             DataManager = new MaterialDataManager();
             DataManager.Country = ECountry.Country_UK;
-            DataManager.ProductName = "Material Manager";
+            DataManager.ProductName = "RebarCAD";
             DataManager.ClientWorkingDirectory = workingDirectory;
             DataManager.ClientInstalledWorkingDirectory = workingDirectory;
             DataManager.CadsRcPath = workingDirectory;
