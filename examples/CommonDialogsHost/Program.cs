@@ -213,7 +213,7 @@ namespace CommonDialogsHost
 
             var dataManager = new MaterialDataManager();
             dataManager.Country = ECountry.Country_UK;
-            dataManager.ProductName = "Material Manager";
+            dataManager.ProductName = "RebarCAD";
             dataManager.ClientWorkingDirectory = workingDirectory;
             dataManager.ClientInstalledWorkingDirectory = workingDirectory;
             dataManager.CadsRcPath = workingDirectory;
