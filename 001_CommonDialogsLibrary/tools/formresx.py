@@ -13,7 +13,7 @@ import sys
 
 sys.path.insert(0, os.path.dirname(__file__))
 from resx import write  # noqa: E402
-from overrides import OVERRIDES, FORM_TEXT  # noqa: E402
+from overrides import OVERRIDES, FORM_TEXT, MATES  # noqa: E402
 
 SRC = os.path.normpath(os.path.join(os.path.dirname(__file__), '..', 'src'))
 DX = 'DevExpress.Stub'
@@ -50,6 +50,7 @@ BUTTONS = ('SimpleButton', 'Button')
 LISTS = ('MemoEdit', 'ListBoxControl', 'CheckedListBoxControl', 'CheckedListBox', 'ListBox', 'ListView', 'TreeView',
          'RichTextBox')
 GRIDS = ('GridControl', 'VGridControl', 'DataGridView')
+LISTBOXES = ('ListBox', 'ListBoxControl', 'CheckedListBox', 'CheckedListBoxControl')
 CONTAINERS = ('GroupBox', 'Panel', 'GroupControl', 'TabPage', 'PopupContainerControl', 'PanelControl', 'XtraTabPage',
               'FlowLayoutPanel', 'SplitContainer', 'UserControl')
 TABS = ('TabControl', 'XtraTabControl')
@@ -59,7 +60,7 @@ PREFIXES = ['simplebutton', 'button', 'btn', 'labelcontrol', 'label', 'lbl', 'ch
             'comboboxedit', 'combobox', 'combo', 'cbo', 'cmb', 'textedit', 'textbox', 'text', 'txt', 'lookupedit',
             'lookup', 'dateedit', 'date', 'memoedit', 'memo', 'groupbox', 'groupcontrol', 'group', 'grp', 'panel',
             'radiogroup', 'radio', 'gridcontrol', 'gridview', 'grid', 'gridcol', 'tabpage', 'tab', 'listbox', 'list',
-            'picturebox', 'pic', 'popupcontaineredit', 'popup', 'col', 'grid col', 'repository item']
+            'picturebox', 'pic', 'popupcontaineredit', 'popup', 'col', 'grid col', 'repository item', 'grpbox', 'gpbox']
 
 
 def short(t):
@@ -178,8 +179,8 @@ class Layout:
 
     def item_size(self, name):
         k = kind(self.f.types.get(name))
-        if k == 'label' and re.search(r'Heading|Warn', name) and not re.search(r'HeadingTitle', name):
-            return (560, 44)
+        if k == 'label' and re.search(r'Heading|Warn', name):
+            return (560, 20 if 'HeadingTitle' in name else 44)
         if k == 'label':
             return (150, 20)
         if k == 'editor':
@@ -223,11 +224,15 @@ class Layout:
         if name == '$this':
             top = 8
         buttons = [c for c in kids if kind(self.f.types.get(c)) == 'button']
-        others = [c for c in kids if c not in buttons]
-        # pair each label with the editor of the same name; the pair takes the place of the first of the two
-        mates = {}
+        # a warning label stands over the grid or list box of its container, which it covers when there is nothing to list
+        lists = [c for c in kids if kind(self.f.types.get(c)) == 'grid' or short(self.f.types.get(c, '')) in LISTBOXES]
+        over = {c: lists[0] for c in kids if lists and kind(self.f.types.get(c)) == 'label' and 'Warn' in c}
+        others = [c for c in kids if c not in buttons and c not in over]
+        # pair each label with the editor of the same name (or the control overrides.py names); the pair takes the
+        # place of the first of the two
+        mates = {c: MATES[(self.f.cls, c)] for c in others if MATES.get((self.f.cls, c)) in others}
         for c in others:
-            if kind(self.f.types.get(c)) != 'label' or not norm(c):
+            if kind(self.f.types.get(c)) != 'label' or c in mates or not norm(c):
                 continue
             for d in others:
                 if d not in mates and d not in mates.values() and kind(self.f.types.get(d)) in ('editor', 'list', 'radio') \
@@ -292,6 +297,11 @@ class Layout:
                 w, h = self.size[row[0]]
                 if w < width - 16:
                     self.size[row[0]] = (width - 16, h)
+        for c, under in over.items():
+            self.loc[c] = self.loc[under]
+            self.size[c] = self.size[under]
+            self.tab[c] = order
+            order += 1
         # right-align the buttons
         if buttons:
             total = sum(self.size[c][0] + 8 for c in buttons)
@@ -309,19 +319,22 @@ def caption(f, name):
     t = words(name)
     k = kind(f.types.get(name))
     if k == 'button':
-        last = re.split(r'_', name)[-1]
-        if '_' in name and last.lower() not in ('ok', 'cancel', 'help', 'close'):
-            return words(last)
-        for known in ('OK', 'Cancel', 'Help', 'Close', 'Apply', 'Browse', 'Add', 'Delete', 'Remove', 'New', 'Edit',
-                      'Up', 'Down', 'Save', 'Preview', 'Print'):
-            if last.lower() == known.lower() or name.lower().endswith(known.lower()):
-                return {'Up': 'Move Up', 'Down': 'Move Down', 'Browse': '...' if False else 'Browse...'}.get(known, known)
+        parts = [p.lower() for p in re.split(r'_', name)]
+        for known in ('OK', 'Cancel', 'Help', 'Close', 'Apply', 'Browse', 'Configure', 'Add', 'Delete', 'Remove', 'New',
+                      'Edit', 'Up', 'Down', 'Save', 'Preview', 'Print'):
+            if known.lower() in parts[1:] or name.lower().endswith(known.lower()):
+                return {'Up': 'Move Up', 'Down': 'Move Down', 'Browse': 'Browse...', 'Configure': 'Configure...'}.get(known, known)
+        if '_' in name:
+            return words(re.split(r'_', name)[-1])
     if k == 'label' and 'HeadingTitle' in name:
         return re.sub(r' Dialog$', '', words(f.cls))
     if k == 'label' and 'Heading' in name:
         return ''
-    if k == 'label' and re.search(r'Warn|Value', name):
-        return t
+    if re.fullmatch(r'\d+', t) or k == 'label' and re.search(r'Warn|Value', name):
+        # a name that is only a number gives no words, nor does that of a label that the code fills or shows as a message
+        return ''
+    if short(f.types.get(name, '')) in ('TabPage', 'XtraTabPage'):
+        return re.sub(r' Tab$', '', t)
     if k == 'label' and not t.endswith(':'):
         return t + ':'
     return t

@@ -92,8 +92,35 @@ RELEASE_PROPERTIES = dict(
     })
 
 
+# Configuration: the banner's title and text and the captions that the Load gives the schedule countries (the others
+# keep these); the labels beside the revision cloud widths, the Excel report templates and the offcut file name say
+# what the code's comments on those settings say. The dialog fits a 1024x768 screen: its tab pages scroll, and Use
+# Rounding stands under them.
+CONFIGURATION = {
+    'label10.Text': 'Configure Settings',
+    'label_Config_TitleDesc.Text': 'Choose your preferred product settings including your revision management preferences, '
+                                   'preferred schedule format, units formatting, production system settings, and the design '
+                                   'and contents of your printed reports. These settings can be saved in a configuration '
+                                   'file which can be shared between several computers to maintain consistent standards.',
+    'groupBox1.Text': 'Schedule on drawing display options',
+    'label1.Text': 'Revision history:',
+    'label2.Text': 'Revision cloud start width:', 'label3.Text': 'Revision cloud end width:',
+    'ExcelTemplatLabel.Text': 'Bar schedule report:', 'label4.Text': 'Weight report:', 'label5.Text': 'Weight summary:',
+    'labelControl1.Text': 'Offcut file name:',
+    'panel1.Location': at(8, 8), 'panel1.Size': size(664, 96),
+    'label10.Location': at(8, 8), 'label10.Size': size(640, 20),
+    'label_Config_TitleDesc.Location': at(8, 30), 'label_Config_TitleDesc.Size': size(648, 60),
+    'configTabControl.Location': at(8, 110), 'configTabControl.Size': size(664, 500),
+    **{page + '.AutoScroll': ('True', T_BOOL) for page in ('GeneralTab', 'ScheduleTab', 'IssueRevisionTab', 'LocalisationTab',
+                                                         'ReleaseOrderTab', 'ReportTab', 'tabEstimate')},
+    'checkUseRounding.Location': at(8, 616),
+    'btn_ConfigSaveAs.Location': at(215, 644), 'btnConfigOK.Location': at(308, 644),
+    'btnConfigCancel.Location': at(401, 644), 'btnConfigHelp.Location': at(494, 644),
+    'btnConfigSetAsDefault.Location': at(587, 644),
+    '$this.ClientSize': size(680, 677),
+}
+
 OVERRIDES = {
-    'CreateElectronicScheduleFileDialog': combo_items('comboScheduleFileFormat.Properties', ESD_FORMATS),
     'BidItemDialog': dict(
         **image_items('repStatusCboBox', STATUS, T_INT),
         **image_items('repAvailabilityCboBox', AVAILABILITY, T_BOOL),
@@ -106,6 +133,7 @@ OVERRIDES = {
         **radio_items('radioManagementSystemFileLocation.Properties', ['Same folder as the drawing', 'Fixed location']),
         **radio_items('radioElectronicFileLocation.Properties', ['Same folder as the drawing', 'Fixed location']),
         **combo_items('comboElectronicFileFormat.Properties', ESD_FORMATS),
+        **CONFIGURATION,
         **{'comboLanguage.Properties.Items': 'English (UK)', 'comboLanguage.Properties.Items1': 'English (US)'}),
     'ReleasePropertiesDialog': RELEASE_PROPERTIES,
     # Load shows either the Excel template grid or the settings grid, so both stand in one place
@@ -126,14 +154,58 @@ OVERRIDES = {
     'Autocombinebars': dict(
         **radio_items('radioGroupCombineBars.Properties', ['Always', 'At specific instances:']),
         **{'labelControl_Header.Text': 'Combine Bars', 'groupBox1.Text': 'Combine bars',
+           'labelControl1.Text': 'Specify when and how you would like the bar marks to be combined in schedule and reports.',
+           'labelControl1.Size': size(380, 28),
+           'labelControl1.AutoSizeMode': ('Vertical', 'DevExpress.XtraEditors.LabelAutoSizeMode, DevExpress.Stub'),
+           'groupBox2.Text': 'Schedule on Drawing and Printed Report Option',
            'chkCombineBarsForSODReport.Properties.Caption': 'Combine bars with the same member, release and drawing sheet',
            'labelCombineBarsForSODReport.Text': ''}),
+    # the banner: the title and text that the Load gives it
+    'AdvancedOptions': {
+        'label_HeaderTitle_AdvancedOptions.Text': 'Advanced Options', 'label_HeaderTitle_AdvancedOptions.Size': size(380, 20),
+        'label_Detail_AdvancedOption.Text': 'You can specify advanced display options for schedule on drawing and printed '
+                                            'report data.', 'label_Detail_AdvancedOption.Size': size(380, 28)},
+    # warnings: the condition the code shows them on, in the words of the dialogs' own warnings
+    # (UnissueDrawingSheetDialog's "There are no issued drawing sheets to unissue.", CreateSODDialog's)
+    'OrderMaterialsDialog': {'gpBox_Dummy.Text': '', 'label_Warning_Order.Text': 'There are no unordered releases to order.'},
+    'UnorderMaterialsDialog': {'gpBox_dummyunorder.Text': '',
+                               'label_Warning_Unorder.Text': 'There are no ordered releases to unorder.'},
+    'IssueScheduleDialog': {'check_lockschedule.Text': 'Lock schedule',
+                            'IssueSchedule_Warn.Text': 'There are no drawing sheets to issue.'},
+    'IssueDrawingSheetDialog': {'IssueDrawingSheet_Warn.Text': 'There are no drawing sheets to issue.'},
+    # the look-up lists the drawing sheets
+    'CreateElectronicScheduleFileDialog': dict(
+        **combo_items('comboScheduleFileFormat.Properties', ESD_FORMATS),
+        **{'label_CreateElectFile_DS.Text': 'Drawing sheet:',
+           'CreateElectronicScheduleTransfer_Warn.Text': 'There are no drawing sheets available.'}),
+    # the Load shows the warning, with its text, only when there is nothing to list
+    'CreateSODDialog': {'gpBox_SOD.Text': '', 'label_Warning.Visible': ('False', T_BOOL)},
+    'WeightReportDialog': {'gpBox_WgtRpt.Text': 'Weight Report', 'gpBox_WgtSummary.Text': 'Weight Summary'},
     # the drawing sheet look-up stands beside its "Dwg Sheet:" label
     'UnissueScheduleDialog': {
         'LookUpEdit_UnissueSch.Location': at(166, 72), 'gpBox_Schedule.Text': 'Schedule', 'gpBox_Drawing.Text': 'Drawing',
-        'check_lockschedule.Text': 'Lock schedule'},
+        'check_lockschedule.Text': 'Lock schedule', 'UnissueSchedule_Warn.Text': 'There are no drawing sheets to unissue.'},
 }
 
 # (class, control name) -> caption; (class, column + '.Hidden') -> bool; (class, '$this') -> form caption
 FORM_TEXT = {
+}
+
+# (class, label) -> the control that the label stands beside, where their names don't pair them
+MATES = {
+    ('OrderMaterialsDialog', 'label_POS'): 'comboBoxEdit_ProdSystem',
+    ('OrderMaterialsDialog', 'label_NoOfBars'): 'label_NoOfBarsetsValue',
+    ('OrderMaterialsDialog', 'label_TotWt'): 'label_TotalWtValue',
+    ('IssueDrawingSheetDialog', 'label_TotWeight'): 'label_WeightValue',
+    ('IssueScheduleDialog', 'label_DwgSheet'): 'LookUpEdit_IssueSchedule',
+    ('CreateElectronicScheduleFileDialog', 'label_CreateElectFile_DS'): 'LookUpEdit_ElectronicFile',
+    ('CreateElectronicScheduleFileDialog', 'label_ElectronicFileName'): 'textElectFileName',
+    ('WeightReportDialog', 'label_WgtRot_Template'): 'combo_WgtRpt',
+    ('ConfigurationDialog', 'label1'): 'comboShowRevHistory',
+    ('ConfigurationDialog', 'label2'): 'textRevCloudStartWidth',
+    ('ConfigurationDialog', 'label3'): 'textRevCloudEndWidth',
+    ('ConfigurationDialog', 'ExcelTemplatLabel'): 'comboSchedExcelRptTemplate',
+    ('ConfigurationDialog', 'label4'): 'comboWgtRptExcelRptTemplate',
+    ('ConfigurationDialog', 'label5'): 'comboWgtSumExcelRptTemplate',
+    ('ConfigurationDialog', 'labelControl1'): 'textOffcutFileName',
 }

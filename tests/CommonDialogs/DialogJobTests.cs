@@ -483,5 +483,41 @@ namespace Tests.CommonDialogs
             Assert.True(manager.DialogStatus);
             Assert.Equal("3.5", manager.RangeTextHeight);
         }
+
+        /// <summary>Each dialog, as its manager creates it, fits a 1024x768 screen with its OK and Cancel buttons
+        /// inside its client area.</summary>
+        [Fact]
+        public void EveryDialog_FitsTheScreenWithItsButtons()
+        {
+            var misfits = new System.Collections.Generic.List<string>();
+            Assert.True(UiThread.Run(() =>
+            {
+                foreach (System.Type type in typeof(MemberDialog).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(Form)) && t.GetConstructor(System.Type.EmptyTypes) != null))
+                    try
+                    {
+                        using (var form = (Form)System.Activator.CreateInstance(type))
+                        {
+                            if (form.Width > 1024 || form.Height > 768)
+                                misfits.Add(type.Name + " " + form.Size);
+                            foreach (Button button in Descendants(form).OfType<Button>().Where(b => b.Text == "OK" || b.Text == "Cancel"))
+                            {
+                                var bounds = button.Bounds;
+                                for (Control parent = button.Parent; parent != form; parent = parent.Parent)
+                                    bounds.Offset(parent.Location);
+                                if (!form.ClientRectangle.Contains(bounds))
+                                    misfits.Add(type.Name + " " + button.Text + " at " + bounds);
+                            }
+                        }
+                    }
+                    catch (System.Exception ex)
+                    {
+                        misfits.Add(type.Name + ": " + ex.Message);
+                    }
+            }, 60000));
+            Assert.Empty(misfits);
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> Descendants(Control control) =>
+            control.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(Descendants(child)));
     }
 }
