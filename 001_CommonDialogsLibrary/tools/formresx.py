@@ -3,9 +3,11 @@
 For every ComponentResourceManager(typeof(X)) in src/, it reads which names the designer code asks for
 (ApplyResources(control, "name"), resources.GetString/GetObject("key")) and writes the plainest working
 layout: each control placed, sized and captioned inside its parent, labels beside the editor they name,
-buttons in a row at the bottom, grid columns captioned and shown. Lists (combo items, look-up columns,
-radio items) come from overrides.py where the code needs given values, else from the strings the code
-compares them with. Run: python3 tools/formresx.py
+buttons in a row at the bottom, grid columns captioned and shown. A control's text is the one overrides.py
+gives it, else the one the dialog's own code gives it, else its name's words. Lists (combo items, look-up
+columns, radio items) come from overrides.py where the code needs given values, else from the strings the code
+compares them with or fills them with; a list that the code fills itself has no other items.
+Run: python3 tools/formresx.py
 """
 import os
 import re
@@ -60,7 +62,8 @@ PREFIXES = ['simplebutton', 'button', 'btn', 'labelcontrol', 'label', 'lbl', 'ch
             'comboboxedit', 'combobox', 'combo', 'cbo', 'cmb', 'textedit', 'textbox', 'text', 'txt', 'lookupedit',
             'lookup', 'dateedit', 'date', 'memoedit', 'memo', 'groupbox', 'groupcontrol', 'group', 'grp', 'panel',
             'radiogroup', 'radio', 'gridcontrol', 'gridview', 'grid', 'gridcol', 'tabpage', 'tab', 'listbox', 'list',
-            'picturebox', 'pic', 'popupcontaineredit', 'popup', 'col', 'grid col', 'repository item', 'grpbox', 'gpbox']
+            'picturebox', 'pic', 'popupcontaineredit', 'popup', 'col', 'grid col', 'repository item', 'grpbox', 'gpbox',
+            'toolstripmenuitem', 'menuitem', 'menu', 'editorrow']
 
 
 def short(t):
@@ -82,7 +85,13 @@ def words(name):
                 break
     text = ' '.join(re.sub(r'(?<=[a-z0-9])(?=[A-Z])|(?<=[A-Z])(?=[A-Z][a-z])', ' ', p) for p in parts)
     text = re.sub(r'\s+\d+$', '', text).strip()
+    text = re.sub(r'(?<=[A-Za-z])(?=\d)', ' ', text)
     return text or name
+
+
+def text_width(text):
+    """Rough width in pixels of a text in the dialogs' 8.25 pt font."""
+    return int(sum(7.4 if ch.isupper() or ch in 'mw' else 6.0 for ch in text))
 
 
 def norm(name):
@@ -186,9 +195,16 @@ class Layout:
         if k == 'editor':
             return (220, 20)
         if k == 'check':
-            return (380, 22)
+            # wider than 380 only where the words that the code or overrides.py give it need it
+            if name + '.Location' in OVERRIDES.get(self.f.cls, {}) or not given(self.f, name):
+                return (380, 22)
+            return (max(380, text_width(caption(self.f, name)) + 28), 22)
         if k == 'button':
-            return (85, 25)
+            # wider than 85 only where the words that the code or overrides.py give it need it, unless overrides.py
+            # places it
+            if name + '.Location' in OVERRIDES.get(self.f.cls, {}) or not given(self.f, name):
+                return (85, 25)
+            return (max(85, text_width(caption(self.f, name)) + 10), 25)
         if k == 'list':
             return (380, 80)
         if k == 'grid':
@@ -264,6 +280,12 @@ class Layout:
             else:
                 rows.append([c])
                 used.add(c)
+        # the labels of a container are 150 wide, or as wide as the longest of the words that the code or overrides.py
+        # give them needs, so that their editors stand in one column; a label that overrides.py places or sizes keeps its
+        # own width
+        labels = [c for c in others if kind(self.f.types.get(c)) == 'label' and not re.search(r'Heading|Warn|Value', c)
+                  and c + '.Location' not in OVERRIDES.get(self.f.cls, {}) and c + '.Size' not in OVERRIDES.get(self.f.cls, {})]
+        lw = max([150] + [text_width(caption(self.f, c)) + 4 for c in labels if given(self.f, c)])
         y = top
         width = 200
         order = 0
@@ -272,6 +294,8 @@ class Layout:
             h = 0
             for c in row:
                 w, hh = self.item_size(c)
+                if c in labels:
+                    w = lw
                 self.loc[c] = (x, y)
                 self.size[c] = (w, hh)
                 self.tab[c] = order
@@ -312,22 +336,50 @@ class Layout:
         return (width, y + 4)
 
 
+# labels that the code fills or shows as a message, and banner texts, take none of the code's words here
+FILLED = r'Warn|Value|Heading(?!Title)'
+
+
+def code_text(f, name):
+    """The text that the dialog's own code (its Load) gives the control as string literals, first assignment first."""
+    lit = r'"(?:[^"\\\n]|\\.)*"'
+    m = re.search(r'(?<![\w.])(?:this\.)?' + re.escape(name) + r'\.(?:Text|Caption|Properties\.Caption)\s*=\s*((?:'
+                  + lit + r'\s*\+?\s*)+);', CLASSES.get(f.cls, ''))
+    return ''.join(re.findall(r'"((?:[^"\\\n]|\\.)*)"', m.group(1))).strip() if m else None
+
+
+def given(f, name):
+    """Whether overrides.py or the dialog's code give the control its words."""
+    return (f.cls, name) in FORM_TEXT or not re.search(FILLED, name) and code_text(f, name) is not None
+
+
+def form_title(f):
+    """The window title that the Load gives the form after the product's name, else the class name's words."""
+    if (f.cls, '$this') in FORM_TEXT:
+        return FORM_TEXT[(f.cls, '$this')]
+    m = re.search(r'this\.Text\s*=\s*[\w.]*ProductName\s*\+\s*"\s*-\s*(?:"\s*\+\s*")?([^"]+)"', CLASSES.get(f.cls, ''))
+    return m.group(1).strip() if m else re.sub(r' Dialog$', '', words(f.cls))
+
+
 def caption(f, name):
     text = FORM_TEXT.get((f.cls, name))
     if text is not None:
         return text
     t = words(name)
     k = kind(f.types.get(name))
+    text = None if re.search(FILLED, name) else code_text(f, name)
+    if text is not None:
+        return text
     if k == 'button':
         parts = [p.lower() for p in re.split(r'_', name)]
         for known in ('OK', 'Cancel', 'Help', 'Close', 'Apply', 'Browse', 'Configure', 'Add', 'Delete', 'Remove', 'New',
                       'Edit', 'Up', 'Down', 'Save', 'Preview', 'Print'):
-            if known.lower() in parts[1:] or name.lower().endswith(known.lower()):
+            if known.lower() in parts[1:] or name.lower().endswith(known.lower()) or known == 'Browse' and 'browse' in name.lower():
                 return {'Up': 'Move Up', 'Down': 'Move Down', 'Browse': 'Browse...', 'Configure': 'Configure...'}.get(known, known)
         if '_' in name:
             return words(re.split(r'_', name)[-1])
     if k == 'label' and 'HeadingTitle' in name:
-        return re.sub(r' Dialog$', '', words(f.cls))
+        return form_title(f)
     if k == 'label' and 'Heading' in name:
         return ''
     if re.fullmatch(r'\d+', t) or k == 'label' and re.search(r'Warn|Value', name):
@@ -363,7 +415,7 @@ def value_for(f, key, cast, method, ctx, layout):
         if key.endswith('.NullText'):
             return ('', None)
         if '.Caption' in key:
-            return (words(key.split('.')[0]), None)
+            return (caption(f, key.split('.')[0]), None)
         if '.EditMask' in key:
             return ('', None)
         if re.search(r'\.Items\d*$', key):
@@ -444,7 +496,16 @@ def combo_strings(f, ctl):
         c = m.group(1) or m.group(2)
         if c not in found:
             found.append(c)
+    # and the strings the code fills the list with
+    for m in re.finditer(r'(?<![\w.])(?:this\.)?' + re.escape(ctl) + r'\.(?:Properties\.)?Items\.Add\(\s*"([^"]+)"\s*\)', code):
+        if m.group(1) not in found:
+            found.append(m.group(1))
     return found
+
+
+def code_fills(f, ctl):
+    """Whether the dialog's code clears the list and fills it itself."""
+    return re.search(r'(?<![\w.])(?:this\.)?' + re.escape(ctl) + r'\.(?:Properties\.)?Items\.Clear\(\)', CLASSES.get(f.cls, '')) is not None
 
 
 def combo_item(f, key):
@@ -455,7 +516,8 @@ def combo_item(f, key):
     found = combo_strings(f, ctl)
     if pos < len(found):
         return found[pos]
-    return '%s %d' % (words(ctl), pos + 1)
+    # an item of a list that the code fills itself gives no words
+    return '' if code_fills(f, ctl) else '%s %d' % (words(ctl), pos + 1)
 
 
 def item_value(f, key):
@@ -472,16 +534,19 @@ def lookup_column(f, key):
     ctl = key.split('.')[0]
     n = index_of(key) if re.search(r'Columns\d+$', key) else 0
     col, arg = divmod(n, 7)
-    names = []
+    names, captions = [], []
     m = re.search(r'(?:this\.)?' + re.escape(ctl) + r'\.Properties\.DataSource\s*=\s*(?:this\.)?(\w+)', f.body)
     if m:
         a = re.search(r'(?:this\.)?' + re.escape(m.group(1)) + r'\.Columns\.AddRange\([^{]*\{([^}]*)\}', f.body)
         if a:
             for c in re.findall(r'(?:this\.)?(\w+)', a.group(1)):
                 cn = re.search(r'(?:this\.)?' + re.escape(c) + r'\.ColumnName\s*=\s*"([^"]*)"', f.body)
+                cc = re.search(r'(?:this\.)?' + re.escape(c) + r'\.Caption\s*=\s*"([^"]*)"', f.body)
                 names.append(cn.group(1) if cn else c)
+                captions.append(cc.group(1) if cc else names[-1])
     if arg in (0, 1):
-        return (names[col] if col < len(names) else 'Column%d' % col, None)
+        # the caption is the one the designer code gives the data column, else its name
+        return ((names if arg == 0 else captions)[col] if col < len(names) else 'Column%d' % col, None)
     if arg == 2:
         return ('80', T_INT)
     if arg == 5:
@@ -505,7 +570,7 @@ def generate(f):
     for ctl, name in f.apply:
         if ctl == 'this':
             add(name + '.ClientSize', '%d, %d' % (w, h), T_SIZE)
-            add(name + '.Text', FORM_TEXT.get((f.cls, '$this'), re.sub(r' Dialog$', '', words(f.cls))))
+            add(name + '.Text', form_title(f))
             continue
         t = f.types.get(ctl, '')
         k = kind(t)
@@ -517,7 +582,7 @@ def generate(f):
         if k in ('label', 'button', 'check', 'container', 'tabs') and s not in ('Panel', 'PopupContainerControl', 'PanelControl'):
             add(name + '.Text', caption(f, ctl))
         elif s in ('GridColumn', 'BandedGridColumn', 'DataColumn', 'EditorRow', 'CategoryRow', 'TreeListColumn'):
-            add(name + '.Caption', FORM_TEXT.get((f.cls, ctl), words(ctl)))
+            add(name + '.Caption', FORM_TEXT.get((f.cls, ctl), code_text(f, ctl) or words(ctl)))
             if s in ('GridColumn', 'BandedGridColumn'):
                 view = next((v for v, cols in f.columns.items() if ctl in cols), None)
                 fname = f.fieldnames.get(ctl, '')

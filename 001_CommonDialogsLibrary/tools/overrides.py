@@ -134,8 +134,13 @@ OVERRIDES = {
         **radio_items('radioElectronicFileLocation.Properties', ['Same folder as the drawing', 'Fixed location']),
         **combo_items('comboElectronicFileFormat.Properties', ESD_FORMATS),
         **CONFIGURATION,
-        **{'comboLanguage.Properties.Items': 'English (UK)', 'comboLanguage.Properties.Items1': 'English (US)'}),
+        **{'comboLanguage.Properties.Items': 'English (UK)', 'comboLanguage.Properties.Items1': 'English (US)'},
+        # UpdateDimensionFields fills the length unit lists (FillMetricDimensionUnits, FillImperialDimensionUnits)
+        **combo_items('comboLengthUnits.Properties', ['', '']), **combo_items('comboTotalLengthUnits.Properties', ['', ''])),
     'ReleasePropertiesDialog': RELEASE_PROPERTIES,
+    # the first alignment is the default that ValidateRow gives a row, which its comment calls "para"; the code gives
+    # the other five no words
+    'RangeTextConfigurationDialog': combo_items('repositoryItemComboBoxRangeTextAlignment', ['Parallel', '', '', '', '', '']),
     # Load shows either the Excel template grid or the settings grid, so both stand in one place
     'ConfigureProductionOutputDialog': {
         'vGrid_ConfigurePO.Location': at(8, 102), 'vGrid_ConfigurePO.TabIndex': ('1', T_INT),
@@ -158,7 +163,6 @@ OVERRIDES = {
            'labelControl1.Size': size(380, 28),
            'labelControl1.AutoSizeMode': ('Vertical', 'DevExpress.XtraEditors.LabelAutoSizeMode, DevExpress.Stub'),
            'groupBox2.Text': 'Schedule on Drawing and Printed Report Option',
-           'chkCombineBarsForSODReport.Properties.Caption': 'Combine bars with the same member, release and drawing sheet',
            'labelCombineBarsForSODReport.Text': ''}),
     # the banner: the title and text that the Load gives it
     'AdvancedOptions': {
@@ -187,8 +191,85 @@ OVERRIDES = {
         'check_lockschedule.Text': 'Lock schedule', 'UnissueSchedule_Warn.Text': 'There are no drawing sheets to unissue.'},
 }
 
-# (class, control name) -> caption; (class, column + '.Hidden') -> bool; (class, '$this') -> form caption
+# (class, control name) -> caption; (class, column + '.Hidden') -> bool; (class, '$this') -> form caption.
+# Where a control's name is all that gives it words, these give it the words of its dialog's code, comments and
+# neighbouring texts, or none; the Configuration dialog writes its own texts in sentence case.
 FORM_TEXT = {
+    # the label the Load gives the UK/IS scale factor (Properties.Resources)
+    ('AdvancedOptions', 'labelSODScaleFactor'): 'Schedule on drawing scale factor',
+    ('Autocombinebars', 'chkCombineBarsForSODReport'): 'Combine bars with the same member, release and drawing sheet',
+    # the banner names the list the window title names; nothing gives it a description
+    ('BidItemDialog', 'BidItem'): 'Bid Items', ('BidItemDialog', 'dlgDescription'): '',
+    ('BidItemDialog', 'buttonUpdatefromFile'): 'Update from File',
+    ('BidStructureDialog', 'labelBidStructures'): 'Bid Structures', ('BidStructureDialog', 'dlgDescription'): '',
+    ('BidStructureDialog', 'buttonUpdatefromFile'): 'Update from File',
+    # the column shows the Availability field, as the Bid Item dialog's Availability column does
+    ('BidStructureDialog', 'gridColDataStatus'): 'Availability',
+    ('ReleasePropertiesDialog', 'dlgDescription'): '', ('ReleasePropertiesDialog', 'labelFootNote1'): 'Footnote 1:',
+    ('CouplerSymbolConfigurationDialog', 'gridColNo'): 'No.',
+    # the row of the Excel output's template (ReleaseOrder/ProductionOutputConfig/Excel/TemplateName)
+    ('ConfigureProductionOutputDialog', 'editorRowExcelReportTemplateFileName'): 'Excel Template',
+    # the window title and banner of the default filter, the drawing sheets' schedule
+    ('CreateSODDialog', '$this'): 'Place Schedule Table on Drawing',
+    ('CreateSODDialog', 'Label_HeadingTitle_SOD'): 'Place Schedule Table on Drawing',
+    # the Unissue Drawing Sheet dialog's words; the look-up's data columns say Revision Mark
+    ('IssueDrawingSheetDialog', 'GroupBox_IssueDS'): 'Drawing Sheet',
+    ('IssueDrawingSheetDialog', 'Label_RevMark'): 'Revision Mark:', ('IssueDrawingSheetDialog', 'Label_RevEvent'): 'Revision Event:',
+    ('IssueDrawingSheetDialog', 'Label_RevComments'): 'Revision Comments:',
+    ('IssueDrawingSheetDialog', 'label_TotWeight'): 'Total Weight:',
+    # the schedule group box reads Schedule or Bar List by country; the drawing revision is its revision mark
+    ('IssueScheduleDialog', 'label_SchRevMark'): 'Revision Mark:', ('IssueScheduleDialog', 'label_DwgSheet'): 'Drawing Sheet:',
+    ('IssueScheduleDialog', 'label_DwgRevision'): 'Drawing Revision:',
+    ('UnissueScheduleDialog', 'label_SchRevMark'): 'Revision Mark:', ('UnissueScheduleDialog', 'label_DwgSheet'): 'Drawing Sheet:',
+    ('UnissueScheduleDialog', 'label_DwgRevision'): 'Drawing Revision:',
+    # the banner text's 'Quantity' option
+    ('MemberDialog', 'gridColMultiple'): 'Quantity',
+    # UON is the unique order number of the code's messages; the Release dialog's column words; the production
+    # systems of the banner text; the check column marks the selected releases of the code's messages
+    ('OrderMaterialsDialog', 'label_UON'): 'Unique Order Number:', ('OrderMaterialsDialog', 'label_POS'): 'Production System:',
+    ('OrderMaterialsDialog', 'label_TotWt'): 'Total Weight:', ('OrderMaterialsDialog', 'label_NoOfBars'): 'Number of Bar Sets:',
+    ('OrderMaterialsDialog', 'ColChecked'): 'Select', ('OrderMaterialsDialog', 'ColReleaseNo'): 'Release Number',
+    ('OrderMaterialsDialog', 'ColReleaseDesc'): 'Release Description',
+    ('OrderMaterialsDialog', 'ColReleaseUON'): 'Unique Order Number',
+    # the check's DisplaySegregatedItemOnFirstLine; the banner text's standard and 99 shape code diagrams; the UK Load
+    # keeps the group box's designer text
+    ('PresetFormatScheduleDialog', 'labelSortorder'): 'Sort Order:',
+    ('PresetFormatScheduleDialog', 'checkSegregatedItemDisplay'): 'Display Segregated Item on First Line',
+    ('PresetFormatScheduleDialog', 'checkEdit_IncludeStdDiagrams'): 'Include Standard Diagrams',
+    ('PresetFormatScheduleDialog', 'gpBoxFormatOptions'): 'Format Options',
+    # the grid's menu does what Make Current does
+    ('SetCurrentDrawingSheetDialog', 'toolStripMenuItem1'): 'Make Current',
+    # each template sits in the group box of its report
+    ('WeightReportDialog', 'label_WgtRot_Template'): 'Template:', ('WeightReportDialog', 'label_WgtSum_Template'): 'Template:',
+    ('ConfigurationDialog', 'configTabControl'): '',
+    ('ConfigurationDialog', 'buttonOffcutFileName'): 'Browse...', ('ConfigurationDialog', 'buttonRelRegFilePath'): 'Browse...',
+    ('ConfigurationDialog', 'buttonBidItemLocation'): 'Browse...',
+    ('ConfigurationDialog', 'buttonBidStructureLocation'): 'Browse...',
+    # the report tab's Load narrows these browse buttons to 33 wide
+    ('ConfigurationDialog', 'btnBrowseSchedTemplate'): '...', ('ConfigurationDialog', 'btnBrowseWgtTemplate'): '...',
+    ('ConfigurationDialog', 'btnBrowseWgtSumTemplate'): '...',
+    ('ConfigurationDialog', 'labelSchedRepTemplate'): 'Template:', ('ConfigurationDialog', 'labelWeightRepTemplate'): 'Template:',
+    ('ConfigurationDialog', 'labelSummaryRepTemplate'): 'Template:',
+    ('ConfigurationDialog', 'btnCustSchedTemplate'): 'Customise', ('ConfigurationDialog', 'btnCustWgtTemplate'): 'Customise',
+    ('ConfigurationDialog', 'btnCustWgtSumTemplate'): 'Customise',
+    ('ConfigurationDialog', 'btn_ConfigSaveAs'): 'Save as...', ('ConfigurationDialog', 'btnConfigSetAsDefault'): 'Set as default',
+    ('ConfigurationDialog', 'btnAdvancedOptionsFormat'): 'Advanced options...',
+    ('ConfigurationDialog', 'btnAutocombineOptions'): 'Combine bars...', ('ConfigurationDialog', 'btn_ConfigurePO'): 'Configure...',
+    ('ConfigurationDialog', 'btnAutoGenerateRevMarks'): 'Auto generate', ('ConfigurationDialog', 'menuAutoGenerate'): 'Auto generate',
+    ('ConfigurationDialog', 'menuDeleteSelItem'): 'Delete', ('ConfigurationDialog', 'menuIssueTypesDelete'): 'Delete',
+    ('ConfigurationDialog', 'gridColumn1'): 'Issue Type',
+    ('ConfigurationDialog', 'checkIssueType'): 'Revision levels for each issue type',
+    ('ConfigurationDialog', 'label_RevMarks'): 'Show revision marks:',
+    ('ConfigurationDialog', 'labelRevTableTemplate'): 'Revision table template:',
+    ('ConfigurationDialog', 'labelNoOfLines'): 'Number of lines per page:',
+    ('ConfigurationDialog', 'labelBarsizeUnits'): 'Bar size units:',
+    ('ConfigurationDialog', 'groupBoxDimDisplay'): 'Dimension display',
+    ('ConfigurationDialog', 'checkUseFraction'): 'Use fraction symbols', ('ConfigurationDialog', 'labelFractionSymbols'): '',
+    ('ConfigurationDialog', 'checkUseDash'): 'Use dash for inches', ('ConfigurationDialog', 'labelUseDash'): '',
+    ('ConfigurationDialog', 'groupBox_ProdSystem'): 'Production system',
+    ('ConfigurationDialog', 'labelProdOutSystem'): 'Production output system:',
+    ('ConfigurationDialog', 'labelProdOutPath'): 'Production output path:',
+    ('ConfigurationDialog', 'lblRelRegisterPath'): 'Release register path:',
 }
 
 # (class, label) -> the control that the label stands beside, where their names don't pair them
