@@ -148,6 +148,32 @@ namespace Tests.MaterialManagerPart
         }
 
         [Fact]
+        public void InsertLines_OnTheSecondLineShowsTheBlankLineBetweenTheTwo()
+        {
+            using (var s = new HostSession())
+            {
+                FocusSheetWithBars(s);
+                GridView view = s.Control<GridView>("gridViewSchedulePage");
+                SelectOnly(view, 1);
+                s.Click("btnRibbonInsertLines");
+                var rows = Rows(view);
+                Assert.True(rows[1].IsBarmarkNull() || rows[1].Barmark.Length == 0);
+                var grid = s.Control<DevExpress.XtraGrid.GridControl>("gridCtrlSchedulePage").Controls.OfType<System.Windows.Forms.DataGridView>().Single();
+                Assert.Equal(rows.Length, grid.Rows.Count);
+                // What the grid draws: each row that holds a bar mark shows text.
+                using (var shown = new System.Drawing.Bitmap(grid.Width, grid.Height))
+                {
+                    grid.DrawToBitmap(shown, new System.Drawing.Rectangle(System.Drawing.Point.Empty, grid.Size));
+                    foreach (int h in Enumerable.Range(0, rows.Length).Where(h => !rows[h].IsBarmarkNull() && rows[h].Barmark.Length > 0))
+                    {
+                        var r = grid.GetRowDisplayRectangle(h, false);
+                        Assert.Contains(Enumerable.Range(r.Left, r.Width).SelectMany(x => Enumerable.Range(r.Top, r.Height).Select(y => shown.GetPixel(x, y))), c => c.R + c.G + c.B < 200);
+                    }
+                }
+            }
+        }
+
+        [Fact]
         public void PageBreak_AddMovesTheLineToTheNextPageAndRemoveBringsItBack()
         {
             using (var s = new HostSession())
@@ -334,6 +360,28 @@ namespace Tests.MaterialManagerPart
                 string after = string.Empty;
                 s.DataManager.GetScheduleFormatOption(sheetNo, ref after);
                 Assert.False(string.IsNullOrEmpty(after));
+            }
+        }
+
+        [Fact]
+        public void FormatSchedule_TheSortOrderPickedInItsDropDownIsStoredOnOk()
+        {
+            using (var s = new HostSession())
+            {
+                string sheetNo = FocusSheetWithBars(s);
+                Assert.True(HostSession.AnswerModal<FormatSchedule>(() => s.Click("btnRibbonFormatSchedule"), dialog =>
+                {
+                    Func<object, string, object> field = (owner, name) => owner.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(owner);
+                    // The user opens the sort order's drop-down, clicks "Descending" in its list, then clicks OK.
+                    var order = (DevExpress.XtraEditors.ComboBoxEdit)field(dialog, "comboFirstOrder");
+                    order.PerformClick(order.Properties.Buttons[0]);
+                    var list = (System.Windows.Forms.ListBox)field(order, "_list");
+                    UserInput.Click(list, list.GetItemRectangle(list.Items.IndexOf("Descending")).Location + new System.Drawing.Size(4, 4));
+                    UserInput.Click((System.Windows.Forms.Control)field(dialog, "simpleButton1"));
+                }));
+                string format = string.Empty;
+                s.DataManager.GetScheduleFormatOption(sheetNo, ref format);
+                Assert.Contains("<Sortcol1>Barmark D</Sortcol1>", format);
             }
         }
 

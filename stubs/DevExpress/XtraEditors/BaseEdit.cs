@@ -99,8 +99,20 @@ namespace DevExpress.XtraEditors
         /// <summary>Text shown for the current value.</summary>
         public virtual string GetDisplayText(object value) => _properties.GetDisplayTextWithEvent(this, value);
 
+        /// <summary>Takes and shows a value without raising the change events (a grid opening this editor on a cell).</summary>
+        internal void InitEditValue(object value)
+        {
+            _editValue = value;
+            IsModified = false;
+            OnEditValueDisplayCore();
+        }
+
         /// <summary>Sets the value, raising EditValueChanging (cancellable) then EditValueChanged; false if refused.</summary>
-        protected internal bool SetEditValue(object value, bool fromCode)
+        protected internal bool SetEditValue(object value, bool fromCode) => SetEditValue(value, fromCode, fromCode);
+
+        /// <summary>Sets the value as above; <paramref name="show"/> shows it in the inner control before EditValueChanged
+        /// (a value the user typed or clicked in the inner control is already shown there).</summary>
+        protected internal bool SetEditValue(object value, bool fromCode, bool show)
         {
             if (_displaying) return true;
             if (Equals(_editValue, value) && (value == null || _editValue?.GetType() == value.GetType())) return true;
@@ -114,7 +126,7 @@ namespace DevExpress.XtraEditors
             OldEditValue = _editValue;
             _editValue = changing.NewValue;
             if (!fromCode) IsModified = true;
-            OnEditValueDisplayCore(fromCode);
+            OnEditValueDisplayCore(show);
             OnEditValueChanged(EventArgs.Empty);
             return true;
         }

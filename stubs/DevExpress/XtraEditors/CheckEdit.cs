@@ -58,6 +58,9 @@ namespace DevExpress.XtraEditors
             set { Properties.Caption = value; }
         }
 
+        /// <summary>Changes the check as a click on the box does.</summary>
+        internal void Toggle() => _box.CheckState = _box.Checked ? CheckState.Unchecked : CheckState.Checked;
+
         private void OnBoxChanged()
         {
             if (Properties.ReadOnly)

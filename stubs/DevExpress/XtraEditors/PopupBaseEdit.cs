@@ -11,7 +11,7 @@ namespace DevExpress.XtraEditors
 {
     public abstract class PopupBaseEdit : ButtonEdit
     {
-        private ToolStripDropDown _dropDown;
+        private PopupDropDown _dropDown;
         private PopupCloseMode _closeMode;
         private bool _closing;
 
@@ -68,8 +68,9 @@ namespace DevExpress.XtraEditors
             if (content == null) return;
             if (!Properties.PopupFormSize.IsEmpty) content.Size = Properties.PopupFormSize;
             else if (content.Width < Width) content.Width = Width;
-            var host = new ToolStripControlHost(content) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, Size = content.Size };
-            _dropDown = new ToolStripDropDown { Padding = Padding.Empty, AutoClose = true };
+            // the host keeps the content's font, so the content keeps the size it was given for it
+            var host = new ToolStripControlHost(content) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, Size = content.Size, Font = content.Font };
+            _dropDown = new PopupDropDown { Padding = Padding.Empty, AutoClose = true };
             _dropDown.Items.Add(host);
             _closeMode = PopupCloseMode.Normal;
             _dropDown.Closed += (s, e) => OnDropDownClosed(e);
@@ -89,7 +90,21 @@ namespace DevExpress.XtraEditors
         {
             if (!IsPopupOpen) return;
             _closeMode = mode;
-            _dropDown.Close(ToolStripDropDownCloseReason.CloseCalled);
+            _dropDown.CloseAsPicked();
+        }
+
+        /// <summary>
+        /// The drop-down of the popup. The editor closes it as a drop-down closes when an item on it is picked, which
+        /// also gives the keyboard back to the window (Mono keeps a drop-down closed any other way as the keyboard's
+        /// owner, and the next click in any window of the program then reaches the disposed drop-down).
+        /// </summary>
+        private sealed class PopupDropDown : ToolStripDropDown
+        {
+            public void CloseAsPicked()
+            {
+                if (Items.Count > 0) OnItemClicked(new ToolStripItemClickedEventArgs(Items[0]));
+                Close(ToolStripDropDownCloseReason.CloseCalled);
+            }
         }
 
         private void OnDropDownClosed(ToolStripDropDownClosedEventArgs e)
@@ -126,7 +141,7 @@ namespace DevExpress.XtraEditors
             Properties.RaiseClosed(this, closed);
         }
 
-        /// <summary>Takes the value chosen in the popup.</summary>
-        protected virtual void AcceptPopupValue(object value) => SetEditValue(value, false);
+        /// <summary>Takes the value chosen in the popup, and shows it.</summary>
+        protected virtual void AcceptPopupValue(object value) => SetEditValue(value, false, true);
     }
 }

@@ -15,7 +15,8 @@ namespace DevExpress.XtraBars.Ribbon
             Manager = new BarManager();
             Pages = new RibbonPageCollection(this);
             _tabs = new TabControl { Dock = DockStyle.Fill };
-            _tabs.SelectedIndexChanged += (s, e) => SelectedPageChanged?.Invoke(this, EventArgs.Empty);
+            _tabs.SelectedIndexChanged += (s, e) => { FitToSelectedPage(); SelectedPageChanged?.Invoke(this, EventArgs.Empty); };
+            _tabs.HandleCreated += (s, e) => FitToSelectedPage();
             Controls.Add(_tabs);
             Dock = DockStyle.Top;
             Height = 80;
@@ -72,6 +73,16 @@ namespace DevExpress.XtraBars.Ribbon
         {
             _tabs.TabPages.Clear();
             foreach (var p in Pages) if (p.Visible) _tabs.TabPages.Add(p.TabPage);
+        }
+
+        /// <summary>Makes the ribbon as high as the page tabs and the selected page's rows of items.</summary>
+        internal void FitToSelectedPage()
+        {
+            var page = SelectedPage;
+            // the tabs measure their headers once they have a window
+            if (page == null || !_tabs.IsHandleCreated) return;
+            int height = Height - ClientSize.Height + _tabs.Height - _tabs.DisplayRectangle.Height + page.TabPage.Padding.Vertical + page.Strip.Height;
+            if (height != Height) Height = height;
         }
 
         public void BeginInit() { }

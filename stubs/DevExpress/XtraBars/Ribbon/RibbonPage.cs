@@ -1,4 +1,5 @@
-// Stand-in for DevExpress: a page of a ribbon, shown as a tab holding a tool strip of its groups' items.
+// Stand-in for DevExpress: a page of a ribbon, shown as a tab holding a tool strip of its groups' items; the items flow
+// into as many rows as the page's width needs, so each one shows without an overflow.
 using System.Windows.Forms;
 
 namespace DevExpress.XtraBars.Ribbon
@@ -12,7 +13,16 @@ namespace DevExpress.XtraBars.Ribbon
         {
             Groups = new RibbonPageGroupCollection(this);
             TabPage = new TabPage();
-            Strip = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden, ImageScalingSize = new System.Drawing.Size(16, 16) };
+            Strip = new ToolStrip
+            {
+                Dock = DockStyle.Top,
+                AutoSize = false,
+                LayoutStyle = ToolStripLayoutStyle.Flow,
+                CanOverflow = false,
+                GripStyle = ToolStripGripStyle.Hidden,
+                ImageScalingSize = new System.Drawing.Size(16, 16)
+            };
+            Strip.LayoutCompleted += (s, e) => FitStrip();
             TabPage.Controls.Add(Strip);
         }
 
@@ -39,6 +49,17 @@ namespace DevExpress.XtraBars.Ribbon
         internal TabPage TabPage { get; }
 
         internal ToolStrip Strip { get; }
+
+        /// <summary>Makes the strip as high as its rows of items, and the ribbon as high as the strip needs.</summary>
+        private void FitStrip()
+        {
+            int bottom = 0;
+            foreach (ToolStripItem item in Strip.Items)
+                if (item.Available) bottom = System.Math.Max(bottom, item.Bounds.Bottom + item.Margin.Bottom);
+            int height = bottom + Strip.Padding.Bottom;
+            if (bottom > 0 && Strip.Height != height) Strip.Height = height;
+            Ribbon?.FitToSelectedPage();
+        }
 
         /// <summary>Refills the page's tool strip: each visible group's caption, then its items.</summary>
         internal void Rebuild()

@@ -111,6 +111,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         internal override void Attach()
         {
+            // setting MainView and GridControl each attach the view; it listens to its grid once
+            if (_grid != null) Detach();
             _grid = GridControl?.InnerGrid;
             if (_grid == null) return;
             _grid.CellFormatting += OnCellFormatting;
@@ -484,7 +486,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 var cell = new DevExpress.XtraGrid.Views.Grid.ViewInfo.GridCellInfo(col, d.Handle, e.CellBounds) { CellValue = value };
                 var args = new RowCellCustomDrawEventArgs(cache, e.CellBounds, app, d.Handle, col, value, text) { Cell = cell };
-                CustomDrawCell(this, args);
+                // a handler draws in its cell: the clip it leaves behind is the cell's, not the next cells'
+                var state = e.Graphics.Save();
+                e.Graphics.SetClip(e.CellBounds, System.Drawing.Drawing2D.CombineMode.Intersect);
+                try { CustomDrawCell(this, args); }
+                finally { e.Graphics.Restore(state); }
                 bool icon = cell.ViewInfo.ShowErrorIcon;
                 if (args.Handled)
                 {
@@ -577,6 +583,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             // only the user moves the focus through the display (the grid itself moves its current cell when first shown)
             if (_populating || _grid.CurrentCell == null || !_grid.ContainsFocus) return;
+            // moving to another cell posts the value of the editor open in the cell left
+            if (_activeEditor != null) CloseEditor();
             _populating = true;
             try
             {
@@ -631,7 +639,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool IsEditing => _activeEditor != null;
 
         /// <summary>Opens an editor over the focused cell (its column's repository item, or a text editor).</summary>
-        public override void ShowEditor()
+        public override void ShowEditor() => ShowEditorCore(false);
+
+        /// <summary>Opens the editor; on a check box cell a click or Space also changes the editor's check, as a click on it does.</summary>
+        private void ShowEditorCore(bool toggleCheck)
         {
             if (_grid == null || _activeEditor != null) return;
             int h = FocusedRowHandle;
@@ -642,20 +653,25 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (r < 0 || c < 0) return;
             var item = GetCellEditor(h, col);
             if (!CanEdit(h, col, item)) return;
-            if (_grid.Columns[c] is DataGridViewCheckBoxColumn)
+            bool checkCell = _grid.Columns[c] is DataGridViewCheckBoxColumn;
+            var editor = item != null ? item.CreateEditor() : checkCell ? new CheckEdit() : new TextEdit();
+            if (editor is CheckEdit check)
             {
-                ToggleCheckCell(h, col, item as RepositoryItemCheckEdit);
-                return;
+                // an open check editor shows its box where the cell shows it
+                check.Properties.Caption = string.Empty;
+                check.Properties.GlyphAlignment = HorzAlignment.Center;
             }
-            var editor = item != null ? item.CreateEditor() : new TextEdit();
-            editor.EditValue = GetRowCellValue(h, col) is DBNull ? null : GetRowCellValue(h, col);
-            editor.IsModified = false;
+            object value = GetRowCellValue(h, col);
+            editor.InitEditValue(value is DBNull ? null : value);
             editor.Bounds = _grid.GetCellDisplayRectangle(c, r, false);
             editor.EditValueChanging += (s, e) => RaiseCellValueChanging(_editorRow, _editorColumn, e.NewValue);
             editor.KeyPress += (s, e) => GridControl?.RaiseEditorKeyPress(e);
             editor.KeyDown += OnEditorKeyDown;
             editor.KeyUp += (s, e) => GridControl?.RaiseEditorKeyUp(e);
             editor.Leave += (s, e) => { if (!_closingEditor) CloseEditor(); };
+            // Enter and Escape belong to the editor, not to the grid under it (which would move to the next row)
+            foreach (Control part in new[] { editor }.Concat(editor.Controls.Cast<Control>()))
+                part.PreviewKeyDown += (s, e) => { if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Escape) e.IsInputKey = true; };
             _activeEditor = editor;
             _editorRow = h;
             _editorColumn = col;
@@ -663,19 +679,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             editor.BringToFront();
             editor.Focus();
             RaiseShownEditor();
-        }
-
-        private void ToggleCheckCell(int rowHandle, GridColumn col, RepositoryItemCheckEdit item)
-        {
-            object v = GetRowCellValue(rowHandle, col);
-            object on = item?.ValueChecked ?? true, off = item?.ValueUnchecked ?? false;
-            bool isOn = Equals(v, on) || (v is bool b && b);
-            object next = isOn ? off : on;
-            RaiseCellValueChanging(rowHandle, col, next);
-            var args = new BaseContainerValidateEditorEventArgs(next);
-            if (!RaiseValidatingEditor(args)) return;
-            _rowEdited = true;
-            SetRowCellValue(rowHandle, col, args.Value);
+            if (toggleCheck && editor is CheckEdit box) box.Toggle();
         }
 
         private void OnEditorKeyDown(object sender, KeyEventArgs e)
@@ -728,9 +732,11 @@ namespace DevExpress.XtraGrid.Views.Grid
                 _activeEditor = null;
                 _editorColumn = null;
                 _editorRow = GridControl.InvalidRowHandle;
+                // the focus stays where the user put it (a button of the dialog), else returns to the grid
+                bool hadFocus = ed.ContainsFocus;
                 _grid?.Controls.Remove(ed);
                 ed.Dispose();
-                _grid?.Focus();
+                if (hadFocus) _grid?.Focus();
             }
             finally { _closingEditor = false; }
             RaiseHiddenEditor();
@@ -769,7 +775,14 @@ namespace DevExpress.XtraGrid.Views.Grid
                 if (IsDataRow(h) && e.Button == MouseButtons.Left && e.ColumnIndex >= 0 && IsEditable)
                 {
                     var col0 = ColumnAt(e.ColumnIndex);
-                    if (_grid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn || (h == FocusedRowHandle && col0 == FocusedColumn && _lastClickedCell == new Point(e.ColumnIndex, e.RowIndex)))
+                    if (_grid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn)
+                    {
+                        // a click on a check box cell focuses the cell and changes its check at once
+                        SetFocusedColumnFromDisplay(col0);
+                        SetFocusedRowFromDisplay(h);
+                        ShowEditorCore(true);
+                    }
+                    else if (h == FocusedRowHandle && col0 == FocusedColumn && _lastClickedCell == new Point(e.ColumnIndex, e.RowIndex))
                     {
                         ShowEditor();
                     }
@@ -858,7 +871,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             RaiseKeyDown(e);
             if (e.Handled) return;
             if (e.KeyCode == Keys.F2 || (e.KeyCode == Keys.Enter && IsEditable)) { ShowEditor(); e.Handled = true; }
-            else if (e.KeyCode == Keys.Space && FocusedColumn != null && _grid.CurrentCell is DataGridViewCheckBoxCell) { ShowEditor(); e.Handled = true; }
+            else if (e.KeyCode == Keys.Space && FocusedColumn != null && _grid.CurrentCell is DataGridViewCheckBoxCell) { ShowEditorCore(true); e.Handled = true; }
         }
         private void OnGridKeyUp(object sender, KeyEventArgs e) => RaiseKeyUp(e);
         private void OnGridKeyPress(object sender, KeyPressEventArgs e)
