@@ -130,7 +130,8 @@ namespace MaterialManager.DataManager
 
         private static string SortDirection(string sortValue)
         {
-            return !string.IsNullOrEmpty(sortValue) && sortValue.TrimEnd().EndsWith("DESC", StringComparison.OrdinalIgnoreCase) ? "DESC" : "ASC";
+            // The format stores a sort column as "Barmark A" or "Barmark D".
+            return !string.IsNullOrEmpty(sortValue) && (sortValue.TrimEnd().EndsWith(" D", StringComparison.Ordinal) || sortValue.TrimEnd().EndsWith("DESC", StringComparison.OrdinalIgnoreCase)) ? "DESC" : "ASC";
         }
 
         private string GetScheduleFormatOfSheet(int drawingSheetId)

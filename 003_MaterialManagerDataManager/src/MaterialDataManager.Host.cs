@@ -143,11 +143,18 @@ namespace MaterialManager.DataManager
             return true;
         }
 
-        /// <summary>First sort column and order of a format; segregate is the AutoPB value. False when not sorted.</summary>
-        public static bool GetFormatFirstSort(string format, ref string sortColumn, ref string sortOrder, ref string segregate)
+        /// <summary>The sort column and order of a format, and the order as the format dialog lists it. False when not sorted.</summary>
+        private static bool GetFormatSort(string format, string tag, ref string sortColumn, ref string sortOrder, ref string orderText)
         {
-            segregate = GetFormatOptionValue(format, "AutoPB") ?? "None";
-            return GetFormatSort(format, "Sortcol1", ref sortColumn, ref sortOrder);
+            bool sorted = GetFormatSort(format, tag, ref sortColumn, ref sortOrder);
+            orderText = !sorted ? string.Empty : sortOrder == "DESC" ? "Descending" : "Ascending";
+            return sorted;
+        }
+
+        /// <summary>First sort column and order of a format; orderText is "Ascending" or "Descending". False when not sorted.</summary>
+        public static bool GetFormatFirstSort(string format, ref string sortColumn, ref string sortOrder, ref string orderText)
+        {
+            return GetFormatSort(format, "Sortcol1", ref sortColumn, ref sortOrder, ref orderText);
         }
 
         public bool GetFormatSecondSort(string format, ref string sortColumn, ref string sortOrder)
@@ -155,10 +162,9 @@ namespace MaterialManager.DataManager
             return GetFormatSort(format, "Sortcol2", ref sortColumn, ref sortOrder);
         }
 
-        public static bool GetFormatSecondSort(string format, ref string sortColumn, ref string sortOrder, ref string segregate)
+        public static bool GetFormatSecondSort(string format, ref string sortColumn, ref string sortOrder, ref string orderText)
         {
-            segregate = GetFormatOptionValue(format, "AutoPB") ?? "None";
-            return GetFormatSort(format, "Sortcol2", ref sortColumn, ref sortOrder);
+            return GetFormatSort(format, "Sortcol2", ref sortColumn, ref sortOrder, ref orderText);
         }
 
         public bool GetFormatThirdSort(string format, ref string sortColumn, ref string sortOrder)
@@ -166,10 +172,9 @@ namespace MaterialManager.DataManager
             return GetFormatSort(format, "Sortcol3", ref sortColumn, ref sortOrder);
         }
 
-        public static bool GetFormatThirdSort(string format, ref string sortColumn, ref string sortOrder, ref string segregate)
+        public static bool GetFormatThirdSort(string format, ref string sortColumn, ref string sortOrder, ref string orderText)
         {
-            segregate = GetFormatOptionValue(format, "AutoPB") ?? "None";
-            return GetFormatSort(format, "Sortcol3", ref sortColumn, ref sortOrder);
+            return GetFormatSort(format, "Sortcol3", ref sortColumn, ref sortOrder, ref orderText);
         }
 
         /// <summary>The diagram option of a format (AttachDiagram) as an EAttachDiagramOption value.</summary>

@@ -774,9 +774,13 @@ namespace MaterialManager
             int focusedHandle = gridViewSchedulePage.FocusedRowHandle;
             int topRowIndex = gridViewSchedulePage.TopRowIndex;
             List<MaterialDataSet.SchedulePageViewRow> rows = GetSelectedScheduleRows();
-            // Diagrams go under bar lines, from the bottom up so the line numbers above stay put.
-            foreach (var row in rows.Where(r => !r.IsBarmarkNull() && !string.IsNullOrEmpty(r.Barmark) && !r.IsDiagramLine).OrderByDescending(r => r.LineNo))
+            // Diagrams go under bar lines, from the bottom up so the line numbers above stay put;
+            // each takes the three blank diagram lines below its bar line.
+            foreach (var row in rows.Where(r => !r.IsBarmarkNull() && !string.IsNullOrEmpty(r.Barmark) && !r.IsDiagramLine).OrderByDescending(r => r.OrderedLineNo))
+            {
                 MmDataManager.AttachDiagram(drawingSheetId, row.LineNo);
+                MmDataManager.InsertBlankLine(drawingSheetId, row.OrderedLineNo + 1, 3, true);
+            }
             MmDataManager.AdjustDiagramLinesToFitInPage(drawingSheetId, linesPerPage);
             RestoreFocusAfterEdit(focusedHandle, topRowIndex);
         }
@@ -788,8 +792,11 @@ namespace MaterialManager
                 return;
             int focusedHandle = gridViewSchedulePage.FocusedRowHandle;
             int topRowIndex = gridViewSchedulePage.TopRowIndex;
-            foreach (var row in GetSelectedScheduleRows().OrderByDescending(r => r.LineNo))
+            foreach (var row in GetSelectedScheduleRows().Where(r => !r.IsBarmarkNull() && !string.IsNullOrEmpty(r.Barmark) && r.IsDiagramLine).OrderByDescending(r => r.OrderedLineNo))
+            {
                 MmDataManager.DetachDiagram(drawingSheetId, row.LineNo);
+                MmDataManager.DeleteDiagramLines(drawingSheetId, row.LineNo, 3);
+            }
             RestoreFocusAfterEdit(focusedHandle, topRowIndex);
         }
 

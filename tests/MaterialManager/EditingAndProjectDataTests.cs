@@ -164,33 +164,35 @@ namespace Tests.MaterialManagerPart
                 FocusSheetWithBars(s);
                 string sheetNo = null;
                 object afterEnter = null;
+                int client = -1;
                 AnswerDialogs(() => s.Click("btnRibbonProjectData"), new Dictionary<Type, Action<Form>>
                 {
                     [typeof(ProjectDataDialog)] = dialog =>
                     {
                         sheetNo = Field<DevExpress.XtraEditors.ComboBoxEdit>(dialog, "comboProjData_DS").SelectedItem.ToString();
                         GridView grid = Field<GridView>(dialog, "gridView1");
-                        // The user opens the editor on the value of "Drawn by", types over it, presses Enter, then clicks OK.
-                        grid.FocusedRowHandle = 8;
+                        // The user opens the editor on the value of "Client", types over it, presses Enter, then clicks OK.
+                        client = Enumerable.Range(0, grid.RowCount).First(h => (string)grid.GetRowCellValue(h, grid.Columns[0]) == "Client");
+                        grid.FocusedRowHandle = client;
                         grid.FocusedColumn = grid.Columns[1];
                         grid.ShowEditor();
                         TextBox box = grid.ActiveEditor.Controls.OfType<TextBox>().Single();
-                        box.Text = "A. Typist";
+                        box.Text = "ACME Ltd";
                         UserInput.Press(box, Keys.Enter);
                         dialog.BeginInvoke(new Action(() =>
                         {
                             // Enter closes the editor with its value in the cell, which keeps the focus.
-                            afterEnter = grid.IsEditing || grid.FocusedRowHandle != 8 ? null : grid.GetRowCellValue(8, grid.Columns[1]);
+                            afterEnter = grid.IsEditing || grid.FocusedRowHandle != client ? null : grid.GetRowCellValue(client, grid.Columns[1]);
                             UserInput.Click(Field<Button>(dialog, "btnProjDataOK"));
                         }));
                     },
                 });
-                Assert.Equal("A. Typist", afterEnter);
+                Assert.Equal("ACME Ltd", afterEnter);
                 int sheetId = 0;
                 s.DataManager.GetDrawingSheetId(sheetNo, ref sheetId);
                 var header = new MmHeader();
                 s.DataManager.GetHeaderData(ref header, 1, sheetId);
-                Assert.Equal("A. Typist", header.DrawnBy);
+                Assert.Equal("ACME Ltd", header.CustomerName);
             }
         }
 

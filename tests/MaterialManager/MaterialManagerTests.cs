@@ -211,7 +211,9 @@ namespace Tests.MaterialManagerPart
                 view.ClearSelection();
                 view.SelectRow(handle);
                 s.Click("btnRibbonAttachDiagram");
-                Assert.True(Rows(view).Count(r => r.IsDiagramLine) > diagramLines);
+                // The bar line carries the diagram and the three blank lines below it hold it.
+                Assert.Equal(diagramLines + 4, Rows(view).Count(r => r.IsDiagramLine));
+                Assert.True(Rows(view).Skip(handle + 1).Take(3).All(r => r.IsDiagramLine && (r.IsBarmarkNull() || r.Barmark.Length == 0)));
 
                 view.FocusedRowHandle = handle;
                 view.ClearSelection();
@@ -382,6 +384,14 @@ namespace Tests.MaterialManagerPart
                 string format = string.Empty;
                 s.DataManager.GetScheduleFormatOption(sheetNo, ref format);
                 Assert.Contains("<Sortcol1>Barmark D</Sortcol1>", format);
+                // Opened again, the dialog shows the stored order.
+                string shownOrder = null;
+                HostSession.AnswerModal<FormatSchedule>(() => s.Click("btnRibbonFormatSchedule"), dialog =>
+                {
+                    shownOrder = ((DevExpress.XtraEditors.ComboBoxEdit)dialog.GetType().GetField("comboFirstOrder", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(dialog)).Text;
+                    dialog.Close();
+                });
+                Assert.Equal("Descending", shownOrder);
             }
         }
 
@@ -520,14 +530,17 @@ namespace Tests.MaterialManagerPart
 
                 bool shown = HostSession.AnswerModal<CommonDialogsLibrary.OrderMaterialsDialog>(() => s.Click("btnRibbonOrderMaterials"), dialog =>
                 {
-                    // The release's check cell is ticked as Space ticks it.
-                    var view = Tests.CommonDialogs.DialogDriver.Field<GridView>(dialog, "gridView1");
-                    view.FocusedRowHandle = 0;
-                    view.FocusedColumn = Tests.CommonDialogs.DialogDriver.Field<DevExpress.XtraGrid.Columns.GridColumn>(dialog, "ColChecked");
-                    view.ShowEditor();
-                    Tests.CommonDialogs.DialogDriver.Field<System.Windows.Forms.TextBox>(dialog, "text_UON").Text = "ORD1";
-                    Tests.CommonDialogs.DialogDriver.Field<System.Windows.Forms.TextBox>(dialog, "textBoxOutputPath").Text = s.Folder;
-                    HostSession.ClickButton(dialog, "simpleButton_OrderMat_OK");
+                    // The user clicks the release's check cell, types the UON and the output folder, then clicks OK.
+                    var grid = Tests.CommonDialogs.DialogDriver.Field<DevExpress.XtraGrid.GridControl>(dialog, "gridControl1").Controls.OfType<System.Windows.Forms.DataGridView>().Single();
+                    var check = Tests.CommonDialogs.DialogDriver.Field<DevExpress.XtraGrid.Columns.GridColumn>(dialog, "ColChecked");
+                    var cell = grid.GetCellDisplayRectangle(grid.Columns.Cast<System.Windows.Forms.DataGridViewColumn>().Single(c => c.Tag == check).Index, 0, false);
+                    UserInput.Click(grid, new System.Drawing.Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2));
+                    dialog.BeginInvoke(new Action(() =>
+                    {
+                        Tests.CommonDialogs.DialogDriver.Field<System.Windows.Forms.TextBox>(dialog, "text_UON").Text = "ORD1";
+                        Tests.CommonDialogs.DialogDriver.Field<System.Windows.Forms.TextBox>(dialog, "textBoxOutputPath").Text = s.Folder;
+                        UserInput.Click(Tests.CommonDialogs.DialogDriver.Field<System.Windows.Forms.Control>(dialog, "simpleButton_OrderMat_OK"));
+                    }));
                 });
                 Assert.True(shown);
                 Assert.True(File.Exists(Path.Combine(s.Folder, "ORD1.xls")));
