@@ -311,13 +311,13 @@ namespace MaterialManager.DataManager
             return GetFirstReleaseValue(r => r.IsPreparedByNull() ? null : r.PreparedBy);
         }
 
-        /// <summary>The Harris output file name of a release: the job number joined to it when the configuration asks for it.</summary>
+        /// <summary>The Harris output file name of a release (.tsv, the file the Harris writer writes): the job number joined to it when the configuration asks for it.</summary>
         public string GetHarrisOutputFileName(string release)
         {
             bool prefix = MmConfigManager.GetUserConfigAttibuteValue(Properties.Resources.Config_TokenPath_ReleaseOrder_PrefixJobnumberTofilename, true)
                 .Trim().Equals("Yes", StringComparison.OrdinalIgnoreCase);
             string jobNumber = GetReleaseDisplayJobNumber();
-            return prefix && !string.IsNullOrEmpty(jobNumber) ? jobNumber + "_" + release : release;
+            return (prefix && !string.IsNullOrEmpty(jobNumber) ? jobNumber + "_" + release : release) + ".tsv";
         }
 
         /// <summary>Writes the register of the releases just sent to production (ReleaseRegister.csv in the working folder).</summary>

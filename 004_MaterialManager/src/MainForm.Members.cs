@@ -1023,6 +1023,8 @@ namespace MaterialManager
             orderManager.GetUON(ref uon);
             string outputFile = string.Empty;
             orderManager.GetOutputPath(ref outputFile);
+            // The dialog joins the folder and the file name with a backslash.
+            outputFile = outputFile.Replace('\\', System.IO.Path.DirectorySeparatorChar);
             var orderData = new MmOrderData { OutputPath = System.IO.Path.GetDirectoryName(outputFile), OutputFileName = System.IO.Path.GetFileNameWithoutExtension(outputFile), ShowUiMsgBox = true };
             for (int i = 0; i < (releaseNos ?? new string[0]).Length; i++)
             {

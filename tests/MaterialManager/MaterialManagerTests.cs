@@ -521,8 +521,8 @@ namespace Tests.MaterialManagerPart
         [Fact]
         public void OrderMaterials_FromTheWindowWritesTheChosenSystemsFileAndMarksTheReleaseOrdered()
         {
-            // Excel is the system the last order chose, as the order dialog keeps it in the configuration.
-            using (var s = new HostSession(c => c.SelectSingleNode("Configuration/ReleaseOrder/OutputSystem").Attributes["UserVal"].Value = "Excel File Output (.XLS)"))
+            // Harris is the system the last order chose, as the order dialog keeps it in the configuration.
+            using (var s = new HostSession(c => c.SelectSingleNode("Configuration/ReleaseOrder/OutputSystem").Attributes["UserVal"].Value = "Harris File Output (.TSV)"))
             {
                 var release = ReleaseWithBars(s);
                 var ordered = new List<string>();
@@ -530,20 +530,19 @@ namespace Tests.MaterialManagerPart
 
                 bool shown = HostSession.AnswerModal<CommonDialogsLibrary.OrderMaterialsDialog>(() => s.Click("btnRibbonOrderMaterials"), dialog =>
                 {
-                    // The user clicks the release's check cell, types the UON and the output folder, then clicks OK.
+                    // The user clicks the release's check cell, types the output folder, then clicks OK (Harris names the file after the release).
                     var grid = Tests.CommonDialogs.DialogDriver.Field<DevExpress.XtraGrid.GridControl>(dialog, "gridControl1").Controls.OfType<System.Windows.Forms.DataGridView>().Single();
                     var check = Tests.CommonDialogs.DialogDriver.Field<DevExpress.XtraGrid.Columns.GridColumn>(dialog, "ColChecked");
                     var cell = grid.GetCellDisplayRectangle(grid.Columns.Cast<System.Windows.Forms.DataGridViewColumn>().Single(c => c.Tag == check).Index, 0, false);
                     UserInput.Click(grid, new System.Drawing.Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2));
                     dialog.BeginInvoke(new Action(() =>
                     {
-                        Tests.CommonDialogs.DialogDriver.Field<System.Windows.Forms.TextBox>(dialog, "text_UON").Text = "ORD1";
                         Tests.CommonDialogs.DialogDriver.Field<System.Windows.Forms.TextBox>(dialog, "textBoxOutputPath").Text = s.Folder;
                         UserInput.Click(Tests.CommonDialogs.DialogDriver.Field<System.Windows.Forms.Control>(dialog, "simpleButton_OrderMat_OK"));
                     }));
                 });
                 Assert.True(shown);
-                Assert.True(File.Exists(Path.Combine(s.Folder, "ORD1.xls")));
+                Assert.True(File.Exists(Path.Combine(s.Folder, release.ReleaseNumber + ".tsv")));
                 Assert.True(IsOrdered(s, release.ReleaseNumber));
                 Assert.Contains(release.ReleaseNumber, ordered);
             }
