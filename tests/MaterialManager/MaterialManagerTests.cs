@@ -673,6 +673,27 @@ namespace Tests.MaterialManagerPart
         }
 
         [Fact]
+        public void Configure_CancelWithoutAChange_AsksNothing()
+        {
+            using (var s = new HostSession())
+            {
+                var asked = new List<string>();
+                Assert.True(HostSession.AnswerModal<CommonDialogsLibrary.ConfigurationDialog>(() => s.Click("btnRibbonConfigure"), dialog =>
+                {
+                    // A question about unsaved changes would show while Cancel runs; a timer notes it.
+                    using (var look = new System.Windows.Forms.Timer { Interval = 10 })
+                    {
+                        look.Tick += (sender, e) => asked.AddRange(System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>()
+                            .Where(f => f.Visible && f.Modal && f != dialog).Select(f => f.Text));
+                        look.Start();
+                        HostSession.ClickButton(dialog, "btnConfigCancel");
+                    }
+                }));
+                Assert.Empty(asked);
+            }
+        }
+
+        [Fact]
         public void Activation_RefreshWithAnotherGroupInView_TheSheetsTreeStillFiltersTheSchedule()
         {
             using (var s = new HostSession())
