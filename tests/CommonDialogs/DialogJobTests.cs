@@ -1,4 +1,5 @@
 using System.Data;
+using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 using System.Linq;
@@ -7,10 +8,12 @@ using CommonDialogsLibrary.CouplerConfiguration;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraVerticalGrid;
 using DevExpress.XtraVerticalGrid.Rows;
 using MaterialManager.DataManager;
+using Tests.MaterialManagerPart;
 using Xunit;
 using static Tests.CommonDialogs.DialogDriver;
 
@@ -41,8 +44,11 @@ namespace Tests.CommonDialogs
             form.BeginInvoke((MethodInvoker)(() => control.PerformClick()));
         }
 
+        /// <summary>The inner grid that shows a grid control's rows.</summary>
+        private static DataGridView Rows(Form form, string gridControl) => Field<GridControl>(form, gridControl).Controls.OfType<DataGridView>().Single();
+
         [Fact]
-        public void MemberDialog_MakeCurrent_SetsCurrentMember()
+        public void MemberDialog_MemberTypedInNewItemRow_IsMadeCurrent()
         {
             var dm = SampleData.Load();
             var manager = new MemberDialogManager();
@@ -50,14 +56,26 @@ namespace Tests.CommonDialogs
             manager.SetCurrentMember("UNASSIGNED");
             Drive<MemberDialog>(manager.DisplayDialog, form =>
             {
-                var view = Field<GridView>(form, "GridView_Members");
-                view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).First(i => (string)view.GetRowCellValue(i, "MemberTitle") == "B1");
-                Click(form, "buttonMakeCurrent");
-                Click(form, "SimpleButton_Members_OK");
+                // the user clicks the new item row's title cell twice, types a title, presses Enter, Make Current and OK
+                DataGridView grid = Rows(form, "GridControl_Members");
+                int title = grid.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "Member Title").Index;
+                Point cell = grid.GetCellDisplayRectangle(title, grid.Rows.Count - 1, false).Location + new Size(4, 4);
+                UserInput.Click(grid, cell);
+                UserInput.Click(grid, cell);
+                form.BeginInvoke(new System.Action(() =>
+                {
+                    TextBox box = Field<GridView>(form, "GridView_Members").ActiveEditor.Controls.OfType<TextBox>().Single();
+                    box.Text = "B2";
+                    UserInput.Press(box, Keys.Enter);
+                    UserInput.Click(Field<Control>(form, "buttonMakeCurrent"));
+                    UserInput.Click(Field<Control>(form, "SimpleButton_Members_OK"));
+                }));
             });
             Assert.True(manager.GetDialogStatus());
-            Assert.Equal("B1", manager.GetCurrentMember());
-            Assert.Equal("B1", dm.CurrentMember);
+            Assert.Equal("B2", manager.GetCurrentMember());
+            MmMember[] members = null;
+            dm.GetAllMembers(ref members);
+            Assert.Contains(members, m => m.MemberTitle == "B2");
         }
 
         [Fact]
@@ -203,12 +221,17 @@ namespace Tests.CommonDialogs
             var manager = new DrawingSheetDialogManager();
             manager.SetDataManager(dm);
             manager.SetCurrentDrawingSheet("UNASSIGNED");
+            object[] listed = null;
             Drive<SetCurrentDrawingSheetDialog>(manager.DisplayDialog, form =>
             {
-                Field<GridView>(form, "GridView_DrawingSheets").FocusedRowHandle = 0;
+                // the user clicks the sheet the grid lists
+                DataGridView grid = Rows(form, "GridControl_DrawingSheets");
+                listed = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].FormattedValue).ToArray();
+                UserInput.Click(grid, grid.GetCellDisplayRectangle(1, 0, false).Location + new Size(4, 4));
                 Click(form, "SimpleButton_Members_MakeCurrent");
                 Click(form, "SimpleButton_DrawingSheets_OK");
             });
+            Assert.Equal(new object[] { "S-101" }, listed);
             Assert.True(manager.GetDialogStatus());
             Assert.Equal("S-101", manager.GetCurrentDrawingSheet());
             Assert.Equal("S-101", dm.CurrentDrawingSheet);
@@ -345,18 +368,23 @@ namespace Tests.CommonDialogs
         public void CouplerGradeDialog_AddsGrade()
         {
             var manager = new CouplerGradeConfigurationDialogManager();
-            manager.AddCouplerGrade("G1", "Grade one");
+            object shown = null;
             Drive<CouplerGradeConfigurationDialog>(manager.DisplayDialog, form =>
             {
                 Field<TextEdit>(form, "textEditGradeName").Text = "G2";
                 Field<TextEdit>(form, "textEditGradeDescription").Text = "Grade two";
                 Click(form, "simpleButtonAdd");
-                Click(form, "buttonOK");
+                // once the grid has shown the added grade, the user clicks OK
+                form.BeginInvoke(new System.Action(() => form.BeginInvoke(new System.Action(() =>
+                {
+                    shown = Rows(form, "gridCouplerGradeConfiguration").Rows[0].Cells[0].FormattedValue;
+                    Click(form, "buttonOK");
+                }))));
             });
             Assert.True(manager.DialogStatus);
-            Assert.Equal(2, manager.CouplerGradeCount);
+            Assert.Equal("G2", shown);
             string name = null, description = null;
-            Assert.True(manager.GetCouplerGrade(1, ref name, ref description));
+            Assert.True(manager.GetCouplerGrade(0, ref name, ref description));
             Assert.Equal("G2", name);
         }
 

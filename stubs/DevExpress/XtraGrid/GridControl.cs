@@ -109,10 +109,16 @@ namespace DevExpress.XtraGrid
             if (_dataSource == null) return null;
             try
             {
-                if (_dataSource is System.Data.DataSet set && string.IsNullOrEmpty(_dataMember) && set.Tables.Count > 0)
-                    return ((System.ComponentModel.IListSource)set.Tables[0]).GetList();
-                IList list = ListBindingHelper.GetList(_dataSource, _dataMember) as IList;
-                if (_boundList == null && list is IBindingList late) { _boundList = late; late.ListChanged += OnListChanged; }
+                IList list = _dataSource is System.Data.DataSet set && string.IsNullOrEmpty(_dataMember) && set.Tables.Count > 0
+                    ? ((System.ComponentModel.IListSource)set.Tables[0]).GetList()
+                    : ListBindingHelper.GetList(_dataSource, _dataMember) as IList;
+                // a data set's table may come after the data source was set: the grid follows the list it resolves to now
+                if (list is IBindingList late && late != _boundList)
+                {
+                    if (_boundList != null) _boundList.ListChanged -= OnListChanged;
+                    _boundList = late;
+                    late.ListChanged += OnListChanged;
+                }
                 return list;
             }
             catch (ArgumentException)
@@ -124,8 +130,8 @@ namespace DevExpress.XtraGrid
         private void OnDataChanged()
         {
             if (_boundList != null) _boundList.ListChanged -= OnListChanged;
-            _boundList = GetDataList() as IBindingList;
-            if (_boundList != null) _boundList.ListChanged += OnListChanged;
+            _boundList = null;
+            GetDataList();
             foreach (var v in ViewCollection) v.OnDataSourceChanged();
         }
 

@@ -42,6 +42,7 @@ namespace DevExpress.XtraGrid.Views.Base
         private bool _dirty = true;
         private int _focusedRowHandle = GridControl.InvalidRowHandle;
         private object _focusedItem;
+        private object _newItem;
         private GridColumn _focusedColumn;
 
         protected ColumnView()
@@ -113,10 +114,10 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>Raises ValidateRow (then InvalidRowException when invalid); true if the row may be left.</summary>
         internal bool RaiseValidateRow(int rowHandle)
         {
-            if (!IsDataRow(rowHandle) || ValidateRow == null) return true;
+            if (GetRow(rowHandle) == null || ValidateRow == null) return true;
             var e = new ValidateRowEventArgs(rowHandle, GetRow(rowHandle));
             ValidateRow(this, e);
-            if (e.Valid) { RaiseRowUpdated(rowHandle); return true; }
+            if (e.Valid) return true;
             var ex = new InvalidRowExceptionEventArgs(rowHandle, e.Row, e.ErrorText);
             InvalidRowException?.Invoke(this, ex);
             if (ex.ExceptionMode == ExceptionMode.DisplayError)
@@ -194,7 +195,8 @@ namespace DevExpress.XtraGrid.Views.Base
             _list = GridControl?.GetDataList();
             _props = _list != null ? ListBindingHelper.GetListItemProperties(_list) : new PropertyDescriptorCollection(null);
             int n = _list?.Count ?? 0;
-            var order = Enumerable.Range(0, n).ToList();
+            // the row being added in the new item row joins the rows when it is posted
+            var order = Enumerable.Range(0, n).Where(i => !ReferenceEquals(_list[i], _newItem)).ToList();
             var keys = GroupedColumns.Select(c => new { Column = c, Desc = c.SortOrder == ColumnSortOrder.Descending }).ToList();
             keys.AddRange(Columns.Where(c => c.GroupIndex < 0 && c.SortOrder != ColumnSortOrder.None).OrderBy(c => c.SortIndex)
                 .Select(c => new { Column = c, Desc = c.SortOrder == ColumnSortOrder.Descending }));
@@ -215,7 +217,7 @@ namespace DevExpress.XtraGrid.Views.Base
             BuildDisplay();
             ComputeSummaries();
             // keep focus on the same item where it still exists
-            int newFocus = GridControl.InvalidRowHandle;
+            int newFocus = _focusedRowHandle == GridControl.NewItemRowHandle ? _focusedRowHandle : GridControl.InvalidRowHandle;
             if (focusedItem != null)
             {
                 for (int h = 0; h < _rows.Count; h++)
@@ -317,7 +319,8 @@ namespace DevExpress.XtraGrid.Views.Base
         private object GetListValue(int listIndex, GridColumn column)
         {
             if (_list == null || listIndex < 0 || listIndex >= _list.Count || column == null) return null;
-            if (column.UnboundType != UnboundColumnType.Bound)
+            // a column is unbound only where the list has no field of its name
+            if (column.UnboundType != UnboundColumnType.Bound && FindProperty(column.FieldName) == null)
             {
                 var e = new CustomColumnDataEventArgs(column, listIndex, _list[listIndex], null, true);
                 CustomUnboundColumnData?.Invoke(this, e);
@@ -365,6 +368,9 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public int GetDataSourceRowIndex(int rowHandle) { EnsureModel(); return IsDataRow(rowHandle) ? _rows[rowHandle] : -1; }
 
+        /// <summary>The list index of a data row or of the row being added in the new item row, else -1.</summary>
+        private int ListIndex(int rowHandle) => IsDataRow(rowHandle) ? _rows[rowHandle] : IsNewItemRow(rowHandle) && _newItem != null ? _list.IndexOf(_newItem) : -1;
+
         public int GetRowHandle(int dataSourceIndex) { EnsureModel(); int h = _rows.IndexOf(dataSourceIndex); return h >= 0 ? h : GridControl.InvalidRowHandle; }
 
         public int GetVisibleIndex(int rowHandle)
@@ -386,7 +392,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public object GetRow(int rowHandle)
         {
             EnsureModel();
-            return IsDataRow(rowHandle) ? _list[_rows[rowHandle]] : null;
+            int i = ListIndex(rowHandle);
+            return i >= 0 ? _list[i] : null;
         }
 
         public DataRow GetDataRow(int rowHandle) => (GetRow(rowHandle) as DataRowView)?.Row;
@@ -399,7 +406,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             EnsureModel();
             if (column == null) return null;
-            if (IsDataRow(rowHandle)) return GetListValue(_rows[rowHandle], column);
+            if (ListIndex(rowHandle) >= 0) return GetListValue(ListIndex(rowHandle), column);
             var g = GetGroup(rowHandle);
             return g != null && g.GroupColumn == column ? g.GroupValue : null;
         }
@@ -408,10 +415,10 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             var col = Columns.ColumnByFieldName(fieldName);
             if (col != null) return GetRowCellValue(rowHandle, col);
-            EnsureModel();
-            if (!IsDataRow(rowHandle)) return null;
+            object row = GetRow(rowHandle);
+            if (row == null) return null;
             var prop = FindProperty(fieldName);
-            return prop?.GetValue(_list[_rows[rowHandle]]);
+            return prop?.GetValue(row);
         }
 
         public object GetFocusedRowCellValue(GridColumn column) => GetRowCellValue(FocusedRowHandle, column);
@@ -445,10 +452,10 @@ namespace DevExpress.XtraGrid.Views.Base
         public void SetRowCellValue(int rowHandle, GridColumn column, object value)
         {
             EnsureModel();
-            if (column == null || !IsDataRow(rowHandle)) return;
-            int listIndex = _rows[rowHandle];
+            int listIndex = ListIndex(rowHandle);
+            if (column == null || listIndex < 0) return;
             object item = _list[listIndex];
-            if (column.UnboundType != UnboundColumnType.Bound)
+            if (column.UnboundType != UnboundColumnType.Bound && FindProperty(column.FieldName) == null)
             {
                 _unboundValues[column.FieldName + "\u0001" + listIndex] = value;
                 var ue = new CustomColumnDataEventArgs(column, listIndex, item, value, false);
@@ -473,9 +480,8 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             var col = Columns.ColumnByFieldName(fieldName);
             if (col != null) { SetRowCellValue(rowHandle, col, value); return; }
-            EnsureModel();
-            if (!IsDataRow(rowHandle)) return;
-            object item = _list[_rows[rowHandle]];
+            object item = GetRow(rowHandle);
+            if (item == null) return;
             if (item is DataRowView drv && drv.Row.Table.Columns.Contains(fieldName))
                 drv.Row[fieldName] = ConvertTo(value, drv.Row.Table.Columns[fieldName].DataType, true) ?? DBNull.Value;
             else FindProperty(fieldName)?.SetValue(item, value);
@@ -537,42 +543,43 @@ namespace DevExpress.XtraGrid.Views.Base
             foreach (var h in GetSelectedRows().OrderByDescending(h => h)) DeleteRow(h);
         }
 
-        /// <summary>Adds a row to the list, focuses it, raises InitNewRow (the handler fills it) and then commits it.</summary>
+        /// <summary>Starts a row in the new item row: the list gets an item, the new item row is focused and InitNewRow is
+        /// raised (the handler fills it); the row joins the view's rows when it is posted (UpdateCurrentRow).</summary>
         public void AddNewRow()
         {
-            EnsureModel();
-            object item = null;
-            if (_list is IBindingList bl && bl.AllowNew) item = bl.AddNew();
-            if (item == null) return;
+            if (GetRow(GridControl.NewItemRowHandle) != null || !(_list is IBindingList bl) || !bl.AllowNew) return;
+            _newItem = bl.AddNew();
             _dirty = true;
-            EnsureModel();
-            int handle = GridControl.InvalidRowHandle;
-            for (int h = 0; h < _rows.Count; h++) if (ReferenceEquals(_list[_rows[h]], item)) handle = h;
-            FocusedRowHandle = handle;
-            InitNewRow?.Invoke(this, new DevExpress.XtraGrid.Views.Grid.InitNewRowEventArgs(handle));
-            try
-            {
-                (item as IEditableObject)?.EndEdit();
-            }
-            catch (Exception ex) when (ex is DataException || ex is ArgumentException)
-            {
-                (item as IEditableObject)?.CancelEdit();
-                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
-            _dirty = true;
-            ScheduleDisplayRefresh();
+            FocusedRowHandle = GridControl.NewItemRowHandle;
+            InitNewRow?.Invoke(this, new DevExpress.XtraGrid.Views.Grid.InitNewRowEventArgs(GridControl.NewItemRowHandle));
         }
 
-        /// <summary>Ends the edit of the focused row: posts the editor, validates and accepts the row.</summary>
+        /// <summary>Ends the edit of the focused row: posts the editor, validates and accepts the row (a row added in the new
+        /// item row joins the rows and is focused), then raises RowUpdated.</summary>
         public virtual bool UpdateCurrentRow()
         {
             if (!PostEditor()) return false;
-            EnsureModel();
-            var editedRow = IsDataRow(_focusedRowHandle) ? GetRow(_focusedRowHandle) as System.Data.DataRowView : null;
-            if (IsDataRow(_focusedRowHandle) && (editedRow == null || editedRow.IsEdit || editedRow.IsNew))
+            object item = GetRow(_focusedRowHandle);
+            var editedRow = item as System.Data.DataRowView;
+            if (item != null && (editedRow == null || editedRow.IsEdit || editedRow.IsNew))
             {
                 if (!RaiseValidateRow(_focusedRowHandle)) return false;
-                (GetRow(_focusedRowHandle) as IEditableObject)?.EndEdit();
+                try
+                {
+                    (item as IEditableObject)?.EndEdit();
+                }
+                catch (Exception ex) when (ex is DataException || ex is ArgumentException)
+                {
+                    MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return false;
+                }
+                if (ReferenceEquals(item, _newItem))
+                {
+                    _newItem = null;
+                    _dirty = true;
+                    FocusedRowHandle = GetRowHandle(_list.IndexOf(item));
+                }
+                RaiseRowUpdated(_focusedRowHandle);
             }
             return true;
         }

@@ -100,6 +100,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         internal override bool IsMultiSelect => OptionsSelection.MultiSelect;
 
+        /// <summary>The rows shown, the new item row at the bottom included.</summary>
+        public override int RowCount => base.RowCount + (OptionsView.NewItemRowPosition == NewItemRowPosition.Bottom ? 1 : 0);
+
         internal override bool IsHiddenByGrouping(GridColumn column) => column.GroupIndex >= 0 && !OptionsView.ShowGroupedColumns;
 
         private bool IsEditable => OptionsBehavior.Editable && !OptionsBehavior.ReadOnly;
@@ -235,6 +238,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 {
                     int ni = _grid.Rows.Add();
                     _grid.Rows[ni].Tag = null;
+                    InvalidateRow(GridControl.NewItemRowHandle);
                 }
                 ShowFocusAndSelection();
                 if (top > 0) ApplyTopRow(top);
@@ -288,7 +292,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (_grid == null) return -1;
             for (int i = 0; i < _grid.Rows.Count; i++)
-                if (_grid.Rows[i].Tag is DisplayRow d && d.Handle == rowHandle) return i;
+                if (_grid.Rows[i].Tag is DisplayRow d ? d.Handle == rowHandle : rowHandle == GridControl.NewItemRowHandle) return i;
             return -1;
         }
 
@@ -422,21 +426,23 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
             var col = ColumnAt(e.ColumnIndex);
-            if (col == null || !(_grid.Rows[e.RowIndex].Tag is DisplayRow d)) return;
-            if (d.Handle < 0)
+            int h = HandleAt(e.RowIndex);
+            // the new item row shows the row started in it
+            if (col == null || (IsNewItemRow(h) && GetRow(h) == null)) return;
+            if (h < 0 && !IsNewItemRow(h))
             {
                 e.Value = string.Empty;
                 e.FormattingApplied = true;
                 return;
             }
             bool selected = _grid.Rows[e.RowIndex].Selected;
-            object value = GetRowCellValue(d.Handle, col);
+            object value = GetRowCellValue(h, col);
             if (!(_grid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn))
             {
-                e.Value = GetDisplayText(d.Handle, col, value);
+                e.Value = GetDisplayText(h, col, value);
                 e.FormattingApplied = true;
             }
-            var app = GetCellAppearance(d.Handle, col, value, selected);
+            var app = GetCellAppearance(h, col, value, selected);
             if (app.Options.UseBackColor && !app.BackColor.IsEmpty) e.CellStyle.BackColor = app.BackColor;
             if (app.Options.UseForeColor && !app.ForeColor.IsEmpty) e.CellStyle.ForeColor = app.ForeColor;
             if (app.HasFont) e.CellStyle.Font = app.Font;
@@ -447,14 +453,14 @@ namespace DevExpress.XtraGrid.Views.Grid
                 e.CellStyle.SelectionBackColor = e.CellStyle.BackColor.IsEmpty ? _grid.DefaultCellStyle.BackColor : e.CellStyle.BackColor;
                 e.CellStyle.SelectionForeColor = e.CellStyle.ForeColor.IsEmpty ? _grid.DefaultCellStyle.ForeColor : e.CellStyle.ForeColor;
             }
-            string err = GetCellError(d.Handle, col);
+            string err = GetCellError(h, col);
             _grid.Rows[e.RowIndex].Cells[e.ColumnIndex].ErrorText = err ?? string.Empty;
         }
 
         private void OnCellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
             if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
-            if (_grid.Rows[e.RowIndex].Tag == null)
+            if (_grid.Rows[e.RowIndex].Tag == null && GetRow(GridControl.NewItemRowHandle) == null)
             {
                 e.Paint(e.ClipBounds, DataGridViewPaintParts.Background | DataGridViewPaintParts.Border);
                 if (e.ColumnIndex == 0)
@@ -592,7 +598,14 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             finally { _populating = false; }
             int h = HandleAt(_grid.CurrentCell.RowIndex);
-            if (IsValidRowHandle(h)) SetFocusedRowFromDisplay(h);
+            if (h != FocusedRowHandle && IsNewItemRow(FocusedRowHandle) && GetRow(FocusedRowHandle) != null)
+            {
+                // leaving the new item row posts the row started in it (the rows' handles may move)
+                int listIndex = GetDataSourceRowIndex(h);
+                if (!UpdateCurrentRow()) { ShowFocusAndSelection(); return; }
+                if (listIndex >= 0) h = GetRowHandle(listIndex);
+            }
+            if (IsValidRowHandle(h) || IsNewItemRow(h)) SetFocusedRowFromDisplay(h);
         }
 
         private void OnGridSelectionChanged(object sender, EventArgs e)
@@ -623,7 +636,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>True when the cell may be edited: view and column editable and ShowingEditor not cancelled.</summary>
         private bool CanEdit(int rowHandle, GridColumn col, RepositoryItem editor)
         {
-            if (!IsEditable || !IsDataRow(rowHandle) || col == null || col.ReadOnly || !col.OptionsColumn.AllowFocus) return false;
+            if (!IsEditable || (!IsDataRow(rowHandle) && !IsNewItemRow(rowHandle)) || col == null || col.ReadOnly || !col.OptionsColumn.AllowFocus) return false;
             if (editor != null && editor.ReadOnly) return false;
             return RaiseShowingEditor();
         }
@@ -664,7 +677,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             object value = GetRowCellValue(h, col);
             editor.InitEditValue(value is DBNull ? null : value);
             editor.Bounds = _grid.GetCellDisplayRectangle(c, r, false);
-            editor.EditValueChanging += (s, e) => RaiseCellValueChanging(_editorRow, _editorColumn, e.NewValue);
+            editor.EditValueChanging += (s, e) =>
+            {
+                // typing into the new item row starts its row
+                if (IsNewItemRow(_editorRow)) AddNewRow();
+                RaiseCellValueChanging(_editorRow, _editorColumn, e.NewValue);
+            };
             editor.KeyPress += (s, e) => GridControl?.RaiseEditorKeyPress(e);
             editor.KeyDown += OnEditorKeyDown;
             editor.KeyUp += (s, e) => GridControl?.RaiseEditorKeyUp(e);
@@ -687,7 +705,14 @@ namespace DevExpress.XtraGrid.Views.Grid
             GridControl?.RaiseEditorKeyDown(e);
             if (e.Handled) return;
             if (e.KeyCode == Keys.Escape) { HideEditor(); e.Handled = true; }
-            else if (e.KeyCode == Keys.Enter && !(sender is MemoEdit)) { CloseEditor(); e.Handled = true; }
+            else if (e.KeyCode == Keys.Enter && !(sender is MemoEdit))
+            {
+                // Enter in the new item row also posts its row
+                bool newRow = IsNewItemRow(_editorRow);
+                CloseEditor();
+                if (newRow && _activeEditor == null) UpdateCurrentRow();
+                e.Handled = true;
+            }
         }
 
         /// <summary>Validates the editor's value (ValidatingEditor) and writes it to the cell; false if refused.</summary>
@@ -750,14 +775,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             int h = HandleAt(e.RowIndex);
             if (!IsDataRow(h)) return;
             if (!RaiseValidateRow(h)) e.Cancel = true;
-            else _rowEdited = false;
-        }
-
-        /// <summary>Adds a row through the new item row: the list gets an item, InitNewRow is raised and the row is focused.</summary>
-        private void AddRowFromNewItemRow()
-        {
-            AddNewRow();
-            if (_grid != null && _grid.IsHandleCreated) _grid.BeginInvoke((MethodInvoker)(() => { RefreshDisplay(); ShowEditor(); }));
+            else { _rowEdited = false; RaiseRowUpdated(h); }
         }
 
         // ------------------------------------------------------------------ mouse, keys, menus
@@ -766,13 +784,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (e.RowIndex >= 0)
             {
-                if (_grid.Rows[e.RowIndex].Tag == null && e.Button == MouseButtons.Left)
-                {
-                    AddRowFromNewItemRow();
-                    return;
-                }
                 int h = HandleAt(e.RowIndex);
-                if (IsDataRow(h) && e.Button == MouseButtons.Left && e.ColumnIndex >= 0 && IsEditable)
+                if ((IsDataRow(h) || IsNewItemRow(h)) && e.Button == MouseButtons.Left && e.ColumnIndex >= 0 && IsEditable)
                 {
                     var col0 = ColumnAt(e.ColumnIndex);
                     if (_grid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn)
@@ -870,7 +883,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             RaiseKeyDown(e);
             if (e.Handled) return;
-            if (e.KeyCode == Keys.F2 || (e.KeyCode == Keys.Enter && IsEditable)) { ShowEditor(); e.Handled = true; }
+            // Enter posts the row started in the new item row
+            if (e.KeyCode == Keys.Enter && IsNewItemRow(FocusedRowHandle) && GetRow(FocusedRowHandle) != null) { UpdateCurrentRow(); e.Handled = true; }
+            else if (e.KeyCode == Keys.F2 || (e.KeyCode == Keys.Enter && IsEditable)) { ShowEditor(); e.Handled = true; }
             else if (e.KeyCode == Keys.Space && FocusedColumn != null && _grid.CurrentCell is DataGridViewCheckBoxCell) { ShowEditorCore(true); e.Handled = true; }
         }
         private void OnGridKeyUp(object sender, KeyEventArgs e) => RaiseKeyUp(e);
