@@ -76,6 +76,8 @@ namespace Tests.CommonDialogs
             MmMember[] members = null;
             dm.GetAllMembers(ref members);
             Assert.Contains(members, m => m.MemberTitle == "B2");
+            // OK writes back the members that were there; none is added a second time.
+            Assert.Single(members, m => m.MemberTitle == "B1");
         }
 
         [Fact]

@@ -20,7 +20,7 @@ namespace Tests.DataManager
             return new MmBarset
             {
                 Barmark = mark, JobNumber = "2000", DrawingSheetId = 2, MemberId = 2, Multiplier = 1, HiddenMultiplier = 1, Quantity = quantity,
-                ReleaseId = 1, ModelName = "Model", Description = "Top bars", TypeOfRange = "0", UniqueId = "U-" + mark, SheetNo = 1,
+                ReleaseId = 1, ModelName = "default", Description = "Top bars", TypeOfRange = "0", UniqueId = "U-" + mark, SheetNo = 1,
                 BidItemId = 1, BidStructureId = 1, BarsetNumber = "3", BarLabelNotes = "", ExtraLabelNotes1 = "", ExtraLabelNotes2 = "",
                 ExtraLabelNotes3 = "", ExtraLabelNotes4 = "", DisplaySpacing = "", BarSupportSymbol = "", IssueType = "", LockedReason = ""
             };

@@ -12,7 +12,7 @@ namespace Tests.DataManager
             {
                 MaterialDataManager dm = host.Manager;
                 int memberId = 0;
-                dm.AddMember(new MmMember { MemberTitle = "C1", Description = "Column", JobNumber = "2000", ModelName = "Model", UniqueId = "c1", Multiplier = 1 }, ref memberId);
+                dm.AddMember(new MmMember { MemberTitle = "C1", Description = "Column", JobNumber = "2000", ModelName = "default", UniqueId = "c1", Multiplier = 1 }, ref memberId);
                 Assert.True(memberId > 2);
                 MmMember member = new MmMember();
                 dm.GetMember(ref member, memberId);
@@ -39,7 +39,7 @@ namespace Tests.DataManager
                 Assert.True(dm.DoesReleaseContainsBarsets(release.ReleaseNumber));
 
                 dm.DeleteMember(memberId);
-                Assert.Null(dm.MmDataSet.Member.FindByJobNumberMemberIdModelNameUniqueId("2000", memberId, "Model", "c1"));
+                Assert.Null(dm.MmDataSet.Member.FindByJobNumberMemberIdModelNameUniqueId("2000", memberId, "default", "c1"));
             }
         }
     }

@@ -570,7 +570,7 @@ namespace Tests.MaterialManagerPart
             s.DataManager.AddBarset(new MmBarset
             {
                 Barmark = barmark, JobNumber = "2000", DrawingSheetId = 2, MemberId = 2, Multiplier = 1, HiddenMultiplier = 1, Quantity = 3,
-                ReleaseId = releaseId, ModelName = "Model", Description = "Top bars", TypeOfRange = "0", UniqueId = "U-" + barmark, SheetNo = 1,
+                ReleaseId = releaseId, ModelName = "default", Description = "Top bars", TypeOfRange = "0", UniqueId = "U-" + barmark, SheetNo = 1,
                 BidItemId = 2, BidStructureId = 2, BarsetNumber = "3", BarLabelNotes = "", ExtraLabelNotes1 = "", ExtraLabelNotes2 = "",
                 ExtraLabelNotes3 = "", ExtraLabelNotes4 = "", DisplaySpacing = "", BarSupportSymbol = "", IssueType = "", LockedReason = ""
             }, ref id, null, null);
