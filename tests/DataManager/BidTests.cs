@@ -22,6 +22,8 @@ namespace Tests.DataManager
 
                 string file = Path.Combine(host.Folder, "biditems.txt");
                 File.WriteAllLines(file, new[] { "BI-01\tBeams\t\t900", "BI-03\tFootings\t\t40" });
+                // The user turns the import on and names the file in the configuration.
+                dm.MmConfigManager.SetAttribConfigValue(dm.MmConfigManager.GetXmlTokenPath("Estimate/BidItem/ImportBidItem"), "UserVal", "true");
                 dm.MmConfigManager.SetAttribConfigValue(dm.MmConfigManager.GetXmlTokenPath("Estimate/BidItem/ImportBidItem/FileLocation"), "UserVal", file);
                 string fileName = null;
                 bool read = false;
