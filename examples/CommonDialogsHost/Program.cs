@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
-using System.IO;
-using System.Windows.Forms;
+using System.Linq;
 using CommonDialogsLibrary;
 using CommonDialogsLibrary.RangeTextConfiguration;
 using MaterialManager.DataManager;
-using Microsoft.Win32;
 
 namespace CommonDialogsHost
 {
@@ -202,37 +199,7 @@ namespace CommonDialogsHost
                 Console.Error.WriteLine("Dialogs: " + string.Join(", ", Dialogs.Keys));
                 return 2;
             }
-            string configFile = Path.GetFullPath(args[1]);
-            string dataFile = Path.GetFullPath(args[2]);
-            string workingDirectory = args.Length > 3 ? Path.GetFullPath(args[3]) : Path.GetDirectoryName(dataFile);
-            if (!workingDirectory.EndsWith(Path.DirectorySeparatorChar.ToString(), StringComparison.Ordinal))
-                workingDirectory += Path.DirectorySeparatorChar;
-
-            Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
-
-            var dataManager = new MaterialDataManager();
-            dataManager.Country = ECountry.Country_UK;
-            dataManager.ProductName = "RebarCAD";
-            dataManager.ClientWorkingDirectory = workingDirectory;
-            dataManager.ClientInstalledWorkingDirectory = workingDirectory;
-            dataManager.CadsRcPath = workingDirectory;
-            dataManager.DrawingFileName = Path.ChangeExtension(dataFile, ".dwg");
-            // The per-user folders (electronic schedule, production output, management system,
-            // default configuration), as the host writes them before it opens a dialog.
-            dataManager.WriteHkcuRegistryValue();
-            dataManager.LoadXMLConfig(configFile);
-            dataManager.ExtractDataFromXml(dataFile);
-            if (args.Length > 4)
-                dataManager.CurrentDrawingSheet = args[4];
-
-            // The installed product's folders key, as its installation leaves it, pointing at the
-            // working directory.
-            Version version = typeof(MaterialDataManager).Assembly.GetName().Version;
-            using (RegistryKey folders = Registry.LocalMachine.CreateSubKey(string.Format(CultureInfo.InvariantCulture, @"SOFTWARE\CADS\MaterialManager\{0}.{1}\Folders", version.Major, version.Minor)))
-            {
-                folders.SetValue("ExeDir", workingDirectory);
-            }
+            var dataManager = ExampleHosts.HostStart.Start(args.Skip(1).ToArray(), out _, out string workingDirectory);
 
             bool accepted = Dialogs[args[0]](dataManager, workingDirectory);
             Print("DialogStatus", accepted);

@@ -4,7 +4,6 @@ using System.IO;
 using System.Windows.Forms;
 using MaterialManager;
 using MaterialManager.DataManager;
-using Microsoft.Win32;
 
 namespace MaterialManagerHost
 {
@@ -24,38 +23,7 @@ namespace MaterialManagerHost
                 Console.Error.WriteLine("Usage: MaterialManagerHost <configuration.xml> <drawing data.xml> [working directory] [current drawing sheet]");
                 return 2;
             }
-            string configFile = Path.GetFullPath(args[0]);
-            string dataFile = Path.GetFullPath(args[1]);
-            string workingDirectory = args.Length > 2 ? Path.GetFullPath(args[2]) : Path.GetDirectoryName(dataFile);
-            if (!workingDirectory.EndsWith(Path.DirectorySeparatorChar.ToString(), StringComparison.Ordinal))
-                workingDirectory += Path.DirectorySeparatorChar;
-
-            Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
-
-            var dataManager = new MaterialDataManager();
-            dataManager.Country = ECountry.Country_UK;
-            // The UK product; its name also names its sections of the configuration (its CSF output).
-            dataManager.ProductName = "RebarCAD";
-            dataManager.ClientWorkingDirectory = workingDirectory;
-            dataManager.ClientInstalledWorkingDirectory = workingDirectory;
-            dataManager.CadsRcPath = workingDirectory;
-            dataManager.DrawingFileName = Path.ChangeExtension(dataFile, ".dwg");
-            // The per-user folders (electronic schedule, production output, management system,
-            // default configuration), as the host writes them before it shows the window.
-            dataManager.WriteHkcuRegistryValue();
-            dataManager.LoadXMLConfig(configFile);
-            dataManager.ExtractDataFromXml(dataFile);
-            if (args.Length > 3)
-                dataManager.CurrentDrawingSheet = args[3];
-
-            // The installed product's folders key, as its installation leaves it, pointing at the
-            // working directory (the window reads it when it opens).
-            Version version = typeof(MaterialDataManager).Assembly.GetName().Version;
-            using (RegistryKey folders = Registry.LocalMachine.CreateSubKey(string.Format(CultureInfo.InvariantCulture, @"SOFTWARE\CADS\MaterialManager\{0}.{1}\Folders", version.Major, version.Minor)))
-            {
-                folders.SetValue("ExeDir", workingDirectory);
-            }
+            var dataManager = ExampleHosts.HostStart.Start(args, out string dataFile, out string workingDirectory);
 
             var materialManager = new MaterialManagerLib();
             // The window asks the host for the drawing's total bar weight before it prints or
