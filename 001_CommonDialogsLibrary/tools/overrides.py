@@ -178,9 +178,10 @@ OVERRIDES = {
                             'IssueSchedule_Warn.Text': 'There are no drawing sheets to issue.'},
     'IssueDrawingSheetDialog': {'IssueDrawingSheet_Warn.Text': 'There are no drawing sheets to issue.'},
     # the look-up lists the drawing sheets
+    # the first format is chosen from the start, so the name built for the preselected sheet carries its extension
     'CreateElectronicScheduleFileDialog': dict(
         **combo_items('comboScheduleFileFormat.Properties', ESD_FORMATS),
-        **{'label_CreateElectFile_DS.Text': 'Drawing sheet:',
+        **{'comboScheduleFileFormat.EditValue': (ESD_FORMATS[0], None), 'label_CreateElectFile_DS.Text': 'Drawing sheet:',
            'CreateElectronicScheduleTransfer_Warn.Text': 'There are no drawing sheets available.'}),
     # the Load shows the warning, with its text, only when there is nothing to list
     'CreateSODDialog': {'gpBox_SOD.Text': '', 'label_Warning.Visible': ('False', T_BOOL)},
