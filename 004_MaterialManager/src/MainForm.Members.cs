@@ -360,9 +360,8 @@ namespace MaterialManager
                 if (xtraTabControl1.SelectedTabPageIndex != 1)
                     xtraTabControl1.SelectedTabPageIndex = 1;
                 string name = Convert.ToString(tree.FocusedNode.GetValue(tree.Columns[0]), CultureInfo.InvariantCulture);
-                string filter = string.Format(CultureInfo.InvariantCulture, filterFormat, DoubleQuotes(name));
-                if (subReleaseFilter != null)
-                    filter = string.Format(CultureInfo.InvariantCulture, filterFormat, DoubleQuotes(name), DoubleQuotes(subReleaseFilter));
+                string filter = subReleaseFilter == null ? string.Format(CultureInfo.InvariantCulture, filterFormat, DoubleQuotes(name))
+                    : string.Format(CultureInfo.InvariantCulture, filterFormat, DoubleQuotes(name), DoubleQuotes(subReleaseFilter));
                 RefreshScheduleView(dataViewBarsetView, filter);
                 dataViewSchedulePage.RowFilter = filter;
             }
@@ -946,6 +945,9 @@ namespace MaterialManager
                 {
                     // OK leaves the edited format in the dialog; the sheet keeps it and is re-laid out.
                     MmDataManager.UpdateScheduleFormatOption(formatSchedule.DrawingSheet, formatSchedule.ScheduleFormat);
+                    // A changed sort order, or OK from Sort, re-sorts the sheet as the Resort menu item does.
+                    if (formatSchedule.DoSort || e.Item == barButtonSort)
+                        Resort(false, FormattedSortOrder, false);
                     UpdateScheduleForFormatOptionChanges(true, GetDrawingSheetId());
                     OnInvaildateSOD(GetDrawingSheet());
                 }
@@ -1050,20 +1052,27 @@ namespace MaterialManager
         /// </summary>
         private string OrderMaterials(string productionSystem, MmOrderData orderData, ref string[] orderedReleaseNos)
         {
+            // The writers' job fields come from the drawing sheet's project data, as the Project Data dialog shows it.
+            var h = new MmHeader();
+            var footer = new MmFooter();
+            MmDataManager.GetDrawingSheetHeaderAndFooter(GetDrawingSheetId(), ref h, ref footer);
             switch (productionSystem)
             {
-                case "CADS-RC": return MmDataManager.OrderMaterialsCsf(orderData, new MmCsfInputData(), "CSF", ref orderedReleaseNos);
+                case "CADS-RC": return MmDataManager.OrderMaterialsCsf(orderData, new MmCsfInputData { JobNo = h.DisplayJobNumber, JobName = h.JobName, Customer = h.CustomerName,
+                    DrawingNo = h.DrawingSheetNo, Date = h.DrawnDate, DrawnBy = h.DrawnBy }, "CSF", ref orderedReleaseNos);
                 case "Arma+":
                 case "Shear97": return MmDataManager.OrderMaterialsCsf(orderData, null, productionSystem, ref orderedReleaseNos);
-                case "aSa": return MmDataManager.OrderMaterialsAsaCad(orderData, new MmAsaCadInputData(), ref orderedReleaseNos);
-                case "aSaRdx": return MmDataManager.OrderMaterialsAsaRdx(orderData, new MmAsaRdxInputData(), ref orderedReleaseNos);
-                case "Soulé": return MmDataManager.OrderMaterialsSouleSle(orderData, new MmSouleSleInputData(), ref orderedReleaseNos);
-                case "SouléXML": return MmDataManager.OrderMaterialsSouleXml(orderData, new MmSouleXmlInputData(), ref orderedReleaseNos);
+                case "aSa": return MmDataManager.OrderMaterialsAsaCad(orderData, new MmAsaCadInputData { JobNumber = h.DisplayJobNumber, JobName = h.JobName, Customer = h.CustomerName,
+                    DrawingNumber = h.DrawingSheetNo, DrawnBy = h.DrawnBy }, ref orderedReleaseNos);
+                case "aSaRdx": return MmDataManager.OrderMaterialsAsaRdx(orderData, new MmAsaRdxInputData { JobId = h.DisplayJobNumber, JobName = h.JobName, CustomerName = h.CustomerName,
+                    DrawingNo = h.DrawingSheetNo, DrawnBy = h.DrawnBy }, ref orderedReleaseNos);
+                case "Soulé": return MmDataManager.OrderMaterialsSouleSle(orderData, new MmSouleSleInputData { JobNumber = h.DisplayJobNumber, JobName = h.JobName, DrawingNumber = h.DrawingSheetNo }, ref orderedReleaseNos);
+                case "SouléXML": return MmDataManager.OrderMaterialsSouleXml(orderData, new MmSouleXmlInputData { JobNumber = h.DisplayJobNumber, JobName = h.JobName, DrawingNumber = h.DrawingSheetNo }, ref orderedReleaseNos);
                 case "Canada Wide": return MmLib.OrderMaterialsCanada(orderData, ref orderedReleaseNos);
                 case "Excel": return MmLib.OrderMaterialsExcel(orderData, ref orderedReleaseNos);
                 case "Harris": return MmLib.OrderMaterialsHarris(orderData, ref orderedReleaseNos);
-                case "Pinnacle": return MmLib.OrderMaterialsPinnacle(orderData, new MmPinnacleInputData(), ref orderedReleaseNos);
-                case "RMS": return MmLib.OrderMaterialsRms(orderData, new MmRmsInputData(), ref orderedReleaseNos);
+                case "Pinnacle": return MmLib.OrderMaterialsPinnacle(orderData, new MmPinnacleInputData { JobNumber = h.DisplayJobNumber }, ref orderedReleaseNos);
+                case "RMS": return MmLib.OrderMaterialsRms(orderData, new MmRmsInputData { ProjectName = h.JobName, Address = h.Address, DrawnBy = h.DrawnBy }, ref orderedReleaseNos);
                 case "Romac": return MmLib.OrderMaterialsRomac(orderData, ref orderedReleaseNos);
             }
             return null;

@@ -86,6 +86,21 @@ namespace Tests.MaterialManagerPart
             }
         }
 
+        [Fact]
+        public void ReleaseTree_ShowsTheReleasesBarsInTheFreeFormSchedule()
+        {
+            using (var s = new HostSession())
+            {
+                s.Control<DevExpress.XtraNavBar.NavBarControl>("navBarControl1").ActiveGroup = s.Control<DevExpress.XtraNavBar.NavBarGroup>("navBarGroup_MatReleases");
+                HostSession.Pump();
+                TreeList releases = s.Control<TreeList>("treeList2");
+                releases.SetFocusedNode(releases.Nodes[0].Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().First(n => "1".Equals(n.GetValue(0))));
+                HostSession.Pump();
+                Assert.True(s.Form.Visible);
+                Assert.Equal(new[] { "A01" }, Rows(s.Control<GridView>("barSetViewsAdvBandedGridView")).Select(r => r.Barmark));
+            }
+        }
+
         /// <summary>
         /// Closes the notes editor on the focused line with the text typed in it.
         /// </summary>
@@ -319,6 +334,30 @@ namespace Tests.MaterialManagerPart
         }
 
         [Fact]
+        public void CreateElectronicFile_CsfGivesEachBarLineTheSchedulesBarsAndWeight()
+        {
+            using (var s = new HostSession())
+            {
+                FocusSheetWithBars(s);
+                // The electronic schedule folder the user chose last time.
+                s.DataManager.GetRegistryKey(false).SetValue("ElectronicScheduleFilePath", s.Folder);
+                Assert.True(HostSession.AnswerModal<CommonDialogsLibrary.CreateElectronicScheduleFileDialog>(() => s.Click("btnRibbonCreateElectronicFile"), dialog =>
+                {
+                    // The user picks the CSF format from its drop-down and clicks OK.
+                    var format = Tests.CommonDialogs.DialogDriver.Field<DevExpress.XtraEditors.ComboBoxEdit>(dialog, "comboScheduleFileFormat");
+                    format.PerformClick(format.Properties.Buttons[0]);
+                    var list = Tests.CommonDialogs.DialogDriver.Field<System.Windows.Forms.ListBox>(format, "_list");
+                    UserInput.Click(list, list.GetItemRectangle(list.Items.IndexOf("CADS-RC Standard Output (CSF)")).Location + new System.Drawing.Size(4, 4));
+                    dialog.BeginInvoke(new Action(() => UserInput.Click(Tests.CommonDialogs.DialogDriver.Field<System.Windows.Forms.Control>(dialog, "btn_CreateElectFile_OK"))));
+                }));
+                var scheduled = Rows(s.Control<GridView>("gridViewSchedulePage")).First(r => !r.IsBarmarkNull() && r.Barmark == "A01");
+                string[] line = File.ReadAllLines(Path.Combine(s.Folder, "S-101.CSF")).Select(l => l.Split(',')).First(f => f[2] == "A01");
+                Assert.Equal(scheduled.TotalQuantity.ToString(System.Globalization.CultureInfo.InvariantCulture), line[5]);
+                Assert.Equal(scheduled.TotalWeight.ToString("0.###", System.Globalization.CultureInfo.InvariantCulture), line[line.Length - 1]);
+            }
+        }
+
+        [Fact]
         public void PinnacleElectronicOutput_WritesTheJobAndItsBars()
         {
             using (var s = new HostSession())
@@ -366,7 +405,7 @@ namespace Tests.MaterialManagerPart
         }
 
         [Fact]
-        public void FormatSchedule_TheSortOrderPickedInItsDropDownIsStoredOnOk()
+        public void FormatSchedule_TheSortOrderPickedInItsDropDownIsStoredAndSortsTheScheduleOnOk()
         {
             using (var s = new HostSession())
             {
@@ -384,6 +423,8 @@ namespace Tests.MaterialManagerPart
                 string format = string.Empty;
                 s.DataManager.GetScheduleFormatOption(sheetNo, ref format);
                 Assert.Contains("<Sortcol1>Barmark D</Sortcol1>", format);
+                // The schedule is re-sorted in the new order.
+                Assert.Equal(new[] { "A02", "A01" }, Rows(s.Control<GridView>("gridViewSchedulePage")).Where(r => !r.IsBarmarkNull() && r.Barmark.Length > 0).Select(r => r.Barmark));
                 // Opened again, the dialog shows the stored order.
                 string shownOrder = null;
                 HostSession.AnswerModal<FormatSchedule>(() => s.Click("btnRibbonFormatSchedule"), dialog =>
@@ -549,6 +590,30 @@ namespace Tests.MaterialManagerPart
         }
 
         [Fact]
+        public void OrderMaterials_FromTheWindowGivesTheWriterTheSheetsProjectData()
+        {
+            using (var s = new HostSession(c => c.SelectSingleNode("Configuration/ReleaseOrder/OutputSystem").Attributes["UserVal"].Value = "RMS File Output (.CDI)"))
+            {
+                var release = ReleaseWithBars(s);
+                Assert.True(HostSession.AnswerModal<CommonDialogsLibrary.OrderMaterialsDialog>(() => s.Click("btnRibbonOrderMaterials"), dialog =>
+                {
+                    // The user ticks the release, types the output folder and clicks OK (RMS names the file after the release).
+                    var grid = Tests.CommonDialogs.DialogDriver.Field<DevExpress.XtraGrid.GridControl>(dialog, "gridControl1").Controls.OfType<System.Windows.Forms.DataGridView>().Single();
+                    var check = Tests.CommonDialogs.DialogDriver.Field<DevExpress.XtraGrid.Columns.GridColumn>(dialog, "ColChecked");
+                    var cell = grid.GetCellDisplayRectangle(grid.Columns.Cast<System.Windows.Forms.DataGridViewColumn>().Single(c => c.Tag == check).Index, 0, false);
+                    UserInput.Click(grid, new System.Drawing.Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2));
+                    dialog.BeginInvoke(new Action(() =>
+                    {
+                        Tests.CommonDialogs.DialogDriver.Field<System.Windows.Forms.TextBox>(dialog, "textBoxOutputPath").Text = s.Folder;
+                        UserInput.Click(Tests.CommonDialogs.DialogDriver.Field<System.Windows.Forms.Control>(dialog, "simpleButton_OrderMat_OK"));
+                    }));
+                }));
+                Assert.StartsWith("PROJECT,Sample Job,", File.ReadAllLines(Path.Combine(s.Folder, release.ReleaseNumber + ".cdi"))[0]);
+                Assert.True(IsOrdered(s, release.ReleaseNumber));
+            }
+        }
+
+        [Fact]
         public void OrderMaterials_RefusesAMissingOutputFolder()
         {
             using (var s = new HostSession())
@@ -618,6 +683,20 @@ namespace Tests.MaterialManagerPart
                 HostSession.Pump();
                 var marks = Rows(view).Where(r => !r.IsBarmarkNull() && r.Barmark.Length > 0).Select(r => r.Barmark).ToList();
                 Assert.Equal(marks.OrderByDescending(m => m, StringComparer.Ordinal), marks);
+            }
+        }
+
+        [Fact]
+        public void Sort_OkSortsTheScheduleByItsFormat()
+        {
+            using (var s = new HostSession())
+            {
+                FocusSheetWithBars(s);
+                Assert.True(HostSession.AnswerModal<FormatSchedule>(() => s.Click("barButtonSort"), dialog => HostSession.ClickButton(dialog, "simpleButton1")));
+                // The host adds a second A01 line, below A02; Sort and OK with the format unchanged sorts it in.
+                AddBarset(s, "A01", 2);
+                Assert.True(HostSession.AnswerModal<FormatSchedule>(() => s.Click("barButtonSort"), dialog => HostSession.ClickButton(dialog, "simpleButton1")));
+                Assert.Equal(new[] { "A01", "A01", "A02" }, Rows(s.Control<GridView>("gridViewSchedulePage")).Where(r => !r.IsBarmarkNull() && r.Barmark.Length > 0).Select(r => r.Barmark));
             }
         }
 

@@ -19,13 +19,12 @@ namespace MaterialManager.ScheduledElectronicFiles
         public string Type;
         public string Size;
         public string ShapeCode;
-        public int Quantity;
+        public double Quantity;
         public double Length;
         public double UnitWeight;
+        public double TotalWeight;
         public double[] Dims;
         public MmBarmark BarmarkData;
-
-        public double TotalWeight { get { return Quantity * UnitWeight; } }
 
         public static readonly string[] DimNames = { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "O", "R" };
 
@@ -102,6 +101,8 @@ namespace MaterialManager.ScheduledElectronicFiles
                     dataManager.GetDrawingSheetOfBarset(barset.BarsetId, ref sheet);
                     sheetNo = sheet != null ? sheet.DrawingSheetNo : string.Empty;
                 }
+                // The schedule's total bars (members included) and total weight of the bar set.
+                var scheduled = dataManager.MmDataSet.SchedulePageView.Select(string.Format(CultureInfo.InvariantCulture, "BarsetId = '{0}'", barset.BarsetId)).Cast<MaterialDataSet.SchedulePageViewRow>().ToList();
                 yield return new ScheduleOutputRow
                 {
                     DrawingSheetNo = sheetNo,
@@ -110,9 +111,10 @@ namespace MaterialManager.ScheduledElectronicFiles
                     Type = barmark != null ? barmark.Type : string.Empty,
                     Size = barmark != null ? barmark.Size : string.Empty,
                     ShapeCode = barmark != null ? barmark.ShapeCode : string.Empty,
-                    Quantity = barset.Quantity * Math.Max(1, barset.Multiplier),
+                    Quantity = scheduled.Sum(v => v.TotalQuantity),
                     Length = barmark != null ? barmark.Length : 0,
                     UnitWeight = barmark != null ? barmark.UnitWeight : 0,
+                    TotalWeight = scheduled.Sum(v => v.TotalWeight),
                     Dims = barmark == null ? new double[ScheduleOutputRow.DimNames.Length] : new[]
                     {
                         barmark.DimA, barmark.DimB, barmark.DimC, barmark.DimD, barmark.DimE, barmark.DimF, barmark.DimG,
