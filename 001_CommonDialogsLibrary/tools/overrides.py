@@ -131,6 +131,9 @@ OVERRIDES = {
         **image_items('repositoryItemImageComboBox1', STATUS, T_INT)),
     'ConfigurationDialog': dict(
         **radio_items('radioManagementSystemFileLocation.Properties', ['Same folder as the drawing', 'Fixed location']),
+        # the designer's layout starts the management location on its first item; the Load selects one only for
+        # the RebarCAD Manager, and OK checks the fixed location unless the first is selected
+        **{'radioManagementSystemFileLocation.EditValue': ('0', T_INT)},
         **radio_items('radioElectronicFileLocation.Properties', ['Same folder as the drawing', 'Fixed location']),
         **combo_items('comboElectronicFileFormat.Properties', ESD_FORMATS),
         **CONFIGURATION,
