@@ -692,8 +692,8 @@ namespace CommonDialogsLibrary
             sXmlTokenPath = MmDataManager.MmConfigManager.GetXmlTokenPath("Estimate/BidItem/ImportBidItem/FileLocation");
             sAttribValue = MmDataManager.MmConfigManager.GetAttribConfigValue(sXmlTokenPath, sAttribName);
 
-            // An empty setting or a bare file name with no directory falls back to the working
-            // directory. An existing file is shown as it stands.
+            // An empty setting falls back to the working directory, and a bare file name with no
+            // directory is shown in it. An existing file is shown as it stands.
             if (string.IsNullOrEmpty(sAttribValue))
             {
                 textBidItemLocation.Text = MmDataManager.ClientWorkingDirectory;
@@ -704,7 +704,7 @@ namespace CommonDialogsLibrary
             }
             else if (string.IsNullOrEmpty(Path.GetDirectoryName(sAttribValue)))
             {
-                textBidItemLocation.Text = MmDataManager.ClientWorkingDirectory;
+                textBidItemLocation.Text = MmDataManager.ClientWorkingDirectory + sAttribValue;
             }
             else // if invalid path it will force validation error
             {
@@ -745,7 +745,7 @@ namespace CommonDialogsLibrary
             }
             else if (string.IsNullOrEmpty(Path.GetDirectoryName(sAttribValue)))
             {
-                textBidStructureLocation.Text = MmDataManager.ClientWorkingDirectory;
+                textBidStructureLocation.Text = MmDataManager.ClientWorkingDirectory + sAttribValue;
             }
             else // if invalid path it will force validation error
             {

@@ -694,6 +694,57 @@ namespace Tests.MaterialManagerPart
         }
 
         [Fact]
+        public void Configure_OkWithOneSettingChanged_WarnsOfNothingAndKeepsTheOtherValues()
+        {
+            using (var s = new HostSession())
+            {
+                string file = Path.Combine(s.Folder, "sample_config.xml");
+                List<KeyValuePair<string, string>> before = ConfigurationValues(file);
+                var asked = new List<string>();
+                Assert.True(HostSession.AnswerModal<CommonDialogsLibrary.ConfigurationDialog>(() => s.Click("btnRibbonConfigure"), dialog =>
+                {
+                    // The user changes the number of lines per page, applies it with OK and closes the dialog;
+                    // a warning would show while OK runs, and a timer notes it.
+                    var lines = (DevExpress.XtraEditors.TextEdit)typeof(CommonDialogsLibrary.ConfigurationDialog)
+                        .GetField("textNoOfLines", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(dialog);
+                    lines.Text = "25";
+                    using (var look = new System.Windows.Forms.Timer { Interval = 10 })
+                    {
+                        look.Tick += (sender, e) => asked.AddRange(System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>()
+                            .Where(f => f.Visible && f.Modal && f != dialog).Select(f => f.Text));
+                        look.Start();
+                        HostSession.ClickButton(dialog, "btnConfigOK");
+                    }
+                    HostSession.ClickButton(dialog, "btnConfigCancel");
+                }));
+                Assert.Empty(asked);
+                List<KeyValuePair<string, string>> after = ConfigurationValues(file);
+                Assert.Equal(before.Select(v => v.Key), after.Select(v => v.Key));
+                for (int i = 0; i < before.Count; i++)
+                {
+                    string expected = before[i].Key == "Configuration/SOD/FixedHeight@UserVal" ? "25" : before[i].Value;
+                    // A location is written back as the path the dialog shows it at (in the working, installed or
+                    // per-user folders), with the stored file name.
+                    Assert.True(after[i].Value == expected || (Path.IsPathRooted(after[i].Value) && after[i].Value.EndsWith(expected, StringComparison.Ordinal)),
+                        before[i].Key + ": " + expected + " -> " + after[i].Value);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Each attribute and each text of a configuration file, keyed by its element path, in document order.
+        /// </summary>
+        private static List<KeyValuePair<string, string>> ConfigurationValues(string file)
+        {
+            return System.Xml.Linq.XDocument.Load(file).Root.DescendantsAndSelf().SelectMany(e =>
+            {
+                string path = string.Join("/", e.AncestorsAndSelf().Reverse().Select(x => x.Name.LocalName));
+                return e.Attributes().Select(a => new KeyValuePair<string, string>(path + "@" + a.Name, a.Value))
+                    .Concat(e.HasElements ? Enumerable.Empty<KeyValuePair<string, string>>() : new[] { new KeyValuePair<string, string>(path, e.Value) });
+            }).ToList();
+        }
+
+        [Fact]
         public void Activation_RefreshWithAnotherGroupInView_TheSheetsTreeStillFiltersTheSchedule()
         {
             using (var s = new HostSession())
