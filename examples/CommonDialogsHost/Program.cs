@@ -40,12 +40,15 @@ namespace CommonDialogsHost
             },
             ["splitrelease"] = (dm, dir) =>
             {
+                // The dialog is the host's with sub-releases on: release numbers are unique with their sub-release.
+                dm.IsSubReleaseEnabled = true;
                 int releaseId = 1;
                 if (dm.CurrentRelease != null)
                     dm.GetReleaseId(dm.CurrentRelease, ref releaseId);
                 var manager = new SplitReleaseAndSubReleaseDialogManager();
                 manager.SetDataManager(dm);
                 manager.SetCurrentReleaseId(releaseId);
+                manager.SetSubReleaseSplitBy("-");
                 manager.DisplayDialog();
                 Print("CurrentRelease", manager.GetCurrentRelease());
                 Print("CurrentSubRelease", manager.GetCurrentSubRelease());

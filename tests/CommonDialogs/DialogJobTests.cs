@@ -153,6 +153,32 @@ namespace Tests.CommonDialogs
         }
 
         [Fact]
+        public void SplitReleaseDialog_SplitsTwoReleases_BothSaved()
+        {
+            var dm = SampleData.Load();
+            // the host has sub-releases on; its releases L2-A and L2-B
+            dm.IsSubReleaseEnabled = true;
+            var release = new MmMaterialRelease();
+            dm.GetRelease(2, ref release);
+            release.ReleaseNumber = "L2-A";
+            int id = 2;
+            dm.UpdateRelease(release, ref id);
+            dm.AddRelease(new MmMaterialRelease { ReleaseNumber = "L2-B", JobNumber = "2000", OrderedDate = "" }, ref id);
+            var manager = new SplitReleaseAndSubReleaseDialogManager();
+            manager.SetDataManager(dm);
+            manager.SetCurrentReleaseId(2);
+            manager.SetSubReleaseSplitBy("-");
+            Drive<SplitReleaseAndSubReleaseDialog>(manager.DisplayDialog, form =>
+            {
+                Click(form, "simpleButtonSplit");
+                Click(form, "simpleButtonSplitOK");
+            });
+            Assert.True(manager.GetDialogStatus());
+            Assert.Equal(new[] { "L2/A", "L2/B" }, dm.MmDataSet.MaterialRelease.Where(r => r.ReleaseId != 1)
+                .Select(r => r.ReleaseNumber + "/" + r.SubRelease).OrderBy(r => r).ToArray());
+        }
+
+        [Fact]
         public void IssueDrawingSheetDialog_IssuesSheet()
         {
             var dm = SampleData.Load();
