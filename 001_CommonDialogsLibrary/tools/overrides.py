@@ -139,8 +139,11 @@ OVERRIDES = {
         **combo_items('comboLengthUnits.Properties', ['', '']), **combo_items('comboTotalLengthUnits.Properties', ['', ''])),
     'ReleasePropertiesDialog': RELEASE_PROPERTIES,
     # the first alignment is the default that ValidateRow gives a row, which its comment calls "para"; the code gives
-    # the other five no words
-    'RangeTextConfigurationDialog': combo_items('repositoryItemComboBoxRangeTextAlignment', ['Parallel', '', '', '', '', '']),
+    # the other five no words. The format editor's second button opens the keyword order dialog, not the drop-down.
+    'RangeTextConfigurationDialog': dict(
+        **combo_items('repositoryItemComboBoxRangeTextAlignment', ['Parallel', '', '', '', '', '']),
+        **{'repositoryItemCheckedComboBoxEditTextFormat.Buttons1':
+           ('Ellipsis', 'DevExpress.XtraEditors.Controls.ButtonPredefines, DevExpress.Stub')}),
     # Load shows either the Excel template grid or the settings grid, so both stand in one place
     'ConfigureProductionOutputDialog': {
         'vGrid_ConfigurePO.Location': at(8, 102), 'vGrid_ConfigurePO.TabIndex': ('1', T_INT),

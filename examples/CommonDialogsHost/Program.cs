@@ -124,11 +124,12 @@ namespace CommonDialogsHost
                     RangeTextWidthFactor = "1",
                 })
                 {
-                    manager.AddRangeTextFormatKeyword("<N>", "Number of bars");
-                    manager.AddRangeTextFormatKeyword("<P>", "Pitch");
+                    // Keywords begin with '$', as the dialog reads them out of a format.
+                    manager.AddRangeTextFormatKeyword("$N", "Number of bars");
+                    manager.AddRangeTextFormatKeyword("$P", "Pitch");
                     foreach (RangeType type in Enum.GetValues(typeof(RangeType)))
                         if (type != RangeType.None)
-                            manager.AddConfigItem(type, "<N>@<P>", string.Empty, string.Empty, string.Empty);
+                            manager.AddConfigItem(type, "$N@$P", string.Empty, string.Empty, string.Empty);
                     manager.DisplayDialog();
                     Print("RangeTextStyle", manager.RangeTextStyle);
                     Print("RangeTextHeight", manager.RangeTextHeight);

@@ -540,6 +540,43 @@ namespace Tests.CommonDialogs
             Assert.Equal("3.5", manager.RangeTextHeight);
         }
 
+        [Fact]
+        public void RangeTextConfigurationDialog_StoredFormatKeywordsReordered()
+        {
+            var manager = new CommonDialogsLibrary.RangeTextConfiguration.RangeTextConfigurationDialogManager();
+            manager.AddRangeTextFormatKeyword("$N", "Number of bars");
+            manager.AddRangeTextFormatKeyword("$P", "Pitch");
+            manager.AddConfigItem(CommonDialogsLibrary.RangeTextConfiguration.RangeType.SingleFixedPitchRange, "$N@$P", string.Empty, string.Empty, string.Empty);
+            using (Sub(typeof(CommonDialogsLibrary.RangeTextConfiguration.RangeTextFormatDialog), order =>
+            {
+                // the order dialog lists the format's two keywords; the user moves the first down and clicks OK
+                Assert.Equal(2, Field<ListBox>(order, "listKeywords").Items.Count);
+                order.BeginInvoke((MethodInvoker)(() =>
+                {
+                    Field<SimpleButton>(order, "buttonMoveDown").PerformClick();
+                    Field<SimpleButton>(order, "buttonOK").PerformClick();
+                }));
+            }))
+            Drive<RangeTextConfigurationDialog>(manager.DisplayDialog, form =>
+            {
+                // the user clicks the first row's Text Format 1 cell twice, then the editor's order button, then OK
+                DataGridView grid = Rows(form, "gridRangeTextConfiguration");
+                int format = grid.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "Text Format 1").Index;
+                Point cell = grid.GetCellDisplayRectangle(format, 0, false).Location + new Size(4, 4);
+                UserInput.Click(grid, cell);
+                UserInput.Click(grid, cell);
+                form.BeginInvoke(new System.Action(() =>
+                {
+                    var editor = (ButtonEdit)Field<GridView>(form, "gridViewRangeTextConfiguration").ActiveEditor;
+                    editor.PerformClick(editor.Properties.Buttons[1]);
+                    UserInput.Click(Field<Control>(form, "simpleButtonOk"));
+                }));
+            });
+            string format1 = null, alignment1 = null, format2 = null, alignment2 = null;
+            Assert.True(manager.GetConfigItem(CommonDialogsLibrary.RangeTextConfiguration.RangeType.SingleFixedPitchRange, ref format1, ref alignment1, ref format2, ref alignment2));
+            Assert.Equal("$P@$N", format1);
+        }
+
         /// <summary>Each dialog, as its manager creates it, fits a 1024x768 screen with its OK and Cancel buttons
         /// inside its client area.</summary>
         [Fact]

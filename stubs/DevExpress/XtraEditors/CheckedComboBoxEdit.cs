@@ -1,5 +1,6 @@
-// Stand-in for DevExpress: a combo box whose drop-down is a checked list; on close EditValue becomes the checked values
-// joined by the separator, and checking follows EditValue when SynchronizeEditValueWithCheckedItems is on.
+// Stand-in for DevExpress: a combo box whose drop-down is a checked list; on close, when a check was changed in it,
+// EditValue becomes the checked values joined by the separator, and checking follows EditValue when
+// SynchronizeEditValueWithCheckedItems is on.
 using System;
 using System.Linq;
 using System.Windows.Forms;
@@ -10,6 +11,7 @@ namespace DevExpress.XtraEditors
     public class CheckedComboBoxEdit : PopupBaseEdit
     {
         private CheckedListBox _list;
+        private bool _checkChanged;
 
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemCheckedComboBoxEdit();
 
@@ -20,17 +22,19 @@ namespace DevExpress.XtraEditors
         protected override Control CreatePopupControl()
         {
             _list = new CheckedListBox { CheckOnClick = true, IntegralHeight = false };
+            _checkChanged = false;
             foreach (var item in Properties.Items) _list.Items.Add(item, item.CheckState);
             _list.Height = Math.Max(1, Math.Min(Properties.Items.Count, Properties.DropDownRows)) * _list.ItemHeight + 6;
             _list.ItemCheck += (s, e) =>
             {
                 if (e.Index >= 0 && e.Index < Properties.Items.Count) Properties.Items[e.Index].CheckState = e.NewValue;
+                _checkChanged |= e.NewValue != e.CurrentValue;
             };
             _list.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) ClosePopup(); else if (e.KeyCode == Keys.Escape) CancelPopup(); };
             return _list;
         }
 
-        protected override object GetPopupValue() => Properties.GetCheckedText();
+        protected override object GetPopupValue() => _checkChanged ? Properties.GetCheckedText() : EditValue;
 
         public void CheckAll()
         {
