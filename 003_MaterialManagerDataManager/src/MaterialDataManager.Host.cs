@@ -429,7 +429,9 @@ namespace MaterialManager.DataManager
                 return null;
             }
 
-            return FillDataTableFromFile(fileName, ',', new[] { "BidStructure", "Description", "EstimatedQuantity" }, null);
+            string separatorPath = MmConfigManager.GetXmlTokenPath("Estimate/BidStructure/ImportBidStructure/DataSeperator");
+            char separator = MmConfigManager.GetAttribConfigValue(separatorPath, "UserVal").Equals("tab", StringComparison.OrdinalIgnoreCase) ? '\t' : ',';
+            return FillDataTableFromFile(fileName, separator, new[] { "BidStructure", "Description", "EstimatedQuantity" }, null);
         }
 
         #endregion

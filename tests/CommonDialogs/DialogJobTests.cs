@@ -393,6 +393,28 @@ namespace Tests.CommonDialogs
         }
 
         [Fact]
+        public void BidStructureDialog_UpdateFromTabSeparatedFile_AddsStructures()
+        {
+            var dm = SampleData.Load();
+            // the user turns the import on and names a file in the configuration's separator (tab)
+            string file = Path.Combine(Path.GetDirectoryName(dm.DrawingFileName), "bidstructures.txt");
+            File.WriteAllLines(file, new[] { "BS-01\tSuperstructure\t1000", "BS-02\tFoundations\t200" });
+            dm.MmConfigManager.SetAttribConfigValue(dm.MmConfigManager.GetXmlTokenPath("Estimate/BidStructure/ImportBidStructure"), "UserVal", "true");
+            dm.MmConfigManager.SetAttribConfigValue(dm.MmConfigManager.GetXmlTokenPath("Estimate/BidStructure/ImportBidStructure/FileLocation"), "UserVal", file);
+            var manager = new BidStructureUserInterface();
+            manager.SetDataManager(dm);
+            Drive<BidStructureDialog>(manager.DisplayDialog, form => form.BeginInvoke((MethodInvoker)(() =>
+            {
+                // Update from File, its message answered, then OK
+                Field<SimpleButton>(form, "buttonUpdatefromFile").PerformClick();
+                Field<SimpleButton>(form, "buttonOK").PerformClick();
+            })), 60000, "OK");
+            Assert.True(manager.GetDialogStatus());
+            Assert.True(dm.IsBidStructureExist("2000", "BS-02"));
+            Assert.Equal("Foundations", dm.MmDataSet.BidStructure.Single(b => b.Code == "BS-02").Description);
+        }
+
+        [Fact]
         public void CouplerGradeDialog_AddsGrade()
         {
             var manager = new CouplerGradeConfigurationDialogManager();

@@ -33,6 +33,7 @@ namespace Tests.DataManager
 
                 string structures = Path.Combine(host.Folder, "bidstructures.txt");
                 File.WriteAllLines(structures, new[] { "BS-01\tSuperstructure\t1000", "BS-02\tFoundations\t200" });
+                dm.MmConfigManager.SetAttribConfigValue(dm.MmConfigManager.GetXmlTokenPath("Estimate/BidStructure/ImportBidStructure"), "UserVal", "true");
                 dm.MmConfigManager.SetAttribConfigValue(dm.MmConfigManager.GetXmlTokenPath("Estimate/BidStructure/ImportBidStructure/FileLocation"), "UserVal", structures);
                 Assert.True(dm.ImportBidStructureFromFile(false, ref fileName, ref read));
                 Assert.True(dm.IsBidStructureExist("2000", "BS-02"));
