@@ -40,12 +40,15 @@ namespace CommonDialogsHost
             },
             ["splitrelease"] = (dm, dir) =>
             {
+                // The dialog is the host's with sub-releases on: release numbers are unique with their sub-release.
+                dm.IsSubReleaseEnabled = true;
                 int releaseId = 1;
                 if (dm.CurrentRelease != null)
                     dm.GetReleaseId(dm.CurrentRelease, ref releaseId);
                 var manager = new SplitReleaseAndSubReleaseDialogManager();
                 manager.SetDataManager(dm);
                 manager.SetCurrentReleaseId(releaseId);
+                manager.SetSubReleaseSplitBy("-");
                 manager.DisplayDialog();
                 Print("CurrentRelease", manager.GetCurrentRelease());
                 Print("CurrentSubRelease", manager.GetCurrentSubRelease());
@@ -121,11 +124,12 @@ namespace CommonDialogsHost
                     RangeTextWidthFactor = "1",
                 })
                 {
-                    manager.AddRangeTextFormatKeyword("<N>", "Number of bars");
-                    manager.AddRangeTextFormatKeyword("<P>", "Pitch");
+                    // Keywords begin with '$', as the dialog reads them out of a format.
+                    manager.AddRangeTextFormatKeyword("$N", "Number of bars");
+                    manager.AddRangeTextFormatKeyword("$P", "Pitch");
                     foreach (RangeType type in Enum.GetValues(typeof(RangeType)))
                         if (type != RangeType.None)
-                            manager.AddConfigItem(type, "<N>@<P>", string.Empty, string.Empty, string.Empty);
+                            manager.AddConfigItem(type, "$N@$P", string.Empty, string.Empty, string.Empty);
                     manager.DisplayDialog();
                     Print("RangeTextStyle", manager.RangeTextStyle);
                     Print("RangeTextHeight", manager.RangeTextHeight);

@@ -153,6 +153,32 @@ namespace Tests.CommonDialogs
         }
 
         [Fact]
+        public void SplitReleaseDialog_SplitsTwoReleases_BothSaved()
+        {
+            var dm = SampleData.Load();
+            // the host has sub-releases on; its releases L2-A and L2-B
+            dm.IsSubReleaseEnabled = true;
+            var release = new MmMaterialRelease();
+            dm.GetRelease(2, ref release);
+            release.ReleaseNumber = "L2-A";
+            int id = 2;
+            dm.UpdateRelease(release, ref id);
+            dm.AddRelease(new MmMaterialRelease { ReleaseNumber = "L2-B", JobNumber = "2000", OrderedDate = "" }, ref id);
+            var manager = new SplitReleaseAndSubReleaseDialogManager();
+            manager.SetDataManager(dm);
+            manager.SetCurrentReleaseId(2);
+            manager.SetSubReleaseSplitBy("-");
+            Drive<SplitReleaseAndSubReleaseDialog>(manager.DisplayDialog, form =>
+            {
+                Click(form, "simpleButtonSplit");
+                Click(form, "simpleButtonSplitOK");
+            });
+            Assert.True(manager.GetDialogStatus());
+            Assert.Equal(new[] { "L2/A", "L2/B" }, dm.MmDataSet.MaterialRelease.Where(r => r.ReleaseId != 1)
+                .Select(r => r.ReleaseNumber + "/" + r.SubRelease).OrderBy(r => r).ToArray());
+        }
+
+        [Fact]
         public void IssueDrawingSheetDialog_IssuesSheet()
         {
             var dm = SampleData.Load();
@@ -367,6 +393,28 @@ namespace Tests.CommonDialogs
         }
 
         [Fact]
+        public void BidStructureDialog_UpdateFromTabSeparatedFile_AddsStructures()
+        {
+            var dm = SampleData.Load();
+            // the user turns the import on and names a file in the configuration's separator (tab)
+            string file = Path.Combine(Path.GetDirectoryName(dm.DrawingFileName), "bidstructures.txt");
+            File.WriteAllLines(file, new[] { "BS-01\tSuperstructure\t1000", "BS-02\tFoundations\t200" });
+            dm.MmConfigManager.SetAttribConfigValue(dm.MmConfigManager.GetXmlTokenPath("Estimate/BidStructure/ImportBidStructure"), "UserVal", "true");
+            dm.MmConfigManager.SetAttribConfigValue(dm.MmConfigManager.GetXmlTokenPath("Estimate/BidStructure/ImportBidStructure/FileLocation"), "UserVal", file);
+            var manager = new BidStructureUserInterface();
+            manager.SetDataManager(dm);
+            Drive<BidStructureDialog>(manager.DisplayDialog, form => form.BeginInvoke((MethodInvoker)(() =>
+            {
+                // Update from File, its message answered, then OK
+                Field<SimpleButton>(form, "buttonUpdatefromFile").PerformClick();
+                Field<SimpleButton>(form, "buttonOK").PerformClick();
+            })), 60000, "OK");
+            Assert.True(manager.GetDialogStatus());
+            Assert.True(dm.IsBidStructureExist("2000", "BS-02"));
+            Assert.Equal("Foundations", dm.MmDataSet.BidStructure.Single(b => b.Code == "BS-02").Description);
+        }
+
+        [Fact]
         public void CouplerGradeDialog_AddsGrade()
         {
             var manager = new CouplerGradeConfigurationDialogManager();
@@ -512,6 +560,43 @@ namespace Tests.CommonDialogs
             });
             Assert.True(manager.DialogStatus);
             Assert.Equal("3.5", manager.RangeTextHeight);
+        }
+
+        [Fact]
+        public void RangeTextConfigurationDialog_StoredFormatKeywordsReordered()
+        {
+            var manager = new CommonDialogsLibrary.RangeTextConfiguration.RangeTextConfigurationDialogManager();
+            manager.AddRangeTextFormatKeyword("$N", "Number of bars");
+            manager.AddRangeTextFormatKeyword("$P", "Pitch");
+            manager.AddConfigItem(CommonDialogsLibrary.RangeTextConfiguration.RangeType.SingleFixedPitchRange, "$N@$P", string.Empty, string.Empty, string.Empty);
+            using (Sub(typeof(CommonDialogsLibrary.RangeTextConfiguration.RangeTextFormatDialog), order =>
+            {
+                // the order dialog lists the format's two keywords; the user moves the first down and clicks OK
+                Assert.Equal(2, Field<ListBox>(order, "listKeywords").Items.Count);
+                order.BeginInvoke((MethodInvoker)(() =>
+                {
+                    Field<SimpleButton>(order, "buttonMoveDown").PerformClick();
+                    Field<SimpleButton>(order, "buttonOK").PerformClick();
+                }));
+            }))
+            Drive<RangeTextConfigurationDialog>(manager.DisplayDialog, form =>
+            {
+                // the user clicks the first row's Text Format 1 cell twice, then the editor's order button, then OK
+                DataGridView grid = Rows(form, "gridRangeTextConfiguration");
+                int format = grid.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "Text Format 1").Index;
+                Point cell = grid.GetCellDisplayRectangle(format, 0, false).Location + new Size(4, 4);
+                UserInput.Click(grid, cell);
+                UserInput.Click(grid, cell);
+                form.BeginInvoke(new System.Action(() =>
+                {
+                    var editor = (ButtonEdit)Field<GridView>(form, "gridViewRangeTextConfiguration").ActiveEditor;
+                    editor.PerformClick(editor.Properties.Buttons[1]);
+                    UserInput.Click(Field<Control>(form, "simpleButtonOk"));
+                }));
+            });
+            string format1 = null, alignment1 = null, format2 = null, alignment2 = null;
+            Assert.True(manager.GetConfigItem(CommonDialogsLibrary.RangeTextConfiguration.RangeType.SingleFixedPitchRange, ref format1, ref alignment1, ref format2, ref alignment2));
+            Assert.Equal("$P@$N", format1);
         }
 
         /// <summary>Each dialog, as its manager creates it, fits a 1024x768 screen with its OK and Cancel buttons
