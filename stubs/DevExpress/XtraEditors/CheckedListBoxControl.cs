@@ -1,7 +1,9 @@
 // Stand-in for DevExpress: a checked list box: items (CheckedListBoxItem or plain values) with check states, shown on a
-// Windows Forms CheckedListBox; checking raises ItemChecking (cancellable) and ItemCheck.
+// Windows Forms CheckedListBox; checking raises ItemChecking (cancellable) and ItemCheck. An item that is not enabled is
+// drawn disabled.
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
@@ -17,7 +19,7 @@ namespace DevExpress.XtraEditors
 
         public CheckedListBoxControl()
         {
-            _list = new CheckedListBox { Dock = DockStyle.Fill, IntegralHeight = false };
+            _list = new ItemList(this) { Dock = DockStyle.Fill, IntegralHeight = false };
             _list.ItemCheck += OnListItemCheck;
             _list.SelectedIndexChanged += (s, e) => SelectedIndexChanged?.Invoke(this, e);
             _list.KeyDown += (s, e) => OnKeyDown(e);
@@ -122,6 +124,23 @@ namespace DevExpress.XtraEditors
             _syncing = true;
             try { _list.SetItemCheckState(i, item.CheckState); }
             finally { _syncing = false; }
+        }
+
+        /// <summary>The list that shows the items: an item that is not enabled is drawn in the disabled text colour, and
+        /// not as selected.</summary>
+        private sealed class ItemList : CheckedListBox
+        {
+            private readonly CheckedListBoxControl _owner;
+
+            public ItemList(CheckedListBoxControl owner) { _owner = owner; }
+
+            protected override void OnDrawItem(DrawItemEventArgs e)
+            {
+                if (e.Index >= 0 && e.Index < _owner.Items.Count && !_owner.Items[e.Index].Enabled)
+                    e = new DrawItemEventArgs(e.Graphics, e.Font, e.Bounds, e.Index,
+                        (e.State | DrawItemState.Disabled) & ~DrawItemState.Selected, SystemColors.GrayText, e.BackColor);
+                base.OnDrawItem(e);
+            }
         }
 
         private void OnListItemCheck(object sender, System.Windows.Forms.ItemCheckEventArgs e)
