@@ -201,12 +201,7 @@ namespace CommonDialogsLibrary
             this.repositoryItemComboBoxRangeTextAlignment.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject("repositoryItemComboBoxRangeTextAlignment.Buttons"))))});
             this.repositoryItemComboBoxRangeTextAlignment.Items.AddRange(new object[] {
-            resources.GetString("repositoryItemComboBoxRangeTextAlignment.Items"),
-            resources.GetString("repositoryItemComboBoxRangeTextAlignment.Items1"),
-            resources.GetString("repositoryItemComboBoxRangeTextAlignment.Items2"),
-            resources.GetString("repositoryItemComboBoxRangeTextAlignment.Items3"),
-            resources.GetString("repositoryItemComboBoxRangeTextAlignment.Items4"),
-            resources.GetString("repositoryItemComboBoxRangeTextAlignment.Items5")});
+            resources.GetString("repositoryItemComboBoxRangeTextAlignment.Items")});
             this.repositoryItemComboBoxRangeTextAlignment.Name = "repositoryItemComboBoxRangeTextAlignment";
             this.repositoryItemComboBoxRangeTextAlignment.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
             // 

@@ -189,7 +189,9 @@ class Layout:
     def item_size(self, name):
         k = kind(self.f.types.get(name))
         if k == 'label' and re.search(r'Heading|Warn', name):
-            return (560, 20 if 'HeadingTitle' in name else 44)
+            # a banner's text is as tall as the longest text that the code gives it needs, three lines at least
+            lines = max([wrapped_lines(t, 552) for t in code_texts(self.f, name)] + [3])
+            return (560, 20 if 'HeadingTitle' in name else 14 * lines + 2)
         if k == 'label':
             return (150, 20)
         if k == 'editor':
@@ -340,12 +342,28 @@ class Layout:
 FILLED = r'Warn|Value|Heading(?!Title)'
 
 
-def code_text(f, name):
-    """The text that the dialog's own code (its Load) gives the control as string literals, first assignment first."""
+def code_texts(f, name):
+    """The texts that the dialog's own code (its Load) gives the control as string literals, first assignment first."""
     lit = r'"(?:[^"\\\n]|\\.)*"'
-    m = re.search(r'(?<![\w.])(?:this\.)?' + re.escape(name) + r'\.(?:Text|Caption|Properties\.Caption)\s*=\s*((?:'
-                  + lit + r'\s*\+?\s*)+);', CLASSES.get(f.cls, ''))
-    return ''.join(re.findall(r'"((?:[^"\\\n]|\\.)*)"', m.group(1))).strip() if m else None
+    return [''.join(re.findall(r'"((?:[^"\\\n]|\\.)*)"', m.group(1))).strip() for m in re.finditer(
+        r'(?<![\w.])(?:this\.)?' + re.escape(name) + r'\.(?:Text|Caption|Properties\.Caption)\s*=\s*((?:'
+        + lit + r'\s*\+?\s*)+);', CLASSES.get(f.cls, ''))]
+
+
+def code_text(f, name):
+    """The first text that the dialog's own code gives the control."""
+    return next(iter(code_texts(f, name)), None)
+
+
+def wrapped_lines(text, width):
+    """How many lines a text takes in a label of the given width, wrapped at spaces."""
+    lines, line = 1, ''
+    for word in text.split():
+        if line and text_width(line + ' ' + word) > width:
+            lines, line = lines + 1, word
+        else:
+            line = (line + ' ' + word).strip()
+    return lines
 
 
 def given(f, name):

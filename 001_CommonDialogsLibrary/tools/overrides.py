@@ -138,9 +138,8 @@ OVERRIDES = {
         # UpdateDimensionFields fills the length unit lists (FillMetricDimensionUnits, FillImperialDimensionUnits)
         **combo_items('comboLengthUnits.Properties', ['', '']), **combo_items('comboTotalLengthUnits.Properties', ['', ''])),
     'ReleasePropertiesDialog': RELEASE_PROPERTIES,
-    # the first alignment is the default that ValidateRow gives a row, which its comment calls "para"; the code gives
-    # the other five no words
-    'RangeTextConfigurationDialog': combo_items('repositoryItemComboBoxRangeTextAlignment', ['Parallel', '', '', '', '', '']),
+    # the only alignment: the default that ValidateRow gives a row, which its comment calls "para"
+    'RangeTextConfigurationDialog': combo_items('repositoryItemComboBoxRangeTextAlignment', ['Parallel']),
     # Load shows either the Excel template grid or the settings grid, so both stand in one place
     'ConfigureProductionOutputDialog': {
         'vGrid_ConfigurePO.Location': at(8, 102), 'vGrid_ConfigurePO.TabIndex': ('1', T_INT),
@@ -155,20 +154,22 @@ OVERRIDES = {
         'CheckDashForInches.Text': 'Use \'-\' for inches (0-0 for 0\' 0")',
         'checkUseZeroFeet.Text': 'Use 0\' when there are no feet (0\' 6" for 6)',
         'CheckUseZeroInches.Text': 'Use 0" when there are no inches (6\' 0" for 6\')'},
-    # radio index 0 is the AutoCombineBars/Always setting, 1 AtSpecificInstance (the check boxes below it)
+    # radio index 0 is the AutoCombineBars/Always setting, 1 AtSpecificInstance (the check boxes below it); the banner's
+    # two lines of text stand inside its panel
     'Autocombinebars': dict(
         **radio_items('radioGroupCombineBars.Properties', ['Always', 'At specific instances:']),
         **{'labelControl_Header.Text': 'Combine Bars', 'groupBox1.Text': 'Combine bars',
            'labelControl1.Text': 'Specify when and how you would like the bar marks to be combined in schedule and reports.',
-           'labelControl1.Size': size(380, 28),
+           'labelControl1.Location': at(8, 30), 'labelControl1.Size': size(380, 30),
            'labelControl1.AutoSizeMode': ('Vertical', 'DevExpress.XtraEditors.LabelAutoSizeMode, DevExpress.Stub'),
            'groupBox2.Text': 'Schedule on Drawing and Printed Report Option',
            'labelCombineBarsForSODReport.Text': ''}),
-    # the banner: the title and text that the Load gives it
+    # the banner: the title and text that the Load gives it, its two lines of text inside its panel
     'AdvancedOptions': {
         'label_HeaderTitle_AdvancedOptions.Text': 'Advanced Options', 'label_HeaderTitle_AdvancedOptions.Size': size(380, 20),
         'label_Detail_AdvancedOption.Text': 'You can specify advanced display options for schedule on drawing and printed '
-                                            'report data.', 'label_Detail_AdvancedOption.Size': size(380, 28)},
+                                            'report data.', 'label_Detail_AdvancedOption.Location': at(8, 30),
+        'label_Detail_AdvancedOption.Size': size(380, 30)},
     # warnings: the condition the code shows them on, in the words of the dialogs' own warnings
     # (UnissueDrawingSheetDialog's "There are no issued drawing sheets to unissue.", CreateSODDialog's)
     'OrderMaterialsDialog': {'gpBox_Dummy.Text': '', 'label_Warning_Order.Text': 'There are no unordered releases to order.'},
@@ -222,8 +223,10 @@ FORM_TEXT = {
     ('IssueScheduleDialog', 'label_DwgRevision'): 'Drawing Revision:',
     ('UnissueScheduleDialog', 'label_SchRevMark'): 'Revision Mark:', ('UnissueScheduleDialog', 'label_DwgSheet'): 'Drawing Sheet:',
     ('UnissueScheduleDialog', 'label_DwgRevision'): 'Drawing Revision:',
-    # the banner text's 'Quantity' option
-    ('MemberDialog', 'gridColMultiple'): 'Quantity',
+    # the banner text's 'Quantity' option; the UI index columns only order the rows, so they are hidden as the id
+    # columns beside them are
+    ('MemberDialog', 'gridColMultiple'): 'Quantity', ('MemberDialog', 'gridColUIIndex.Hidden'): True,
+    ('ReleaseDialog', 'gridColUiIndex.Hidden'): True,
     # UON is the unique order number of the code's messages; the Release dialog's column words; the production
     # systems of the banner text; the check column marks the selected releases of the code's messages
     ('OrderMaterialsDialog', 'label_UON'): 'Unique Order Number:', ('OrderMaterialsDialog', 'label_POS'): 'Production System:',
