@@ -44,6 +44,9 @@ namespace DevExpress.XtraGrid
         /// <summary>The Windows Forms grid that shows the main view.</summary>
         internal DataGridView InnerGrid { get; }
 
+        /// <summary>True when the grid (its inner grid or a cell editor) has the input focus.</summary>
+        public new bool Focused => ContainsFocus;
+
         public BaseViewCollection ViewCollection { get; }
 
         public RepositoryItemCollection RepositoryItems { get; }

@@ -587,8 +587,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private void OnCurrentCellChanged(object sender, EventArgs e)
         {
-            // only the user moves the focus through the display (the grid itself moves its current cell when first shown)
-            if (_populating || _grid.CurrentCell == null || !_grid.ContainsFocus) return;
+            // only the user moves the focus through the display (the grid itself moves its current cell when first shown);
+            // a click is the user's move even where Mono left the focus elsewhere after a modal window
+            if (_populating || _grid.CurrentCell == null || (!_grid.ContainsFocus && !_mouseDown)) return;
             // moving to another cell posts the value of the editor open in the cell left
             if (_activeEditor != null) CloseEditor();
             _populating = true;
@@ -610,7 +611,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private void OnGridSelectionChanged(object sender, EventArgs e)
         {
-            if (_populating || !_grid.ContainsFocus) return;
+            if (_populating || (!_grid.ContainsFocus && !_mouseDown)) return;
             var handles = new List<int>();
             foreach (DataGridViewRow r in _grid.SelectedRows) handles.Add(HandleAt(r.Index));
             if (handles.Count == 0)
@@ -901,8 +902,10 @@ namespace DevExpress.XtraGrid.Views.Grid
                 e.Handled = true;
             }
         }
-        private void OnGridMouseDown(object sender, MouseEventArgs e) => RaiseMouseDown(e);
-        private void OnGridMouseUp(object sender, MouseEventArgs e) => RaiseMouseUp(e);
+        // the grid raises MouseDown before it moves its current cell and selection for the click
+        private bool _mouseDown;
+        private void OnGridMouseDown(object sender, MouseEventArgs e) { _mouseDown = true; RaiseMouseDown(e); }
+        private void OnGridMouseUp(object sender, MouseEventArgs e) { _mouseDown = false; RaiseMouseUp(e); }
 
         /// <summary>Which part of the view is at a point of the grid control.</summary>
         public DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo CalcHitInfo(Point pt)
