@@ -121,10 +121,13 @@ CONFIGURATION = {
 }
 
 OVERRIDES = {
+    # the estimated weight is a number: the row check converts the cell with Convert.ToDouble
     'BidItemDialog': dict(
         **image_items('repStatusCboBox', STATUS, T_INT),
         **image_items('repAvailabilityCboBox', AVAILABILITY, T_BOOL),
-        **image_items('reposBillableItemsCboBox', BILLING, T_INT)),
+        **image_items('reposBillableItemsCboBox', BILLING, T_INT),
+        **{'reposTextEditEstimatedWeight.Mask.MaskType': ('Numeric', 'DevExpress.XtraEditors.Mask.MaskType, DevExpress.Stub'),
+           'reposTextEditEstimatedWeight.Mask.EditMask': 'n'}),
     'BidStructureDialog': dict(
         **image_items('repositoryItemImageComboBox3', STATUS, T_INT),
         **image_items('repositoryItemImageComboBox2', AVAILABILITY, T_BOOL),

@@ -111,8 +111,8 @@ namespace DevExpress.XtraBars
         /// <summary>Creates a tool strip item showing this bar item.</summary>
         internal virtual ToolStripItem CreateToolStripItem(bool inMenu)
         {
-            ToolStripItem t = inMenu ? (ToolStripItem)new ToolStripMenuItem() : new ToolStripButton();
-            t.Click += (s, e) => PerformClick((s as ToolStripItem)?.Tag as BarItemLink);
+            ToolStripItem t = inMenu ? (ToolStripItem)new ToolStripMenuItem() : new Button();
+            t.Click += (s, e) => { CloseToolTip(t.Owner); PerformClick((s as ToolStripItem)?.Tag as BarItemLink); };
             Register(t);
             return t;
         }
@@ -132,7 +132,7 @@ namespace DevExpress.XtraBars
         protected virtual void Apply(ToolStripItem t)
         {
             t.Text = _caption;
-            t.ToolTipText = string.IsNullOrEmpty(_hint) ? _caption : _hint;
+            t.ToolTipText = string.IsNullOrEmpty(_hint) ? _caption.Replace("&&", "\0").Replace("&", string.Empty).Replace("\0", "&") : _hint;
             t.Enabled = _enabled;
             t.Visible = IsVisible;
             t.Image = ImageOptions.Resolve(Manager?.Images);
@@ -140,5 +140,23 @@ namespace DevExpress.XtraBars
         }
 
         public override string ToString() => _caption;
+
+        /// <summary>Closes the tool strip's tip before the click's command runs: Mono closes it only when the mouse leaves
+        /// the item, so a tip (or one still pending) stayed on top of the dialog the click opened.</summary>
+        private static void CloseToolTip(ToolStrip strip)
+        {
+            if (strip != null) typeof(ToolStrip).GetMethod("CloseToolTip", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.Invoke(strip, new object[] { null });
+        }
+
+        /// <summary>A button that drops its hover and pressed look when disabled: Mono sends a disabled item no MouseLeave,
+        /// so a button that its own command disabled stayed highlighted.</summary>
+        private sealed class Button : ToolStripButton
+        {
+            protected override void OnEnabledChanged(EventArgs e)
+            {
+                if (!Enabled) OnMouseLeave(e);
+                base.OnEnabledChanged(e);
+            }
+        }
     }
 }

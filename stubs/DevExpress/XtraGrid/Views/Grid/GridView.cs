@@ -135,6 +135,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             _grid.KeyPress += OnGridKeyPress;
             _grid.MouseDown += OnGridMouseDown;
             _grid.MouseUp += OnGridMouseUp;
+            _grid.MouseLeave += OnGridMouseLeave;
             _grid.VisibleChanged += OnGridVisibleChanged;
             _grid.Paint += OnGridPaint;
             RefreshDisplay();
@@ -160,6 +161,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             _grid.KeyPress -= OnGridKeyPress;
             _grid.MouseDown -= OnGridMouseDown;
             _grid.MouseUp -= OnGridMouseUp;
+            _grid.MouseLeave -= OnGridMouseLeave;
             _grid.VisibleChanged -= OnGridVisibleChanged;
             _grid.Paint -= OnGridPaint;
             _grid = null;
@@ -734,6 +736,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 return false;
             }
             _rowEdited = true;
+            HideErrorTip();
             _activeEditor.IsModified = false;
             SetRowCellValue(_editorRow, _editorColumn, args.Value);
             return true;
@@ -895,7 +898,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             RaiseKeyPress(e);
             if (e.Handled || char.IsControl(e.KeyChar) || !IsEditable) return;
             ShowEditor();
-            if (_activeEditor is TextEdit te && !(te is PopupBaseEdit) && !te.Properties.ReadOnly)
+            // the key that opens the editor is typed into it as into the open editor: a numeric mask keeps out a non-number
+            if (_activeEditor is TextEdit te && !(te is PopupBaseEdit) && !te.Properties.ReadOnly
+                && (te.Properties.Mask.MaskType != DevExpress.XtraEditors.Mask.MaskType.Numeric || te.Properties.Mask.IsAcceptable(e.KeyChar.ToString(), false)))
             {
                 te.Text = e.KeyChar.ToString();
                 te.SelectionStart = te.Text.Length;
@@ -906,6 +911,11 @@ namespace DevExpress.XtraGrid.Views.Grid
         private bool _mouseDown;
         private void OnGridMouseDown(object sender, MouseEventArgs e) { _mouseDown = true; RaiseMouseDown(e); }
         private void OnGridMouseUp(object sender, MouseEventArgs e) { _mouseDown = false; RaiseMouseUp(e); }
+        private void OnGridMouseLeave(object sender, EventArgs e) => HideErrorTip();
+
+        /// <summary>Hides the tip of an error icon: Mono's grid hides it only when the mouse moves off an icon still shown, so
+        /// the tip of a fixed error stayed on screen and took the clicks meant for the cells under it.</summary>
+        private void HideErrorTip() => typeof(DataGridView).GetMethod("MouseLeftErrorIcon", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.Invoke(_grid, new object[] { null });
 
         /// <summary>Which part of the view is at a point of the grid control.</summary>
         public DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo CalcHitInfo(Point pt)
