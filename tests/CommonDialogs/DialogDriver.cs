@@ -164,7 +164,7 @@ namespace Tests.CommonDialogs
             return null;
         }
 
-        private static string Describe(Control control)
+        internal static string Describe(Control control)
         {
             var texts = new List<string> { control.Text };
             if (control.GetType().Name == "MessageBoxForm")

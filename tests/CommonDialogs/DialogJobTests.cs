@@ -367,6 +367,56 @@ namespace Tests.CommonDialogs
         }
 
         [Fact]
+        public void BidStructureDialog_RowClickedAfterUpdateFromFile_IsMadeCurrent()
+        {
+            var dm = SampleData.Load();
+            // the configured bid structure file lists three structures
+            string file = Path.Combine(dm.ClientWorkingDirectory, "BidStructures.txt");
+            File.WriteAllLines(file, new[] { "BS-01,Superstructure,1000", "BS-02,Piers,500", "BS-03,Abutments,800" });
+            dm.MmConfigManager.SetAttribConfigValue(dm.MmConfigManager.GetXmlTokenPath("Estimate/BidStructure/ImportBidStructure/FileLocation"), "UserVal", file);
+            var manager = new BidStructureUserInterface();
+            manager.SetDataManager(dm);
+            Drive<BidStructureDialog>(manager.DisplayDialog, form => form.BeginInvoke(new System.Action(() =>
+            {
+                // Update from File and OK on its message; then the user clicks BS-03, Make Current and OK
+                Field<SimpleButton>(form, "buttonUpdatefromFile").PerformClick();
+                DataGridView grid = Rows(form, "gridBidStructures");
+                int row = grid.Rows.Cast<DataGridViewRow>().Single(r => "BS-03".Equals(r.Cells[0].Value)).Index;
+                UserInput.Click(grid, grid.GetCellDisplayRectangle(0, row, false).Location + new Size(4, 4));
+                UserInput.Click(Field<Control>(form, "buttonMakeCurrent"));
+                UserInput.Click(Field<Control>(form, "buttonOK"));
+            })), answers: "OK");
+            Assert.True(manager.GetDialogStatus());
+            Assert.Equal("BS-03", manager.GetCurrentBidStructure());
+        }
+
+        [Fact]
+        public void BidItemDialog_EstimatedWeightTakesNumbersOnly()
+        {
+            var dm = SampleData.Load();
+            var manager = new BidItemUserInterface();
+            manager.SetDataManager(dm);
+            Drive<BidItemDialog>(manager.DisplayDialog, form =>
+            {
+                // the user clicks BI-01's Estimated Weight, types x, x1250 and Enter, then clicks OK
+                DataGridView grid = Rows(form, "BidItemGrid");
+                var column = Field<DevExpress.XtraGrid.Columns.GridColumn>(form, "gridColEstimatedWeight");
+                int col = grid.Columns.Cast<DataGridViewColumn>().Single(c => c.Tag == column).Index;
+                UserInput.Click(grid, grid.GetCellDisplayRectangle(col, 0, false).Location + new Size(4, 4));
+                UserInput.Type(grid, "x");
+                form.BeginInvoke(new System.Action(() =>
+                {
+                    TextBox box = Field<GridView>(form, "BidItemGridView").ActiveEditor.Controls.OfType<TextBox>().Single();
+                    UserInput.Type(box, "x1250");
+                    UserInput.Press(box, Keys.Enter);
+                    UserInput.Click(Field<Control>(form, "buttonOK"));
+                }));
+            });
+            Assert.True(manager.GetDialogStatus());
+            Assert.Equal(1250, dm.MmDataSet.BidItem.FindByJobNumberBidItemId("2000", dm.GetBidItemId("BI-01")).EstimatedWeight);
+        }
+
+        [Fact]
         public void CouplerGradeDialog_AddsGrade()
         {
             var manager = new CouplerGradeConfigurationDialogManager();

@@ -212,16 +212,18 @@ namespace Tests.MaterialManagerPart
         }
 
         /// <summary>
-        /// Runs an action and answers Yes (or OK) to every question it raises.
+        /// Runs an action and answers Yes (or OK) to every question it raises; returns what the questions said.
         /// </summary>
-        public static void AnswerQuestions(Action open)
+        public static System.Collections.Generic.List<string> AnswerQuestions(Action open)
         {
+            var said = new System.Collections.Generic.List<string>();
             var timer = new Timer { Interval = 100 };
             timer.Tick += (sender, e) =>
             {
                 Form question = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal);
                 if (question == null)
                     return;
+                said.Add(Tests.CommonDialogs.DialogDriver.Describe(question));
                 Button button = Buttons(question).FirstOrDefault(b => b.Text.Replace("&", string.Empty) == "Yes")
                     ?? Buttons(question).FirstOrDefault(b => b.Text.Replace("&", string.Empty) == "OK");
                 question.BeginInvoke(new Action(() =>
@@ -243,6 +245,7 @@ namespace Tests.MaterialManagerPart
                 timer.Dispose();
             }
             Pump();
+            return said;
         }
 
         /// <summary>

@@ -122,6 +122,25 @@ namespace Tests.MaterialManagerPart
         }
 
         [Fact]
+        public void CombineBars_FromTheGrid_SaysWhenTheSelectedLinesShareNoBarMark()
+        {
+            using (var s = new HostSession())
+            {
+                FocusSheetWithBars(s);
+                GridView view = s.Control<GridView>("gridViewSchedulePage");
+                var grid = s.Control<DevExpress.XtraGrid.GridControl>("gridCtrlSchedulePage").Controls.OfType<System.Windows.Forms.DataGridView>().Single();
+                int[] bars = Enumerable.Range(0, view.RowCount).Where(h => view.GetDataRow(h) is MaterialDataSet.SchedulePageViewRow r && !r.IsBarmarkNull() && r.Barmark.Length > 0).ToArray();
+                // The user clicks the first bar line in the grid and selects the second with it.
+                var cell = grid.GetCellDisplayRectangle(1, bars[0], false);
+                UserInput.Click(grid, new System.Drawing.Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2));
+                HostSession.Pump();
+                view.SelectRow(bars[bars.Length - 1]);
+                var said = HostSession.AnswerQuestions(() => s.Click("btnRibbonCombineBars"));
+                Assert.Contains(said, text => text.Contains("The selected lines do not share a bar mark."));
+            }
+        }
+
+        [Fact]
         public void InsertLineNotesAndDelete_AddANotesLineAndRemoveIt()
         {
             using (var s = new HostSession())

@@ -29,6 +29,13 @@ namespace Tests.MaterialManagerPart
 
         public static void Click(Control control) => Click(control, new Point(control.Width / 2, control.Height / 2));
 
+        /// <summary>Characters typed into the control, as the keyboard sends them once translated.</summary>
+        public static void Type(Control control, string text)
+        {
+            foreach (char c in text)
+                Post(control, 0x0102, c, 0);
+        }
+
         /// <summary>A key goes down and up in the control.</summary>
         public static void Press(Control control, Keys key)
         {
