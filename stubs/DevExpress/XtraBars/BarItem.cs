@@ -154,7 +154,7 @@ namespace DevExpress.XtraBars
         {
             protected override void OnEnabledChanged(EventArgs e)
             {
-                if (!Enabled) OnMouseLeave(e);
+                if (!Enabled && (Selected || Pressed)) OnMouseLeave(e);
                 base.OnEnabledChanged(e);
             }
         }
