@@ -913,8 +913,14 @@ namespace DevExpress.XtraGrid.Views.Grid
         private void OnGridMouseLeave(object sender, EventArgs e) => HideErrorTip();
 
         /// <summary>Hides the tip of an error icon: Mono's grid hides it only when the mouse moves off an icon still shown, so
-        /// the tip of a fixed error stayed on screen and took the clicks meant for the cells under it.</summary>
-        private void HideErrorTip() => typeof(DataGridView).GetMethod("MouseLeftErrorIcon", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.Invoke(_grid, new object[] { null });
+        /// the tip of a fixed error stayed on screen and took the clicks meant for the cells under it. Nothing is done
+        /// while the mouse has not been on an icon (the grid makes its tip window only then).</summary>
+        private void HideErrorTip()
+        {
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            if (typeof(DataGridView).GetField("tooltip_currently_showing", flags)?.GetValue(_grid) != null)
+                typeof(DataGridView).GetMethod("MouseLeftErrorIcon", flags)?.Invoke(_grid, new object[] { null });
+        }
 
         /// <summary>Which part of the view is at a point of the grid control.</summary>
         public DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo CalcHitInfo(Point pt)
