@@ -589,8 +589,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private void OnCurrentCellChanged(object sender, EventArgs e)
         {
-            // only the user moves the focus through the display (the grid itself moves its current cell when first shown)
-            if (_populating || _grid.CurrentCell == null || !_grid.ContainsFocus) return;
+            // only the user moves the focus through the display (the grid itself moves its current cell when first shown);
+            // a click is the user's move even where Mono left the focus elsewhere after a modal window
+            if (_populating || _grid.CurrentCell == null || (!_grid.ContainsFocus && !_mouseDown)) return;
             // moving to another cell posts the value of the editor open in the cell left
             if (_activeEditor != null) CloseEditor();
             _populating = true;
@@ -612,7 +613,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private void OnGridSelectionChanged(object sender, EventArgs e)
         {
-            if (_populating || !_grid.ContainsFocus) return;
+            if (_populating || (!_grid.ContainsFocus && !_mouseDown)) return;
             var handles = new List<int>();
             foreach (DataGridViewRow r in _grid.SelectedRows) handles.Add(HandleAt(r.Index));
             if (handles.Count == 0)
@@ -906,10 +907,10 @@ namespace DevExpress.XtraGrid.Views.Grid
                 e.Handled = true;
             }
         }
-        // a click focuses the grid, which Mono leaves unfocused after a modal window; the grid raises MouseDown before it
-        // moves its current cell and selection for the click
-        private void OnGridMouseDown(object sender, MouseEventArgs e) { if (!_grid.ContainsFocus) _grid.Focus(); RaiseMouseDown(e); }
-        private void OnGridMouseUp(object sender, MouseEventArgs e) => RaiseMouseUp(e);
+        // the grid raises MouseDown before it moves its current cell and selection for the click
+        private bool _mouseDown;
+        private void OnGridMouseDown(object sender, MouseEventArgs e) { _mouseDown = true; RaiseMouseDown(e); }
+        private void OnGridMouseUp(object sender, MouseEventArgs e) { _mouseDown = false; RaiseMouseUp(e); }
         private void OnGridMouseLeave(object sender, EventArgs e) => HideErrorTip();
 
         /// <summary>Hides the tip of an error icon: Mono's grid hides it only when the mouse moves off an icon still shown, so
