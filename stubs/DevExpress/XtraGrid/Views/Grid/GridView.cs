@@ -135,6 +135,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             _grid.KeyPress += OnGridKeyPress;
             _grid.MouseDown += OnGridMouseDown;
             _grid.MouseUp += OnGridMouseUp;
+            _grid.MouseLeave += OnGridMouseLeave;
             _grid.VisibleChanged += OnGridVisibleChanged;
             _grid.Paint += OnGridPaint;
             RefreshDisplay();
@@ -160,6 +161,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             _grid.KeyPress -= OnGridKeyPress;
             _grid.MouseDown -= OnGridMouseDown;
             _grid.MouseUp -= OnGridMouseUp;
+            _grid.MouseLeave -= OnGridMouseLeave;
             _grid.VisibleChanged -= OnGridVisibleChanged;
             _grid.Paint -= OnGridPaint;
             _grid = null;
@@ -587,8 +589,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private void OnCurrentCellChanged(object sender, EventArgs e)
         {
-            // only the user moves the focus through the display (the grid itself moves its current cell when first shown)
-            if (_populating || _grid.CurrentCell == null || !_grid.ContainsFocus) return;
+            // only the user moves the focus through the display (the grid itself moves its current cell when first shown);
+            // a click is the user's move even where Mono left the focus elsewhere after a modal window
+            if (_populating || _grid.CurrentCell == null || (!_grid.ContainsFocus && !_mouseDown)) return;
             // moving to another cell posts the value of the editor open in the cell left
             if (_activeEditor != null) CloseEditor();
             _populating = true;
@@ -610,7 +613,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private void OnGridSelectionChanged(object sender, EventArgs e)
         {
-            if (_populating || !_grid.ContainsFocus) return;
+            if (_populating || (!_grid.ContainsFocus && !_mouseDown)) return;
             var handles = new List<int>();
             foreach (DataGridViewRow r in _grid.SelectedRows) handles.Add(HandleAt(r.Index));
             if (handles.Count == 0)
@@ -733,6 +736,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 return false;
             }
             _rowEdited = true;
+            HideErrorTip();
             _activeEditor.IsModified = false;
             SetRowCellValue(_editorRow, _editorColumn, args.Value);
             return true;
@@ -894,15 +898,30 @@ namespace DevExpress.XtraGrid.Views.Grid
             RaiseKeyPress(e);
             if (e.Handled || char.IsControl(e.KeyChar) || !IsEditable) return;
             ShowEditor();
-            if (_activeEditor is TextEdit te && !(te is PopupBaseEdit) && !te.Properties.ReadOnly)
+            // the key that opens the editor is typed into it as into the open editor: a numeric mask keeps out a non-number
+            if (_activeEditor is TextEdit te && !(te is PopupBaseEdit) && !te.Properties.ReadOnly
+                && (te.Properties.Mask.MaskType != DevExpress.XtraEditors.Mask.MaskType.Numeric || te.Properties.Mask.IsAcceptable(e.KeyChar.ToString(), false)))
             {
                 te.Text = e.KeyChar.ToString();
                 te.SelectionStart = te.Text.Length;
                 e.Handled = true;
             }
         }
-        private void OnGridMouseDown(object sender, MouseEventArgs e) => RaiseMouseDown(e);
-        private void OnGridMouseUp(object sender, MouseEventArgs e) => RaiseMouseUp(e);
+        // the grid raises MouseDown before it moves its current cell and selection for the click
+        private bool _mouseDown;
+        private void OnGridMouseDown(object sender, MouseEventArgs e) { _mouseDown = true; RaiseMouseDown(e); }
+        private void OnGridMouseUp(object sender, MouseEventArgs e) { _mouseDown = false; RaiseMouseUp(e); }
+        private void OnGridMouseLeave(object sender, EventArgs e) => HideErrorTip();
+
+        /// <summary>Hides the tip of an error icon: Mono's grid hides it only when the mouse moves off an icon still shown, so
+        /// the tip of a fixed error stayed on screen and took the clicks meant for the cells under it. Nothing is done
+        /// while the mouse has not been on an icon (the grid makes its tip window only then).</summary>
+        private void HideErrorTip()
+        {
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            if (typeof(DataGridView).GetField("tooltip_currently_showing", flags)?.GetValue(_grid) != null)
+                typeof(DataGridView).GetMethod("MouseLeftErrorIcon", flags)?.Invoke(_grid, new object[] { null });
+        }
 
         /// <summary>Which part of the view is at a point of the grid control.</summary>
         public DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo CalcHitInfo(Point pt)
