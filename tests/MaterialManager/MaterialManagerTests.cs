@@ -588,20 +588,8 @@ namespace Tests.MaterialManagerPart
                 var ordered = new List<string>();
                 s.Lib.ReleaseOrdered += releaseNumber => ordered.Add(releaseNumber);
 
-                bool shown = HostSession.AnswerModal<CommonDialogsLibrary.OrderMaterialsDialog>(() => s.Click("btnRibbonOrderMaterials"), dialog =>
-                {
-                    // The user clicks the release's check cell, types the output folder, then clicks OK (Harris names the file after the release).
-                    var grid = Tests.CommonDialogs.DialogDriver.Field<DevExpress.XtraGrid.GridControl>(dialog, "gridControl1").Controls.OfType<System.Windows.Forms.DataGridView>().Single();
-                    var check = Tests.CommonDialogs.DialogDriver.Field<DevExpress.XtraGrid.Columns.GridColumn>(dialog, "ColChecked");
-                    var cell = grid.GetCellDisplayRectangle(grid.Columns.Cast<System.Windows.Forms.DataGridViewColumn>().Single(c => c.Tag == check).Index, 0, false);
-                    UserInput.Click(grid, new System.Drawing.Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2));
-                    dialog.BeginInvoke(new Action(() =>
-                    {
-                        Tests.CommonDialogs.DialogDriver.Field<System.Windows.Forms.TextBox>(dialog, "textBoxOutputPath").Text = s.Folder;
-                        UserInput.Click(Tests.CommonDialogs.DialogDriver.Field<System.Windows.Forms.Control>(dialog, "simpleButton_OrderMat_OK"));
-                    }));
-                });
-                Assert.True(shown);
+                // Harris names the file after the release.
+                Assert.True(OrderFirstReleaseFromTheDialog(s));
                 Assert.True(File.Exists(Path.Combine(s.Folder, release.ReleaseNumber + ".tsv")));
                 Assert.True(IsOrdered(s, release.ReleaseNumber));
                 Assert.Contains(release.ReleaseNumber, ordered);
@@ -614,22 +602,28 @@ namespace Tests.MaterialManagerPart
             using (var s = new HostSession(c => c.SelectSingleNode("Configuration/ReleaseOrder/OutputSystem").Attributes["UserVal"].Value = "RMS File Output (.CDI)"))
             {
                 var release = ReleaseWithBars(s);
-                Assert.True(HostSession.AnswerModal<CommonDialogsLibrary.OrderMaterialsDialog>(() => s.Click("btnRibbonOrderMaterials"), dialog =>
-                {
-                    // The user ticks the release, types the output folder and clicks OK (RMS names the file after the release).
-                    var grid = Tests.CommonDialogs.DialogDriver.Field<DevExpress.XtraGrid.GridControl>(dialog, "gridControl1").Controls.OfType<System.Windows.Forms.DataGridView>().Single();
-                    var check = Tests.CommonDialogs.DialogDriver.Field<DevExpress.XtraGrid.Columns.GridColumn>(dialog, "ColChecked");
-                    var cell = grid.GetCellDisplayRectangle(grid.Columns.Cast<System.Windows.Forms.DataGridViewColumn>().Single(c => c.Tag == check).Index, 0, false);
-                    UserInput.Click(grid, new System.Drawing.Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2));
-                    dialog.BeginInvoke(new Action(() =>
-                    {
-                        Tests.CommonDialogs.DialogDriver.Field<System.Windows.Forms.TextBox>(dialog, "textBoxOutputPath").Text = s.Folder;
-                        UserInput.Click(Tests.CommonDialogs.DialogDriver.Field<System.Windows.Forms.Control>(dialog, "simpleButton_OrderMat_OK"));
-                    }));
-                }));
+                // RMS names the file after the release.
+                Assert.True(OrderFirstReleaseFromTheDialog(s));
                 Assert.StartsWith("PROJECT,Sample Job,", File.ReadAllLines(Path.Combine(s.Folder, release.ReleaseNumber + ".cdi"))[0]);
                 Assert.True(IsOrdered(s, release.ReleaseNumber));
             }
+        }
+
+        /// <summary>Order Materials from the ribbon: the user clicks the first release's check cell, types the output folder, then clicks OK.</summary>
+        private static bool OrderFirstReleaseFromTheDialog(HostSession s)
+        {
+            return HostSession.AnswerModal<CommonDialogsLibrary.OrderMaterialsDialog>(() => s.Click("btnRibbonOrderMaterials"), dialog =>
+            {
+                var grid = Tests.CommonDialogs.DialogDriver.Field<DevExpress.XtraGrid.GridControl>(dialog, "gridControl1").Controls.OfType<System.Windows.Forms.DataGridView>().Single();
+                var check = Tests.CommonDialogs.DialogDriver.Field<DevExpress.XtraGrid.Columns.GridColumn>(dialog, "ColChecked");
+                var cell = grid.GetCellDisplayRectangle(grid.Columns.Cast<System.Windows.Forms.DataGridViewColumn>().Single(c => c.Tag == check).Index, 0, false);
+                UserInput.Click(grid, new System.Drawing.Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2));
+                dialog.BeginInvoke(new Action(() =>
+                {
+                    Tests.CommonDialogs.DialogDriver.Field<System.Windows.Forms.TextBox>(dialog, "textBoxOutputPath").Text = s.Folder;
+                    UserInput.Click(Tests.CommonDialogs.DialogDriver.Field<System.Windows.Forms.Control>(dialog, "simpleButton_OrderMat_OK"));
+                }));
+            });
         }
 
         [Fact]
