@@ -238,6 +238,7 @@ FORM_TEXT = {
     # columns beside them are
     ('MemberDialog', 'gridColMultiple'): 'Quantity', ('MemberDialog', 'gridColUIIndex.Hidden'): True,
     ('ReleaseDialog', 'gridColUiIndex.Hidden'): True,
+    ('BidItemDialog', 'gridColUIIndex.Hidden'): True, ('BidStructureDialog', 'gridColUIIndex.Hidden'): True,
     # UON is the unique order number of the code's messages; the Release dialog's column words; the production
     # systems of the banner text; the check column marks the selected releases of the code's messages
     ('OrderMaterialsDialog', 'label_UON'): 'Unique Order Number:', ('OrderMaterialsDialog', 'label_POS'): 'Production System:',
@@ -267,6 +268,8 @@ FORM_TEXT = {
     ('ConfigurationDialog', 'btnCustSchedTemplate'): 'Customise', ('ConfigurationDialog', 'btnCustWgtTemplate'): 'Customise',
     ('ConfigurationDialog', 'btnCustWgtSumTemplate'): 'Customise',
     ('ConfigurationDialog', 'btn_ConfigSaveAs'): 'Save as...', ('ConfigurationDialog', 'btnConfigSetAsDefault'): 'Set as default',
+    # the button applies the changes for this drawing session and stays open: Cancel's message calls it the apply button
+    ('ConfigurationDialog', 'btnConfigOK'): 'Apply',
     ('ConfigurationDialog', 'btnAdvancedOptionsFormat'): 'Advanced options...',
     ('ConfigurationDialog', 'btnAutocombineOptions'): 'Combine bars...', ('ConfigurationDialog', 'btn_ConfigurePO'): 'Configure...',
     ('ConfigurationDialog', 'btnAutoGenerateRevMarks'): 'Auto generate', ('ConfigurationDialog', 'menuAutoGenerate'): 'Auto generate',

@@ -400,17 +400,25 @@ namespace MaterialManager.DataManager
         {
             string filter = string.Format(CultureInfo.InvariantCulture, "BidStructureId = '{0}' AND IsStriked = false", bidStructureId);
             double total = 0.0;
-            foreach (MaterialDataSet.BarsetRow barset in MmDataSet.Barset.Select(filter))
+            foreach (MaterialDataSet.BarsetRow row in MmDataSet.Barset.Select(filter))
             {
-                string pageFilter = string.Format(CultureInfo.InvariantCulture, "Barmark = '{0}' AND DrawingSheetId = '{1}' AND LineNo = '{2}'",
-                    BizUtility.DoubleQuote(barset.Barmark), barset.DrawingSheetId, barset.LineNo);
-                foreach (MaterialDataSet.SchedulePageViewRow line in MmDataSet.SchedulePageView.Select(pageFilter))
+                // As GetTotalWeightofBidItem: each bar set with its tapered bars, quantity × multipliers × length × unit weight.
+                MmBarset[] barsets = null;
+                GetTaperedBarsets(row.BarsetId, ref barsets);
+                foreach (MmBarset barset in barsets)
                 {
-                    total += line.IsTotalWeightNull() ? 0.0 : line.TotalWeight;
+                    MmMember member = new MmMember();
+                    GetMember(ref member, barset.MemberId);
+                    MmBarmark barmark = new MmBarmark();
+                    GetBarmark(barset.Barmark, ref barmark);
+                    total += barset.Quantity * barset.Multiplier * member.Multiplier * barmark.Length * barmark.UnitWeight;
                 }
             }
 
-            return total;
+            // in the total weight units, as the bid item's
+            string formattedWeight = string.Empty;
+            MmUnitsManager.GetFormattedTotalWeight(total, ref formattedWeight);
+            return string.IsNullOrEmpty(formattedWeight) ? 0 : Convert.ToDouble(formattedWeight, CultureInfo.InvariantCulture);
         }
 
         public bool IsBarAssociatedWithBidStructure(int bidStructureId)

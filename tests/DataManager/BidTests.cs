@@ -39,5 +39,17 @@ namespace Tests.DataManager
                 Assert.True(dm.IsBidStructureExist("2000", "BS-02"));
             }
         }
+
+        [Fact]
+        public void BidItemAndBidStructureWithTheSameBarsReportOneDetailedWeight()
+        {
+            using (var host = new DataManagerHost())
+            {
+                // The sample's two bar sets are in both BI-01 and BS-01 (ids 2); the schedule shows them as 0.050 and
+                // 0.088 in its total weight units (tonnes).
+                Assert.Equal(0.138, host.Manager.GetTotalWeightofBidItem(2));
+                Assert.Equal(0.138, host.Manager.GetTotalWeightofBidStructure(2));
+            }
+        }
     }
 }
