@@ -440,6 +440,27 @@ namespace Tests.CommonDialogs
         }
 
         [Fact]
+        public void BidStructureDialog_RowIndicatorClicked_IsMadeCurrent()
+        {
+            var dm = SampleData.Load();
+            int id = 0;
+            dm.AddBidStructure(new MmBidStructure { JobNumber = "2000", Code = "BS-11", Description = "Piers", Availability = true }, ref id);
+            var manager = new BidStructureUserInterface();
+            manager.SetDataManager(dm);
+            Drive<BidStructureDialog>(manager.DisplayDialog, form => form.BeginInvoke(new System.Action(() =>
+            {
+                // BS-01 is focused; the user clicks BS-11's row indicator, Make Current and OK
+                DataGridView grid = Rows(form, "gridBidStructures");
+                int row = grid.Rows.Cast<DataGridViewRow>().Single(r => "BS-11".Equals(r.Cells[0].Value)).Index;
+                UserInput.Click(grid, new Point(4, grid.GetCellDisplayRectangle(0, row, false).Y + 4));
+                UserInput.Click(Field<Control>(form, "buttonMakeCurrent"));
+                UserInput.Click(Field<Control>(form, "buttonOK"));
+            })));
+            Assert.True(manager.GetDialogStatus());
+            Assert.Equal("BS-11", manager.GetCurrentBidStructure());
+        }
+
+        [Fact]
         public void BidItemDialog_EstimatedWeightTakesNumbersOnly()
         {
             var dm = SampleData.Load();

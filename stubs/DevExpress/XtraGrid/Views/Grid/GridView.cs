@@ -904,12 +904,23 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 te.Text = e.KeyChar.ToString();
                 te.SelectionStart = te.Text.Length;
+                // the keys that follow go into the editor, also into one a refused value kept open
+                te.Focus();
                 e.Handled = true;
             }
         }
         // the grid raises MouseDown before it moves its current cell and selection for the click
         private bool _mouseDown;
-        private void OnGridMouseDown(object sender, MouseEventArgs e) { _mouseDown = true; RaiseMouseDown(e); }
+        private void OnGridMouseDown(object sender, MouseEventArgs e)
+        {
+            _mouseDown = true;
+            RaiseMouseDown(e);
+            // a click on a row's indicator focuses the row as a click on its cell does (Mono's grid only selects the row)
+            var ht = _grid.HitTest(e.X, e.Y);
+            if (ht.Type == DataGridViewHitTestType.RowHeader && _grid.Columns.Count > 0)
+                typeof(DataGridView).GetMethod("SetCurrentCellAddressCore", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(_grid, new object[] { Math.Max(0, _grid.CurrentCellAddress.X), ht.RowIndex, false, true, true });
+        }
         private void OnGridMouseUp(object sender, MouseEventArgs e) { _mouseDown = false; RaiseMouseUp(e); }
         private void OnGridMouseLeave(object sender, EventArgs e) => HideErrorTip();
 
