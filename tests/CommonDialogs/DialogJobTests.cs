@@ -487,6 +487,42 @@ namespace Tests.CommonDialogs
         }
 
         [Fact]
+        public void BidItemDialog_CellClickedAfterRefusedBidItem_PostsOnFirstEnter()
+        {
+            var dm = SampleData.Load();
+            var manager = new BidItemUserInterface();
+            manager.SetDataManager(dm);
+            bool editing = true;
+            Drive<BidItemDialog>(manager.DisplayDialog, form =>
+            {
+                // in the new item row the user types the duplicate BI-01 and Enter (refused), clicks the row's Description,
+                // types BI-11 and Enter once, then clicks OK
+                DataGridView grid = Rows(form, "BidItemGrid");
+                var view = Field<GridView>(form, "BidItemGridView");
+                Point Cell(string name) => grid.GetCellDisplayRectangle(grid.Columns.Cast<DataGridViewColumn>().Single(c => c.Tag == Field<object>(form, name)).Index, grid.Rows.Count - 1, false).Location + new Size(4, 4);
+                UserInput.Click(grid, Cell("gridColBidItem"));
+                UserInput.Type(grid, "B");
+                form.BeginInvoke(new System.Action(() =>
+                {
+                    TextBox box = view.ActiveEditor.Controls.OfType<TextBox>().Single();
+                    UserInput.Type(box, "I-01");
+                    UserInput.Press(box, Keys.Enter);
+                    UserInput.Click(grid, Cell("gridColDescription"));
+                    UserInput.Type(grid, "B");
+                    UserInput.Type(box, "I-11");
+                    UserInput.Press(box, Keys.Enter);
+                    form.BeginInvoke(new System.Action(() =>
+                    {
+                        editing = view.IsEditing;
+                        UserInput.Click(Field<Control>(form, "buttonOK"));
+                    }));
+                }));
+            });
+            Assert.False(editing);
+            Assert.NotEqual(0, dm.GetBidItemId("BI-11"));
+        }
+
+        [Fact]
         public void CouplerGradeDialog_AddsGrade()
         {
             var manager = new CouplerGradeConfigurationDialogManager();

@@ -592,8 +592,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             // only the user moves the focus through the display (the grid itself moves its current cell when first shown);
             // a click is the user's move even where Mono left the focus elsewhere after a modal window
             if (_populating || _grid.CurrentCell == null || (!_grid.ContainsFocus && !_mouseDown)) return;
-            // moving to another cell posts the value of the editor open in the cell left
+            // moving to another cell posts the value of the editor open in the cell left; a refused value keeps the focus there
             if (_activeEditor != null) CloseEditor();
+            if (_activeEditor != null) { ShowFocusAndSelection(); return; }
             _populating = true;
             try
             {
