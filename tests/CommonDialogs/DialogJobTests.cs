@@ -468,18 +468,23 @@ namespace Tests.CommonDialogs
             manager.SetDataManager(dm);
             Drive<BidItemDialog>(manager.DisplayDialog, form =>
             {
-                // the user clicks BI-01's Estimated Weight, types x, x1250 and Enter, then clicks OK
+                // the user clicks BI-01's Estimated Weight, types - and Enter, then x, x1250 and Enter, then clicks OK
                 DataGridView grid = Rows(form, "BidItemGrid");
                 var column = Field<DevExpress.XtraGrid.Columns.GridColumn>(form, "gridColEstimatedWeight");
                 int col = grid.Columns.Cast<DataGridViewColumn>().Single(c => c.Tag == column).Index;
                 UserInput.Click(grid, grid.GetCellDisplayRectangle(col, 0, false).Location + new Size(4, 4));
-                UserInput.Type(grid, "x");
+                UserInput.Type(grid, "-");
+                System.Func<TextBox> box = () => Field<GridView>(form, "BidItemGridView").ActiveEditor.Controls.OfType<TextBox>().Single();
                 form.BeginInvoke(new System.Action(() =>
                 {
-                    TextBox box = Field<GridView>(form, "BidItemGridView").ActiveEditor.Controls.OfType<TextBox>().Single();
-                    UserInput.Type(box, "x1250");
-                    UserInput.Press(box, Keys.Enter);
-                    UserInput.Click(Field<Control>(form, "buttonOK"));
+                    UserInput.Press(box(), Keys.Enter);
+                    UserInput.Type(grid, "x");
+                    form.BeginInvoke(new System.Action(() =>
+                    {
+                        UserInput.Type(box(), "x1250");
+                        UserInput.Press(box(), Keys.Enter);
+                        UserInput.Click(Field<Control>(form, "buttonOK"));
+                    }));
                 }));
             });
             Assert.True(manager.GetDialogStatus());

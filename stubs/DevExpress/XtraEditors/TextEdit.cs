@@ -62,6 +62,13 @@ namespace DevExpress.XtraEditors
             set { EditValue = value; }
         }
 
+        /// <summary>The value; under a numeric mask a lone sign or decimal point is zero.</summary>
+        public override object EditValue
+        {
+            get { return Properties.Mask.MaskType == MaskType.Numeric && base.EditValue is string s && s.Length > 0 && s.IndexOfAny("0123456789".ToCharArray()) < 0 ? "0" : base.EditValue; }
+            set { base.EditValue = value; }
+        }
+
         /// <summary>The value for the text typed (the text itself for a plain text editor).</summary>
         protected virtual object ParseText(string text) => text;
 
