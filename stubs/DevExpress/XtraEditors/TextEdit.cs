@@ -62,10 +62,10 @@ namespace DevExpress.XtraEditors
             set { EditValue = value; }
         }
 
-        /// <summary>The value; under a numeric mask a lone sign or decimal point is zero.</summary>
+        /// <summary>The value; under a numeric mask a text with no digit (empty, a lone sign or decimal point) is zero.</summary>
         public override object EditValue
         {
-            get { return Properties.Mask.MaskType == MaskType.Numeric && base.EditValue is string s && s.Length > 0 && s.IndexOfAny("0123456789".ToCharArray()) < 0 ? "0" : base.EditValue; }
+            get { return Properties.Mask.MaskType == MaskType.Numeric && base.EditValue is string s && s.IndexOfAny("0123456789".ToCharArray()) < 0 ? "0" : base.EditValue; }
             set { base.EditValue = value; }
         }
 
