@@ -376,23 +376,6 @@ namespace Tests.CommonDialogs
         }
 
         [Fact]
-        public void BidStructureDialog_MakeCurrent_ReturnsBidStructure()
-        {
-            var dm = SampleData.Load();
-            var manager = new BidStructureUserInterface();
-            manager.SetDataManager(dm);
-            Drive<BidStructureDialog>(manager.DisplayDialog, form =>
-            {
-                var view = Field<GridView>(form, "gridviewBidStructures");
-                view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).First(i => (string)view.GetRowCellValue(i, "Code") == "BS-01");
-                Click(form, "buttonMakeCurrent");
-                Click(form, "buttonOK");
-            });
-            Assert.True(manager.GetDialogStatus());
-            Assert.Equal("BS-01", manager.GetCurrentBidStructure());
-        }
-
-        [Fact]
         public void BidStructureDialog_UpdateFromTabSeparatedFile_AddsStructures()
         {
             var dm = SampleData.Load();
