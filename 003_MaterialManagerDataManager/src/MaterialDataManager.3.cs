@@ -79,44 +79,54 @@ namespace MaterialManager.DataManager
         {
             try
             {
-                double totalWeight = 0;
-                string formattedWeight = string.Empty;
                 MmBarset[] barsets = null;
                 GetAllBarsetsOfBidItem(bidItemId, ref barsets, true, false);
-
-                if (barsets != null)
-                {
-                    foreach (MmBarset barset in barsets)
-                    {
-                        if (!barset.IsStriked)
-                        {
-                            MmMember member = new MmMember();
-                            GetMember(ref member, barset.MemberId);
-                            MmBarmark barmark = new MmBarmark();
-                            GetBarmark(barset.Barmark, ref barmark);
-                            // Struck barsets add nothing. Example: quantity 10, barset multiplier
-                            // 2, member multiplier 3, length 4 and unit weight 0.5 give 10 × 2 × 3
-                            // × 4 × 0.5 = 120.
-                            totalWeight += barset.Quantity * barset.Multiplier * member.Multiplier * barmark.Length * barmark.UnitWeight;
-                        }
-                    }
-
-                    MmUnitsManager.GetFormattedTotalWeight(totalWeight, ref formattedWeight);
-                }
-
-                // The result is the formatter's text parsed back with the invariant culture, not
-                // the raw sum. With no barsets the text stays empty and 0 is returned.
-                if (string.IsNullOrEmpty(formattedWeight))
-                {
-                    return 0;
-                }
-
-                return Convert.ToDouble(formattedWeight, CultureInfo.InvariantCulture);
+                return GetTotalWeightOfBarsets(barsets);
             }
             catch (Exception e)
             {
                 throw new MmException(e.Message, e);
             }
+        }
+
+        /// <summary>
+        /// Gets the total weight of bar sets, in the total weight units (a bid item's or a bid structure's).
+        /// </summary>
+        /// <param name="barsets">The bar sets, tapered bars included; null for none.</param>
+        /// <returns>total weight of the bar sets.</returns>
+        private double GetTotalWeightOfBarsets(MmBarset[] barsets)
+        {
+            double totalWeight = 0;
+            string formattedWeight = string.Empty;
+
+            if (barsets != null)
+            {
+                foreach (MmBarset barset in barsets)
+                {
+                    if (!barset.IsStriked)
+                    {
+                        MmMember member = new MmMember();
+                        GetMember(ref member, barset.MemberId);
+                        MmBarmark barmark = new MmBarmark();
+                        GetBarmark(barset.Barmark, ref barmark);
+                        // Struck barsets add nothing. Example: quantity 10, barset multiplier
+                        // 2, member multiplier 3, length 4 and unit weight 0.5 give 10 × 2 × 3
+                        // × 4 × 0.5 = 120.
+                        totalWeight += barset.Quantity * barset.Multiplier * member.Multiplier * barmark.Length * barmark.UnitWeight;
+                    }
+                }
+
+                MmUnitsManager.GetFormattedTotalWeight(totalWeight, ref formattedWeight);
+            }
+
+            // The result is the formatter's text parsed back with the invariant culture, not
+            // the raw sum. With no barsets the text stays empty and 0 is returned.
+            if (string.IsNullOrEmpty(formattedWeight))
+            {
+                return 0;
+            }
+
+            return Convert.ToDouble(formattedWeight, CultureInfo.InvariantCulture);
         }
 
         /// <summary>

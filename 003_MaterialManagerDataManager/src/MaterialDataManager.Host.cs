@@ -399,26 +399,16 @@ namespace MaterialManager.DataManager
         public double GetTotalWeightofBidStructure(int bidStructureId)
         {
             string filter = string.Format(CultureInfo.InvariantCulture, "BidStructureId = '{0}' AND IsStriked = false", bidStructureId);
-            double total = 0.0;
+            // As GetTotalWeightofBidItem: each bar set with its tapered bars, in the total weight units.
+            var barsets = new List<MmBarset>();
             foreach (MaterialDataSet.BarsetRow row in MmDataSet.Barset.Select(filter))
             {
-                // As GetTotalWeightofBidItem: each bar set with its tapered bars, quantity × multipliers × length × unit weight.
-                MmBarset[] barsets = null;
-                GetTaperedBarsets(row.BarsetId, ref barsets);
-                foreach (MmBarset barset in barsets)
-                {
-                    MmMember member = new MmMember();
-                    GetMember(ref member, barset.MemberId);
-                    MmBarmark barmark = new MmBarmark();
-                    GetBarmark(barset.Barmark, ref barmark);
-                    total += barset.Quantity * barset.Multiplier * member.Multiplier * barmark.Length * barmark.UnitWeight;
-                }
+                MmBarset[] taperedBarsets = null;
+                GetTaperedBarsets(row.BarsetId, ref taperedBarsets);
+                barsets.AddRange(taperedBarsets);
             }
 
-            // in the total weight units, as the bid item's
-            string formattedWeight = string.Empty;
-            MmUnitsManager.GetFormattedTotalWeight(total, ref formattedWeight);
-            return string.IsNullOrEmpty(formattedWeight) ? 0 : Convert.ToDouble(formattedWeight, CultureInfo.InvariantCulture);
+            return GetTotalWeightOfBarsets(barsets.ToArray());
         }
 
         public bool IsBarAssociatedWithBidStructure(int bidStructureId)
