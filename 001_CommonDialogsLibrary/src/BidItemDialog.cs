@@ -630,6 +630,9 @@ namespace CommonDialogsLibrary
 						}
 					}
 
+				if(curBidItemUIIndex > sequenceIndex)
+					curBidItemUIIndex--;
+
 				// Accept the changes and validate sequencing buttons
 						dialogBidItemTable.AcceptChanges();
 						ValidateSequencingButtons(dialogBidItemTable.Rows.Count,focusedRowIndex);
@@ -914,7 +917,8 @@ namespace CommonDialogsLibrary
 				else if(BidItemGridView.FocusedColumn == gridColEstimatedWeight)
 				{
 					// Negative estimates are refused; zero is allowed.
-					if(Convert.ToDouble(columnValue, CultureInfo.InvariantCulture) < 0)
+					double weight;
+					if(!double.TryParse(columnValue, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out weight) || weight < 0)
 					{
 						message = "Please enter a valid weight.";
 						isError = true;
@@ -1234,6 +1238,7 @@ namespace CommonDialogsLibrary
 			string selectUIIndex = string.Format(CultureInfo.InvariantCulture,"UIIndex = {0} OR UIIndex = {1}", uiIndex, 
 				(uiIndex-1));
 			DataRow[] rows = dialogBidItemTable.Select(selectUIIndex,"UIIndex ASC");
+			int prevCurIndex = curBidItemUIIndex;
 			if(rows != null && rows.Length != 0)
 			{
 				for(int index=0; index<rows.Length; index++)
@@ -1252,9 +1257,9 @@ namespace CommonDialogsLibrary
 					row["UIIndex"] = newIndex;
 
 					// Set the current Primary Bid Item Index.
-					if(newIndex == curBidItemUIIndex)
+					if(rowuiIndex == prevCurIndex)
 					{
-						curBidItemUIIndex = rowuiIndex;
+						curBidItemUIIndex = newIndex;
 					}
 				}
 			}
@@ -1276,6 +1281,7 @@ namespace CommonDialogsLibrary
 			string selectUIIndex = string.Format(CultureInfo.InvariantCulture,"UIIndex = {0} OR UIIndex = {1}", uiIndex, 
 				(uiIndex+1));
 			DataRow[] rows = dialogBidItemTable.Select(selectUIIndex,"UIIndex ASC");
+			int prevCurIndex = curBidItemUIIndex;
 			if(rows != null && rows.Length != 0)
 			{
 				for(int index=0; index<rows.Length; index++)
@@ -1293,9 +1299,9 @@ namespace CommonDialogsLibrary
 					}
 					row["UIIndex"] = newIndex;
 					// Set the current Primary Bid Item Index.
-					if(newIndex == curBidItemUIIndex)
+					if(rowuiIndex == prevCurIndex)
 					{
-						curBidItemUIIndex = rowuiIndex;
+						curBidItemUIIndex = newIndex;
 					}
 				}
 			}
