@@ -36,15 +36,20 @@ namespace CommonDialogsLibrary
                 bidItemDialog.CurrentBidItem = currentBidItem;
                 bidItemDialog.SelectedBidItem = selectedBidItem;
 
-                if (CommonDialogsUtilities.DisplayAutoCADShowModalLessDialog(bidItemDialog) == DialogResult.OK)
+                DialogResult displayResult = CommonDialogsUtilities.DisplayAutoCADShowModalLessDialog(bidItemDialog);
+                if (displayResult == DialogResult.OK)
                 {
                     dialogResult = true;
                 }
+                else if (displayResult == DialogResult.Cancel)
+                {
+                    dialogResult = false;
+                }
                 else
                 {
-                    // When the modeless display does not return OK, the dialog is shown again
-                    // modally, and any result other than Cancel counts as confirmed.
-                    dialogResult = !(bidItemDialog.ShowDialog() == DialogResult.Cancel);
+                    // When the modeless display returns neither OK nor Cancel, the dialog is shown
+                    // modally, and only OK counts as confirmed.
+                    dialogResult = bidItemDialog.ShowDialog() == DialogResult.OK;
                 }
             }
             catch (Exception e)
