@@ -483,6 +483,8 @@ namespace CommonDialogsLibrary
                     }
                     dialogBidStructureTable.AcceptChanges();
                 }
+                if (curBidStructureUIIndex > uiIndex)
+                    curBidStructureUIIndex--;
                 ValidateSequencingButtons(dialogBidStructureTable.Rows.Count, focusedRowIndex);
                 
             }
@@ -596,7 +598,8 @@ namespace CommonDialogsLibrary
                     return result;
                 }
                 // Negative estimates are rejected, and 0 is allowed.
-                if (gridviewBidStructures.FocusedColumn == gridColEstimatedWeight && Convert.ToDouble(rowValue, CultureInfo.InvariantCulture) < 0)
+                double weight;
+                if (gridviewBidStructures.FocusedColumn == gridColEstimatedWeight && (!double.TryParse(rowValue, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out weight) || weight < 0))
                 {
                     message = "Please enter a valid weight.";
                     result = true;
@@ -853,6 +856,7 @@ namespace CommonDialogsLibrary
                 // This swaps the UIIndex of the focused row and the row above it; with focus on 3,
                 // row 2 becomes 3 and row 3 becomes 2.
                 string filterString = string.Format(CultureInfo.InvariantCulture, "UIIndex = {0} OR UIIndex = {1}", uiIndex, uiIndex - 1);
+                int oldCurUIIndex = curBidStructureUIIndex;
                 DataRow[] rows = dialogBidStructureTable.Select(filterString, "UIIndex ASC");
                 if ((rows != null) && (rows.Length != 0))
                 {
@@ -870,9 +874,9 @@ namespace CommonDialogsLibrary
                             newUIIndex = rowUIIndex - 1;
                         }
                         row["UIIndex"] = newUIIndex;
-                        if (newUIIndex == curBidStructureUIIndex)
+                        if (rowUIIndex == oldCurUIIndex)
                         {
-                            curBidStructureUIIndex = rowUIIndex;
+                            curBidStructureUIIndex = newUIIndex;
                         }
                     }
                 }
@@ -897,6 +901,7 @@ namespace CommonDialogsLibrary
                 // This swaps the UIIndex of the focused row and the row below it; with focus on 3,
                 // row 4 becomes 3 and row 3 becomes 4.
                 string filterString = string.Format(CultureInfo.InvariantCulture, "UIIndex = {0} OR UIIndex = {1}", uiIndex, uiIndex + 1);
+                int oldCurUIIndex = curBidStructureUIIndex;
                 DataRow[] rows = dialogBidStructureTable.Select(filterString, "UIIndex ASC");
                 if ((rows != null) && (rows.Length != 0))
                 {
@@ -914,9 +919,9 @@ namespace CommonDialogsLibrary
                             newUIIndex = rowUIIndex + 1;
                         }
                         row["UIIndex"] = newUIIndex;
-                        if (newUIIndex == curBidStructureUIIndex)
+                        if (rowUIIndex == oldCurUIIndex)
                         {
-                            curBidStructureUIIndex = rowUIIndex;
+                            curBidStructureUIIndex = newUIIndex;
                         }
                     }
                 }
