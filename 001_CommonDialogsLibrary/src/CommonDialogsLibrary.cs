@@ -112,7 +112,7 @@ namespace CommonDialogsLibrary
         [DispId(23)]
         int GetRGBValue(short colorIndex, short option);
 
-        [DispId(23)]
+        [DispId(26)]
         void SetReleaseColorCode(int releaseId, int colorCode);
 
         [DispId(24)]
