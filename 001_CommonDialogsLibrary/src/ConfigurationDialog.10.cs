@@ -476,7 +476,6 @@ namespace CommonDialogsLibrary
                 {
                     comboTemplateFileName.Properties.Items.Add(selectedfile);
                 }
-                comboTemplateFileName.EditValue = selectedfile;
                 string origFile = selectedfile;
 
                 // The combo already shows the new file before loading is attempted. An invalid
@@ -484,6 +483,7 @@ namespace CommonDialogsLibrary
                 // their old items.
                 try
                 {
+                    comboTemplateFileName.EditValue = selectedfile;
                     MmDataManager.MmSODConfigManager.LoadXmlFile(origFile);
                 }
                 catch (Exception)
@@ -495,13 +495,13 @@ namespace CommonDialogsLibrary
                 string pathName = MmDataManager.MmSODConfigManager.GetXmlTokenPath("SOD/SODTemplate");
                 string attribValue = "Name";
                 string toDisplay = MmDataManager.MmSODConfigManager.GetAttribConfigValue(pathName, attribValue);
-                // Unlike the selection-changed handler, these results are not null-checked before
-                // .Length is read.
+                // As in the selection-changed handler, a null result leaves the combo without
+                // items.
                 string[] sFileNames = MmDataManager.MmSODConfigManager.GetOptionAttribValues(pathName, attribValue);
 
                 comboSODTemplate.Properties.Items.Clear();
 
-                for (int i = 0; i < sFileNames.Length; i++)
+                for (int i = 0; sFileNames != null && i < sFileNames.Length; i++)
                 {
                     comboSODTemplate.Properties.Items.Add(sFileNames[i]);
                 }
@@ -514,7 +514,7 @@ namespace CommonDialogsLibrary
 
                 comboRevTableTemplate.Properties.Items.Clear();
 
-                for (int i = 0; i < sFileNames.Length; i++)
+                for (int i = 0; sFileNames != null && i < sFileNames.Length; i++)
                 {
                     comboRevTableTemplate.Properties.Items.Add(sFileNames[i]);
                 }
@@ -527,7 +527,7 @@ namespace CommonDialogsLibrary
 
                 comboWeightTableTemplate.Properties.Items.Clear();
 
-                for (int i = 0; i < sFileNames.Length; i++)
+                for (int i = 0; sFileNames != null && i < sFileNames.Length; i++)
                 {
                     comboWeightTableTemplate.Properties.Items.Add(sFileNames[i]);
                 }
@@ -540,7 +540,7 @@ namespace CommonDialogsLibrary
 
                 comboTextListTemplate.Properties.Items.Clear();
 
-                for (int i = 0; i < sFileNames.Length; i++)
+                for (int i = 0; sFileNames != null && i < sFileNames.Length; i++)
                 {
                     comboTextListTemplate.Properties.Items.Add(sFileNames[i]);
                 }
@@ -666,11 +666,12 @@ namespace CommonDialogsLibrary
                 return;
             }
 
+            ArrayList rowsToDelete = new ArrayList();
             for (int i = 0; i < iRow.Length; i++)
             {
                 // Grid row handles are used directly as DataTable row indexes, which assumes the
-                // grid is unsorted and unfiltered. Deleted rows keep their slot until the changes
-                // are accepted, so the indexes of later rows do not shift.
+                // grid is unsorted and unfiltered. The rows are deleted after the loop, as a row
+                // added since the last accept is removed at once and would shift later indexes.
                 int j = iRow[i];
 
                 if (gridView1.IsNewItemRow(j))
@@ -681,9 +682,13 @@ namespace CommonDialogsLibrary
                 }
                 else
                 {
-                    IssueTypeTable.Rows[j].Delete();
+                    rowsToDelete.Add(IssueTypeTable.Rows[j]);
                 }
                 btnConfigOK.Enabled = true;
+            }
+            foreach (DataRow row in rowsToDelete)
+            {
+                row.Delete();
             }
         }
 
@@ -704,7 +709,7 @@ namespace CommonDialogsLibrary
 
             // This reads the table, which already holds the edited value, so a unique name counts
             // once and a duplicate counts two or more. That is why the threshold is 2, not 1.
-            string[] sTypes = IssueTypeTable.AsEnumerable().Select(row => row[0].ToString()).ToArray();
+            string[] sTypes = IssueTypeTable.AsEnumerable().Where(row => row.RowState != DataRowState.Deleted).Select(row => row[0].ToString()).ToArray();
 
             int iCount = 0;
             foreach (string stype in sTypes)
