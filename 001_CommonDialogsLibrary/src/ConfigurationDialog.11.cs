@@ -945,8 +945,8 @@ namespace CommonDialogsLibrary
         private void gridViewRevisionLevel_ShowingEditor(object sender, System.ComponentModel.CancelEventArgs e)
         {
             // Revision marks of an issued issue type are read-only. This reads
-            // gridView1.FocusedValue, so an issue type row must be focused.
-            if (checkIssueType.Checked)
+            // gridView1.FocusedValue, so it only applies when an issue type row is focused.
+            if (checkIssueType.Checked && gridView1.FocusedValue != null)
             {
                 if (MmDataManager.Isissued(gridView1.FocusedValue.ToString()))
                 {
