@@ -32,14 +32,14 @@ namespace CommonDialogsLibrary
             sAttribName = "UserVal";
 
             // The custom sort flag comes from a separate setting for each Display Schedule By
-            // mode. For a mode other than Member or Release, the check box is cleared. EditValue
-            // must not be null here, or Equals throws.
-            if (comboDisplayScheduleBy.EditValue.Equals("Member"))
+            // mode. For a mode other than Member or Release, the check box is cleared. A null
+            // EditValue counts as such a mode.
+            if ("Member".Equals(comboDisplayScheduleBy.EditValue))
             {
                 sXmlTokenPath = MmDataManager.MmConfigManager.GetXmlTokenPath("SOD/SortSODWeighSummaryMemberByUI");
                 sAttribValue = MmDataManager.MmConfigManager.GetAttribConfigValue(sXmlTokenPath, sAttribName);
             }
-            else if (comboDisplayScheduleBy.EditValue.Equals("Release"))
+            else if ("Release".Equals(comboDisplayScheduleBy.EditValue))
             {
                 sXmlTokenPath = MmDataManager.MmConfigManager.GetXmlTokenPath("SOD/SortSODWeighSummaryReleaseByUI");
                 sAttribValue = MmDataManager.MmConfigManager.GetAttribConfigValue(sXmlTokenPath, sAttribName);
@@ -260,8 +260,8 @@ namespace CommonDialogsLibrary
             // The template file setting counts as a bare file name unless it contains both a
             // backslash and a forward slash, so a path with only one kind of separator also takes
             // this branch. A bare name is resolved against the Templates\SOD_Tables folder and
-            // kept as is when no file of that name exists there. A null setting throws here.
-            if (new[] { @"\", @"/" }.Any(x => !sAttribValue.Contains(x))) // auto fill-in
+            // kept as is when no file of that name exists there. A null setting skips this branch.
+            if (sAttribValue != null && new[] { @"\", @"/" }.Any(x => !sAttribValue.Contains(x))) // auto fill-in
             {
                 // ClientWorkingDirectory is concatenated without a separator, so it must already
                 // end in a backslash for this path to be well formed.
