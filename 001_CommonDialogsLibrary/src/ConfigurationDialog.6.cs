@@ -546,7 +546,7 @@ namespace CommonDialogsLibrary
                 }
             }
             sAttribValue = textElectronicFileFixedLocation.Text;
-            sXmlTokenPath = "EsdFileLocation";
+            sXmlTokenPath = MmDataManager.MmConfigManager.GetXmlTokenPath("EsdFileLocation");
             MmDataManager.MmConfigManager.SetAttribConfigValue(sXmlTokenPath, sAttribName, sAttribValue);
 
             sXmlTokenPath = MmDataManager.MmConfigManager.GetXmlTokenPath("ManagementSystemFile");
