@@ -31,7 +31,7 @@ namespace CommonDialogsLibrary
             // child elements' labels
             string key = "UserVal";
 
-            string value = comboDisplayScheduleBy.EditValue.ToString();
+            string value = Convert.ToString(comboDisplayScheduleBy.EditValue, CultureInfo.InvariantCulture);
             MmDataManager.MmConfigManager.SetAttribConfigValue(xpath, key, value);
 
             xpath = MmDataManager.MmConfigManager.GetXmlTokenPath("SOD/WeightListStatus");
@@ -111,7 +111,7 @@ namespace CommonDialogsLibrary
                     // User changed setting
                     m_bNoOfLinesPerPageChanged = true;
                     // ConfigLinesPerPage is updated here, before the locked check runs. A later
-                    // refusal restores the text box, but not this property.
+                    // refusal restores the text box and this property.
                     MmDataManager.ConfigLinesPerPage = int.Parse(value, CultureInfo.InvariantCulture);
                 }
             }
@@ -142,6 +142,9 @@ namespace CommonDialogsLibrary
                     // The text box is put back to the value read from the store above, so the
                     // dialog shows what is still saved.
                     textNoOfLines.Text = oldTableType;
+                    int oldLinesPerPage;
+                    if (comboTableType.SelectedIndex == 0 && int.TryParse(oldTableType, NumberStyles.Integer, CultureInfo.InvariantCulture, out oldLinesPerPage))
+                        MmDataManager.ConfigLinesPerPage = oldLinesPerPage;
                     m_bError = true;
                     errorTableType = string.Format(CultureInfo.InvariantCulture, "{0}. Number of Lines Per Page - Drawing contains locked schedule pages\n", errorNum);
                     // The generic message set just above is replaced for the listed countries. Any
@@ -367,14 +370,14 @@ namespace CommonDialogsLibrary
             key = "UserVal";
             // The custom-sort choice is kept per grouping. Member and Release each have their own
             // key, so switching the grouping does not overwrite the other's value.
-            if (comboDisplayScheduleBy.EditValue.Equals("Member"))
+            if ("Member".Equals(comboDisplayScheduleBy.EditValue))
             {
                 // Handles whether sort by member criteria is enabled or disabled
                 xpath = MmDataManager.MmConfigManager.GetXmlTokenPath("SOD/SortSODWeighSummaryMemberByUI");
                 value = checkPlaceWeightTableByCustomSort.Checked ? "true" : "false";
                 MmDataManager.MmConfigManager.SetAttribConfigValue(xpath, key, value);
             }
-            else if (comboDisplayScheduleBy.EditValue.Equals("Release"))
+            else if ("Release".Equals(comboDisplayScheduleBy.EditValue))
             {
                 // Handles whether sort by release criteria is enabled or disabled
                 xpath = MmDataManager.MmConfigManager.GetXmlTokenPath("SOD/SortSODWeighSummaryReleaseByUI");
@@ -385,7 +388,7 @@ namespace CommonDialogsLibrary
             {
                 // For any other grouping nothing is stored. The checkbox is only disabled when the
                 // grouping is "Drawing Sheet".
-                checkPlaceWeightTableByCustomSort.Enabled = !comboDisplayScheduleBy.EditValue.Equals("Drawing Sheet"); 
+                checkPlaceWeightTableByCustomSort.Enabled = !"Drawing Sheet".Equals(comboDisplayScheduleBy.EditValue); 
             }
 
 
