@@ -42,17 +42,17 @@ namespace CommonDialogsLibrary
             }
 
             int[] selRow = gridViewRevisionLevel.GetSelectedRows();
-            // Only the first selected row is used. It is mapped to its visible index so that
-            // sorting or filtering in the grid picks the row the user actually sees.
+            // Only the first selected row is used. It is mapped to its data table index so that
+            // sorting or filtering in the grid still picks the row the user selected.
             int rowClicked = selRow[0];
 
-            rowClicked = gridViewRevisionLevel.GetVisibleIndex(selRow[0]);
+            rowClicked = gridViewRevisionLevel.GetDataSourceRowIndex(selRow[0]);
             //Check for first row, first revision note description is blank.
             if (rowClicked == 0)
             {
-                // Column 1 holds the revision mark. When the first visible row has none, numbering
+                // Column 1 holds the revision mark. When the first table row has none, numbering
                 // starts from the second row, because a blank mark has nothing to increment.
-                if (string.IsNullOrEmpty(gridViewRevisionLevel.GetDataRow(0).ItemArray[1].ToString()))
+                if (string.IsNullOrEmpty(RevisionMarkTable.Rows[0].ItemArray[1].ToString()))
                 {
                     //If yes, then skip the first row of revision mark table
                     rowClicked = 1;
@@ -63,8 +63,8 @@ namespace CommonDialogsLibrary
                 }
             }
 
-            // This indexes the table by visible grid position, so the grid order and the table
-            // order are expected to match here.
+            // This indexes the table by its own row position, so grid sorting and filtering do
+            // not affect which row is read.
             string sRevMark = RevisionMarkTable.Rows[rowClicked][1].ToString();
 
             if (string.IsNullOrEmpty(sRevMark))
@@ -341,14 +341,19 @@ namespace CommonDialogsLibrary
             // Only rows at index 28 and above are deleted. The first 28 revision rows can never be
             // removed from this menu.
             int[] selRows = gridViewRevisionLevel.GetSelectedRows();
+            ArrayList rowsToDelete = new ArrayList();
             foreach (int i in selRows)
             {
                 if (i > 27)
                 {
-                    // DataRow.Delete marks a row that was loaded as Deleted until changes are
-                    // accepted. A row added since the last accept is removed at once.
-                    RevisionMarkTable.Rows[i].Delete();
+                    rowsToDelete.Add(RevisionMarkTable.Rows[i]);
                 }
+            }
+            foreach (DataRow row in rowsToDelete)
+            {
+                // DataRow.Delete marks a row that was loaded as Deleted until changes are
+                // accepted. A row added since the last accept is removed at once.
+                row.Delete();
             }
         }
 
@@ -479,7 +484,14 @@ namespace CommonDialogsLibrary
                 // path is skipped because CreateDirectory would throw for it.
                 if (!Directory.Exists(dataPath) && !string.IsNullOrWhiteSpace(dataPath))
                 {
-                    Directory.CreateDirectory(dataPath);
+                    try
+                    {
+                        Directory.CreateDirectory(dataPath);
+                    }
+                    catch
+                    {
+                        // An unusable path is reported by the path check below.
+                    }
                 }
             }
 
@@ -1172,13 +1184,15 @@ namespace CommonDialogsLibrary
             {
                 for (int i = 0; i < aCreatedTemplates.Count; i++)
                 {
-                    // Every created path is added to the list, while the combo gets only names it
-                    // does not already show.
-                    m_aBarSchedRepTemplates.Add(aCreatedTemplates[i]);
+                    // A created path is added to the list and the combo together, only when the
+                    // combo does not already show its name.
                     sNewTemplate = GetReportTemplateFileName(aCreatedTemplates[i] as string);
 
                     if (!CheckIfTemplateIsListed((int)EReportType.BarSchedReport, sNewTemplate))
+                    {
+                        m_aBarSchedRepTemplates.Add(aCreatedTemplates[i]);
                         comboSchedRepTemplate.Properties.Items.Add(sNewTemplate);
+                    }
                 }
 
                 //Load the new template in combo box.
