@@ -813,6 +813,7 @@ namespace CommonDialogsLibrary
 
                 EditorRow rw = new EditorRow();
                 rw = new EditorRow();
+                rw.Name = "row";
                 // The caption is set only for US, UK, AU and Canada. For any other country the row
                 // has no caption.
                 if (MmDataManager.Country == ECountry.US || MmDataManager.Country == ECountry.UK || MmDataManager.Country == ECountry.AU)
@@ -1123,7 +1124,7 @@ namespace CommonDialogsLibrary
                     }
                     else if (erow.Name.Equals("rowIncludeBarMarkForStraightBars"))
                     {
-                        txtPath = MmDataManager.MmConfigManager.GetXmlTokenPath("ReleaseOrder/ProductionOutputConfig/Soule/Soule_IncludeBarMarkForStraightBars");
+                        txtPath = MmDataManager.MmConfigManager.GetXmlTokenPath("Configuration/ReleaseOrder/ProductionOutputConfig/Soule/Soule_IncludeBarMarkForStraightBars");
                         attVal = erow.Properties.Value.ToString();
                         MmDataManager.MmConfigManager.SetAttribConfigValue(txtPath, attName, attVal);
                     }
