@@ -286,7 +286,7 @@ namespace CommonDialogsLibrary
         private void InitializeCouplerSymbols()
         {
             // The working list is reused and cleared, so loading again does not duplicate rows.
-            if (_dlgCouplerSymbols == null)
+            if (_dlgCouplerSymbols == null || ReferenceEquals(_dlgCouplerSymbols, _couplerSymbols))
             {
                 _dlgCouplerSymbols = new Collection<CouplerSymbol>();
             }
