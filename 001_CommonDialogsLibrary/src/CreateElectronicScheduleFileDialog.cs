@@ -390,6 +390,12 @@ public class CreateElectronicScheduleFileDialog : Form
                 issuedDate = drawingSheetRevision.IssuedDate;
                 revisionMark = drawingSheetRevision.RevisionMark;
               }
+              else
+              {
+                issueType = "";
+                issuedDate = DateTime.Today.ToString();
+                revisionMark = "";
+              }
             }
             else
             {
@@ -473,6 +479,7 @@ public class CreateElectronicScheduleFileDialog : Form
             if (String.IsNullOrEmpty(extension))
             {
               this.m_sPath += electronicOutputFileExtension;
+              extension = electronicOutputFileExtension;
               this.textElectFileName.Text = this.m_sPath;
             }
             if (!String.IsNullOrEmpty(this.m_sPath))
@@ -693,7 +700,7 @@ public class CreateElectronicScheduleFileDialog : Form
       // An empty box falls back to the folder saved in the registry. Text without an extension is
       // treated as a folder.
       if (String.IsNullOrEmpty(this.textElectFileName.Text))
-        path = (string) this.MmDataManager.GetRegistryKey(false).GetValue("ElectronicScheduleFilePath");
+        path = (string) this.MmDataManager.GetRegistryKey(false).GetValue("ElectronicScheduleFilePath") ?? string.Empty;
       else if (!Path.HasExtension(this.textElectFileName.Text))
         path = this.textElectFileName.Text;
       else
