@@ -558,16 +558,20 @@ namespace CommonDialogsLibrary
                                     // assign current values on sheets
                                     if (MmDataManager.IsDrawingSheetIssued(item.DrawingSheetId) == true)
                                     {
-                                        // sIssue, sMark and sDate are declared outside the loop.
-                                        // When a sheet is issued but this test fails, the row
-                                        // takes the values left over from the previous sheet; on
-                                        // the first sheet, sDate is still empty.
+                                        // sIssue, sMark and sDate are declared outside the loop,
+                                        // so both branches set all three.
                                         if (item.RevisionLevel >= 0)
                                         {
                                             sIssue = item.IssueType;
                                             MmDataManager.GetDrawingSheetCurrentRevision(item.DrawingSheetId, ref drawingsheetrev);
                                             sDate = drawingsheetrev.IssuedDate;
                                             sMark = drawingsheetrev.RevisionMark;
+                                        }
+                                        else
+                                        {
+                                            sIssue = "";
+                                            sDate = DateTime.Today.ToString();
+                                            sMark = "";
                                         }
                                     }
                                     else
@@ -611,7 +615,8 @@ namespace CommonDialogsLibrary
                     if (drawingsheet.DrawingSheetNo.CompareTo("UNASSIGNED") == 0)
                     {
                         // Returning here skips SetCurrentDrawingSheetNo and leaves the table
-                        // empty. Nothing else in this method disables the OK button in this case.
+                        // empty, so the OK button is disabled in this case.
+                        this.simpleButton_IssueSchedule_OK.Enabled = false;
                         return;
                     }
                     DataRow row = DrawingSheet.Tables[0].NewRow();
@@ -737,6 +742,7 @@ namespace CommonDialogsLibrary
                         MmDataManager.ProductName,
                         MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
                 {
+                    this.DialogResult = DialogResult.None;
                     return;
                 }
             }
