@@ -682,6 +682,8 @@ namespace CommonDialogsLibrary
 		{
             // Deletions run before the add/update pass, so queued IDs are removed first and the
             // remaining rows are then written back.
+            GridView_Members.CloseEditor();
+            GridView_Members.UpdateCurrentRow();
             DeleteMembers();
             AddorUpdateMember();
             SaveMemberDialogLayout();
@@ -731,11 +733,11 @@ namespace CommonDialogsLibrary
 		{
             GridView_Members.UpdateCurrentRow();
 
-            object uniqueCellValue = GridView_Members.GetRowCellValue(focusedRowIndex, gridColMemberTitle);
+            object uniqueCellValue = GridView_Members.GetRowCellValue(GridView_Members.FocusedRowHandle, gridColMemberTitle);
             if (uniqueCellValue != null)
             {
                 m_sCurrMember = uniqueCellValue.ToString();
-                object uIIndexValue = GridView_Members.GetRowCellValue(focusedRowIndex, gridColUIIndex);
+                object uIIndexValue = GridView_Members.GetRowCellValue(GridView_Members.FocusedRowHandle, gridColUIIndex);
                 if (uIIndexValue != null)
                 {
                     curMemberUIIndex = Convert.ToInt32(uIIndexValue, CultureInfo.InvariantCulture);
@@ -795,7 +797,7 @@ namespace CommonDialogsLibrary
 			}
 
             // If the deleted row was the current member, the first row becomes current in its
-            // place. buttonMakeCurrent_Click reads focusedRowIndex, not the focus handle set here.
+            // place. buttonMakeCurrent_Click reads the focus handle set here.
             if (memberTitle.Equals(m_sCurrMember))
             {
                 // default: use the first row
@@ -815,6 +817,7 @@ namespace CommonDialogsLibrary
                     dataRow["UIIndex"] = (int)dataRow["UIIndex"] - 1;
                 }
             }
+            if (curMemberUIIndex > uiIndex) curMemberUIIndex--;
             dialogMemberTable.AcceptChanges();
             ValidateSequencingButtons(dialogMemberTable.Rows.Count, focusedRowIndex);
         }
@@ -1040,6 +1043,7 @@ namespace CommonDialogsLibrary
             // are then exchanged, e.g. 4 and 3 become 3 and 4.
             string filter = string.Format(CultureInfo.InvariantCulture, "UIIndex = {0} OR UIIndex = {1}", uiIndex, uiIndex - 1);
             DataRow[] dataRows = dialogMemberTable.Select(filter, "UIIndex ASC");
+            int trackedIndex = this.curMemberUIIndex;
             if (dataRows != null && dataRows.Length != 0)
             {
                 for (int j = 0; j < dataRows.Length; ++j)
@@ -1060,9 +1064,9 @@ namespace CommonDialogsLibrary
                     // follows the member to its new index. For example, with the current member at
                     // 3 and a move up from 4, the row at 3 becomes 4 and the tracked index becomes
                     // 4.
-                    if (newVal == this.curMemberUIIndex)
+                    if (curVal == trackedIndex)
                     {
-                        this.curMemberUIIndex = curVal;
+                        this.curMemberUIIndex = newVal;
                     }
                 }
             }
@@ -1078,6 +1082,7 @@ namespace CommonDialogsLibrary
             // Selects the focused row and the row directly below it, mirroring the move-up swap.
             string filter = string.Format(CultureInfo.InvariantCulture, "UIIndex = {0} OR UIIndex = {1}", uiIndex, uiIndex + 1);
             DataRow[] dataRows = dialogMemberTable.Select(filter, "UIIndex ASC");
+            int trackedIndex = this.curMemberUIIndex;
             if (dataRows != null && dataRows.Length != 0)
             {
                 for (int j = 0; j < dataRows.Length; ++j)
@@ -1094,9 +1099,9 @@ namespace CommonDialogsLibrary
                         newVal = curVal + 1;
                     }
                     dataRow["UIIndex"] = newVal;
-                    if (newVal == this.curMemberUIIndex)
+                    if (curVal == trackedIndex)
                     {
-                        this.curMemberUIIndex = curVal;
+                        this.curMemberUIIndex = newVal;
                     }
                 }
             }
