@@ -603,7 +603,7 @@ namespace CommonDialogsLibrary
             {
                 m_sSortOrder2 = "DESC";
             }
-            else if (comboSortOrder1.Text == "Custom")
+            else if (comboSortOrder2.Text == "Custom")
             {
                 m_sSortOrder2 = "CUSTOM";
                 if (m_sSort2 == "MemberTitle")
