@@ -1290,13 +1290,14 @@ namespace CommonDialogsLibrary
 		private void buttonMakeCurrent_Clicked(object sender, System.EventArgs e)
 		{
             GridView_Release.UpdateCurrentRow();
-			if(GridView_Release.GetRowCellValue(focusedRowIndex, gridColReleaseNumber) != null)
+            int focusedRowHandle = GridView_Release.GetVisibleRowHandle(focusedRowIndex);
+			if(GridView_Release.GetRowCellValue(focusedRowHandle, gridColReleaseNumber) != null)
 			{
                 // Ordered releases are locked and cannot become current.
-                if (focusedRowIndex < dialogReleaseTable.Rows.Count && IsReleaseRowOrdered(GridView_Release.GetDataRow(focusedRowIndex))) 
+                if (focusedRowIndex < dialogReleaseTable.Rows.Count && IsReleaseRowOrdered(GridView_Release.GetDataRow(focusedRowHandle))) 
                 {
-                    string releaseNumber = GridView_Release.GetRowCellValue(focusedRowIndex, gridColReleaseNumber).ToString();
-                    string subRelease = GridView_Release.GetRowCellValue(focusedRowIndex, gridColSubRelease).ToString();
+                    string releaseNumber = GridView_Release.GetRowCellValue(focusedRowHandle, gridColReleaseNumber).ToString();
+                    string subRelease = GridView_Release.GetRowCellValue(focusedRowHandle, gridColSubRelease).ToString();
                     string displayRelease = MmDataManager.GetDisplayReleaseNumber(releaseNumber, subRelease);
                     MessageBox.Show(string.Format(CultureInfo.InvariantCulture, 
                         "The release {0} has been ordered and cannot be made 'Current'. Please un-order the release to make it as 'Current'",displayRelease), 
@@ -1304,9 +1305,10 @@ namespace CommonDialogsLibrary
 					return;
 				}
 				
-				m_sCurrRelease = GridView_Release.GetRowCellValue(focusedRowIndex, gridColReleaseNumber).ToString();
-                m_sCurrentSubRelease = GridView_Release.GetRowCellValue(focusedRowIndex, gridColSubRelease).ToString();
-                // The UI index is read at m_iCurrRow, not at the focused row.
+				m_sCurrRelease = GridView_Release.GetRowCellValue(focusedRowHandle, gridColReleaseNumber).ToString();
+                m_sCurrentSubRelease = GridView_Release.GetRowCellValue(focusedRowHandle, gridColSubRelease).ToString();
+                // The current row follows the focused row, and its UI index is cached.
+                m_iCurrRow = focusedRowHandle;
                 object ndx = GridView_Release.GetRowCellValue(m_iCurrRow, gridColUiIndex);
                 if (ndx != null)
                 {
@@ -1337,12 +1339,12 @@ namespace CommonDialogsLibrary
                     return;
                 }
 
-                // The grid is sorted by UIIndex, so its visible index is used as a row handle for
-                // reading the cells.
-                int delIndex = (int)GridView_Release.GetRowCellValue(visibleIndex, gridColUiIndex);
-                int releaseId = Convert.ToInt32(GridView_Release.GetRowCellValue(visibleIndex, gridColReleaseId), CultureInfo.InvariantCulture);
-                string currRelNum = GridView_Release.GetRowCellValue(visibleIndex, gridColReleaseNumber).ToString();
-                string subReleaseNumber = GridView_Release.GetRowCellValue(visibleIndex, gridColSubRelease).ToString();
+                // The grid is sorted by UIIndex, so the cells are read through the focused row
+                // handle.
+                int delIndex = (int)GridView_Release.GetRowCellValue(viewFocusedRowHandle, gridColUiIndex);
+                int releaseId = Convert.ToInt32(GridView_Release.GetRowCellValue(viewFocusedRowHandle, gridColReleaseId), CultureInfo.InvariantCulture);
+                string currRelNum = GridView_Release.GetRowCellValue(viewFocusedRowHandle, gridColReleaseNumber).ToString();
+                string subReleaseNumber = GridView_Release.GetRowCellValue(viewFocusedRowHandle, gridColSubRelease).ToString();
                 string displayCurrRelNum = MmDataManager.GetDisplayReleaseNumber(currRelNum, subReleaseNumber);
 
                 #region Deletion
@@ -1351,11 +1353,11 @@ namespace CommonDialogsLibrary
                 // nothing is queued for deletion in the data manager.
                 if (releaseId == 0)
                 {
-                    GridView_Release.DeleteRow(visibleIndex);
+                    GridView_Release.DeleteRow(viewFocusedRowHandle);
                 }
                 else
                 {
-                    if (IsReleaseRowOrdered(visibleIndex))
+                    if (IsReleaseRowOrdered(viewFocusedRowHandle))
                     {
 
                         MessageBox.Show(
@@ -1376,7 +1378,7 @@ namespace CommonDialogsLibrary
                         if (res == DialogResult.No) return;
                     }
 
-                    GridView_Release.DeleteRow(visibleIndex);
+                    GridView_Release.DeleteRow(viewFocusedRowHandle);
                     // Saved releases are only queued here; DeleteReleases removes them on OK, so
                     // Cancel keeps them.
                     deletedIds.Add(releaseId);
@@ -1393,6 +1395,13 @@ namespace CommonDialogsLibrary
 						m_iCurrRow = 0;
 					    m_sCurrRelease = GridView_Release.GetRowCellValue(0, gridColReleaseNumber).ToString();
 					    m_sCurrentSubRelease = GridView_Release.GetRowCellValue(0, gridColSubRelease).ToString();
+					}
+					else if (subReleaseNumber.Equals(m_sCurrentSubRelease))
+					{
+					    m_sCurrRelease = "UNASSIGNED";
+					    m_sCurrentSubRelease = string.Empty;
+					    curReleaseUIIndex = 0;
+					    m_iCurrRow = GetUntitledRow();
 					}
 				}
 
@@ -1422,6 +1431,7 @@ namespace CommonDialogsLibrary
                             row[colUIIndex] = ((int)row[colUIIndex]) - 1;
                         }
                     }
+                    if (curReleaseUIIndex > delIndex) curReleaseUIIndex--;
 
                     // Commits the renumbering so later Select calls on UIIndex see the new order.
                     dialogReleaseTable.AcceptChanges();
@@ -2157,6 +2167,7 @@ namespace CommonDialogsLibrary
             // Swaps the focused row with the one above it: with current index 3, rows 3 and 2
             // become 2 and 3.
             string findStringExpression = (string.Format(CultureInfo.InvariantCulture, "UIIndex = {0} OR UIIndex = {1}", currentUIIndex, currentUIIndex - 1));
+            int oldCurReleaseUIIndex = curReleaseUIIndex;
             DataRow[] foundRows = dialogReleaseTable.Select(findStringExpression, "UIIndex ASC");
 
             if (foundRows != null && foundRows.Length > 0)
@@ -2178,9 +2189,9 @@ namespace CommonDialogsLibrary
                     dr["UIIndex"] = newUiIndex;
                     // Keeps curReleaseUIIndex pointing at the current release after the swap,
                     // since that release's UIIndex may just have changed.
-                    if (newUiIndex == curReleaseUIIndex)
+                    if (uiIndex == oldCurReleaseUIIndex)
                     {
-                        curReleaseUIIndex = uiIndex;
+                        curReleaseUIIndex = newUiIndex;
                     }
                 }
             }
@@ -2198,6 +2209,7 @@ namespace CommonDialogsLibrary
             // Swaps the focused row with the one below it: with current index 3, rows 3 and 4
             // become 4 and 3.
             string findStringExpression = (string.Format(CultureInfo.InvariantCulture, "UIIndex = {0} OR UIIndex = {1}", currentUIIndex, currentUIIndex + 1));
+            int oldCurReleaseUIIndex = curReleaseUIIndex;
             DataRow[] foundRows = dialogReleaseTable.Select(findStringExpression, "UIIndex ASC");
 
             if (foundRows != null && foundRows.Length > 0)
@@ -2217,9 +2229,9 @@ namespace CommonDialogsLibrary
                         newUiIndex = uiIndex + 1;
                     }
                     dr["UIIndex"] = newUiIndex;
-                    if (newUiIndex == curReleaseUIIndex)
+                    if (uiIndex == oldCurReleaseUIIndex)
                     {
-                        curReleaseUIIndex = uiIndex;
+                        curReleaseUIIndex = newUiIndex;
                     }
                 }
             }
