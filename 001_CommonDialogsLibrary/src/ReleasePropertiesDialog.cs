@@ -212,8 +212,10 @@ namespace CommonDialogsLibrary
                 // top-centre, top-right. For a value of three characters, the first, second and
                 // third character set the three list boxes.
                 listTopLeftTagColor.SelectedIndex = GetTagColorIndex(tagColor.Substring(0, 1));
-                listTopCentreTagColor.SelectedIndex = GetTagColorIndex(tagColor.Substring(1, 1));
-                listTopRightTagColor.SelectedIndex = GetTagColorIndex(tagColor.Substring(2, 1));
+                if (tagColor.Length > 1)
+                    listTopCentreTagColor.SelectedIndex = GetTagColorIndex(tagColor.Substring(1, 1));
+                if (tagColor.Length > 2)
+                    listTopRightTagColor.SelectedIndex = GetTagColorIndex(tagColor.Substring(2, 1));
 
                 popupTagColor.EditValue = tagColor;
             }
@@ -225,7 +227,8 @@ namespace CommonDialogsLibrary
                 // The stored bar paint colour holds two one-character codes: the end colour first,
                 // then the band colour.
                 listEndBarPaintColor.SelectedIndex = GetBarPaintColorIndex(barPaintColor.Substring(0, 1));
-                listBandBarPaintColor.SelectedIndex = GetBarPaintColorIndex(barPaintColor.Substring(1, 1));
+                if (barPaintColor.Length > 1)
+                    listBandBarPaintColor.SelectedIndex = GetBarPaintColorIndex(barPaintColor.Substring(1, 1));
 
                 popupBarPaintColor.EditValue = barPaintColor;
             }
