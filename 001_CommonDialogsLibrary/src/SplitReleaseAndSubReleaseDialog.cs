@@ -416,6 +416,7 @@ namespace CommonDialogsLibrary
             // If the selected release is ordered Cancel the edit action
             if (MmDataManager.IsReleaseOrdered(rowReleaseId))
             {
+                view.HideEditor();
                 string selectedReleaseNumber = view.GetRowCellValue(e.RowHandle, this.gridColumnReleaseNumber).ToString();
                 string selectedSubReleaseNumber = view.GetRowCellValue(e.RowHandle, this.gridColumnSubRelease).ToString();
                 string message = this.MmDataManager.GetDisplayReleaseNumber(selectedReleaseNumber, selectedSubReleaseNumber);
