@@ -432,9 +432,9 @@ namespace CommonDialogsLibrary
                                     DataRow sheetrow = DrawingSheet.Tables[0].NewRow();
                                     sheetrow[0] = drawing_sheet.DrawingSheetNo;
 
-                                    // A level of 0 still reads the current revision here. The
-                                    // single-sheet branch below requires a level above 0.
-                                    if (drawing_sheet.RevisionLevel >= 0)
+                                    // Only an issued sheet has a current revision to read; a
+                                    // first issue is level 0.
+                                    if (drawing_sheet.RevisionLevel >= 0 && MmDataManager.IsDrawingSheetIssued(drawing_sheet.DrawingSheetId))
                                     {
                                         issueType = drawing_sheet.IssueType;
                                         MmDataManager.GetDrawingSheetCurrentRevision(drawing_sheet.DrawingSheetId, ref psCurrentRevision);
