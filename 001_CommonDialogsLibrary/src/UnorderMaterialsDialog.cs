@@ -210,8 +210,9 @@ namespace CommonDialogsLibrary
 								ReleaseUnordered(sReleaseNo+sSubreleaseNo);
 							}
 						}
-						catch(Exception)
+						catch(Exception excep)
 						{
+							MessageBox.Show(excep.Message, MmDataManager.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
 							
 						}
 
