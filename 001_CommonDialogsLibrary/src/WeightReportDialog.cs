@@ -317,16 +317,17 @@ namespace CommonDialogsLibrary
                     // Any name not matched above is taken as a user template. The combo's
                     // SelectedIndex picks the stored path from m_aWeightRepTemplates, so this
                     // relies on that list and the combo items being appended in the same order, as
-                    // InitialiseSettings and the Browse handler do.
-                    m_Report.ShowWeightXtraDesignerFormat(m_aWeightRepTemplates[iTemplateIndex].ToString());
+                    // InitialiseSettings and the Browse handler do. When the text matches no item,
+                    // the text itself is used as the path.
+                    m_Report.ShowWeightXtraDesignerFormat(iTemplateIndex >= 0 ? m_aWeightRepTemplates[iTemplateIndex].ToString() : sCombo);
                     break;
             }
 
             //This is to add the newly created templates by the user to the array list
             String sTemp = "";
             ArrayList templates = null;
-            // After the designer closes, any templates it saved are appended to the backing list.
-            // They are also added to the combo, skipping names it already lists, and the last one
+            // After the designer closes, any templates it saved that the combo does not already
+            // list are appended to both the backing list and the combo, and the last one
             // becomes the selection.
             m_Report.GetCreatedTemplates(ref templates);
             // When templates is null or empty, the current selection is left alone.
@@ -334,12 +335,12 @@ namespace CommonDialogsLibrary
             {
                 for (int iTemplates = 0; iTemplates < templates.Count; iTemplates++)
                 {
-                    m_aWeightRepTemplates.Add(templates[iTemplates]);
                     sTemp = GetReportTemplateFileName((string)templates[iTemplates]);
                     // Passing 0 selects combo_WgtRpt in CheckIfTemplateIsListed. Without this
                     // check, a template saved twice would appear twice in the dropdown.
                     if (!CheckIfTemplateIsListed(0, sTemp))
                     {
+                        m_aWeightRepTemplates.Add(templates[iTemplates]);
                         combo_WgtRpt.Properties.Items.Add(sTemp);
                     }
                 }
@@ -395,7 +396,7 @@ namespace CommonDialogsLibrary
                     // Any name not matched above is treated as a user template. The stored path is
                     // looked up by the combo's SelectedIndex, so m_aWeightSummaryTemplates must
                     // stay in step with the combo items.
-                    m_Report.ShowSummaryXtraDesignerFormat(m_aWeightSummaryTemplates[iTemplateIndex].ToString());
+                    m_Report.ShowSummaryXtraDesignerFormat(iTemplateIndex >= 0 ? m_aWeightSummaryTemplates[iTemplateIndex].ToString() : sCombo);
                     break;
             }
             //This is to add the newly created templates by the user to the array list
@@ -406,11 +407,11 @@ namespace CommonDialogsLibrary
             {
                 for (int iTemplates = 0; iTemplates < templates.Count; iTemplates++)
                 {
-                    m_aWeightSummaryTemplates.Add(templates[iTemplates]);
                     sTemp = GetReportTemplateFileName((string)templates[iTemplates]);
                     // Passing 1 selects combo_WgtSum in CheckIfTemplateIsListed.
                     if (!CheckIfTemplateIsListed(1, sTemp))
                     {
+                        m_aWeightSummaryTemplates.Add(templates[iTemplates]);
                         combo_WgtSum.Properties.Items.Add(sTemp);
                     }
                 }
