@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -263,8 +264,8 @@ namespace CuttingStockOptimiser.OffcutViewer
                     var barSize = csvRecord[1].Trim();
                     
                     // Rows with a non-numeric weight are skipped rather than failing the whole
-                    // read. The parse uses the current culture.
-                    if (!double.TryParse(csvRecord[2].Trim(), out var unitWeight))
+                    // read. The parse uses the invariant culture.
+                    if (!double.TryParse(csvRecord[2].Trim(), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var unitWeight))
                     {
                         continue;
                     }
