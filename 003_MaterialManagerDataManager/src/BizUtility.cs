@@ -119,7 +119,7 @@ namespace MaterialManager.DataManager
                 // inside it; a path with an extension is itself used as the probe file.
                 if (!Path.HasExtension(path))
                 {
-                    path = Path.Combine(path, "tempFile.txt");
+                    path = Path.Combine(path, Path.GetRandomFileName());
                 }
 
                 // DeleteOnClose removes the probe file when the stream is disposed, so a
