@@ -263,9 +263,12 @@ namespace MaterialManager.DataManager {
                             // Example: quantity 4, tapered quantities 2 and 3, bar set multiplier
                             // 2 and member multiplier 3 give (4 + 2 + 3) × 6 = 54.
                             occ = occ * mult;
-                            releaseRow.Quantity = occ;
+                            if (releaseRow != null)
+                            {
+                                releaseRow.Quantity = occ;
+                            }
                             //Update release id.
-                            if (releaseRow.ReleaseId != barset.ReleaseId)
+                            if (releaseRow != null && releaseRow.ReleaseId != barset.ReleaseId)
                             {
                                 MmMaterialRelease release = new MmMaterialRelease();
                                 GetRelease(barset.ReleaseId, ref release);
