@@ -9,7 +9,7 @@ namespace MaterialManager.DataManager
     /// <summary>
     /// inteface for project (job)
     /// </summary>
-    [ComVisible(false)]
+    [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [GuidAttribute("B5365C48-6B32-4a4e-A72C-003D0518ED89")]
     public interface IMmProject
