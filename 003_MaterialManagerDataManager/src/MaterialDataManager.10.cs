@@ -333,6 +333,7 @@ namespace MaterialManager.DataManager
          }
          catch( System.Exception e )
          {
+            throw;
          }
       }
 
@@ -583,6 +584,7 @@ namespace MaterialManager.DataManager
          }
          catch( System.Exception e )
          {
+            throw;
          }
       }
 
