@@ -1305,7 +1305,7 @@ namespace MaterialManager.DataManager
                 MaterialDataSet.ScheduleLineRow row = (MaterialDataSet.ScheduleLineRow)searchResults[i];
 
                 if (!IsScheduleSheetLocked(drawingSheetId,
-                    GetPageNo(drawingSheetId, row.PageNo)))
+                    row.PageNo))
                 {
                     if (IsLineFlaggedAsPageBreak(drawingSheetId, row.LineNo))
                     {
