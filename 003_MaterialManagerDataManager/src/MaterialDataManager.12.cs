@@ -492,7 +492,7 @@ namespace MaterialManager.DataManager
 						// Once a page's worth of lines has been passed, "*CADSDUMMY*" lines are
 						// deleted instead of shifted. `count` is the last shifted ordered number,
 						// not how many rows have been seen.
-						if ((count >= ConfigLinesPerPage) && (currRow.Notes == "*CADSDUMMY*"))
+						if ((count >= ConfigLinesPerPage) && !currRow.IsNotesNull() && (currRow.Notes == "*CADSDUMMY*"))
 						{
 							currRow.Delete();
 						}
@@ -882,6 +882,7 @@ namespace MaterialManager.DataManager
 									nextCurrMoveRow.Notes = " ";
 									nextCurrMoveRow.PinnedLineNo = iPinnedLineNo;
 									nextCurrMoveRow.OrderedLineNo = nextCurrMoveRow.OrderedLineNo - iConfigDiff;
+									nextCurrMoveRow.PageNo = CalculatePageNo(nextCurrMoveRow.OrderedLineNo, drawingSheetId);
 								}
 
 								// rowArray is also in descending order, so its last iConfigDiff
@@ -893,6 +894,7 @@ namespace MaterialManager.DataManager
 										(MaterialDataSet.ScheduleLineRow)rowArray[iCount];
 
 									currLine.OrderedLineNo = currLine.OrderedLineNo + iNoOfLines;
+									currLine.PageNo = CalculatePageNo(currLine.OrderedLineNo, drawingSheetId);
 								}
 
 								if (!this.IsUpdateInAction)
