@@ -56,8 +56,8 @@ namespace MaterialManager.DataManager
 						// Delete blank line.
 						drSchedLine.Delete();
 
-						// Without a fixed page length there is nothing to renumber, and the method
-						// returns before saving.
+						// Without a fixed page length only the ordered nos are renumbered; page nos
+						// are left as they are.
 						if (ConfigLinesPerPage > 0)
 						{
 							#region Lines Segregation
@@ -190,7 +190,12 @@ namespace MaterialManager.DataManager
 						}
 						else
 						{
-							return;
+							filterExpression = string.Format(System.Globalization.CultureInfo.InvariantCulture, "DrawingSheetId = '{0}' AND OrderedLineNo > '{1}'", drawingSheetId, iOrderedLineNo);
+							DataRow[] drowsOrderedLineNo = schedLineTbl.Select(filterExpression, "OrderedLineNo");
+							for (int iRowNo = 0; iRowNo < drowsOrderedLineNo.Length; iRowNo++)
+							{
+								((MaterialDataSet.ScheduleLineRow)drowsOrderedLineNo[iRowNo]).OrderedLineNo = iOrderedLineNo + iRowNo;
+							}
 						}
 					}					
               }
@@ -485,7 +490,7 @@ namespace MaterialManager.DataManager
 
 			int[] pageBreakTempLines = null;
 			GetAllExplicitPageBreakLineNos(drawingSheetId, ref pageBreakTempLines);
-            foreach (int pagelineNo in pageBreakTempLines)
+            foreach (int pagelineNo in pageBreakTempLines ?? new int[0])
 			{
 				MaterialDataSet.ScheduleLineRow drScheduleLine = MmDataSet.ScheduleLine.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, "2000", pagelineNo);
 
