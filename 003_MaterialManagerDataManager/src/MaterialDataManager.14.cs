@@ -410,7 +410,7 @@ namespace MaterialManager.DataManager
                                 //Getting line of type white
 
                                 MaterialDataSet.ScheduleLineRow MmRow = (from o in MmDataSet.ScheduleLine
-                                                                         .Where(line1 => line1.OrderedLineNo == iOrderedLineNo - i1)
+                                                                         .Where(line1 => line1.RowState != DataRowState.Deleted && line1.DrawingSheetId == dwgSheetId && line1.OrderedLineNo == iOrderedLineNo - i1)
                                                                          select o).FirstOrDefault();
                                 // An ordinary unpinned line of type 0 that is not an extended bar
                                 // mark line counts as an existing separator, so no blank line is
@@ -1029,11 +1029,10 @@ namespace MaterialManager.DataManager
                                     if (!bIsWhiteLineFound)
                                     {
                                         InsertBlankLine(drawingSheetId, GetOrderedLineNo(drawingSheetId, rowToRetrieve.LineNo), k, false);
+                                        loop = true;
+
+                                        break;
                                     }
-
-                                    loop = true;
-
-                                    break;
                                 }
                             }
                             else
@@ -1074,11 +1073,10 @@ namespace MaterialManager.DataManager
                                     if (!bIsWhiteLineFound)
                                     {
                                         InsertBlankLine(drawingSheetId, GetOrderedLineNo(drawingSheetId, rowToRetrieve.LineNo), k, false);
+                                        loop = true;
+
+                                        break;
                                     }
-
-                                    loop = true;
-
-                                    break;
                                 }
                             }
                         }
