@@ -839,7 +839,7 @@ namespace MaterialManager.DataManager
 
             if (startingRow.IsDiagramLine && startingRow.IsBarmarkNull())
             {
-                MaterialDataSet.SchedulePageViewRow prevRow = (MaterialDataSet.SchedulePageViewRow)schedulePageViewDataTable.Select(string.Format(CultureInfo.InvariantCulture, "DrawingSheetNo = '{0}' AND OrderedLineNo = '{1}'", DoubleQuotes(drawingSheetNo), startingRow.OrderedLineNo - 1))[0];
+                MaterialDataSet.SchedulePageViewRow prevRow = (MaterialDataSet.SchedulePageViewRow)schedulePageViewDataTable.Select(string.Format(CultureInfo.InvariantCulture, "DrawingSheetNo = '{0}' AND OrderedLineNo = '{1}'", DoubleQuotes(drawingSheetNo), startingRow.OrderedLineNo - 1)).FirstOrDefault();
 
                 if (prevRow == null)
                 {
@@ -852,7 +852,7 @@ namespace MaterialManager.DataManager
                 }
                 else
                 {
-                    prevRow = (MaterialDataSet.SchedulePageViewRow)schedulePageViewDataTable.Select(string.Format(CultureInfo.InvariantCulture, "DrawingSheetNo = '{0}' AND OrderedLineNo = '{1}'", DoubleQuotes(drawingSheetNo), startingRow.OrderedLineNo - 2))[0];
+                    prevRow = (MaterialDataSet.SchedulePageViewRow)schedulePageViewDataTable.Select(string.Format(CultureInfo.InvariantCulture, "DrawingSheetNo = '{0}' AND OrderedLineNo = '{1}'", DoubleQuotes(drawingSheetNo), startingRow.OrderedLineNo - 2)).FirstOrDefault();
 
                     if (prevRow == null)
                     {
@@ -865,7 +865,7 @@ namespace MaterialManager.DataManager
                     }
                     else
                     {
-                        prevRow = (MaterialDataSet.SchedulePageViewRow)schedulePageViewDataTable.Select(string.Format(CultureInfo.InvariantCulture, "DrawingSheetNo = '{0}' AND OrderedLineNo = '{1}'", DoubleQuotes(drawingSheetNo), startingRow.OrderedLineNo - 3))[0];
+                        prevRow = (MaterialDataSet.SchedulePageViewRow)schedulePageViewDataTable.Select(string.Format(CultureInfo.InvariantCulture, "DrawingSheetNo = '{0}' AND OrderedLineNo = '{1}'", DoubleQuotes(drawingSheetNo), startingRow.OrderedLineNo - 3)).FirstOrDefault();
 
                         if (prevRow == null)
                         {
