@@ -234,7 +234,7 @@ namespace MaterialManager.DataManager
 
 				// When the two versions differ, the working-folder default is used as the
 				// migration source instead of the user's file.
-				if (sVersion.CompareTo(Version1) != 0)
+				if (string.Compare(sVersion, Version1) != 0)
 				{
 					strFilePath = ClientWorkingDirectory + "RALNELIX_MM_Config.xml";
 				}
@@ -378,7 +378,7 @@ namespace MaterialManager.DataManager
 							else
 							{
 								bIsDefaultXMLName = true;
-								sAcconfigXML = "BS8666.xml";
+								sAcconfigXML = "Barlist_BS8666.xml";
 							}
 							break;
 						case ECountry.Country_UK_BS4466:
