@@ -921,9 +921,9 @@ namespace MaterialManager.DataManager
             // Get SOD Scale Factor
             strPath = MmConfigManager.GetXmlTokenPath("SOD/SODScaleFactor");
             string strScaleFactor = MmConfigManager.GetAttribConfigValue(strPath, strAttrib);
-            // This conversion uses the current culture, unlike the integer parse above, so the
-            // decimal separator depends on the machine.
-            sodConfig.SODScaleFactor = Convert.ToDouble(strScaleFactor);
+            // This conversion uses the invariant culture, like the integer parse above, so the
+            // decimal separator does not depend on the machine.
+            sodConfig.SODScaleFactor = Convert.ToDouble(strScaleFactor, CultureInfo.InvariantCulture);
 
             // strScaleFactor is reused here to hold the weight summary sort option. Only the exact
             // text "true" enables sorting by UI order.
