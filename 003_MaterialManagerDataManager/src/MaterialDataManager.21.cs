@@ -903,10 +903,10 @@ namespace MaterialManager.DataManager
                                   row.JobNumber.Equals(schedulePageRow.JobNumber, StringComparison.OrdinalIgnoreCase))
                     .Select(scheduleLineBarsetRow => scheduleLineBarsetRow.LineNo).ToList();
 
-                // Unlike the lookups before and after it, this one is not limited to the drawing
-                // sheet. The limit comes later from the DrawingSheetId test on the result.
+                // Like the lookups before it, this one is limited to the drawing sheet.
                 var taperedBarLineNos = MmDataSet.TaperedBarset.Where(row =>
                         row.BarsetId.Equals(taperedBarsetId, StringComparison.OrdinalIgnoreCase) &&
+                        row.DrawingSheetId.Equals(schedulePageRow.DrawingSheetId) &&
                         row.JobNumber.Equals(schedulePageRow.JobNumber, StringComparison.OrdinalIgnoreCase))
                     .Select(taperedBarsetRow => taperedBarsetRow.LineNo).ToList();
 
