@@ -44,16 +44,16 @@ namespace MaterialManager.DataManager
                 switch (Country)
                 {
                     case ECountry.Country_UK:
-                        diagramDir = clientWorkDir + @"\CADS-RC\ShapeDiagrams\BS8666\";
+                        diagramDir = clientWorkDir + @"ShapeDiagrams\BS8666\";
                         break;
                     case ECountry.Country_UK_BS4466:
-                        diagramDir = clientWorkDir + @"\CADS-RC\ShapeDiagrams\BS4466\";
+                        diagramDir = clientWorkDir + @"ShapeDiagrams\BS4466\";
                         break;
                     case ECountry.Country_US:
-                        diagramDir = clientWorkDir + @"\CADS-RC\ShapeDiagrams\USA\";
+                        diagramDir = clientWorkDir + @"ShapeDiagrams\USA\";
                         break;
                     case ECountry.Country_IND:
-                        diagramDir = clientWorkDir + @"\CADS-RC\ShapeDiagrams\India\";
+                        diagramDir = clientWorkDir + @"ShapeDiagrams\India\";
                         break;
                 }
             }
@@ -405,6 +405,7 @@ namespace MaterialManager.DataManager
             }
             catch
             {
+                throw;
             }
         }
 
@@ -636,6 +637,7 @@ namespace MaterialManager.DataManager
             }
             catch
             {
+                throw;
             }
         }
 
