@@ -311,9 +311,9 @@ namespace MaterialManager.DataManager
             }
             catch (Exception)
             {
-                // Every exception, including the uniqueness MmException thrown above, ends here.
-                // The call then returns normally with no row changed past the point of failure.
-                return;
+                // Every exception, including the uniqueness MmException thrown above, is passed
+                // on to the caller. No row is changed past the point of failure.
+                throw;
             }
         }
         
@@ -428,8 +428,8 @@ namespace MaterialManager.DataManager
                     return;
 
                 // The UNASSIGNED release collects the bar sets of deleted releases, so it can
-                // never be deleted itself. The check ignores case. This exception is swallowed by
-                // the catch below.
+                // never be deleted itself. The check ignores case. This exception is passed on to
+                // the caller.
                 if (release.ReleaseNumber.ToLower(CultureInfo.InvariantCulture) == "unassigned")
                 {
                     throw new MmException("Release with ReleaseNumber UNASSIGNED can not be deleted.");
@@ -508,10 +508,9 @@ namespace MaterialManager.DataManager
             }
             catch (Exception)
             {
-                // Every exception ends here silently, including the refusal to delete UNASSIGNED.
-                // The caller gets no failure signal, and any in-memory edits made before the
-                // failure remain.
-                return;
+                // Every exception, including the refusal to delete UNASSIGNED, is passed on to
+                // the caller. Any in-memory edits made before the failure remain.
+                throw;
             }
         }
 
