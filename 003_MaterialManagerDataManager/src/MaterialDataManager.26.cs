@@ -297,6 +297,14 @@ namespace MaterialManager.DataManager
                 {
                     drawingsheetRow.CheckedDate = DateTime.Today;
                 }
+                try
+                {
+                    drawingsheetRow.PreparedDate = DateTime.Parse(dwgsheet.PreparedDate);
+                }
+                catch (FormatException)
+                {
+                    drawingsheetRow.PreparedDate = DateTime.Today;
+                }
                 drawingsheetRow.Description = dwgsheet.Description;
                 drawingsheetRow.DrawingFileId = dwgsheet.DrawingFileId;
                 drawingsheetRow.DrawingSheetNo = dwgsheet.DrawingSheetNo;
