@@ -835,10 +835,11 @@ namespace MaterialManager.DataManager
         /// <param name="deleteStrikeOuts">bool value to determine the strike lines deletion</param>
         public void DeleteAllScheduleRevisionHistory(int drawingFileId, bool deleteStrikeOuts)
         {
-            // This applies to every drawing sheet of job "2000" that has a drawing file id. The
+            // This applies to every drawing sheet of job "2000" in the given drawing file. The
             // job number is compared without regard to case.
             var drawingSheets = MmDataSet.DrawingSheet.Where(drawingSheet =>
             drawingSheet != null && !drawingSheet.IsDrawingFileIdNull()
+            && drawingSheet.DrawingFileId == drawingFileId
             && drawingSheet.JobNumber.Equals("2000", StringComparison.OrdinalIgnoreCase));
             if (drawingSheets == null || drawingSheets.Count() == 0)
             {
