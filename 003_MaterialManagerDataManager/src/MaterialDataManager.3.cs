@@ -786,7 +786,7 @@ namespace MaterialManager.DataManager
 
                 if (!IsUpdateInAction)
                 {
-                    MmDataSet.UpdateBidItemTable();
+                    MmDataSet.UpdateBidStructureTable();
                 }
             }
             catch (Exception e)
