@@ -1018,9 +1018,13 @@ namespace MaterialManager.DataManager
             }
 
             // indexes1 ends up holding the original positions in suffix order. Sorting bms and
-            // qtys by a copy of those positions puts each element in its suffix order.
+            // qtys by the inverse of those positions puts each element in its suffix order.
             System.Array.Sort(suffixes, indexes1);
-            indexes1.CopyTo(indexes2, 0);
+            for (int index = 0; index < indexes1.Length; index++)
+            {
+                indexes2[indexes1[index]] = index;
+            }
+            indexes2.CopyTo(indexes1, 0);
             if (bms != null && bms.Length == indexes2.Length)
             {
                 System.Array.Sort(indexes2, bms);
