@@ -470,11 +470,11 @@ namespace MaterialManager.DataManager
 
                             var schbsRows = MmDataSet.SchedulePageView.Select(sFilter);
 
-                            // The method returns here rather than continuing, so the first sheet
-                            // with no matching lines ends the combine for every sheet after it.
+                            // A sheet with no matching lines is skipped, and the loop moves on to
+                            // the next sheet.
                             if (schbsRows == null || schbsRows.Length == 0)
                             {
-                                return;
+                                continue;
                             }
 
                             if (this.CombineScheduleLines(drawingSheetId, schbsRows, EAutocombine.Filter_Member))
@@ -524,11 +524,11 @@ namespace MaterialManager.DataManager
 
                             var schbsRows = MmDataSet.SchedulePageView.Select(sFilter);
 
-                            // As in the member case, a sheet with no matching rows stops the whole
-                            // loop, not just that sheet.
+                            // As in the member case, a sheet with no matching rows is skipped, not
+                            // the whole loop.
                             if (schbsRows == null || schbsRows.Length == 0)
                             {
-                                return;
+                                continue;
                             }
 
                             // In the release case, blank lines are deleted per sheet, and only
@@ -805,8 +805,8 @@ namespace MaterialManager.DataManager
             MaterialDataSet.SchedulePageViewDataTable theSchedulePageViewDataTable = MmDataSet.SchedulePageView;
             int columnIndex = -1;
 
-            // TypeSize is not looked up as a column, so columnIndex stays at -1. GetValue(-1) on
-            // the item array then throws for every row.
+            // TypeSize is not looked up as a column, so columnIndex stays at -1 and the value
+            // compared is Type followed by BarSize. With no column name nothing is added.
             if ((SortColumnName != null) && (!SortColumnName.Equals("TypeSize")))
             {
                 columnIndex = theSchedulePageViewDataTable.Columns.IndexOf(SortColumnName);
@@ -814,6 +814,10 @@ namespace MaterialManager.DataManager
                 {
                     return;
                 }
+            }
+            else if (SortColumnName == null)
+            {
+                return;
             }
 
             // Only locked lines are looked at, so the list holds the ordered line numbers of
@@ -831,7 +835,8 @@ namespace MaterialManager.DataManager
 
                 // The comparison is between the column's text form and the given value, so a value
                 // such as 4 must match the column's string form exactly.
-                if (selectedRow.ItemArray.GetValue(columnIndex).ToString() == SortColumnValue)
+                object value = columnIndex == -1 ? selectedRow["Type"].ToString() + selectedRow["BarSize"] : selectedRow.ItemArray.GetValue(columnIndex);
+                if (value.ToString() == SortColumnValue)
                 {
                     MaxOrderedLineNo.Add(selectedRow.OrderedLineNo);
                 }
