@@ -71,8 +71,8 @@ namespace MaterialManager.DataManager
         public void UpdateBarsetRevisionMark(string barsetId, string revMark, ref bool revmarkupdated)
         {
             string selectClause = string.Format(CultureInfo.InvariantCulture, "BarsetId='{0}'", barsetId);
-            // This defaults to true and is cleared only when the row already holds the same mark.
-            // An early return for a barset with no rows, or a swallowed exception, therefore still
+            // This defaults to true and is cleared when the row already holds the same mark or
+            // when the update throws. An early return for a barset with no rows therefore still
             // reports the mark as updated.
             revmarkupdated = true; //Setting default value to true.        
 
@@ -90,7 +90,7 @@ namespace MaterialManager.DataManager
 
                 // The level is looked up before the equality check below, so a mark that is
                 // neither stored nor configured throws here even when nothing would change. The
-                // empty catch then swallows that exception, and revmarkupdated stays true.
+                // catch then swallows that exception and clears revmarkupdated.
                 int RevLev = GetScheduleRevisionLevel(lbRow.DrawingSheetId, revMark);
 
                 if (lbRow.RevisionMark == revMark)
@@ -121,6 +121,7 @@ namespace MaterialManager.DataManager
             }
             catch (Exception)
             {
+                revmarkupdated = false;
             }
         }
 
