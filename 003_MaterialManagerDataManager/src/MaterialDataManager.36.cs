@@ -641,11 +641,9 @@ namespace MaterialManager.DataManager
                             foreach (var data in filteredReleasedBarset)
                             {
                                 var releasedBarset = (MaterialDataSet.ReleasedBarsetRow)data;
-                                // Each dependent row is deleted and accepted at once, which
-                                // removes it from the table immediately rather than leaving it
-                                // marked as deleted.
+                                // Each dependent row is marked as deleted, so the table updates
+                                // below remove it from storage.
                                 releasedBarset.Delete();
-                                releasedBarset.AcceptChanges();
                             }
 
                         }
@@ -657,24 +655,21 @@ namespace MaterialManager.DataManager
                             {
                                 var barsetScheduleSheetRevision = data;
                                 barsetScheduleSheetRevision.Delete();
-                                barsetScheduleSheetRevision.AcceptChanges();
                             }
                         }
                         
-                        DataRow[] filteredTaperedBarset = MmDataSet.BarsetScheduleSheetRevision.Select(filter2);
+                        DataRow[] filteredTaperedBarset = MmDataSet.TaperedBarset.Select(filter2);
                         if (filteredTaperedBarset != null && filteredTaperedBarset.Length > 0)
                         {
                             foreach (var data in filteredTaperedBarset)
                             {
                                 var taperedBarset = (MaterialDataSet.TaperedBarsetRow)data;
                                 taperedBarset.Delete();
-                                taperedBarset.AcceptChanges();
                             }
                         }
                         // The bar set itself is removed only after its dependent rows are cleared,
                         // so no dependent row is left pointing at a missing bar set.
                         barsetRow.Delete();
-                        barsetRow.AcceptChanges();
                     }
                     
                     // The four tables are pushed to storage only when at least one bar set was
@@ -915,7 +910,7 @@ namespace MaterialManager.DataManager
                             }
                             else
                             {
-                                singleCouplerRow.Grade = string.Empty;
+                                coupler.Grade = string.Empty;
                             }
                             if (!singleCouplerRow.IsEndPrepCodeNull())
                             {
@@ -923,7 +918,7 @@ namespace MaterialManager.DataManager
                             }
                             else
                             {
-                                singleCouplerRow.EndPrepCode = string.Empty;
+                                coupler.EndPrepCode = string.Empty;
                             }
                             if (!singleCouplerRow.IsProductCodeNull())
                             {
@@ -931,7 +926,7 @@ namespace MaterialManager.DataManager
                             }
                             else
                             {
-                                singleCouplerRow.ProductCode = string.Empty;
+                                coupler.ProductCode = string.Empty;
                             }
                             if (!singleCouplerRow.IsProductDescriptionNull())
                             {
@@ -939,7 +934,7 @@ namespace MaterialManager.DataManager
                             }
                             else
                             {
-                                singleCouplerRow.ProductDescription = string.Empty;
+                                coupler.ProductDescription = string.Empty;
                             }
                             break;
                         }
@@ -1112,11 +1107,10 @@ namespace MaterialManager.DataManager
                     if (!isCouplerEqual)
                     {
                         UpdateCouplerRow(bmCoupler, couplerRow);
-                        // For an existing coupler, coupId switches to that row's PartNoId only
-                        // when the row was updated. When the coupler is equal, the freshly read
-                        // next id is written to the bar mark coupler row below.
-                        coupId = couplerRow.PartNoId;
                     }
+                    // For an existing coupler, coupId switches to that row's PartNoId, so the
+                    // bar mark coupler row below refers to the existing coupler.
+                    coupId = couplerRow.PartNoId;
                 }
 
                 if (!string.IsNullOrEmpty(barMark))
