@@ -27,15 +27,15 @@ namespace MaterialManager.DataManager
                 // and a miss yields null.
                 MmMaterialRelease mmRelease = new MmMaterialRelease();
 
-                if(IsSubReleaseEnabled)
+                if(!IsSubReleaseEnabled)
                 {
-                    // With sub-releases enabled, only the release number is compared, so the first
+                    // With sub-releases disabled, only the release number is compared, so the first
                     // unordered release with that number receives the order number.
                     mmRelease = unorderedsReleases.FirstOrDefault(r => r.ReleaseNumber.Equals(release.ReleaseNumber, StringComparison.OrdinalIgnoreCase));
                 }
                 else
                 {
-                    // With sub-releases disabled, the number and sub-release are joined before
+                    // With sub-releases enabled, the number and sub-release are joined before
                     // comparing, so "R1" with "A" matches "R1A" as well as "R1" with "A".
                     mmRelease = unorderedsReleases.FirstOrDefault(r => (r.ReleaseNumber+r.SubRelease).Equals(release.ReleaseNumber+release.SubRelease, StringComparison.OrdinalIgnoreCase));
                 }
@@ -100,7 +100,7 @@ namespace MaterialManager.DataManager
 
             // The intersection is recomputed with the requested list as the source so the report
             // keeps the caller's spelling and order; it lists every requested release that was
-            // already ordered, whether or not its withdrawal threw.
+            // already ordered.
             productionRelasedReleases = releaseNumbers.AsQueryable().Intersect(availableOrderedReleases, StringComparer.OrdinalIgnoreCase).ToList();
 
             List<String> releaseListWithoutBarSets;
@@ -134,7 +134,7 @@ namespace MaterialManager.DataManager
                 }
                 catch (Exception)
                 {
-                    continue;
+                    throw;
                 }
             }
         }
