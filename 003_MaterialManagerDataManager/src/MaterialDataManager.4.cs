@@ -262,14 +262,20 @@ namespace MaterialManager.DataManager
                 foreach (MaterialDataSet.ScheduleRevisionRow scheduleRevisionRow in MmDataSet.ScheduleRevision)
                 {
                     MaterialDataSet.ScheduleRevisionRow currentScheduleRevRow = scheduleRevisionRow as MaterialDataSet.ScheduleRevisionRow;
-                    // Reading a typed column that holds DBNull or a value of the wrong type throws
-                    // InvalidCastException. In either case the stage is reset to the default.
+                    // Reading a typed column that holds DBNull throws StrongTypingException, and one
+                    // holding a value of the wrong type throws InvalidCastException. In either case
+                    // the stage is reset to the default.
                     try
                     {
                         if (Convert.IsDBNull(currentScheduleRevRow.RevisionStage))
                         {
                             currentScheduleRevRow.RevisionStage = defaultDra;
                         }
+                    }
+                    catch (StrongTypingException)
+                    {
+                        // The RevisionStage column is null.
+                        currentScheduleRevRow.RevisionStage = defaultDra;
                     }
                     catch (InvalidCastException)
                     {
