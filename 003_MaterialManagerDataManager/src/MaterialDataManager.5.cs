@@ -265,9 +265,9 @@ namespace MaterialManager.DataManager {
                                         case (int)MmEnums.RangeType.FourColBarLowerValTaperedDiffWithShort:
                                         case (int)MmEnums.RangeType.FourColBarHigherValTaperedDiffWithShort:
                                         case (int)MmEnums.RangeType.FourColBarValueQtyTaperedDiffWithShort: {
-                                            // Without a diagram, a tapered barset still needs one
-                                            // free line for each tapered barmark on the same page.
-                                            if(totalEmptyScheduleLines >= numberOfTaperedBarsToAdd) {
+                                            // Without a diagram, a tapered barset still needs its own
+                                            // line plus one free line for each tapered barmark on the same page.
+                                            if(totalEmptyScheduleLines >= numberOfTaperedBarsToAdd + 1) {
                                                 isDrawingSheetEmpty = true;
                                                 pageNo = this.CalculatePageNo(newCurrentOrderedScheduleLineNo,
                                                                               barset.DrawingSheetId);
@@ -554,6 +554,7 @@ namespace MaterialManager.DataManager {
                         // Otherwise they follow straight after the barset line number.
                         if(isSheetIsInDiagramFormat) {
                             newCurrentOrderedScheduleLineNo += 3;
+                            this.FindMaximumScheduleLineNo(barset.DrawingSheetId, ref taperedBarCurrentNewLineNumber);
                         } else {
                             taperedBarCurrentNewLineNumber = newScheduleLineNo;
                         }
