@@ -119,12 +119,15 @@ public partial class MaterialDataManager : IMaterialDataManager
                         i++;
                     }
                 }
+                else
+                {
+                    taperedbars = new MmBarset[1];
+                }
             }
             else
             {
                 // A barset that is not tapered returns an array holding only the main barset. A
-                // tapered barset with no sub-rows skips both allocations, so the caller's array
-                // must already have at least one slot.
+                // tapered barset with no sub-rows also gets an array holding only the main barset.
                 taperedbars = new MmBarset[1];
             }
 
