@@ -753,7 +753,7 @@ namespace MaterialManager.DataManager
 
                         string selectCommand1 = string.Format(CultureInfo.InvariantCulture,
                               "JobNumber='{0}'AND BarsetId='{1}' AND DrawingSheetId = '{2}'",
-                              "2000", DoubleQuotes(barsetId), barsetRow.DrawingSheetId);
+                              barsetRow.JobNumber, DoubleQuotes(barsetId), barsetRow.DrawingSheetId);
                         // Sorting by RevisionLevel makes the last element the highest level, and
                         // that row is the one taken below.
                         barsetScheduleSheetRevisionRows =
@@ -859,14 +859,17 @@ namespace MaterialManager.DataManager
                 }
 
                 {
-                    // The keys are copied before Delete, for the same reason as above.
-                    int deleteDrawingSheetId = barsetRow.DrawingSheetId;
-                    int deleteLineNo = scheduleLineBarsetRow.LineNo;
+                    if (scheduleLineBarsetRow != null && scheduleLineBarsetRow.RowState != DataRowState.Deleted)
+                    {
+                        // The keys are copied before Delete, for the same reason as above.
+                        int deleteDrawingSheetId = barsetRow.DrawingSheetId;
+                        int deleteLineNo = scheduleLineBarsetRow.LineNo;
 
-                    DeleteAttachedDiagramLines(scheduleLineBarsetRow.DrawingSheetId, scheduleLineBarsetRow.LineNo);
-                    scheduleLineBarsetRow.Delete();
+                        DeleteAttachedDiagramLines(scheduleLineBarsetRow.DrawingSheetId, scheduleLineBarsetRow.LineNo);
+                        scheduleLineBarsetRow.Delete();
 
-                    DeleteBlankLine(deleteDrawingSheetId, deleteLineNo);
+                        DeleteBlankLine(deleteDrawingSheetId, deleteLineNo);
+                    }
 
                     // With toBeDeleted the barset row itself is deleted. Otherwise it is only
                     // struck, and its tapered rows and diagram lines are removed in either case.
