@@ -613,6 +613,11 @@ namespace MaterialManager.DataManager
                 {
                     return;
                 }
+                if (dbtaperedbms == null || taperedbms == null)
+                {
+                    isEqual = false;
+                    return;
+                }
                 if (dbtaperedQtys == null && taperedQtys == null && taperedbms == null)
                 {
                     isEqual = true;
@@ -748,7 +753,8 @@ namespace MaterialManager.DataManager
                 barmark.Size = BarmarkRow.BarSize;
                 barmark.Type = BarmarkRow.Type;
                 /*Get converted Unit weight */
-                RcUnitsManager.GetConvertedWeightValueInDisplayUnits(BarmarkRow.UnitWeight, ref convertedValue);
+                RcUnitsManager.GetConvertedDimensionValueInBaseUnits(1, ref convertedValue);
+                RcUnitsManager.GetConvertedWeightValueInDisplayUnits(BarmarkRow.UnitWeight * convertedValue, ref convertedValue);
                 barmark.UnitWeight = convertedValue;
                 barmark.AlternateSize = BarmarkRow.AlternateSize;
                 barmark.EndTreatment1 = BarmarkRow.EndTreatment1;
