@@ -347,7 +347,10 @@ namespace MaterialManager.DataManager
                 resultMessage = ValidateElectronicOutputUiData(electronicOutputUiData);
                 if (!string.IsNullOrEmpty(resultMessage))
                 {
-                    WriteLogMessage(resultMessage, electronicOutputUiData.OutputPath, logFileName);
+                    if (Directory.Exists(electronicOutputUiData.OutputPath))
+                    {
+                        WriteLogMessage(resultMessage, electronicOutputUiData.OutputPath, logFileName);
+                    }
                     return resultMessage;
                 }
 
