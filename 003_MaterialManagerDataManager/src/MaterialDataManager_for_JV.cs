@@ -175,10 +175,10 @@ namespace MaterialManager.DataManager
                     var ExtraLabelNotes4 = grpData.Count() == 1 ? grpData.Max(e1 => e1.ExtraLabelNotes4) : grpData.All(e1 => e1.ExtraLabelNotes4 == grpData.Max(e2 => e2.ExtraLabelNotes4)) ? grpData.Max(e1 => e1.ExtraLabelNotes4) : "Varies";
                     var DisplaySpacing = grpData.Count() == 1 ? grpData.Max(e1 => e1.DisplaySpacing) : grpData.All(e1 => e1.DisplaySpacing == grpData.Max(e2 => e2.DisplaySpacing)) ? grpData.Max(e1 => e1.DisplaySpacing) : "Varies";
                     var BarsetNumber = grpData.Count() == 1 ? grpData.Max(e1 => e1.BarsetNumber) : grpData.All(e1 => e1.BarsetNumber == grpData.Max(e2 => e2.BarsetNumber)) ? grpData.Max(e1 => e1.BarsetNumber) : "Varies";
-                    // Unit and total weight are summed over the group, while the weight per bar
-                    // and the displayed total weight take the maximum. For example, two rows with
-                    // unit weights 2.5 and 4.0 give 6.5.
-                    var UnitWeight = grpData.Sum(e1 => e1.UnitWeight);
+                    // Total weight is summed over the group, while the unit weight, the weight per
+                    // bar and the displayed total weight take the maximum. For example, two rows
+                    // with unit weights 2.5 and 4.0 give 4.0.
+                    var UnitWeight = grpData.Max(e1 => e1.UnitWeight);
                     var TotalWeight = grpData.Sum(e1 => e1.TotalWeight);
                     var WeightPerBar = grpData.Max(e1 => e1.WeightPerBar);
                     var DispTotalWeight = grpData.Max(e1 => e1.DispTotalWeight);
