@@ -540,6 +540,7 @@ namespace MaterialManager.DataManager
                     // bs is already set only for the first barset of a combined group, where it
                     // carries the quantity and multiplier read from the schedule page view; the
                     // barset fields copied below then fill in the rest.
+                    bool hasPageViewValues = bs != null;
                     if (bs == null)
                     {
                         bs = new BarSet(bm);
@@ -563,12 +564,19 @@ namespace MaterialManager.DataManager
                     bs.LockedReason = barSetRow.LockedReason;
                     bs.MemberId = barSetRow.MemberId;
                     bs.ModelName = barSetRow.ModelName;
-                    // This overwrites any multiplier and quantity set by GetFirstCombinedBarset
-                    // with the barset row's own values, so the page view values survive only in
-                    // the fields not copied here.
-                    bs.Multiplier = barSetRow.Multiplier;
+                    // The multiplier and quantity set by GetFirstCombinedBarset are kept; other
+                    // barsets take the barset row's own values.
+                    if (!hasPageViewValues)
+                    {
+                        bs.Multiplier = barSetRow.Multiplier;
+                    }
+
                     bs.NoOfSupports = barSetRow.NoOfSupports;
-                    bs.Quantity = barSetRow.Quantity;
+                    if (!hasPageViewValues)
+                    {
+                        bs.Quantity = barSetRow.Quantity;
+                    }
+
                     bs.RevisionLevel = barSetRow.RevisionLevel;
                     bs.StageNo = barSetRow.StageNo;
                     bs.SheetNo = barSetRow.SheetNo;
@@ -1477,7 +1485,12 @@ namespace MaterialManager.DataManager
                                     .FirstOrDefault();
 
                                 // One row per sheet is taken; a sheet whose matching row lacks a
-                                // total quantity leaves sheetRow null and throws.
+                                // total quantity leaves sheetRow null and adds nothing.
+                                if (sheetRow == null)
+                                {
+                                    continue;
+                                }
+
                                 double quantity = sheetRow.TotalQuantity;
                                 if (excludeMemberMultiplier)
                                 {
