@@ -1225,8 +1225,8 @@ namespace MaterialManager.DataManager
                     if (sFeetInches.Length == 2)
                     {
                         // Unlike GetFormattedDimension, this zero-padding is not gated on
-                        // RemoveLeadingZeroFeet.
-                        if (sFeetInches[1].IndexOf('/') > 0 )
+                        // RemoveLeadingZeroFeet; text without a feet mark is left as it is.
+                        if (sFeetInches[1].IndexOf('/') > 0 && foot != -1)
                         {
                             sFormattedText = sFormattedText.Insert(foot + 1, " 0");
                         }
