@@ -294,9 +294,12 @@ namespace MaterialManager.DataManager
             {
                properties.Remove(o);
             }
-            // The counter is reset even though only one table was cleared, so later keys can reuse
-            // numbers that other tables still hold and Add would throw for those tables.
-            this.filterCount = 0;
+            // The counter is reset only when no table still holds numbered filter keys, so later
+            // keys cannot reuse numbers that other tables still hold.
+            if (!AnyTableHasKeyPrefix("FilterString"))
+            {
+                this.filterCount = 0;
+            }
         }
 
         /// <summary>
@@ -321,7 +324,26 @@ namespace MaterialManager.DataManager
             {
                 properties.Remove(o);
             }
-            this.sortCount = 0;
+            if (!AnyTableHasKeyPrefix("SortString"))
+            {
+                this.sortCount = 0;
+            }
+        }
+
+        private bool AnyTableHasKeyPrefix(string prefix)
+        {
+            foreach (System.Data.DataTable table in this.FilteredDataSet.Tables)
+            {
+                foreach (object k in table.ExtendedProperties.Keys)
+                {
+                    string s = k as string;
+                    if (s != null && s.StartsWith(prefix))
+                    {
+                        return true;
+                    }
+                }
+            }
+            return false;
         }
 
         /// <summary>
@@ -333,8 +355,14 @@ namespace MaterialManager.DataManager
             RemoveAllFilterStrings(tableName);
             RemoveAllSortStrings(tableName);
 
-            this.filterCount = 0;
-            this.sortCount = 0;
+            if (!AnyTableHasKeyPrefix("FilterString"))
+            {
+                this.filterCount = 0;
+            }
+            if (!AnyTableHasKeyPrefix("SortString"))
+            {
+                this.sortCount = 0;
+            }
         }
 
         #endregion
