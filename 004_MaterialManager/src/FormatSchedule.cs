@@ -1241,7 +1241,7 @@ namespace MaterialManager
             }
 
             //--------- First sort section --------------------
-            string sFirstSortCaption = this.comboFirstSort.SelectedItem.ToString();
+            string sFirstSortCaption = this.comboFirstSort.SelectedItem != null ? this.comboFirstSort.SelectedItem.ToString() : "None";
             sDataColumn = MaterialDataManager.GetDataColumnNameForGivenCaption(sFirstSortCaption);
             sDBSort[0]  = sDataColumn;
             sortOrder += sDataColumn;
