@@ -790,7 +790,7 @@ namespace MaterialManager
 
             object selectedRowCellValue = GetSelectedRowSortColumnValue("BarsetNumber", lineNumber);
             // Only a non-null, empty BarsetNumber counts as an empty row. A null value does not.
-            isRowEmpty = (selectedRowCellValue != null && (String.IsNullOrEmpty((string)selectedRowCellValue)));
+            isRowEmpty = (selectedRowCellValue is string && (String.IsNullOrEmpty((string)selectedRowCellValue)));
         }
 
         private object GetSelectedRowSortColumnValue(string sortColumn, int lineNo)
