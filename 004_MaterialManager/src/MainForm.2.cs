@@ -131,9 +131,7 @@ namespace MaterialManager
                     
                     int memberId = 0;
                     MmDataManager.GetMemberId(MmDataManager.CurrentMember, ref memberId);
-                    // Node Ids are used directly as child indexes, so this relies on child Ids
-                    // matching their positions under the root.
-                    for(int i=treeList_Members.Nodes[0].FirstNode.Id; i<treeList_Members.Nodes[0].LastNode.Id; i++)
+                    for(int i=0; i<treeList_Members.Nodes[0].Nodes.Count; i++)
                     {
                         if(treeList_Members.Nodes[0].Nodes[i].Id == memberId)
                         {
@@ -172,7 +170,7 @@ namespace MaterialManager
                     // number.
                     var displayReleaseNumber = MmDataManager.GetDisplayReleaseNumber(MmDataManager.CurrentRelease, MmDataManager.CurrentSubRelease);
                     MmDataManager.GetReleaseId(displayReleaseNumber, ref releaseId);
-                    for (var i = treeList2.Nodes[0].FirstNode.Id; i < treeList2.Nodes[0].LastNode.Id; i++)
+                    for (var i = 0; i < treeList2.Nodes[0].Nodes.Count; i++)
                     {
                         if (treeList2.Nodes[0].Nodes[i].Id == releaseId)
                         {
@@ -207,7 +205,7 @@ namespace MaterialManager
 
                     var bidItemId = 0;
                     bidItemId = MmDataManager.GetBidItemId(MmDataManager.CurrentBidItem);
-                    for (var i = treelistBidItem.Nodes[0].FirstNode.Id; i < treelistBidItem.Nodes[0].LastNode.Id; i++)
+                    for (var i = 0; i < treelistBidItem.Nodes[0].Nodes.Count; i++)
                     {
                         if (treelistBidItem.Nodes[0].Nodes[i].Id == bidItemId)
                         {
@@ -242,7 +240,7 @@ namespace MaterialManager
 
                     var bidItemId = 0;
                     bidItemId = MmDataManager.GetBidStructureId(MmDataManager.CurrentBidStructure);
-                    for (var i = treelistBidStructure.Nodes[0].FirstNode.Id; i < treelistBidStructure.Nodes[0].LastNode.Id; i++)
+                    for (var i = 0; i < treelistBidStructure.Nodes[0].Nodes.Count; i++)
                     {
                         if (treelistBidStructure.Nodes[0].Nodes[i].Id == bidItemId)
                         {
