@@ -60,7 +60,7 @@ namespace MaterialManager
 					row = (MaterialDataSet.SchedulePageViewRow) 
 						gridViewSchedulePage.GetDataRow(selRows[0]);
 
-					if(!row.IsBarmarkNull() && row.IsStriked == 0)
+					if(row != null && !row.IsBarmarkNull() && row.IsStriked == 0)
 					{
 						menuHighLightBar.Visible	= true;
 						btnRibbonHighlightinDrawing.Enabled		= true;
@@ -742,7 +742,8 @@ namespace MaterialManager
 				// catch.
 				if(regKeyName != null)
 				{
-					userInfoSys.InvokeSpecificInfoDialog(infoId, true);
+					if(!bDoNotShow)
+						userInfoSys.InvokeSpecificInfoDialog(infoId, true);
 					MmDataManager.SetMmCurrentUserRegistryEntry(regKeyName, true);
 				}
 				else
