@@ -88,6 +88,7 @@ namespace MaterialManager
             if (selRows == null || (selRows.Length == 0 && gridCtrlSchedulePage.Focused))
             {
                 MessageBox.Show("No bars have been selected for combining operation to be performed.", MmDataManager.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                RefreshDisplayExtendedLegDimensionsInMultipleRowsAndResetFocusedLineNo();
                 return;
             }
 
@@ -119,6 +120,7 @@ namespace MaterialManager
                 if (selRows.Length == 1 || selRows.Length == 0)
                 {
                     MessageBox.Show("Please select more than one line for combining bars.", MmDataManager.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    RefreshDisplayExtendedLegDimensionsInMultipleRowsAndResetFocusedLineNo();
                     return;
                 }
                 if (CombineBarMark())
