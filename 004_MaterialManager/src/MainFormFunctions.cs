@@ -463,8 +463,8 @@ namespace MaterialManager
         }
 
         /// <summary>
-        /// This saves barSetViewsAdvBandedGridView, the free-form view, under the
-        /// formatted-schedule key, not gridViewSchedulePage. As elsewhere, it writes only when the
+        /// This saves gridViewSchedulePage, the formatted view, under the
+        /// formatted-schedule key. As elsewhere, it writes only when the
         /// key is newly created.
         /// </summary>
         private void SaveFormattedScheduleDefaultLayoutToRegistry()
@@ -479,7 +479,7 @@ namespace MaterialManager
 
                     if (isRegKeyCreated)
                     {
-                        barSetViewsAdvBandedGridView.SaveLayoutToRegistry(FormattedScheduleLayoutRegistryLocation);
+                        gridViewSchedulePage.SaveLayoutToRegistry(FormattedScheduleLayoutRegistryLocation);
                     }
                 }
             }
