@@ -629,7 +629,7 @@ namespace MaterialManager
 						// parsed throws and ends the whole load.
 						if (aHeader.CheckedDate == null)
 							aHeader.CheckedDate =strDate;
-						else
+						else if (aHeader.CheckedDate.Length > 0)
 						{
 							sDwgSheet=aHeader.CheckedDate;
 							dt=Convert.ToDateTime(sDwgSheet);
@@ -657,7 +657,7 @@ namespace MaterialManager
 						//Bugzilla Bug #686.
 						if (aHeader.DrawnDate == null)
 							aHeader.DrawnDate = strDate;
-						else
+						else if (aHeader.DrawnDate.Length > 0)
 						{
 							sDwgSheet=aHeader.DrawnDate;
 							dt=Convert.ToDateTime(sDwgSheet);
@@ -783,6 +783,8 @@ namespace MaterialManager
 			}
 			catch(Exception exp)
 			{
+				while (comboProjData_DS.Properties.Items.Count > m_aHeader.Count)
+					comboProjData_DS.Properties.Items.RemoveAt(comboProjData_DS.Properties.Items.Count - 1);
 				MessageBox.Show(exp.Message);
 			}
 		}
@@ -1292,12 +1294,14 @@ namespace MaterialManager
 				case EFieldName.FN_DatePrepared:
 					try
 					{
+						if (sVal.Length > 0)
+							Convert.ToDateTime(sVal);
 						aHeader.DrawnDate = sVal;
 					}
 					catch
 					{
-						// Assigning a string to DrawnDate is done inside a try so that a failed
-						// assignment keeps the previous value.
+						// Text that cannot be read as a date leaves the previous value in
+						// place.
 						aHeader.DrawnDate = aHeader.DrawnDate;
 					}
 					break;
@@ -1478,10 +1482,8 @@ namespace MaterialManager
 					else if (iColumn == 1)
 					{
 						sLabelPart = sOriginalValue.Substring(iSplit + 2, sOriginalValue.Length - (iSplit + 2));
-						// Replace swaps every occurrence of the old value text, not only the part
-						// after the separator, and with an empty value part Replace throws because
-						// the search string is empty.
-						sOriginalValue = sOriginalValue.Replace(sLabelPart, sValue);
+						// The label is empty, so the new value follows the separator directly.
+						sOriginalValue = "<>" + sValue;
 					}
 				}
 				else if (iSplit == sOriginalValue.Length - 2)
@@ -1504,7 +1506,7 @@ namespace MaterialManager
 					sLabelPart = sOriginalValue.Substring(iSplit + 2, sOriginalValue.Length - (iSplit + 2));
 
 					if (iColumn == 0)
-						sOriginalValue = sOriginalValue.Replace(sValuePart, sValue);
+						sOriginalValue = sValue + "<>" + sLabelPart;
 					else if (iColumn == 1)
 						sOriginalValue = sValuePart + "<>" + sValue;
 				}
