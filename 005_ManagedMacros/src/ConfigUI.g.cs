@@ -79,9 +79,15 @@ namespace ManagedMacros {
             // track the error count
             AddHandler(Validation.ErrorEvent, (RoutedEventHandler)OnErrorEvent);
             // Selection changed events
-            EventManager.RegisterClassHandler(typeof(ComboBox), Selector.SelectionChangedEvent, (RoutedEventHandler)SettingsChanged);
+            AddHandler(Selector.SelectionChangedEvent, (RoutedEventHandler)ControlSettingsChanged);
             // CheckBox click events
-            EventManager.RegisterClassHandler(typeof(CheckBox), CheckBox.ClickEvent, (RoutedEventHandler)SettingsChanged);
+            AddHandler(CheckBox.ClickEvent, (RoutedEventHandler)ControlSettingsChanged);
+        }
+        
+        private void ControlSettingsChanged(object sender, RoutedEventArgs e) {
+            if (e.OriginalSource is ComboBox || e.OriginalSource is CheckBox) {
+                SettingsChanged(e.OriginalSource, e);
+            }
         }
         
         private void OnErrorEvent(object sender, RoutedEventArgs e) {
