@@ -376,6 +376,33 @@ namespace Tests.CommonDialogs
         }
 
         [Fact]
+        public void BidItemDialog_CurrentItemMovedUp_StaysCurrentWhenAnotherIsRenamed()
+        {
+            var dm = SampleData.Load();
+            int id = 0;
+            dm.AddBidItem(new MmBidItem { JobNumber = "2000", BidItem = "BI-02", Description = "Slabs", Availability = true }, ref id);
+            var manager = new BidItemUserInterface();
+            manager.SetDataManager(dm);
+            manager.SetCurrentBidItem("BI-02");
+            Drive<BidItemDialog>(manager.DisplayDialog, form =>
+            {
+                // the user moves the current BI-02 up, renames BI-01 to BI-03 and clicks OK
+                var view = Field<GridView>(form, "BidItemGridView");
+                System.Func<string, int> row = name => Enumerable.Range(0, view.RowCount).First(i => (string)view.GetRowCellValue(i, "BidItem") == name);
+                view.FocusedRowHandle = row("BI-02");
+                Click(form, "buttonMoveUp");
+                form.BeginInvoke(new System.Action(() =>
+                {
+                    view.FocusedRowHandle = row("BI-01");
+                    view.SetRowCellValue(view.FocusedRowHandle, "BidItem", "BI-03");
+                    Click(form, "buttonOK");
+                }));
+            });
+            Assert.True(manager.GetDialogStatus());
+            Assert.Equal("BI-02", manager.GetCurrentBidItem());
+        }
+
+        [Fact]
         public void BidStructureDialog_UpdateFromTabSeparatedFile_AddsStructures()
         {
             var dm = SampleData.Load();
