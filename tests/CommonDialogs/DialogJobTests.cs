@@ -634,6 +634,26 @@ namespace Tests.CommonDialogs
         }
 
         [Fact]
+        public void ConfigureProductionOutputDialog_SouleSle_SavesDiagramDataSetting()
+        {
+            var dm = SampleData.Load();
+            Drive<ConfigureProductionOutputDialog>(() =>
+            {
+                using (var dialog = new ConfigureProductionOutputDialog { MmDataManager = dm, _productionOutput = "Soulé File Output (.SLE)" })
+                    dialog.ShowDialog();
+            }, form =>
+            {
+                // the Soulé category's first row is the diagram-data Yes/No
+                var soule = (CategoryRow)Field<VGridControl>(form, "vGrid_ConfigurePO").Rows[0];
+                ((EditorRow)soule.ChildRows[0]).Properties.Value = "Yes";
+                Click(form, "btn_ConfigurePOFormat_OK");
+            });
+            string path = dm.MmConfigManager.GetXmlTokenPath("ReleaseOrder/OutputDiagramDataToSpecialBarsOnly");
+            Assert.Equal("true", dm.MmConfigManager.GetAttribConfigValue(path, "UserVal"));
+            Assert.True(dm.OuputDiagramToSpecialBarsOnly);
+        }
+
+        [Fact]
         public void ConfigureCSFProductionOutputDialog_SavesChoice()
         {
             var dm = SampleData.Load();
@@ -667,6 +687,25 @@ namespace Tests.CommonDialogs
             });
             Assert.True(manager.DialogStatus);
             Assert.Equal(0, manager.CouplerSymbolCount);
+        }
+
+        [Fact]
+        public void CouplerSymbolDialog_ShownAgainAfterOk_KeepsTheSymbols()
+        {
+            var manager = new CouplerSymbolConfigurationDialogManager();
+            manager.TensionSymbol = "Tension.dwg";
+            manager.ThreadSymbol = "Thread.dwg";
+            manager.CompressionSymbol = "Compression.dwg";
+            manager.AddCouplerSymbol("Custom.dwg");
+            Drive<CouplerSymbolConfigurationDialog>(manager.DisplayDialog, form => Click(form, "buttonOK"));
+            int rows = 0;
+            Drive<CouplerSymbolConfigurationDialog>(manager.DisplayDialog, form =>
+            {
+                rows = Field<GridView>(form, "gridViewCouplerSymbolConfiguration").RowCount;
+                Click(form, "buttonOK");
+            });
+            Assert.Equal(4, rows);
+            Assert.Equal(1, manager.CouplerSymbolCount);
         }
 
         [Fact]
