@@ -243,6 +243,29 @@ namespace Tests.CommonDialogs
         }
 
         [Fact]
+        public void UnissueScheduleDialog_SheetIssuedOnce_ShowsItsRevisionMark()
+        {
+            var dm = SampleData.Load();
+            var issue = new IssueDrawingSheetDialogManager();
+            issue.SetDataManager(dm);
+            Drive<IssueDrawingSheetDialog>(issue.DisplayDialog, form => Click(form, "SimpleButton_IssueDS_OK"));
+            var revision = new MmDrawingSheetRevision();
+            dm.GetDrawingSheetCurrentRevision(SheetId(dm, "S-101"), ref revision);
+
+            string shown = null;
+            dm.CurrentDrawingSheet = "S-101";
+            var manager = new UnissueScheduleDialogManager();
+            manager.SetDataManager(dm);
+            Drive<UnissueScheduleDialog>(manager.DisplayDialog, form =>
+            {
+                shown = Field<TextBox>(form, "text_DwgRevision").Text;
+                Click(form, "SimpleButton_UnissueSch_Cancel");
+            });
+            Assert.NotEmpty(revision.RevisionMark);
+            Assert.Equal(revision.RevisionMark, shown);
+        }
+
+        [Fact]
         public void SetCurrentDrawingSheetDialog_MakeCurrent_ReturnsSheet()
         {
             var dm = SampleData.Load();
