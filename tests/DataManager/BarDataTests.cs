@@ -54,6 +54,15 @@ namespace Tests.DataManager
                 dm.CompareBarset(barset, null, null, ref equal);
                 Assert.True(equal);
 
+                // The sample's bar set 1F3 has no released row.
+                string unreleased = "1F3";
+                var sampleBarset = new MmBarset();
+                dm.GetBarset(unreleased, ref sampleBarset);
+                sampleBarset.Quantity++;
+                dm.UpdateBarsetInfo(ref unreleased, sampleBarset, null, null, false);
+                dm.GetBarset(unreleased, ref read);
+                Assert.Equal(sampleBarset.Quantity, read.Quantity);
+
                 dm.AddCoupler1("B10", new MmBarmarkCoupler { JobNumber = "2000", BarmarkId = "B10", CouplerPartId = 1, EndTreatment = "1", ToSize = "#5",
                     Coupler = new MmCoupler { JobNumber = "2000", PartNoId = 1, PartNo = "CP-16", Grade = "B500B", Manufacturer = "Acme" } });
                 var coupler = new MmBarmarkCoupler();

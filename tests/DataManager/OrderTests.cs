@@ -18,6 +18,10 @@ namespace Tests.DataManager
                 string[] ordered = null;
                 dm.OrderMaterialsSouleSle(order, new MmSouleSleInputData { JobNumber = "2000", JobName = "Sample Job" }, ref ordered);
 
+                File.WriteAllText(Path.Combine(host.Folder, "tempFile.txt"), "kept");
+                Assert.True(BizUtility.IsOutputDirectoryValid(host.Folder));
+                Assert.Equal("kept", File.ReadAllText(Path.Combine(host.Folder, "tempFile.txt")));
+
                 string file = Path.Combine(host.Folder, "order1.sle");
                 Assert.True(File.Exists(file));
                 Assert.Contains(File.ReadAllLines(file), l => l.StartsWith("BARSET,1F2,A01"));

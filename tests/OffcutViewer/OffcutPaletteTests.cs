@@ -91,6 +91,37 @@ namespace Tests.OffcutViewer
         }
 
         [Fact]
+        public void DisplayOffCutList_UnderACommaDecimalCulture_ReadsTheExchangeFilesDotDecimalWeights()
+        {
+            var offcuts = Write("offcuts.csv", "B500B,12,3200,4");
+            Directory.CreateDirectory(Path.Combine(ExchangeFolder, "{0}"));
+            File.WriteAllLines(SettingsExchangeFile, new[]
+            {
+                "OffcutFile,Title,Unit,UnitWeightFile,TagPrefix",
+                $"{offcuts},Offcuts,metric,{_unitWeights},{TagPrefix}",
+                "Unit Weight List",
+                "Type,BarSize,UnitWeight",
+                "B500B,12,1.5",
+            });
+
+            UiThread.Run(() =>
+            {
+                var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                try
+                {
+                    Cso.DisplayOffCutList();
+                }
+                finally
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                }
+            });
+
+            Assert.Equal(new[] { "B500B-12-01 3200 4 19.2" }, ShownRows().Where(IsDataRow));
+        }
+
+        [Fact]
         public void DisplayOffCutList_WithArguments_ShowsOnePaletteAndReusesTheSet()
         {
             var first = Write("first.csv", "B500B,12,3200,4");
