@@ -74,5 +74,21 @@ namespace Tests.DataManager
                 Assert.False(exists);
             }
         }
+
+        [Fact]
+        public void ShapeDiagramIsReadFromTheCountrysFolder()
+        {
+            using (var host = new DataManagerHost())
+            {
+                MaterialDataManager dm = host.Manager;
+                dm.ClientWorkingDirectory = host.Folder + "/";
+                string folder = System.IO.Path.Combine(host.Folder, "ShapeDiagrams", "BS8666");
+                System.IO.Directory.CreateDirectory(folder);
+                System.IO.File.WriteAllBytes(System.IO.Path.Combine(folder, "00.wmf"), new byte[] { 1, 2, 3 });
+                byte[] data = null;
+                dm.GetShapeDiagramData("00", ref data);
+                Assert.Equal(3, data.Length);
+            }
+        }
     }
 }

@@ -24,6 +24,25 @@ namespace Tests.DataManager
                 dm.UnissueScheduleSheet(2);
                 dm.UnissueDrawingSheet(2);
                 Assert.Equal((byte)eIssueStatus.Unissued, dm.MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(2, "2000").IssueStatus);
+
+                bool revMarkUpdated = true;
+                dm.UpdateBarsetRevisionMark("1F2", "ZZ", ref revMarkUpdated);
+                Assert.False(revMarkUpdated);
+            }
+        }
+
+        [Fact]
+        public void DrawingSheetUpdateKeepsItsPreparedDate()
+        {
+            using (var host = new DataManagerHost())
+            {
+                MaterialDataManager dm = host.Manager;
+                MmDrawingSheet sheet = new MmDrawingSheet();
+                dm.GetDrawingSheet(2, ref sheet);
+                sheet.PreparedDate = "2024-03-05";
+                int id = 2;
+                dm.UpdateDrawingSheet(ref id, sheet);
+                Assert.Equal(new System.DateTime(2024, 3, 5), dm.MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(2, "2000").PreparedDate);
             }
         }
     }

@@ -24,6 +24,7 @@ namespace Tests.DataManager
                 MmMaterialRelease release = new MmMaterialRelease();
                 dm.GetRelease(releaseId, ref release);
                 Assert.Equal("Second pour", release.Name);
+                Assert.Throws<MmException>(() => dm.DeleteRelease(1));
 
                 string mark = null;
                 dm.AddBarmark(BarDataTests.NewBarmark("C10", 2500), ref mark);

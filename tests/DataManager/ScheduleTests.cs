@@ -53,6 +53,35 @@ namespace Tests.DataManager
         }
 
         [Fact]
+        public void AutoCombineByMemberGoesPastASheetWithoutItsBars()
+        {
+            using (var host = new DataManagerHost())
+            {
+                MaterialDataManager dm = host.Manager;
+                int sheetId = 0;
+                dm.AddDrawingSheet(new MmDrawingSheet { JobNumber = "2000", DrawingSheetNo = "S-102", DrawingFileId = 4, ModelName = "default" }, ref sheetId);
+                int memberId = 0;
+                dm.AddMember(new MmMember { MemberTitle = "C2", Description = "Column", JobNumber = "2000", ModelName = "default", UniqueId = "uniqueid", Multiplier = 1 }, ref memberId);
+                for (int i = 0; i < 2; i++)
+                {
+                    string id = null;
+                    MmBarset barset = BarDataTests.NewBarset("A01", 3);
+                    barset.DrawingSheetId = sheetId;
+                    barset.MemberId = memberId;
+                    barset.ReleaseId = 2;
+                    barset.BidItemId = 2;
+                    barset.BidStructureId = 2;
+                    dm.AddBarset(barset, ref id, null, null);
+                }
+                dm.RefreshScheduleView();
+                Assert.Equal(2, dm.MmDataSet.ScheduleLineBarset.Where(r => r.DrawingSheetId == sheetId).Select(r => r.LineNo).Distinct().Count());
+
+                dm.AutoCombine(EAutocombine.Filter_Member, "C2");
+                Assert.Single(dm.MmDataSet.ScheduleLineBarset.Where(r => r.DrawingSheetId == sheetId).Select(r => r.LineNo).Distinct());
+            }
+        }
+
+        [Fact]
         public void ScheduleDataHeaderLinesPagesAndTotals()
         {
             using (var host = new DataManagerHost())
