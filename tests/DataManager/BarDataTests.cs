@@ -76,6 +76,33 @@ namespace Tests.DataManager
         }
 
         [Fact]
+        public void TaperedBarmarksAreStoredInSuffixOrder()
+        {
+            using (var host = new DataManagerHost())
+            {
+                MaterialDataManager dm = host.Manager;
+                string mark = null;
+                string[] marks = { "T3", "T1", "T2" };
+                for (int i = 0; i < marks.Length; i++)
+                {
+                    MmBarmark barmark = NewBarmark(marks[i], 1000 + i);
+                    barmark.Suffix = marks[i].Substring(1);
+                    dm.AddBarmark(barmark, ref mark);
+                }
+                dm.AddBarmark(NewBarmark("T0", 2000), ref mark);
+                MmBarset barset = NewBarset("T0", 1);
+                barset.TypeOfRange = "20";
+                string id = null;
+                dm.AddBarset(barset, ref id, marks, new[] { 3, 1, 2 });
+                string[] bms = null;
+                int[] qtys = null;
+                dm.GetTaperedBarmarks(id, ref bms, ref qtys);
+                Assert.Equal(new[] { "T1", "T2", "T3" }, bms);
+                Assert.Equal(new[] { 1, 2, 3 }, qtys);
+            }
+        }
+
+        [Fact]
         public void ShapeDiagramIsReadFromTheCountrysFolder()
         {
             using (var host = new DataManagerHost())
