@@ -45,5 +45,30 @@ namespace Tests.DataManager
                 Assert.Equal("2", ((XmlElement)migrated.SelectSingleNode("Configuration/General/FileVersion")).GetAttribute("Build"));
             }
         }
+
+        [Fact]
+        public void SodScaleFactorKeepsItsDecimalPointUnderACommaCulture()
+        {
+            using (var host = new DataManagerHost())
+            {
+                var config = new XmlDocument();
+                config.Load(host.ConfigFile);
+                ((XmlElement)config.SelectSingleNode("Configuration/SOD/SODScaleFactor")).SetAttribute("UserVal", "0.5");
+                config.Save(host.ConfigFile);
+                host.Manager.LoadXMLConfig(host.ConfigFile);
+                var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                try
+                {
+                    var sodConfig = new MmSODConfig();
+                    host.Manager.GetSODConfig(ref sodConfig);
+                    Assert.Equal(0.5, sodConfig.SODScaleFactor);
+                }
+                finally
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                }
+            }
+        }
     }
 }
