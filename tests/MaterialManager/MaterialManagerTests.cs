@@ -137,6 +137,21 @@ namespace Tests.MaterialManagerPart
         }
 
         [Fact]
+        public void MemberTree_FocusesTheCurrentMemberWhereverItIsListed()
+        {
+            using (var s = new HostSession())
+            {
+                TreeList members = s.Control<TreeList>("treeList_Members");
+                foreach (var node in members.Nodes[0].Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().ToList())
+                {
+                    s.DataManager.CurrentMember = node.GetValue(0).ToString();
+                    Assert.True(s.Form.SetFocusForCurrentMemberTreeView());
+                    Assert.Same(node, members.FocusedNode);
+                }
+            }
+        }
+
+        [Fact]
         public void CombineBars_FromTheGrid_SaysWhenTheSelectedLinesShareNoBarMark()
         {
             using (var s = new HostSession())
