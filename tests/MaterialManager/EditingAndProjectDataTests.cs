@@ -144,6 +144,11 @@ namespace Tests.MaterialManagerPart
                         GridView grid = Field<GridView>(dialog, "gridView1");
                         // The row of "Prepared by", the value column.
                         grid.SetRowCellValue(8, grid.Columns[1], "J. Tester");
+                        // A user field gets a value and a label, and the label is renamed.
+                        int field = Enumerable.Range(0, grid.RowCount).First(h => (string)grid.GetRowCellValue(h, grid.Columns[0]) == "User Field 1");
+                        grid.SetRowCellValue(field, grid.Columns[1], "Pour 3");
+                        grid.SetRowCellValue(field, grid.Columns[0], "Pour");
+                        grid.SetRowCellValue(field, grid.Columns[0], "Stage");
                         HostSession.ClickButton(dialog, "btnProjDataOK");
                     },
                 });
@@ -152,6 +157,7 @@ namespace Tests.MaterialManagerPart
                 var header = new MmHeader();
                 s.DataManager.GetHeaderData(ref header, 1, sheetId);
                 Assert.Equal("J. Tester", header.DrawnBy);
+                Assert.Equal("Stage<>Pour 3", header.UserField1);
                 Assert.Contains(sheetNo, invalidated);
             }
         }
