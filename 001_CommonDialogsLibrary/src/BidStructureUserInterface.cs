@@ -36,13 +36,18 @@ namespace CommonDialogsLibrary
                 bidStructureDialog.CurrentBidStructure = currentBidStructure;
                 bidStructureDialog.SelectedBidStructure = selectedBidStructure;
 
-                if (CommonDialogsUtilities.DisplayAutoCADShowModalLessDialog(bidStructureDialog) == DialogResult.OK)
+                DialogResult displayResult = CommonDialogsUtilities.DisplayAutoCADShowModalLessDialog(bidStructureDialog);
+                if (displayResult == DialogResult.OK)
                 {
                     dialogResult = true;
                 }
+                else if (displayResult == DialogResult.Cancel)
+                {
+                    dialogResult = false;
+                }
                 else
                 {
-                    dialogResult = !(bidStructureDialog.ShowDialog() == DialogResult.Cancel);
+                    dialogResult = bidStructureDialog.ShowDialog() == DialogResult.OK;
                 }
             }
             catch (Exception e)
