@@ -628,8 +628,8 @@ namespace CommonDialogsLibrary
                                 MaterialManager.DataManager.
                                 MmDrawingSheetRevision();
 
-                            // These values are declared outside the loop, so each row gets
-                            // whatever was last assigned to them.
+                            // These values are declared outside the loop, so each branch
+                            // sets all three.
                             string stage = "";
                             string revMark = "";
                             string RevDate = "";
@@ -664,6 +664,13 @@ namespace CommonDialogsLibrary
                                             revMark =
                                                 drawingSheetRevision.
                                                 RevisionMark;
+                                        }
+                                        else
+                                        {
+                                            stage = "";
+                                            RevDate = System.DateTime.Today.
+                                                ToString();
+                                            revMark = "";
                                         }
                                     }
                                     else
