@@ -2438,13 +2438,12 @@ namespace MaterialManager.DataManager
                     oldVersionValues.Add(oldVersionNode.Attributes[index].Value);
                 }
             }
-            // Attributes are compared by position, taking the new file's count as the limit. The
-            // old FileVersion node is expected to have at least as many attributes, otherwise the
-            // index access fails.
+            // Attributes are compared by position, taking the new file's count as the limit. An
+            // attribute missing from the old FileVersion node, or the node itself, counts as different.
             for (int index = 0; index < newVersionValues.Count; index++)
             {
                 string newVersion = newVersionValues[index].ToString();
-                string oldVersion = oldVersionValues[index].ToString();
+                string oldVersion = index < oldVersionValues.Count ? oldVersionValues[index].ToString() : null;
                 // This is a plain string comparison, so "CADS-CONFIG-37" and "CADS-CONFIG-37.0"
                 // count as different.
                 if (newVersion.CompareTo(oldVersion) != 0)
