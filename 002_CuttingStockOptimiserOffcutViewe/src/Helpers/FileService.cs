@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using CuttingStockOptimiser.OffcutViewer.Data;
@@ -243,7 +244,7 @@ namespace CuttingStockOptimiser.OffcutViewer.Helpers
                 }
                 dr.TagMark = dataList[4];
                 double totalWeight;
-                if (!Double.TryParse(dataList[5], out totalWeight))
+                if (!Double.TryParse(dataList[5], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out totalWeight))
                 {
                     offCutTable.Clear();
                     return EFileIoResult.InvalidDataFormat;
