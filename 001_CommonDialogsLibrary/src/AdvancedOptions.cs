@@ -3,6 +3,7 @@ using MaterialManager.DataManager;
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -537,9 +538,9 @@ namespace CommonDialogsLibrary
         {
             double scaleFactor = 0d;
             // Written as !(scaleFactor > 0d) so that zero, negatives and a parsed NaN all fail.
-            // For example, "2.5" passes where the current culture uses a point separator, while
-            // "0" and "-1" fail. Setting e.Cancel keeps focus in the box until the text is valid.
-            if (!double.TryParse(this.SODScaleFactorTextBox.Text, out scaleFactor) || !(scaleFactor > 0d))
+            // The text is stored as typed and read back with the invariant culture, so "2.5" passes
+            // while "0" and "-1" fail. Setting e.Cancel keeps focus in the box until the text is valid.
+            if (!double.TryParse(this.SODScaleFactorTextBox.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out scaleFactor) || !(scaleFactor > 0d))
             {
                 e.Cancel = true;
                 this.SODScaleFactorTextBox.ErrorText = "Enter a numeric value greater than zero.";
