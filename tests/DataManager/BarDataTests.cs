@@ -72,6 +72,31 @@ namespace Tests.DataManager
                 dm.DeleteBarset(id, true);
                 dm.IsBarsetExisting(id, ref exists);
                 Assert.False(exists);
+
+                dm.RcUnitsManager.DimensionDispUnitType = EUnitType.UNITTYPE_M;
+                dm.AddBarmark(NewBarmark("B11", 3), ref mark);
+                dm.GetBarmarkWithRcUnits("B11", ref readMark);
+                Assert.Equal(1.552, readMark.UnitWeight, 6);
+            }
+        }
+
+        [Fact]
+        public void BarsetWithoutScheduleLineLinkIsDeleted()
+        {
+            using (var host = new DataManagerHost())
+            {
+                MaterialDataManager dm = host.Manager;
+                string mark = null;
+                dm.AddBarmark(NewBarmark("B10", 3000), ref mark);
+                string id = null;
+                dm.AddBarset(NewBarset("B10", 5), ref id, null, null);
+                MaterialDataSet.BarsetRow row = dm.MmDataSet.Barset.FindByBarsetIdJobNumber(id, "2000");
+                dm.MmDataSet.ScheduleLineBarset.FindByBarsetIdDrawingSheetIdJobNumberLineNo(id, row.DrawingSheetId, "2000", row.LineNo).Delete();
+
+                dm.DeleteBarset(id, true);
+                bool exists = true;
+                dm.IsBarsetExisting(id, ref exists);
+                Assert.False(exists);
             }
         }
 

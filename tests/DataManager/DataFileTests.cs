@@ -47,6 +47,22 @@ namespace Tests.DataManager
         }
 
         [Fact]
+        public void ScheduleRevisionWithoutStageGetsTheDefaultStageOnUpgrade()
+        {
+            using (var host = new DataManagerHost())
+            {
+                string old = File.ReadAllText(host.DataFile).Replace("<VersionNo>23.0</VersionNo>", "<VersionNo>3.0</VersionNo>")
+                    .Replace("</MaterialDataSet>", "<ScheduleRevision><DrawingSheetId>2</DrawingSheetId><JobNumber>2000</JobNumber><RevisionLevel>0</RevisionLevel><SheetNo>1</SheetNo></ScheduleRevision></MaterialDataSet>");
+                string oldFile = Path.Combine(host.Folder, "old.dwg");
+                File.WriteAllText(Path.ChangeExtension(oldFile, ".xml"), old);
+
+                MaterialDataManager dm = host.Manager;
+                dm.ExtractDataFromXml(oldFile);
+                Assert.Equal(0, dm.MmDataSet.ScheduleRevision[0].RevisionStage);
+            }
+        }
+
+        [Fact]
         public void MissingDataFileIsReported()
         {
             var dm = new MaterialDataManager();

@@ -34,5 +34,18 @@ namespace Tests.DataManager
                 Assert.False(dm.MmDataSet.MaterialRelease.First(r => r.ReleaseNumber == "1").IsOrdered);
             }
         }
+
+        [Fact]
+        public void SteelPacOutputToAMissingFolderReturnsItsWarning()
+        {
+            using (var host = new DataManagerHost())
+            {
+                string missing = Path.Combine(host.Folder, "missing");
+                string result = host.Manager.GenerateSteelPacOutput(
+                    new MmElectronicOutputUiData { OutputPath = missing, DrawingSheetNo = "S-101", OutputFileName = "steelpac" },
+                    new MmSteelPacUiData { OutputLogFileName = "SteelPAC.log" });
+                Assert.Contains(missing, result);
+            }
+        }
     }
 }

@@ -22,6 +22,11 @@ namespace Tests.DataManager
                 dm.GetFormattedDimension(1536.7, ref text);
                 Assert.Equal("5' 0 1/2\"", text);
 
+                dm.MmUnitsManager.DimensionSummaryDisplayUnitType = EUnitType.UNITTYPE_FT_INCH;
+                dm.MmUnitsManager.RemoveLeadingZeroFeet = true;
+                dm.MmUnitsManager.GetFormattedTotalDimension(165.1, ref text);
+                Assert.Equal("6 1/2\"", text);
+
                 double converted = 0;
                 string unit = null;
                 dm.GetConvertedWeightAndUnitValue(1000, EValueType.Summary, ref converted, ref unit);
