@@ -243,6 +243,29 @@ namespace Tests.CommonDialogs
         }
 
         [Fact]
+        public void UnissueScheduleDialog_SheetIssuedOnce_ShowsItsRevisionMark()
+        {
+            var dm = SampleData.Load();
+            var issue = new IssueDrawingSheetDialogManager();
+            issue.SetDataManager(dm);
+            Drive<IssueDrawingSheetDialog>(issue.DisplayDialog, form => Click(form, "SimpleButton_IssueDS_OK"));
+            var revision = new MmDrawingSheetRevision();
+            dm.GetDrawingSheetCurrentRevision(SheetId(dm, "S-101"), ref revision);
+
+            string shown = null;
+            dm.CurrentDrawingSheet = "S-101";
+            var manager = new UnissueScheduleDialogManager();
+            manager.SetDataManager(dm);
+            Drive<UnissueScheduleDialog>(manager.DisplayDialog, form =>
+            {
+                shown = Field<TextBox>(form, "text_DwgRevision").Text;
+                Click(form, "SimpleButton_UnissueSch_Cancel");
+            });
+            Assert.NotEmpty(revision.RevisionMark);
+            Assert.Equal(revision.RevisionMark, shown);
+        }
+
+        [Fact]
         public void SetCurrentDrawingSheetDialog_MakeCurrent_ReturnsSheet()
         {
             var dm = SampleData.Load();
@@ -373,6 +396,33 @@ namespace Tests.CommonDialogs
             });
             Assert.True(manager.GetDialogStatus());
             Assert.Equal("BI-01", manager.GetCurrentBidItem());
+        }
+
+        [Fact]
+        public void BidItemDialog_CurrentItemMovedUp_StaysCurrentWhenAnotherIsRenamed()
+        {
+            var dm = SampleData.Load();
+            int id = 0;
+            dm.AddBidItem(new MmBidItem { JobNumber = "2000", BidItem = "BI-02", Description = "Slabs", Availability = true }, ref id);
+            var manager = new BidItemUserInterface();
+            manager.SetDataManager(dm);
+            manager.SetCurrentBidItem("BI-02");
+            Drive<BidItemDialog>(manager.DisplayDialog, form =>
+            {
+                // the user moves the current BI-02 up, renames BI-01 to BI-03 and clicks OK
+                var view = Field<GridView>(form, "BidItemGridView");
+                System.Func<string, int> row = name => Enumerable.Range(0, view.RowCount).First(i => (string)view.GetRowCellValue(i, "BidItem") == name);
+                view.FocusedRowHandle = row("BI-02");
+                Click(form, "buttonMoveUp");
+                form.BeginInvoke(new System.Action(() =>
+                {
+                    view.FocusedRowHandle = row("BI-01");
+                    view.SetRowCellValue(view.FocusedRowHandle, "BidItem", "BI-03");
+                    Click(form, "buttonOK");
+                }));
+            });
+            Assert.True(manager.GetDialogStatus());
+            Assert.Equal("BI-02", manager.GetCurrentBidItem());
         }
 
         [Fact]
@@ -607,6 +657,26 @@ namespace Tests.CommonDialogs
         }
 
         [Fact]
+        public void ConfigureProductionOutputDialog_SouleSle_SavesDiagramDataSetting()
+        {
+            var dm = SampleData.Load();
+            Drive<ConfigureProductionOutputDialog>(() =>
+            {
+                using (var dialog = new ConfigureProductionOutputDialog { MmDataManager = dm, _productionOutput = "Soulé File Output (.SLE)" })
+                    dialog.ShowDialog();
+            }, form =>
+            {
+                // the Soulé category's first row is the diagram-data Yes/No
+                var soule = (CategoryRow)Field<VGridControl>(form, "vGrid_ConfigurePO").Rows[0];
+                ((EditorRow)soule.ChildRows[0]).Properties.Value = "Yes";
+                Click(form, "btn_ConfigurePOFormat_OK");
+            });
+            string path = dm.MmConfigManager.GetXmlTokenPath("ReleaseOrder/OutputDiagramDataToSpecialBarsOnly");
+            Assert.Equal("true", dm.MmConfigManager.GetAttribConfigValue(path, "UserVal"));
+            Assert.True(dm.OuputDiagramToSpecialBarsOnly);
+        }
+
+        [Fact]
         public void ConfigureCSFProductionOutputDialog_SavesChoice()
         {
             var dm = SampleData.Load();
@@ -640,6 +710,25 @@ namespace Tests.CommonDialogs
             });
             Assert.True(manager.DialogStatus);
             Assert.Equal(0, manager.CouplerSymbolCount);
+        }
+
+        [Fact]
+        public void CouplerSymbolDialog_ShownAgainAfterOk_KeepsTheSymbols()
+        {
+            var manager = new CouplerSymbolConfigurationDialogManager();
+            manager.TensionSymbol = "Tension.dwg";
+            manager.ThreadSymbol = "Thread.dwg";
+            manager.CompressionSymbol = "Compression.dwg";
+            manager.AddCouplerSymbol("Custom.dwg");
+            Drive<CouplerSymbolConfigurationDialog>(manager.DisplayDialog, form => Click(form, "buttonOK"));
+            int rows = 0;
+            Drive<CouplerSymbolConfigurationDialog>(manager.DisplayDialog, form =>
+            {
+                rows = Field<GridView>(form, "gridViewCouplerSymbolConfiguration").RowCount;
+                Click(form, "buttonOK");
+            });
+            Assert.Equal(4, rows);
+            Assert.Equal(1, manager.CouplerSymbolCount);
         }
 
         [Fact]

@@ -54,6 +54,15 @@ namespace Tests.DataManager
                 dm.CompareBarset(barset, null, null, ref equal);
                 Assert.True(equal);
 
+                // The sample's bar set 1F3 has no released row.
+                string unreleased = "1F3";
+                var sampleBarset = new MmBarset();
+                dm.GetBarset(unreleased, ref sampleBarset);
+                sampleBarset.Quantity++;
+                dm.UpdateBarsetInfo(ref unreleased, sampleBarset, null, null, false);
+                dm.GetBarset(unreleased, ref read);
+                Assert.Equal(sampleBarset.Quantity, read.Quantity);
+
                 dm.AddCoupler1("B10", new MmBarmarkCoupler { JobNumber = "2000", BarmarkId = "B10", CouplerPartId = 1, EndTreatment = "1", ToSize = "#5",
                     Coupler = new MmCoupler { JobNumber = "2000", PartNoId = 1, PartNo = "CP-16", Grade = "B500B", Manufacturer = "Acme" } });
                 var coupler = new MmBarmarkCoupler();
@@ -63,6 +72,74 @@ namespace Tests.DataManager
                 dm.DeleteBarset(id, true);
                 dm.IsBarsetExisting(id, ref exists);
                 Assert.False(exists);
+
+                dm.RcUnitsManager.DimensionDispUnitType = EUnitType.UNITTYPE_M;
+                dm.AddBarmark(NewBarmark("B11", 3), ref mark);
+                dm.GetBarmarkWithRcUnits("B11", ref readMark);
+                Assert.Equal(1.552, readMark.UnitWeight, 6);
+            }
+        }
+
+        [Fact]
+        public void BarsetWithoutScheduleLineLinkIsDeleted()
+        {
+            using (var host = new DataManagerHost())
+            {
+                MaterialDataManager dm = host.Manager;
+                string mark = null;
+                dm.AddBarmark(NewBarmark("B10", 3000), ref mark);
+                string id = null;
+                dm.AddBarset(NewBarset("B10", 5), ref id, null, null);
+                MaterialDataSet.BarsetRow row = dm.MmDataSet.Barset.FindByBarsetIdJobNumber(id, "2000");
+                dm.MmDataSet.ScheduleLineBarset.FindByBarsetIdDrawingSheetIdJobNumberLineNo(id, row.DrawingSheetId, "2000", row.LineNo).Delete();
+
+                dm.DeleteBarset(id, true);
+                bool exists = true;
+                dm.IsBarsetExisting(id, ref exists);
+                Assert.False(exists);
+            }
+        }
+
+        [Fact]
+        public void TaperedBarmarksAreStoredInSuffixOrder()
+        {
+            using (var host = new DataManagerHost())
+            {
+                MaterialDataManager dm = host.Manager;
+                string mark = null;
+                string[] marks = { "T3", "T1", "T2" };
+                for (int i = 0; i < marks.Length; i++)
+                {
+                    MmBarmark barmark = NewBarmark(marks[i], 1000 + i);
+                    barmark.Suffix = marks[i].Substring(1);
+                    dm.AddBarmark(barmark, ref mark);
+                }
+                dm.AddBarmark(NewBarmark("T0", 2000), ref mark);
+                MmBarset barset = NewBarset("T0", 1);
+                barset.TypeOfRange = "20";
+                string id = null;
+                dm.AddBarset(barset, ref id, marks, new[] { 3, 1, 2 });
+                string[] bms = null;
+                int[] qtys = null;
+                dm.GetTaperedBarmarks(id, ref bms, ref qtys);
+                Assert.Equal(new[] { "T1", "T2", "T3" }, bms);
+                Assert.Equal(new[] { 1, 2, 3 }, qtys);
+            }
+        }
+
+        [Fact]
+        public void ShapeDiagramIsReadFromTheCountrysFolder()
+        {
+            using (var host = new DataManagerHost())
+            {
+                MaterialDataManager dm = host.Manager;
+                dm.ClientWorkingDirectory = host.Folder + "/";
+                string folder = System.IO.Path.Combine(host.Folder, "ShapeDiagrams", "BS8666");
+                System.IO.Directory.CreateDirectory(folder);
+                System.IO.File.WriteAllBytes(System.IO.Path.Combine(folder, "00.wmf"), new byte[] { 1, 2, 3 });
+                byte[] data = null;
+                dm.GetShapeDiagramData("00", ref data);
+                Assert.Equal(3, data.Length);
             }
         }
     }
