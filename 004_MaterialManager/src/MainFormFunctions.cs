@@ -491,7 +491,7 @@ namespace MaterialManager
 
         #endregion
 
-        #region Step 5 - GetSettingFromRegistry
+        #region Dimension Column Widths and Column Arrangement
 
         /// <summary>
         /// Applies one minimum width to every dimension and length column in both the formatted and
