@@ -55,7 +55,6 @@ namespace MaterialManager
 			ColHeaderRevMark.DataType = System.Type.GetType("System.String");
 			ColHeaderRevMark.ColumnName = "RevMark";
 			HeaderRevMark.Columns.Add (ColHeaderRevMark);
-			//Bugzilla Bug #874.
 			dateFormat = new System.Globalization.DateTimeFormatInfo();
 		}
 
@@ -469,7 +468,6 @@ namespace MaterialManager
 
 				MmHeader aHeader = (MmHeader)m_aHeader[i];
 				MmFooter aFooter = (MmFooter)m_aFooter[i];
-				//Bugzilla Bug #874.
 				if(dateFormat.ShortDatePattern =="MM/dd/yyyy")
 				{					
 					if(aHeader.DrawnDate != null && aHeader.DrawnDate !="")
@@ -579,19 +577,16 @@ namespace MaterialManager
 					case ECountry.EC_NEW_ZEALAND:
 						this.Text = MmDataManager.ProductName + " - Edit Header and Footer";
 						strDateFormat ="dd/MM/yyyy";
-						//Bugzilla Bug #874.
 						dateFormat.ShortDatePattern = "dd/MM/yyyy";
 						break;
 					case ECountry.EC_USA:
 						this.Text = MmDataManager.ProductName + " - Edit Header and Footer";
 						strDateFormat = "MM/dd/yyyy";
-						//Bugzilla Bug #874.
 						dateFormat.ShortDatePattern = "MM/dd/yyyy";
 						break;
 					case ECountry.EC_SINGAPORE:
 						this.Text = MmDataManager.ProductName + " - Edit Header and Footer";
 						strDateFormat = "dd/MM/yyyy";
-						//Bugzilla Bug #874.
 						dateFormat.ShortDatePattern = "dd/MM/yyyy";
 						break;
 				}				
@@ -654,7 +649,6 @@ namespace MaterialManager
 						if (aHeader.DrawnBy == null)
 							aHeader.DrawnBy = "";
 
-						//Bugzilla Bug #686.
 						if (aHeader.DrawnDate == null)
 							aHeader.DrawnDate = strDate;
 						else if (aHeader.DrawnDate.Length > 0)
@@ -1226,7 +1220,6 @@ namespace MaterialManager
 				NewRow[1] = strValue;
 				this.ProjectDataTable.Rows.Add(NewRow);
 			}
-			//Bugzilla Bug #1125.
 
 			int iDrawingSheetId=0;
 			// The override button is enabled only when the schedule sheet has been issued.
@@ -1560,7 +1553,6 @@ namespace MaterialManager
 			}
 		}
 
-		//Bugzilla 1125.
 		private void btnHeaderRevision_Click(object sender, System.EventArgs e)
 		{
 			DataRow HeaderRow=null;
@@ -1652,19 +1644,15 @@ namespace MaterialManager
 		private DevExpress.XtraEditors.ComboBoxEdit comboProjData_DS;
 		private ConfigureHeaderRevisions ConfHeaderRevDlg;
 
-		//Bugzilla Bug #1098.
 		private MaterialDataManager _mmDataManager;
 
-		//Bugzilla 1125.
 		private ArrayList m_aHeader;
 		private ArrayList m_aFooter;
 		private ArrayList InvalidSod;
 		private bool ProjectDialogInvalidSod = false;
 		private DevExpress.XtraEditors.SimpleButton btnHeaderRevision;
 
-		//Bugzilla Bug #874
 		private System.Globalization.DateTimeFormatInfo dateFormat;
-		//Bugzilla 1125.
 		private System.Data.DataTable HeaderRevMark;
 		private System.Data.DataColumn ColHeaderDrawing;
 		private System.Data.DataColumn ColHeaderPage;
