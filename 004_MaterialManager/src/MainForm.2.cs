@@ -471,9 +471,9 @@ namespace MaterialManager
             xtraTabControl1.TabPages[0].PageEnabled = true;
             xtraTabControl1.SelectedTabPageIndex = 0;
 
-            // Bug 1813 : Incase of bad connection in QSS or in normal production settings
-            //            check whether schedule sheets treeview has already been loaded partially.
-            //            If so load the schedule that was previously focused else exit.
+            // In case of a bad connection in QSS or in normal production settings,
+            // check whether the schedule sheets treeview has already been loaded partially.
+            // If so load the schedule that was previously focused, else exit.
             if (!LoadScheduleSheetsTreeView())
             {
                 this.treeScheduleSheets.SetFocusedNode(DrawingFocusedNode);
@@ -484,9 +484,8 @@ namespace MaterialManager
                 return;
             }
 
-            // Bug 1296 : set the focus after selecting the 2nd level nodes of ScheduleSheets treelist
-            //            The issue was that ctrl-P (print preview) and ctrl-F (free form preview) were 
-            //            loading the focused node instead of selected node.
+            // The focused node is set from the stored node, so ctrl-P (print preview) and
+            // ctrl-F (free form preview) load the selected sheet.
 
             if(dwgFocusedNode != null)
                 treeScheduleSheets.SetFocusedNode(treeScheduleSheets.GetNodeByVisibleIndex(dwgFocusedNode.Id));
@@ -515,7 +514,7 @@ namespace MaterialManager
             sStatusPrompt = string.Format(CultureInfo.InvariantCulture, "Dimension units:{0}  Weight units:{1}  Total Weight units:{2}  Bar size units:{3}", sDimensionUnits, sWeightUnits, sTotalWtUnits, sBarSizeUnits);
             statusBar1.Panels[0].Text = sStatusPrompt;
 
-            // Support print preview and free form preview toggling for bug 1180
+            // Support print preview and free form preview toggling
             TogglePrintPreviewMenu();
 
             // The lists are created per sheet only after a successful tree load. The early return
@@ -782,9 +781,9 @@ namespace MaterialManager
             // Enable both bpg and free form view
             xtraTabControl1.TabPages[0].PageEnabled = true;
 
-            // Bug 1813 : Incase of bad connection in QSS or in normal production settings
-            //            if schedule sheets treeview hasn't been loaded due to database connection failure,
-            //            exit from it and open focused schedule sheet.
+            // In case of a bad connection in QSS or in normal production settings,
+            // if the schedule sheets treeview hasn't been loaded due to a database connection failure,
+            // exit from it and open the focused schedule sheet.
             if (!LoadScheduleSheetsTreeView())
             {
                 this.treeScheduleSheets.SetFocusedNode(DrawingFocusedNode);
@@ -839,10 +838,10 @@ namespace MaterialManager
             sStatusPrompt = string.Format(CultureInfo.InvariantCulture, "Dimension units:{0}  Weight units:{1}  Total Weight units:{2}  Bar size units:{3}", sDimensionUnits, sWeightUnits, sTotalWtUnits, sBarSizeUnits);
             statusBar1.Panels[0].Text = sStatusPrompt;
 
-            // Support print preview and free form preview toggling for bug 1180
+            // Support print preview and free form preview toggling
             TogglePrintPreviewMenu();
         
-            // For bug 1587:  Synchonise the extended bar dims dynamic columns to the MM grid view
+            // Synchronise the extended bar dims dynamic columns to the MM grid view
             SyncExtendedBarDimsDynamicColumnsToMmGridView();
             
             colSubRelease.Visible = MmDataManager.IsSubReleaseEnabled;

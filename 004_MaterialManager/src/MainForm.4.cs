@@ -605,7 +605,7 @@ namespace MaterialManager
                     e.Handled = false;
                     return;
                 }
-                #endregion R Dimension - Back Ward Compatibility (MMMWI-54181)
+                #endregion R Dimension - Back Ward Compatibility
 
                 #region Dimlength Column
                 if (e.Column.Name == "colDimLength")
@@ -1200,7 +1200,6 @@ namespace MaterialManager
             }
 
             #region Left bound condition
-            // Refer MMMWI-13370
             int iLeft = e.Bounds.Left;
             // The text on barmark-less lines is drawn across several columns. iLeft is shifted so
             // the note starts at the same x position whichever column is painting it; the extra

@@ -387,7 +387,7 @@ namespace MaterialManager
 			MmDataManager.MmLog_Info("menuNewPage_Click", "");			
 			// Extended bar mark blank lines are removed before editing and rebuilt afterwards, so
 			// line numbers are worked out without them.
-			DeleteAllExtendedBarmarkBlankScheduleLinesAndUpdateFocusedLineNo(); //#22285 support for extended Barmark - setting FocusedLineNo as zero back
+			DeleteAllExtendedBarmarkBlankScheduleLinesAndUpdateFocusedLineNo();
 			InsertNewPageBreak();
 			
 			RefreshDisplayExtendedLegDimensionsInMultipleRowsAndResetFocusedLineNo();
@@ -429,7 +429,7 @@ namespace MaterialManager
 				--gridViewSchedulePage.FocusedRowHandle;
 			}
 
-			DeleteAllExtendedBarmarkBlankScheduleLinesAndUpdateFocusedLineNo(); //#22285 support for extended Barmark - setting FocusedLineNo as zero back
+			DeleteAllExtendedBarmarkBlankScheduleLinesAndUpdateFocusedLineNo();
 			gridViewSchedulePage.FocusedRowHandle = rowRef;
 			DeleteScheduleLine();
 			RefreshDisplayExtendedLegDimensionsInMultipleRowsAndResetFocusedLineNo();
@@ -438,7 +438,7 @@ namespace MaterialManager
 		private void menuAttachDiagram_Click(object sender, System.EventArgs e)
 		{
 			MmDataManager.MmLog_Info("menuAttachDiagram_Click", "");			
-			DeleteAllExtendedBarmarkBlankScheduleLinesAndUpdateFocusedLineNo(); //#22285 support for extended Barmark - setting FocusedLineNo as zero back
+			DeleteAllExtendedBarmarkBlankScheduleLinesAndUpdateFocusedLineNo();
 			AttachDiagramToScheduleLine();
 			RefreshDisplayExtendedLegDimensionsInMultipleRowsAndResetFocusedLineNo();
 		}
@@ -622,7 +622,7 @@ namespace MaterialManager
 		private void menuDetachDiagram_Click(object sender, System.EventArgs e)
 		{
 			MmDataManager.MmLog_Info("menuDetachDiagram_Click", "");			
-			DeleteAllExtendedBarmarkBlankScheduleLinesAndUpdateFocusedLineNo(); //#22285 support for extended Barmark - setting FocusedLineNo as zero back
+			DeleteAllExtendedBarmarkBlankScheduleLinesAndUpdateFocusedLineNo();
 			DetachDiagramFromScheduleLine();
 			RefreshDisplayExtendedLegDimensionsInMultipleRowsAndResetFocusedLineNo();
 		}

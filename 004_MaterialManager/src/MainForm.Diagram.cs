@@ -41,7 +41,7 @@ namespace MaterialManager
 				this.Location = new System.Drawing.Point(appLocX, appLocY);
 				this.Size = new System.Drawing.Size(appWidth, appHeight);
 			}
-			//workaround for bug	(bring tooltip to front if switching between different schedule applications)
+			// Bring the tooltip to the front when switching between schedule applications.
 			this.toolTipDiagram.Parent = this;
 			this.toolTipDiagram.BringToFront();
 			//specific changes to application based on country of purchase
