@@ -593,7 +593,7 @@ namespace MaterialManager
                 {
                     // The sheet number is taken from treeListColumn4 of the focused node. A null
                     // cell value makes ToString throw.
-                    string sDwgSheetNo = ((object)treeScheduleSheets.FocusedNode.GetValue(treeListColumn4)).ToString();
+                    string sDwgSheetNo = treeScheduleSheets.FocusedNode.GetValue(treeListColumn4).ToString();
                     dataViewSchedulePage.RowFilter = string.Format(CultureInfo.InvariantCulture, "DrawingSheetNo = '{0}'", DoubleQuotes(sDwgSheetNo));
                     var filterCriteria = string.Format(CultureInfo.InvariantCulture, "DrawingSheetNo = '{0}'", DoubleQuotes(sDwgSheetNo));
                     RefreshScheduleView(dataViewBarsetView, filterCriteria);
@@ -824,7 +824,7 @@ namespace MaterialManager
                 xtraTabControl1.SelectedTabPageIndex = 0;
                 if (IsScheduleSheetPresent())
                 {
-                    string sDwgSheetNo = ((object)treeScheduleSheets.FocusedNode.GetValue(treeListColumn4)).ToString();
+                    string sDwgSheetNo = treeScheduleSheets.FocusedNode.GetValue(treeListColumn4).ToString();
                     dataViewSchedulePage.RowFilter = string.Format(CultureInfo.InvariantCulture, "DrawingSheetNo = '{0}'", DoubleQuotes(sDwgSheetNo));
                     var filterCriteria = string.Format(CultureInfo.InvariantCulture, "DrawingSheetNo = '{0}'", DoubleQuotes(sDwgSheetNo));
                     RefreshScheduleView(dataViewBarsetView, filterCriteria);

@@ -307,8 +307,8 @@ namespace MaterialManager
             if (!row.IsBarmarkNull())
             {
                 // Check for UDDs
-                if ((((MaterialDataManager)MmDataManager).ExtendedBarDimensions.Count > 0) &&
-                    ((MaterialDataManager)MmDataManager).ExtendedBarDimensionsFeatureEnabled &&
+                if ((MmDataManager.ExtendedBarDimensions.Count > 0) &&
+                    MmDataManager.ExtendedBarDimensionsFeatureEnabled &&
                     e.Column.Name.StartsWith(extdColumnNamePrefix))
                 {
                     // For a column named with the prefix and then "A1", the shape code becomes
@@ -318,12 +318,12 @@ namespace MaterialManager
                     // The extended dimension check runs before the standard columns. A prefixed
                     // column whose code is not in the list falls through to the standard checks
                     // below.
-                    if (((MaterialDataManager)MmDataManager).ExtendedBarDimensions.Contains(shapeCode))
+                    if (MmDataManager.ExtendedBarDimensions.Contains(shapeCode))
                     {
                         flag = false;
                         value = 0.0;
                         defval = 0.0;
-                        ((MaterialDataManager)MmDataManager).IsUnformattableDimension(row.Barmark,
+                        MmDataManager.IsUnformattableDimension(row.Barmark,
                             shapeCode, ref flag, ref value, ref defval);
                         // When the bar's dimension is flagged as unformattable, the raw number is
                         // shown as is, in invariant culture. No unit formatting is applied, so
