@@ -538,11 +538,7 @@ namespace MaterialManager
 
             GetConvertedTotalWeight();
 
-            // The new DataTable is replaced at once, so both views end up bound to the same
-            // SchedulePageView table.
-            DataTable dtSchedule = new DataTable();
-            dtSchedule = MmDataManager.SchedulePageView;
-            dataViewBarsetView.Table = dtSchedule;
+            dataViewBarsetView.Table = MmDataManager.SchedulePageView;
 
             // Support for free form editing view in report preview
 
@@ -774,9 +770,7 @@ namespace MaterialManager
             }
             catch (System.Exception) { }
 
-            DataTable dtSchedule = new DataTable();
-            dtSchedule = MmDataManager.SchedulePageView;
-            dataViewBarsetView.Table = dtSchedule;
+            dataViewBarsetView.Table = MmDataManager.SchedulePageView;
 
             // Enable both bpg and free form view
             xtraTabControl1.TabPages[0].PageEnabled = true;

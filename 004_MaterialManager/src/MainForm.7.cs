@@ -179,8 +179,7 @@ namespace MaterialManager
         #endregion
         void FireSelectionEvent()
         {
-            BarSetIdArray bsIdArray = new BarSetIdArray();
-            bsIdArray = GetSelectedBarSetIds();
+            BarSetIdArray bsIdArray = GetSelectedBarSetIds();
             if (bsIdArray != null && SelectBarset != null) { SelectBarset(bsIdArray); }
 
         }
@@ -239,8 +238,7 @@ namespace MaterialManager
 
         void EditbarsinPalette()
         {
-            BarSetIdArray bsIdArray = new BarSetIdArray();
-            bsIdArray = GetSelectedBarSetIds();
+            BarSetIdArray bsIdArray = GetSelectedBarSetIds();
 
             if (bsIdArray != null && EditBarsinPropertyPalette != null)
             {
