@@ -156,9 +156,7 @@ namespace MaterialManager
                 }
                 int sheetId = selectedScheduleRow.DrawingSheetId;
                 
-                // flag1 means the target line had no page break to remove. flag2 means a break was
-                // removed, so focus has to be restored.
-                bool flag1 = false, flag2 = false;
+                bool noPageBreakOnLine = false, pageBreakRemoved = false;
 
 
                 if (fixedScheduleLength)
@@ -206,11 +204,11 @@ namespace MaterialManager
 
                         MmDataManager.RefreshScheduleView();
 
-                        flag2 = true;
+                        pageBreakRemoved = true;
                     }
                     else
                     {
-                        flag1 = true;
+                        noPageBreakOnLine = true;
                     }
                 }
                 else if (MmDataManager.IsLineFlaggedAsPageBreak(sheetId, selectedScheduleRow.LineNo))
@@ -220,14 +218,14 @@ namespace MaterialManager
                     MmDataManager.EndUpdate();
                     MmDataManager.RefreshScheduleView();
 
-                    flag2 = true;
+                    pageBreakRemoved = true;
                 }
                 else
                 {
-                    flag1 = true;
+                    noPageBreakOnLine = true;
                 }
 
-                if (flag1)
+                if (noPageBreakOnLine)
                 {
                     MessageBox.Show(string.Format(CultureInfo.InvariantCulture,
                         "Selected line {0} does not have a page break.", selectedScheduleRow.OrderedLineNo),
@@ -236,7 +234,7 @@ namespace MaterialManager
                         MessageBoxIcon.Exclamation);
                 }
 
-                if (flag2)
+                if (pageBreakRemoved)
                 {
                     //After removing page break
                     //Set focused row

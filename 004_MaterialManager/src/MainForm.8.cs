@@ -286,7 +286,7 @@ namespace MaterialManager
         /// <param name="e"></param>
         private void barSetViewsAdvBandedGridView_CustomDrawCell(object sender, RowCellCustomDrawEventArgs e)
         {
-            bool flag = false;
+            bool isUnformattable = false;
             double value = 0.0;
             double defval = 0.0;
 
@@ -320,15 +320,15 @@ namespace MaterialManager
                     // below.
                     if (MmDataManager.ExtendedBarDimensions.Contains(shapeCode))
                     {
-                        flag = false;
+                        isUnformattable = false;
                         value = 0.0;
                         defval = 0.0;
                         MmDataManager.IsUnformattableDimension(row.Barmark,
-                            shapeCode, ref flag, ref value, ref defval);
+                            shapeCode, ref isUnformattable, ref value, ref defval);
                         // When the bar's dimension is flagged as unformattable, the raw number is
                         // shown as is, in invariant culture. No unit formatting is applied, so
                         // 12.5 shows as "12.5".
-                        if (flag)
+                        if (isUnformattable)
                         {
                             e.DisplayText = value.ToString(System.Globalization.CultureInfo.InvariantCulture);
                         }
@@ -364,11 +364,11 @@ namespace MaterialManager
 
                 if (e.Column.Name == colA1.Name)
                 {
-                    flag = false;
+                    isUnformattable = false;
                     value = 0.0;
                     defval = 0.0;
-                    MmDataManager.IsUnformattableDimension(row.Barmark, "A", ref flag, ref value, ref defval);
-                    if (flag)
+                    MmDataManager.IsUnformattableDimension(row.Barmark, "A", ref isUnformattable, ref value, ref defval);
+                    if (isUnformattable)
                     {
                         e.DisplayText = value.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     }
@@ -387,11 +387,11 @@ namespace MaterialManager
                 }
                 if (e.Column.Name == colB1.Name)
                 {
-                    flag = false;
+                    isUnformattable = false;
                     value = 0.0;
                     defval = 0.0;
-                    MmDataManager.IsUnformattableDimension(row.Barmark, "B", ref flag, ref value, ref defval);
-                    if (flag)
+                    MmDataManager.IsUnformattableDimension(row.Barmark, "B", ref isUnformattable, ref value, ref defval);
+                    if (isUnformattable)
                     {
                         e.DisplayText = value.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     }
@@ -411,11 +411,11 @@ namespace MaterialManager
 
                 if (e.Column.Name == colC1.Name)
                 {
-                    flag = false;
+                    isUnformattable = false;
                     value = 0.0;
                     defval = 0.0;
-                    MmDataManager.IsUnformattableDimension(row.Barmark, "C", ref flag, ref value, ref defval);
-                    if (flag)
+                    MmDataManager.IsUnformattableDimension(row.Barmark, "C", ref isUnformattable, ref value, ref defval);
+                    if (isUnformattable)
                     {
                         e.DisplayText = value.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     }
@@ -435,11 +435,11 @@ namespace MaterialManager
 
                 if (e.Column.Name == colD1.Name)
                 {
-                    flag = false;
+                    isUnformattable = false;
                     value = 0.0;
                     defval = 0.0;
-                    MmDataManager.IsUnformattableDimension(row.Barmark, "D", ref flag, ref value, ref defval);
-                    if (flag)
+                    MmDataManager.IsUnformattableDimension(row.Barmark, "D", ref isUnformattable, ref value, ref defval);
+                    if (isUnformattable)
                     {
                         e.DisplayText = value.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     }
@@ -459,11 +459,11 @@ namespace MaterialManager
 
                 if (e.Column.Name == colE1.Name)
                 {
-                    flag = false;
+                    isUnformattable = false;
                     value = 0.0;
                     defval = 0.0;
-                    MmDataManager.IsUnformattableDimension(row.Barmark, "E", ref flag, ref value, ref defval);
-                    if (flag)
+                    MmDataManager.IsUnformattableDimension(row.Barmark, "E", ref isUnformattable, ref value, ref defval);
+                    if (isUnformattable)
                     {
                         e.DisplayText = value.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     }
@@ -482,11 +482,11 @@ namespace MaterialManager
                 }
                 if (e.Column.Name == colF1.Name)
                 {
-                    flag = false;
+                    isUnformattable = false;
                     value = 0.0;
                     defval = 0.0;
-                    MmDataManager.IsUnformattableDimension(row.Barmark, "F", ref flag, ref value, ref defval);
-                    if (flag)
+                    MmDataManager.IsUnformattableDimension(row.Barmark, "F", ref isUnformattable, ref value, ref defval);
+                    if (isUnformattable)
                     {
                         e.DisplayText = value.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     }
@@ -505,11 +505,11 @@ namespace MaterialManager
                 }
                 if (e.Column.Name == colG1.Name)
                 {
-                    flag = false;
+                    isUnformattable = false;
                     value = 0.0;
                     defval = 0.0;
-                    MmDataManager.IsUnformattableDimension(row.Barmark, "G", ref flag, ref value, ref defval);
-                    if (flag)
+                    MmDataManager.IsUnformattableDimension(row.Barmark, "G", ref isUnformattable, ref value, ref defval);
+                    if (isUnformattable)
                     {
                         e.DisplayText = value.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     }
@@ -528,11 +528,11 @@ namespace MaterialManager
                 }
                 if (e.Column.Name == colH1.Name)
                 {
-                    flag = false;
+                    isUnformattable = false;
                     value = 0.0;
                     defval = 0.0;
-                    MmDataManager.IsUnformattableDimension(row.Barmark, "H", ref flag, ref value, ref defval);
-                    if (flag)
+                    MmDataManager.IsUnformattableDimension(row.Barmark, "H", ref isUnformattable, ref value, ref defval);
+                    if (isUnformattable)
                     {
                         e.DisplayText = value.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     }
@@ -551,11 +551,11 @@ namespace MaterialManager
                 }
                 if (e.Column.Name == colI1.Name)
                 {
-                    flag = false;
+                    isUnformattable = false;
                     value = 0.0;
                     defval = 0.0;
-                    MmDataManager.IsUnformattableDimension(row.Barmark, "I", ref flag, ref value, ref defval);
-                    if (flag)
+                    MmDataManager.IsUnformattableDimension(row.Barmark, "I", ref isUnformattable, ref value, ref defval);
+                    if (isUnformattable)
                     {
                         e.DisplayText = value.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     }
@@ -574,11 +574,11 @@ namespace MaterialManager
                 }
                 if (e.Column.Name == colJ1.Name)
                 {
-                    flag = false;
+                    isUnformattable = false;
                     value = 0.0;
                     defval = 0.0;
-                    MmDataManager.IsUnformattableDimension(row.Barmark, "J", ref flag, ref value, ref defval);
-                    if (flag)
+                    MmDataManager.IsUnformattableDimension(row.Barmark, "J", ref isUnformattable, ref value, ref defval);
+                    if (isUnformattable)
                     {
                         e.DisplayText = value.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     }
@@ -597,11 +597,11 @@ namespace MaterialManager
                 }
                 if (e.Column.Name == colK1.Name)
                 {
-                    flag = false;
+                    isUnformattable = false;
                     value = 0.0;
                     defval = 0.0;
-                    MmDataManager.IsUnformattableDimension(row.Barmark, "K", ref flag, ref value, ref defval);
-                    if (flag)
+                    MmDataManager.IsUnformattableDimension(row.Barmark, "K", ref isUnformattable, ref value, ref defval);
+                    if (isUnformattable)
                     {
                         e.DisplayText = value.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     }
@@ -620,11 +620,11 @@ namespace MaterialManager
                 }
                 if (e.Column.Name == colO1.Name)
                 {
-                    flag = false;
+                    isUnformattable = false;
                     value = 0.0;
                     defval = 0.0;
-                    MmDataManager.IsUnformattableDimension(row.Barmark, "O", ref flag, ref value, ref defval);
-                    if (flag)
+                    MmDataManager.IsUnformattableDimension(row.Barmark, "O", ref isUnformattable, ref value, ref defval);
+                    if (isUnformattable)
                     {
                         e.DisplayText = value.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     }
@@ -643,11 +643,11 @@ namespace MaterialManager
                 }
                 if (e.Column.Name == colR1.Name)
                 {
-                    flag = false;
+                    isUnformattable = false;
                     value = 0.0;
                     defval = 0.0;
-                    MmDataManager.IsUnformattableDimension(row.Barmark, "R", ref flag, ref value, ref defval);
-                    if (flag)
+                    MmDataManager.IsUnformattableDimension(row.Barmark, "R", ref isUnformattable, ref value, ref defval);
+                    if (isUnformattable)
                     {
                         e.DisplayText = value.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     }
