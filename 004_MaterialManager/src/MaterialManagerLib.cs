@@ -1608,12 +1608,12 @@ namespace MaterialManager
         }
 
         var releasesToBeOrdered = m_DataMgr.GetReleaseNumbersFromReleaseOrderData(orderData.ReleaseOrderDataList);
-        List<string> successfullyOrderedRelesaes;
-        m_DataMgr.GetUnOrderedReleases(releasesToBeOrdered, out successfullyOrderedRelesaes);
+        List<string> unorderedReleases;
+        m_DataMgr.GetUnOrderedReleases(releasesToBeOrdered, out unorderedReleases);
         string[] incompleteBarsReleaseNames = null;
         // The names returned in this array are the releases that are written and reported as
         // ordered.
-        if (m_DataMgr.IsAnyIncompleteBarsets(successfullyOrderedRelesaes.ToArray(), ref incompleteBarsReleaseNames, OutputSystemTypeEnum.Canada_Wide_System))
+        if (m_DataMgr.IsAnyIncompleteBarsets(unorderedReleases.ToArray(), ref incompleteBarsReleaseNames, OutputSystemTypeEnum.Canada_Wide_System))
         {
           returnMsg = OrderMaterialResources.OrderMaterial_Api_Warn_IncompleBars;
           streamWriter.Write(returnMsg);
@@ -1627,7 +1627,7 @@ namespace MaterialManager
         // marked ordered.
         if (incompleteBarsReleaseNames == null || incompleteBarsReleaseNames.Length == 0)
         {
-          m_DataMgr.WriteLogMessage(releasesToBeOrdered, successfullyOrderedRelesaes, canadaWideFilePath, ref returnMsg, streamWriter);
+          m_DataMgr.WriteLogMessage(releasesToBeOrdered, unorderedReleases, canadaWideFilePath, ref returnMsg, streamWriter);
           return returnMsg;
         }
 
@@ -1660,7 +1660,7 @@ namespace MaterialManager
           MessageBox.Show(OrderMaterialResources.OrderMaterial_Api_SuccessfullyOrdered, m_DataMgr.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
-        m_DataMgr.WriteLogMessage(releasesToBeOrdered, successfullyOrderedRelesaes, canadaWideFilePath, ref returnMsg, streamWriter);
+        m_DataMgr.WriteLogMessage(releasesToBeOrdered, unorderedReleases, canadaWideFilePath, ref returnMsg, streamWriter);
 
 
         // Releases are marked ordered only after the file and the log have been written.
@@ -1702,10 +1702,10 @@ namespace MaterialManager
         }
 
         var releasesToBeOrdered = m_DataMgr.GetReleaseNumbersFromReleaseOrderData(orderData.ReleaseOrderDataList);
-        List<string> successfullyOrderedRelesaes;
-        m_DataMgr.GetUnOrderedReleases(releasesToBeOrdered, out successfullyOrderedRelesaes);
+        List<string> unorderedReleases;
+        m_DataMgr.GetUnOrderedReleases(releasesToBeOrdered, out unorderedReleases);
         string[] incompleteBarsReleaseNames = null;
-        if (m_DataMgr.IsAnyIncompleteBarsets(successfullyOrderedRelesaes.ToArray(), ref incompleteBarsReleaseNames, OutputSystemTypeEnum.Canada_Wide_System))
+        if (m_DataMgr.IsAnyIncompleteBarsets(unorderedReleases.ToArray(), ref incompleteBarsReleaseNames, OutputSystemTypeEnum.Canada_Wide_System))
         {
           returnMsg = OrderMaterialResources.OrderMaterial_Api_Warn_IncompleBars;
           streamWriter.Write(returnMsg);
@@ -1717,7 +1717,7 @@ namespace MaterialManager
 
         if (incompleteBarsReleaseNames == null || incompleteBarsReleaseNames.Length == 0)
         {
-          m_DataMgr.WriteLogMessage(releasesToBeOrdered, successfullyOrderedRelesaes, excelOutputFileName, ref returnMsg, streamWriter);
+          m_DataMgr.WriteLogMessage(releasesToBeOrdered, unorderedReleases, excelOutputFileName, ref returnMsg, streamWriter);
           return returnMsg;
         }
 
@@ -1759,7 +1759,7 @@ namespace MaterialManager
           MessageBox.Show(OrderMaterialResources.OrderMaterial_Api_SuccessfullyOrdered, m_DataMgr.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
-        m_DataMgr.WriteLogMessage(releasesToBeOrdered, successfullyOrderedRelesaes, excelOutputFileName, ref returnMsg, streamWriter);
+        m_DataMgr.WriteLogMessage(releasesToBeOrdered, unorderedReleases, excelOutputFileName, ref returnMsg, streamWriter);
         var successfullyOrderedReleaseOrderData = m_DataMgr.GetSuccessfullyOrderedReleaseOrderData(incompleteBarsReleaseNames, orderData.ReleaseOrderDataList);
         m_DataMgr.UpdateOrderedReleases(successfullyOrderedReleaseOrderData, "Excel", excelOutputFileName);
       }
@@ -1798,10 +1798,10 @@ namespace MaterialManager
         }
 
         var releasesToBeOrdered = m_DataMgr.GetReleaseNumbersFromReleaseOrderData(orderData.ReleaseOrderDataList);
-        List<string> successfullyOrderedRelesaes;
-        m_DataMgr.GetUnOrderedReleases(releasesToBeOrdered, out successfullyOrderedRelesaes);
+        List<string> unorderedReleases;
+        m_DataMgr.GetUnOrderedReleases(releasesToBeOrdered, out unorderedReleases);
         string[] incompleteBarsReleaseNames = null;
-        if (m_DataMgr.IsAnyIncompleteBarsets(successfullyOrderedRelesaes.ToArray(), ref incompleteBarsReleaseNames, OutputSystemTypeEnum.Canada_Wide_System))
+        if (m_DataMgr.IsAnyIncompleteBarsets(unorderedReleases.ToArray(), ref incompleteBarsReleaseNames, OutputSystemTypeEnum.Canada_Wide_System))
         {
           returnMsg = OrderMaterialResources.OrderMaterial_Api_Warn_IncompleBars;
           streamWriter.Write(returnMsg);
@@ -1812,7 +1812,7 @@ namespace MaterialManager
 
         if (incompleteBarsReleaseNames == null || incompleteBarsReleaseNames.Length == 0)
         {
-          m_DataMgr.WriteLogMessage(releasesToBeOrdered, successfullyOrderedRelesaes, harrisOutputFileName, ref returnMsg, streamWriter);
+          m_DataMgr.WriteLogMessage(releasesToBeOrdered, unorderedReleases, harrisOutputFileName, ref returnMsg, streamWriter);
           return returnMsg;
         }
 
@@ -1853,7 +1853,7 @@ namespace MaterialManager
           harrisOutputFileName = orderData.OutputPath;
         }
 
-        m_DataMgr.WriteLogMessage(releasesToBeOrdered, successfullyOrderedRelesaes, harrisOutputFileName, ref returnMsg, streamWriter);
+        m_DataMgr.WriteLogMessage(releasesToBeOrdered, unorderedReleases, harrisOutputFileName, ref returnMsg, streamWriter);
 
 
         var successfullyOrderedReleaseOrderData = m_DataMgr.GetSuccessfullyOrderedReleaseOrderData(incompleteBarsReleaseNames, orderData.ReleaseOrderDataList);
@@ -1909,10 +1909,10 @@ namespace MaterialManager
         }
 
         var releasesToBeOrdered = m_DataMgr.GetReleaseNumbersFromReleaseOrderData(orderData.ReleaseOrderDataList);
-        List<string> successfullyOrderedRelesaes;
-        m_DataMgr.GetUnOrderedReleases(releasesToBeOrdered, out successfullyOrderedRelesaes);
+        List<string> unorderedReleases;
+        m_DataMgr.GetUnOrderedReleases(releasesToBeOrdered, out unorderedReleases);
         string[] incompleteBarsReleaseNames = null;
-        if (m_DataMgr.IsAnyIncompleteBarsets(successfullyOrderedRelesaes.ToArray(), ref incompleteBarsReleaseNames, OutputSystemTypeEnum.Canada_Wide_System))
+        if (m_DataMgr.IsAnyIncompleteBarsets(unorderedReleases.ToArray(), ref incompleteBarsReleaseNames, OutputSystemTypeEnum.Canada_Wide_System))
         {
           returnMsg = OrderMaterialResources.OrderMaterial_Api_Warn_IncompleBars;
           streamWriter.Write(returnMsg);
@@ -1923,7 +1923,7 @@ namespace MaterialManager
         var projectNumber = orderData.ReleaseOrderDataList[0].UniqueOrderNo;
         if (incompleteBarsReleaseNames == null || incompleteBarsReleaseNames.Length == 0)
         {
-          m_DataMgr.WriteLogMessage(releasesToBeOrdered, successfullyOrderedRelesaes, pinnacleOutputFileName, ref returnMsg, streamWriter);
+          m_DataMgr.WriteLogMessage(releasesToBeOrdered, unorderedReleases, pinnacleOutputFileName, ref returnMsg, streamWriter);
           return returnMsg;
         }
 
@@ -1956,7 +1956,7 @@ namespace MaterialManager
           MessageBox.Show(OrderMaterialResources.OrderMaterial_Api_SuccessfullyOrdered, m_DataMgr.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
-        m_DataMgr.WriteLogMessage(releasesToBeOrdered, successfullyOrderedRelesaes, pinnacleOutputFileName, ref returnMsg, streamWriter);
+        m_DataMgr.WriteLogMessage(releasesToBeOrdered, unorderedReleases, pinnacleOutputFileName, ref returnMsg, streamWriter);
 
 
         var successfullyOrderedReleaseOrderData = m_DataMgr.GetSuccessfullyOrderedReleaseOrderData(incompleteBarsReleaseNames, orderData.ReleaseOrderDataList);
@@ -2030,10 +2030,10 @@ namespace MaterialManager
         }
 
         var releasesToBeOrdered = m_DataMgr.GetReleaseNumbersFromReleaseOrderData(orderData.ReleaseOrderDataList);
-        List<string> successfullyOrderedRelesaes;
-        m_DataMgr.GetUnOrderedReleases(releasesToBeOrdered, out successfullyOrderedRelesaes);
+        List<string> unorderedReleases;
+        m_DataMgr.GetUnOrderedReleases(releasesToBeOrdered, out unorderedReleases);
         string[] incompleteBarsReleaseNames = null;
-        if (m_DataMgr.IsAnyIncompleteBarsets(successfullyOrderedRelesaes.ToArray(), ref incompleteBarsReleaseNames, OutputSystemTypeEnum.Canada_Wide_System))
+        if (m_DataMgr.IsAnyIncompleteBarsets(unorderedReleases.ToArray(), ref incompleteBarsReleaseNames, OutputSystemTypeEnum.Canada_Wide_System))
         {
           returnMsg = OrderMaterialResources.OrderMaterial_Api_Warn_IncompleBars;
           streamWriter.Write(returnMsg);
@@ -2044,7 +2044,7 @@ namespace MaterialManager
 
         if (incompleteBarsReleaseNames == null || incompleteBarsReleaseNames.Length == 0)
         {
-          m_DataMgr.WriteLogMessage(releasesToBeOrdered, successfullyOrderedRelesaes, rmsOutputFileName, ref returnMsg, streamWriter);
+          m_DataMgr.WriteLogMessage(releasesToBeOrdered, unorderedReleases, rmsOutputFileName, ref returnMsg, streamWriter);
           return returnMsg;
         }
 
@@ -2081,7 +2081,7 @@ namespace MaterialManager
           MessageBox.Show(OrderMaterialResources.OrderMaterial_Api_SuccessfullyOrdered, m_DataMgr.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
-        m_DataMgr.WriteLogMessage(releasesToBeOrdered, successfullyOrderedRelesaes, rmsOutputFileName, ref returnMsg, streamWriter);
+        m_DataMgr.WriteLogMessage(releasesToBeOrdered, unorderedReleases, rmsOutputFileName, ref returnMsg, streamWriter);
 
 
         var successfullyOrderedReleaseOrderData = m_DataMgr.GetSuccessfullyOrderedReleaseOrderData(incompleteBarsReleaseNames, orderData.ReleaseOrderDataList);
@@ -2153,10 +2153,10 @@ namespace MaterialManager
 
         var releasesToBeOrdered = m_DataMgr.GetReleaseNumbersFromReleaseOrderData(orderData.ReleaseOrderDataList);
 
-        List<string> successfullyOrderedRelesaes;
-        m_DataMgr.GetUnOrderedReleases(releasesToBeOrdered, out successfullyOrderedRelesaes);
+        List<string> unorderedReleases;
+        m_DataMgr.GetUnOrderedReleases(releasesToBeOrdered, out unorderedReleases);
         string[] incompleteBarsReleaseNames = null;
-        if (m_DataMgr.IsAnyIncompleteBarsets(successfullyOrderedRelesaes.ToArray(), ref incompleteBarsReleaseNames, OutputSystemTypeEnum.Canada_Wide_System))
+        if (m_DataMgr.IsAnyIncompleteBarsets(unorderedReleases.ToArray(), ref incompleteBarsReleaseNames, OutputSystemTypeEnum.Canada_Wide_System))
         {
           returnMsg = OrderMaterialResources.OrderMaterial_Api_Warn_IncompleBars;
           streamWriter.Write(returnMsg);
@@ -2168,7 +2168,7 @@ namespace MaterialManager
 
         if (incompleteBarsReleaseNames == null || incompleteBarsReleaseNames.Length == 0)
         {
-          m_DataMgr.WriteLogMessage(releasesToBeOrdered, successfullyOrderedRelesaes, romacOutputFileName, ref returnMsg, streamWriter);
+          m_DataMgr.WriteLogMessage(releasesToBeOrdered, unorderedReleases, romacOutputFileName, ref returnMsg, streamWriter);
           return returnMsg;
         }
 
@@ -2199,7 +2199,7 @@ namespace MaterialManager
           MessageBox.Show(OrderMaterialResources.OrderMaterial_Api_SuccessfullyOrdered, m_DataMgr.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
-        m_DataMgr.WriteLogMessage(releasesToBeOrdered, successfullyOrderedRelesaes, romacOutputFileName, ref returnMsg, streamWriter);
+        m_DataMgr.WriteLogMessage(releasesToBeOrdered, unorderedReleases, romacOutputFileName, ref returnMsg, streamWriter);
 
 
         var successfullyOrderedReleaseOrderData = m_DataMgr.GetSuccessfullyOrderedReleaseOrderData(incompleteBarsReleaseNames, orderData.ReleaseOrderDataList);

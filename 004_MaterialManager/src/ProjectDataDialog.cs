@@ -454,7 +454,7 @@ namespace MaterialManager
 		/// </summary>
 		private void btnProjDataOK_Clicked(object sender, System.EventArgs e)
 		{
-			Cursor currentCusrsor=Cursor.Current;
+			Cursor currentCursor=Cursor.Current;
 			Cursor.Current = Cursors.WaitCursor;
 
 			System.DateTime test = new DateTime();
@@ -516,7 +516,7 @@ namespace MaterialManager
 					}
 				}
 			}
-			Cursor.Current=currentCusrsor;
+			Cursor.Current=currentCursor;
 			Close();
 		}
 
