@@ -457,8 +457,7 @@ namespace MaterialManager.DataManager
             // Copy followed by Clear keeps the schema of the read table with no rows. Only rows
             // whose BidItem is non-blank after trimming are copied, so "  " is dropped. A null
             // table is passed through unchanged.
-            DataTable blankRemovedTable = new DataTable();
-            blankRemovedTable = bidItemTable.Copy();
+            DataTable blankRemovedTable = bidItemTable.Copy();
             blankRemovedTable.Clear();
 
             for (int rowCount = 0; rowCount < bidItemTable.Rows.Count; rowCount++)

@@ -218,8 +218,7 @@ namespace MaterialManager.DataManager
         {
             string delFilterString = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0} = '{1}'", filterColumn, filterValue);
             ArrayList filtersForDelete = new ArrayList();
-            PropertyCollection properties = new PropertyCollection();
-            properties = this.FilteredDataSet.Tables[tableName].ExtendedProperties;
+            PropertyCollection properties = this.FilteredDataSet.Tables[tableName].ExtendedProperties;
             IDictionaryEnumerator tableEnum = properties.GetEnumerator();
 
             // Matching keys are collected first and removed afterwards, because removing during
@@ -248,8 +247,7 @@ namespace MaterialManager.DataManager
         {
             string delSortString = sortString;
             ArrayList sortsForDelete = new ArrayList();
-            PropertyCollection properties = new PropertyCollection();
-            properties = this.FilteredDataSet.Tables[tableName].ExtendedProperties;
+            PropertyCollection properties = this.FilteredDataSet.Tables[tableName].ExtendedProperties;
             IDictionaryEnumerator tableEnum = properties.GetEnumerator();
 
             while (tableEnum.MoveNext())
@@ -272,8 +270,7 @@ namespace MaterialManager.DataManager
         public void RemoveAllFilterStrings(string tableName)
         {
             ArrayList keysForRemoving = new ArrayList();
-            PropertyCollection properties = new PropertyCollection();
-            properties = this.FilteredDataSet.Tables[tableName].ExtendedProperties;
+            PropertyCollection properties = this.FilteredDataSet.Tables[tableName].ExtendedProperties;
             IDictionaryEnumerator tableEnum = properties.GetEnumerator();
 
             string key;
@@ -309,8 +306,7 @@ namespace MaterialManager.DataManager
         public void RemoveAllSortStrings(string tableName)
         {
             ArrayList keysForRemoving = new ArrayList();
-            PropertyCollection properties = new PropertyCollection();
-            properties = this.FilteredDataSet.Tables[tableName].ExtendedProperties;
+            PropertyCollection properties = this.FilteredDataSet.Tables[tableName].ExtendedProperties;
             IDictionaryEnumerator tableEnum = properties.GetEnumerator();
 
             while (tableEnum.MoveNext())
@@ -383,7 +379,6 @@ namespace MaterialManager.DataManager
             // collection, which is a hashtable, so clauses may come out in any order.
             string SODFilter = null;
 
-            PropertyCollection properties = new PropertyCollection();
             StringBuilder filter = new StringBuilder();
             IDictionaryEnumerator tableEnum = FilteredDataSet.Tables[tableName].ExtendedProperties.GetEnumerator();
             string key;
@@ -460,7 +455,6 @@ namespace MaterialManager.DataManager
 
         public string GetSortString(string tableName)
         {
-            PropertyCollection properties = new PropertyCollection();
             StringBuilder sort = new StringBuilder();
             IDictionaryEnumerator tableEnum = FilteredDataSet.Tables[tableName].ExtendedProperties.GetEnumerator();
 
