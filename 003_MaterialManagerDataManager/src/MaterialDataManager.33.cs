@@ -67,9 +67,9 @@ namespace MaterialManager.DataManager
                 aBidItemIDs.SetValue(Convert.ToString(this.MmDataSet.BidItem[iBidRows].BidItemId, CultureInfo.InvariantCulture), iBidRows);
             }
 
-            MmBidItemIdArray objbestrctArray = new MmBidItemIdArray();
-            objbestrctArray.CopyFrom(aBidItemIDs);
-            bidItemarray = objbestrctArray;
+            MmBidItemIdArray bidItemIdArray = new MmBidItemIdArray();
+            bidItemIdArray.CopyFrom(aBidItemIDs);
+            bidItemarray = bidItemIdArray;
         }
 
         private void GetAllBarsetIDs(ref string[] aBarsetIDs)
