@@ -600,12 +600,12 @@ namespace MaterialManager.DataManager
             }
 
             // Gets the schedule lines that are not struck out from the selected schedule lines.
-            MmSchedulePageLine[] aunStructuredLines = null;
+            MmSchedulePageLine[] unstruckLines = null;
 
-            FilterSchedulePageLinesForCombinedBars(aTempScheduleLines, ref aunStructuredLines, true);
+            FilterSchedulePageLinesForCombinedBars(aTempScheduleLines, ref unstruckLines, true);
             // Check whether there are any such lines
 
-            if (aunStructuredLines == null || aunStructuredLines.Length == 0)
+            if (unstruckLines == null || unstruckLines.Length == 0)
             {
                 return false;
             }
@@ -621,9 +621,9 @@ namespace MaterialManager.DataManager
             // the combine get new numbers.
             this.FindMaximumScheduleLineNo(drawingSheetId);
 
-            for (int k = 0; k < aunStructuredLines.Length; k++)
+            for (int k = 0; k < unstruckLines.Length; k++)
             {
-                MmSchedulePageLine schLine = aunStructuredLines[k];
+                MmSchedulePageLine schLine = unstruckLines[k];
                 MmSchedulePageLine[] aSchLines = null;
 
                 //get all the schedule lines with the unique barmark,member id, release id and bidstructure and bidItem combine
@@ -646,27 +646,27 @@ namespace MaterialManager.DataManager
                         tempLines.Add(mmline.LineNo);
                     }
 
-                    int[] camineBarSetTillLineNos = new int[tempLines.Count];
+                    int[] lineNosToCombine = new int[tempLines.Count];
                     for (int counter = 0; counter < tempLines.Count; counter++)
                     {
-                        camineBarSetTillLineNos[counter] = (int)tempLines[counter];
+                        lineNosToCombine[counter] = (int)tempLines[counter];
                     }
 
-                    bool IsMainBarTapered = false;
-                    bool IsCaminedBarTapered = false;
-                    this.IsMainTaperedBar(drawingSheetId, firstLineNo, ref IsMainBarTapered, ref IsCaminedBarTapered);
+                    bool hasTaperedBar = false;
+                    bool isMainBarset = false;
+                    this.IsMainTaperedBar(drawingSheetId, firstLineNo, ref hasTaperedBar, ref isMainBarset);
 
-                    // The tapered path is used only when the main bar is tapered and the bars
-                    // being merged are not.
-                    if ((IsMainBarTapered && IsCaminedBarTapered) || !IsMainBarTapered)
+                    // Tapered sets are merged with the tapered routine only when the first line is not
+                    // the main barset; the main barset and untapered lines use the plain combine.
+                    if ((hasTaperedBar && isMainBarset) || !hasTaperedBar)
                     {
-                        //camine the barsets of line 1 to the other barset lines
-                        this.CombineBarsets(drawingSheetId, firstLineNo, camineBarSetTillLineNos);
+                        //combine the barsets of the other lines into the first line
+                        this.CombineBarsets(drawingSheetId, firstLineNo, lineNosToCombine);
                     }
                     else
                     {
-                        //camine the barsets of line 1 to the other barset lines
-                        this.CombineTaperedBarsets(drawingSheetId, firstLineNo, camineBarSetTillLineNos);
+                        //combine the barsets of the other lines into the first line
+                        this.CombineTaperedBarsets(drawingSheetId, firstLineNo, lineNosToCombine);
                     }
                 }
             }
