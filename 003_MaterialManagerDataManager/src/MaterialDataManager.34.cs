@@ -346,9 +346,7 @@ namespace MaterialManager.DataManager
                         {
                             foreach (MaterialDataSet.TaperedBarsetRow taperedBarsetRow in taperedBarsetRowARR)
                             {
-                                // Tapered rows are compared against 1 rather than UNASSIGNED, so
-                                // only ReleaseId values above 1 are reset here.
-                                if (taperedBarsetRow.ReleaseId > 1)
+                                if (taperedBarsetRow.ReleaseId > UNASSIGNED)
                                 {
                                     {
                                         taperedBarsetRow.ReleaseId = UNASSIGNED;
