@@ -781,8 +781,8 @@ namespace MaterialManager.DataManager
                     for (int i = 0; i < selectedRows.Length; i++)
                     {
                         MaterialDataSet.ScheduleLineBarsetRow dr = (MaterialDataSet.ScheduleLineBarsetRow)selectedRows[i];
-                        dr.BidItemId = 1;//Assign unassigned Bid ITem
-                        dr.BillingCodeId = -1;//Assign unassigned Billing Code
+                        dr.BidItemId = UNASSIGNED;
+                        dr.BillingCodeId = UNASSIGNEDBILLINGCODE;
 
                     }
                     // The save is skipped when no rows matched, as well as during a batch update.
@@ -820,18 +820,18 @@ namespace MaterialManager.DataManager
                     {
                         if (dr.BidItemId == bidItemId)
                         {
-                            dr.BidItemId = 1;//Assign unassigned Bid ITem
-                            dr.BillingCodeId = -1;//Assign unassigned Billing Code
+                            dr.BidItemId = UNASSIGNED;
+                            dr.BillingCodeId = UNASSIGNEDBILLINGCODE;
                         }
                         if (dr.Coupler1BidItemId == bidItemId)
                         {
-                            dr.Coupler1BidItemId = 1;//Assign unassigned Bid ITem
-                            dr.Coupler1BillingCodeId = -1;//Assign unassigned Billing Code
+                            dr.Coupler1BidItemId = UNASSIGNED;
+                            dr.Coupler1BillingCodeId = UNASSIGNEDBILLINGCODE;
                         }
                         if (dr.Coupler2BidItemId == bidItemId)
                         {
-                            dr.Coupler2BidItemId = 1;//Assign unassigned Bid ITem
-                            dr.Coupler2BillingCodeId = -1;//Assign unassigned Billing Code
+                            dr.Coupler2BidItemId = UNASSIGNED;
+                            dr.Coupler2BillingCodeId = UNASSIGNEDBILLINGCODE;
                         }
                     }
                     if (IsUpdateInAction == false)

@@ -187,13 +187,13 @@ namespace MaterialManager.DataManager
                     // failing barset ends the scan.
                     if ((schedLinebarset.BidItemId == UNASSIGNED) ||
                         (!GetBidItemDataStatus(schedLinebarset.BidItemId)) ||
-                        (schedLinebarset.BillingCodeId == -1) ||
+                        (schedLinebarset.BillingCodeId == UNASSIGNEDBILLINGCODE) ||
                         ((schedLine.CouplerPart1Id > 0) && (schedLinebarset.Coupler1BidItemId == UNASSIGNED)) ||
                         ((schedLine.CouplerPart1Id > 0) && (!GetBidItemDataStatus(schedLinebarset.Coupler1BidItemId))) ||
-                        ((schedLine.CouplerPart1Id > 0) && (schedLinebarset.Coupler1BillingCodeId == -1)) ||
+                        ((schedLine.CouplerPart1Id > 0) && (schedLinebarset.Coupler1BillingCodeId == UNASSIGNEDBILLINGCODE)) ||
                         ((schedLine.CouplerPart2Id > 0) && (schedLinebarset.Coupler2BidItemId == UNASSIGNED)) ||
                         ((schedLine.CouplerPart2Id > 0) && (!GetBidItemDataStatus(schedLinebarset.Coupler2BidItemId))) ||
-                        ((schedLine.CouplerPart2Id > 0) && (schedLinebarset.Coupler2BillingCodeId == -1)))
+                        ((schedLine.CouplerPart2Id > 0) && (schedLinebarset.Coupler2BillingCodeId == UNASSIGNEDBILLINGCODE)))
                     {
                         isValidBidItem = false;
                         break;
@@ -892,11 +892,9 @@ namespace MaterialManager.DataManager
                 DataRow[] scheduleLinebarsetRows = MmDataSet.ScheduleLineBarset.Select(filter);
                 if (scheduleLinebarsetRows != null && scheduleLinebarsetRows.Length != 0)
                 {
-                    // Id 1 is the value used here for the unassigned bid structure, as in the
-                    // barset step.
                     for (int index = 0; index < scheduleLinebarsetRows.Length; index++)
                     {
-                        ((MaterialDataSet.ScheduleLineBarsetRow)scheduleLinebarsetRows[index]).BidStructureId = 1;
+                        ((MaterialDataSet.ScheduleLineBarsetRow)scheduleLinebarsetRows[index]).BidStructureId = UNASSIGNED;
                     }
 
                     if (!IsUpdateInAction)
@@ -923,7 +921,7 @@ namespace MaterialManager.DataManager
                     foreach (DataRow barsetRow in barsetRows)
                     {
                         //updating the value to Unassigned
-                        ((MaterialDataSet.BarsetRow)barsetRow).BidStructureId = 1;
+                        ((MaterialDataSet.BarsetRow)barsetRow).BidStructureId = UNASSIGNED;
                     }
 
                     if (!IsUpdateInAction)

@@ -875,14 +875,13 @@ namespace MaterialManager.DataManager
                     foreach (DataRow currentRow in barsetCollection)
                     {
                         MaterialDataSet.BarsetRow currentBarsetRow = (MaterialDataSet.BarsetRow)currentRow;
-                        currentBarsetRow.BidItemId = 1;
-                        currentBarsetRow.BidStructureId = 1;
-                        currentBarsetRow.Coupler1BidItemId = 1;
-                        currentBarsetRow.Coupler2BidItemId = 1;
-                        // Billing code -1 is the UNASSIGNED billing row added below.
-                        currentBarsetRow.Coupler1BillingCodeId = -1;
-                        currentBarsetRow.Coupler2BillingCodeId = -1;
-                        currentBarsetRow.BillingCodeId = -1;
+                        currentBarsetRow.BidItemId = UNASSIGNED;
+                        currentBarsetRow.BidStructureId = UNASSIGNED;
+                        currentBarsetRow.Coupler1BidItemId = UNASSIGNED;
+                        currentBarsetRow.Coupler2BidItemId = UNASSIGNED;
+                        currentBarsetRow.Coupler1BillingCodeId = UNASSIGNEDBILLINGCODE;
+                        currentBarsetRow.Coupler2BillingCodeId = UNASSIGNEDBILLINGCODE;
+                        currentBarsetRow.BillingCodeId = UNASSIGNEDBILLINGCODE;
                         // A hidden multiplier of 1 leaves quantities unchanged.
                         currentBarsetRow.HiddenMultiplier = 1;
                     }
@@ -917,13 +916,13 @@ namespace MaterialManager.DataManager
                     foreach (DataRow currentRow in scheduleLineBarsetCollection)
                     {
                         MaterialDataSet.ScheduleLineBarsetRow currentBarsetRow = (MaterialDataSet.ScheduleLineBarsetRow)currentRow;
-                        currentBarsetRow.BidItemId = 1;
-                        currentBarsetRow.BidStructureId = 1;
-                        currentBarsetRow.BillingCodeId = -1;
-                        currentBarsetRow.Coupler1BidItemId = 1;
-                        currentBarsetRow.Coupler2BidItemId = 1;
-                        currentBarsetRow.Coupler1BillingCodeId = -1;
-                        currentBarsetRow.Coupler2BillingCodeId = -1;
+                        currentBarsetRow.BidItemId = UNASSIGNED;
+                        currentBarsetRow.BidStructureId = UNASSIGNED;
+                        currentBarsetRow.BillingCodeId = UNASSIGNEDBILLINGCODE;
+                        currentBarsetRow.Coupler1BidItemId = UNASSIGNED;
+                        currentBarsetRow.Coupler2BidItemId = UNASSIGNED;
+                        currentBarsetRow.Coupler1BillingCodeId = UNASSIGNEDBILLINGCODE;
+                        currentBarsetRow.Coupler2BillingCodeId = UNASSIGNEDBILLINGCODE;
                         currentBarsetRow.HiddenMultiplier = 1;
                     }
                 }
@@ -934,13 +933,13 @@ namespace MaterialManager.DataManager
                     foreach (DataRow currentRow in taperedBarsetCollection)
                     {
                         MaterialDataSet.TaperedBarsetRow currentTaperedBarsetRow = (MaterialDataSet.TaperedBarsetRow)currentRow;
-                        currentTaperedBarsetRow.BidItemId = 1;
-                        currentTaperedBarsetRow.Coupler1BidItemId = 1;
-                        currentTaperedBarsetRow.Coupler2BidItemId = 1;
-                        currentTaperedBarsetRow.BidStructureId = 1;
-                        currentTaperedBarsetRow.BillingCodeId = -1;
-                        currentTaperedBarsetRow.Coupler1BillingCodeId = -1;
-                        currentTaperedBarsetRow.Coupler2BillingCodeId = -1;
+                        currentTaperedBarsetRow.BidItemId = UNASSIGNED;
+                        currentTaperedBarsetRow.Coupler1BidItemId = UNASSIGNED;
+                        currentTaperedBarsetRow.Coupler2BidItemId = UNASSIGNED;
+                        currentTaperedBarsetRow.BidStructureId = UNASSIGNED;
+                        currentTaperedBarsetRow.BillingCodeId = UNASSIGNEDBILLINGCODE;
+                        currentTaperedBarsetRow.Coupler1BillingCodeId = UNASSIGNEDBILLINGCODE;
+                        currentTaperedBarsetRow.Coupler2BillingCodeId = UNASSIGNEDBILLINGCODE;
                         currentTaperedBarsetRow.HiddenMultiplier = 1;
                     }
                 }
