@@ -559,7 +559,7 @@ namespace MaterialManager.DataManager
                         // the filter expression.
                         var filterString = string.Format(CultureInfo.InvariantCulture, "JobNumber='{0}' AND BidItem='{1}'", bidItem.JobNumber, BizUtility.DoubleQuote(bidItem.BidItem));
                         var uniqueKeyCheck = MmDataSet.BidItem.Select(filterString);
-                        if (uniqueKeyCheck != null && uniqueKeyCheck.Length > 0 && uniqueKeyCheck.Length >= UNASSIGNED)
+                        if (uniqueKeyCheck != null && uniqueKeyCheck.Length > 0)
                         {
                             throw new MmException(string.Format(CultureInfo.InvariantCulture, "Column 'JobNumber, BidItem' is constrained to be unique.  Value '{0}, {1}' can not be updated to '{2}, {3}'.", bidItemRow.JobNumber, bidItemRow.BidItem, bidItem.JobNumber, bidItem.BidItem));
                         }
@@ -863,7 +863,7 @@ namespace MaterialManager.DataManager
                 {
                     return false;
                 }
-                else if (selectedRows.Length >= UNASSIGNED)
+                else if (selectedRows.Length > 0)
                 {
                     return true;
                 }
