@@ -122,9 +122,7 @@ namespace MaterialManager.DataManager
                 int totalLines = 0;
                 int totalPages = 0;
                 GetNoOfPages(ref totalPages, drawingSheetId);
-                // UNASSIGNED (value 1) is passed as the first page, so lines are counted from page
-                // 1 through totalPages for this sheet.
-                GetNoOfLines(UNASSIGNED, totalPages, ref totalLines, drawingSheetId);
+                GetNoOfLines(1, totalPages, ref totalLines, drawingSheetId);
                 if (totalLines <= 0)
                 {
                     throw new MmException("No rows are selected from Schedule Page.");
@@ -347,7 +345,7 @@ namespace MaterialManager.DataManager
             GetNoOfPages(ref totalPages, drawingSheetId);
             // Lines are counted with the same filter value, filter column and sort as the view
             // built below. Both have to agree for LineNo to index the intended line.
-            GetNoOfLines(UNASSIGNED, totalPages, ref totalLines, drawingSheetNo, columnValue, filterColumn, sortColumn);
+            GetNoOfLines(1, totalPages, ref totalLines, drawingSheetNo, columnValue, filterColumn, sortColumn);
             if (totalLines <= 0)
             {
                 throw new MmException("No rows are selected after filtering and sorting.");
