@@ -87,7 +87,7 @@ namespace MaterialManager.DataManager
         /// </summary>
         /// <param name="fieldName"></param>
         /// <param name="mmDataSet"></param>
-        /// <param name="update">True if table is to be updated else false</param>
+        /// <param name="update">True while a batch update is in action, so the NextId table is left unsaved; false to save it at once</param>
         internal static void SetNextId(string fieldName, MaterialDataSet mmDataSet, bool update)
         {
             MaterialDataSet.NextIdRow dsNextIdRow = mmDataSet.NextId.FindByProjectId("2000");
