@@ -30,7 +30,7 @@ namespace MaterialManager.DataManager
         { 
             // Looks up the release under the fixed job number "2000". A missing row throws instead
             // of leaving displayRelaseNo unchanged.
-            var releaseRow = MmDataSet.MaterialRelease.FindByJobNumberReleaseId("2000", releaseId);
+            var releaseRow = MmDataSet.MaterialRelease.FindByJobNumberReleaseId(Constants.StrJobNumber, releaseId);
             if (releaseRow != null)
             {
                 // The sub-release is appended only when sub-releases are enabled and the release
@@ -641,7 +641,7 @@ namespace MaterialManager.DataManager
         {
             try
             {
-                string filterString = string.Format(CultureInfo.InvariantCulture, "BidItemId='{0}' And JobNumber='{1}'", bidItemId, "2000");
+                string filterString = string.Format(CultureInfo.InvariantCulture, "BidItemId='{0}' And JobNumber='{1}'", bidItemId, Constants.StrJobNumber);
                 var selectedRows = MmDataSet.BidItem.Select(filterString);
                 if (selectedRows == null || selectedRows.Length == 0)
                 {
@@ -691,7 +691,7 @@ namespace MaterialManager.DataManager
         {
             try
             {
-                string filterString = string.Format(CultureInfo.InvariantCulture, "UIIndex>'{0}' And JobNumber='{1}'", uiIndex, "2000");
+                string filterString = string.Format(CultureInfo.InvariantCulture, "UIIndex>'{0}' And JobNumber='{1}'", uiIndex, Constants.StrJobNumber);
                 // Rows are renumbered in ascending order, each reduced by exactly one.
                 var selectedRows = MmDataSet.BidItem.Select(filterString, "UIIndex ASC");
                 if (selectedRows == null || selectedRows.Length == 0)
@@ -718,7 +718,7 @@ namespace MaterialManager.DataManager
             {
                 // Mirrors the UIIndex shift for the custom order. Rows after the deleted index
                 // drop by one.
-                string filterString = string.Format(CultureInfo.InvariantCulture, "CustomSortIndex>'{0}' And JobNumber='{1}'", CustomSortIndex, "2000");
+                string filterString = string.Format(CultureInfo.InvariantCulture, "CustomSortIndex>'{0}' And JobNumber='{1}'", CustomSortIndex, Constants.StrJobNumber);
                 var selectedRows = MmDataSet.BidItem.Select(filterString, "CustomSortIndex ASC");
                 if ((selectedRows == null) || (selectedRows.Length == 0))
                 {
@@ -752,7 +752,7 @@ namespace MaterialManager.DataManager
             // index.
             for (int i = 0; i < bidItems.Length; i++)
             {
-                string filterString = string.Format(CultureInfo.InvariantCulture, "BidItem='{0}' AND JobNumber='{1}'", DoubleQuotes(bidItems[i]), "2000");
+                string filterString = string.Format(CultureInfo.InvariantCulture, "BidItem='{0}' AND JobNumber='{1}'", DoubleQuotes(bidItems[i]), Constants.StrJobNumber);
                 var selectedRows = (MaterialDataSet.BidItemRow[])MmDataSet.BidItem.Select(filterString);
                 if (selectedRows.Length == 1)
                 {
@@ -773,7 +773,7 @@ namespace MaterialManager.DataManager
         {
             try
             {
-                string filterString = string.Format(CultureInfo.InvariantCulture, "BidItemId='{0}' AND JobNumber='{1}'", bidItemId, "2000");
+                string filterString = string.Format(CultureInfo.InvariantCulture, "BidItemId='{0}' AND JobNumber='{1}'", bidItemId, Constants.StrJobNumber);
 
                 var selectedRows = MmDataSet.ScheduleLineBarset.Select(filterString);
                 if (selectedRows != null && selectedRows.Length != 0)
@@ -809,7 +809,7 @@ namespace MaterialManager.DataManager
 
                 MaterialDataSet.BarsetDataTable barsetTable = MmDataSet.Barset;
 
-                string filterString = string.Format(CultureInfo.InvariantCulture, "BidItemId='{0}' OR Coupler1BidItemId ='{0}' OR Coupler2BidItemId = {0} AND JobNumber='{1}'", bidItemId, "2000");
+                string filterString = string.Format(CultureInfo.InvariantCulture, "BidItemId='{0}' OR Coupler1BidItemId ='{0}' OR Coupler2BidItemId = {0} AND JobNumber='{1}'", bidItemId, Constants.StrJobNumber);
 
                 var selectedRows = barsetTable.Select(filterString);
                 if (selectedRows != null && selectedRows.Length != 0)
@@ -1078,7 +1078,7 @@ namespace MaterialManager.DataManager
         {
             int bidItemID = 0;
             // The code is escaped for the filter and looked up under the fixed job number "2000".
-            string filterString = string.Format(CultureInfo.InvariantCulture, "BidItem='{0}' AND JobNumber='{1}'", DoubleQuotes(bidItem), "2000");
+            string filterString = string.Format(CultureInfo.InvariantCulture, "BidItem='{0}' AND JobNumber='{1}'", DoubleQuotes(bidItem), Constants.StrJobNumber);
             var bidItemRows = MmDataSet.BidItem.Select(filterString);
             if (bidItemRows == null || bidItemRows.Length == 0)
             {

@@ -18,7 +18,7 @@ namespace MaterialManager.DataManager
 
         public void GetBidItem(int bidItemId, ref MmBidItem bidItem)
         {
-            string filter = string.Format(CultureInfo.InvariantCulture, "BidItemId='{0}' AND JobNumber='{1}'", bidItemId, "2000");
+            string filter = string.Format(CultureInfo.InvariantCulture, "BidItemId='{0}' AND JobNumber='{1}'", bidItemId, Constants.StrJobNumber);
 
             DataRow[] selectedRows = MmDataSet.BidItem.Select(filter);
 
@@ -57,7 +57,7 @@ namespace MaterialManager.DataManager
         {
             string bidItem = string.Empty;
 
-            string filter = string.Format(CultureInfo.InvariantCulture, "BidItemId='{0}' AND JobNumber='{1}'", bidItemId, "2000");
+            string filter = string.Format(CultureInfo.InvariantCulture, "BidItemId='{0}' AND JobNumber='{1}'", bidItemId, Constants.StrJobNumber);
 
             DataRow[] selectedRows = MmDataSet.BidItem.Select(filter);
 
@@ -318,7 +318,7 @@ namespace MaterialManager.DataManager
                     }
 
                     mmBidItem.EstimatedWeight = estimatedWeight;
-                    mmBidItem.JobNumber = "2000";
+                    mmBidItem.JobNumber = Constants.StrJobNumber;
                     int bidItemId = GetBidItemId(mmBidItem.BidItem);
                     mmBidItem.BidItemId = bidItemId;
 
@@ -839,7 +839,7 @@ namespace MaterialManager.DataManager
             try
             {
                 //Get the BidStructre row to delete
-                string filter = string.Format(CultureInfo.InvariantCulture, "BidStructureId='{0}' And JobNumber='{1}'", bidStructureId, "2000");
+                string filter = string.Format(CultureInfo.InvariantCulture, "BidStructureId='{0}' And JobNumber='{1}'", bidStructureId, Constants.StrJobNumber);
                 // Only job 2000 is searched. A missing structure makes this a silent no-op.
                 DataRow[] bidStructureRows = MmDataSet.BidStructure.Select(filter);
                 if (bidStructureRows == null || bidStructureRows.Length == 0)
@@ -888,7 +888,7 @@ namespace MaterialManager.DataManager
         {
             try
             {
-                string filter = string.Format(CultureInfo.InvariantCulture, "BidStructureId='{0}' AND JobNumber='{1}'", bidStructureId, "2000");
+                string filter = string.Format(CultureInfo.InvariantCulture, "BidStructureId='{0}' AND JobNumber='{1}'", bidStructureId, Constants.StrJobNumber);
                 DataRow[] scheduleLinebarsetRows = MmDataSet.ScheduleLineBarset.Select(filter);
                 if (scheduleLinebarsetRows != null && scheduleLinebarsetRows.Length != 0)
                 {
@@ -914,7 +914,7 @@ namespace MaterialManager.DataManager
             try
             {
                 MaterialDataSet.BarsetDataTable barsetTable = MmDataSet.Barset;
-                string filter = string.Format(CultureInfo.InvariantCulture, "BidStructureId='{0}' AND JobNumber='{1}'", bidStructureId, "2000");
+                string filter = string.Format(CultureInfo.InvariantCulture, "BidStructureId='{0}' AND JobNumber='{1}'", bidStructureId, Constants.StrJobNumber);
                 DataRow[] barsetRows = barsetTable.Select(filter);
                 if (barsetRows != null && barsetRows.Length != 0)
                 {
@@ -945,7 +945,7 @@ namespace MaterialManager.DataManager
         {
             string bidStructure = string.Empty;
 
-            string filter = string.Format(CultureInfo.InvariantCulture, "BidStructureId='{0}' AND JobNumber='{1}'", bidStructureId, "2000");
+            string filter = string.Format(CultureInfo.InvariantCulture, "BidStructureId='{0}' AND JobNumber='{1}'", bidStructureId, Constants.StrJobNumber);
             DataRow[] selectedRows = MmDataSet.BidStructure.Select(filter);
             if (selectedRows == null || selectedRows.Length == 0)
             {
@@ -965,7 +965,7 @@ namespace MaterialManager.DataManager
         {
             int bidStructureId = 0;
 
-            string filter = string.Format(CultureInfo.InvariantCulture, "Code='{0}' AND JobNumber='{1}'", DoubleQuotes(bidStructure), "2000");
+            string filter = string.Format(CultureInfo.InvariantCulture, "Code='{0}' AND JobNumber='{1}'", DoubleQuotes(bidStructure), Constants.StrJobNumber);
             DataRow[] selectedRows = MmDataSet.BidStructure.Select(filter);
 
             if (selectedRows == null || selectedRows.Length == 0)

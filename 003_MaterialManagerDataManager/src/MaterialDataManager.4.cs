@@ -993,23 +993,23 @@ namespace MaterialManager.DataManager
                 }
 
                 // Create Default Bid and Billing for Schema Version 3 or below
-                if (!IsBidItemExist("2000", "UNASSIGNED"))
+                if (!IsBidItemExist(Constants.StrJobNumber, "UNASSIGNED"))
                 {
-                    MmDataSet.BidItem.AddBidItemRow("UNASSIGNED", "Default BidItem", "2000", 1, -1, 0.0, 0.0, 0, true, 0, 1);
+                    MmDataSet.BidItem.AddBidItemRow("UNASSIGNED", "Default BidItem", Constants.StrJobNumber, 1, -1, 0.0, 0.0, 0, true, 0, 1);
                 }
-                if (!IsBidStructureExist("2000", "UNASSIGNED"))
+                if (!IsBidStructureExist(Constants.StrJobNumber, "UNASSIGNED"))
                 {
-                    MmDataSet.BidStructure.AddBidStructureRow("2000", 1, "UNASSIGNED", "Default BidStructure", 0.0, 0.0, 0, true, 0, 1);
+                    MmDataSet.BidStructure.AddBidStructureRow(Constants.StrJobNumber, 1, "UNASSIGNED", "Default BidStructure", 0.0, 0.0, 0, true, 0, 1);
                 }
                 // The billing codes are seeded only into an empty table. Their codes run from -1
                 // (UNASSIGNED) to 3, with display orders 1 to 4 after the unassigned row.
                 if (MmDataSet.BillingCode.Rows.Count == 0)
                 {
-                    MmDataSet.BillingCode.AddBillingCodeRow("2000", -1, "UNASSIGNED", -1);
-                    MmDataSet.BillingCode.AddBillingCodeRow("2000", 0, "Billable", 1);
-                    MmDataSet.BillingCode.AddBillingCodeRow("2000", 1, "Billable - Material Only", 2);
-                    MmDataSet.BillingCode.AddBillingCodeRow("2000", 2, "Billable - Labour Only", 3);
-                    MmDataSet.BillingCode.AddBillingCodeRow("2000", 3, "Non - Billable", 4);
+                    MmDataSet.BillingCode.AddBillingCodeRow(Constants.StrJobNumber, -1, "UNASSIGNED", -1);
+                    MmDataSet.BillingCode.AddBillingCodeRow(Constants.StrJobNumber, 0, "Billable", 1);
+                    MmDataSet.BillingCode.AddBillingCodeRow(Constants.StrJobNumber, 1, "Billable - Material Only", 2);
+                    MmDataSet.BillingCode.AddBillingCodeRow(Constants.StrJobNumber, 2, "Billable - Labour Only", 3);
+                    MmDataSet.BillingCode.AddBillingCodeRow(Constants.StrJobNumber, 3, "Non - Billable", 4);
                 }
             }
         }

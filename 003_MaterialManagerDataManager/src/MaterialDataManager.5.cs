@@ -114,17 +114,17 @@ namespace MaterialManager.DataManager {
 
             Boolean allRequiredValuesPresent = true;
 
-            MaterialDataSet.BarmarkTableRow barmarkRow = MmDataSet.BarmarkTable.FindByBarmarkJobNumber(barset.Barmark, "2000");
+            MaterialDataSet.BarmarkTableRow barmarkRow = MmDataSet.BarmarkTable.FindByBarmarkJobNumber(barset.Barmark, Constants.StrJobNumber);
             if(barmarkRow == null) {
                 allRequiredValuesPresent = false;
             }
 
-            if(MmDataSet.Member.FindByJobNumberMemberIdModelNameUniqueId("2000",
+            if(MmDataSet.Member.FindByJobNumberMemberIdModelNameUniqueId(Constants.StrJobNumber,
                     barset.MemberId, barset.ModelName, "uniqueid") == null) {
                 allRequiredValuesPresent = false;
             }
 
-            if(MmDataSet.MaterialRelease.FindByJobNumberReleaseId("2000",  barset.ReleaseId) == null) {
+            if(MmDataSet.MaterialRelease.FindByJobNumberReleaseId(Constants.StrJobNumber,  barset.ReleaseId) == null) {
                 allRequiredValuesPresent = false;
             }
 
@@ -360,7 +360,7 @@ namespace MaterialManager.DataManager {
             if(isDrawingSheetEmpty == false) {
                 DataRow[] dr;
                 String selectForLineNo =
-                    string.Format(CultureInfo.InvariantCulture, "DrawingSheetId='{0}' AND JobNumber='{1}'", barset.DrawingSheetId, "2000");
+                    string.Format(CultureInfo.InvariantCulture, "DrawingSheetId='{0}' AND JobNumber='{1}'", barset.DrawingSheetId, Constants.StrJobNumber);
 
                 dr = this.MmDataSet.ScheduleLine.Select(selectForLineNo);
                 if((dr != null) && (dr.Length >= 1)) {
@@ -495,7 +495,7 @@ namespace MaterialManager.DataManager {
             #region SCHEDULE_LINE_ROW
             // The lookup uses the fixed job number "2000", while a new row is written with
             // barset.JobNumber.
-            MaterialDataSet.ScheduleLineRow scheduleLineRow = this.MmDataSet.ScheduleLine.FindByDrawingSheetIdJobNumberLineNo(barset.DrawingSheetId, "2000", newScheduleLineNo);
+            MaterialDataSet.ScheduleLineRow scheduleLineRow = this.MmDataSet.ScheduleLine.FindByDrawingSheetIdJobNumberLineNo(barset.DrawingSheetId, Constants.StrJobNumber, newScheduleLineNo);
             if(scheduleLineRow == null) {
                 this.MmDataSet.ScheduleLine.AddScheduleLineRow(barset.DrawingSheetId, false, false, barset.JobNumber,
                     newScheduleLineNo,
@@ -604,7 +604,7 @@ namespace MaterialManager.DataManager {
                                 // In a locked-page slot the tapered bar reuses the existing line
                                 // that follows the ordered position, where there is one. Otherwise
                                 // a new line number is used.
-                                String diagramLineWhereSelectStatement = string.Format(CultureInfo.InvariantCulture, "DrawingSheetId='{0}' AND JobNumber='{1}' AND OrderedLineNo='{2}'", barset.DrawingSheetId, "2000", (newCurrentOrderedScheduleLineNo + 1));
+                                String diagramLineWhereSelectStatement = string.Format(CultureInfo.InvariantCulture, "DrawingSheetId='{0}' AND JobNumber='{1}' AND OrderedLineNo='{2}'", barset.DrawingSheetId, Constants.StrJobNumber, (newCurrentOrderedScheduleLineNo + 1));
                                 DataRow[] diagramDataRows = this.MmDataSet.ScheduleLine.Select(diagramLineWhereSelectStatement);
                                 if((diagramDataRows != null) && (diagramDataRows.Length == 1)) {
                                     taperedBarCurrentNewLineNumber = ((MaterialDataSet.ScheduleLineRow)diagramDataRows[0]).LineNo;
@@ -643,7 +643,7 @@ namespace MaterialManager.DataManager {
             }
             #endregion
             #region DRAWING_SHEET_REVISION
-            String selectDrawingSheetRevision = string.Format(CultureInfo.InvariantCulture, "DrawingSheetId='{0}' AND JobNumber='{1}'", barset.DrawingSheetId, "2000");
+            String selectDrawingSheetRevision = string.Format(CultureInfo.InvariantCulture, "DrawingSheetId='{0}' AND JobNumber='{1}'", barset.DrawingSheetId, Constants.StrJobNumber);
             // A new drawing sheet revision is added only if the sheet already has revisions and
             // the next level doesn't exist yet.
             if(this.MmDataSet.DrawingSheetRevision.Select(selectDrawingSheetRevision).Length != 0) {

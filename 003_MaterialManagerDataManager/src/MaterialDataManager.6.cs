@@ -72,15 +72,15 @@ namespace MaterialManager.DataManager
 			
 			bool cIP = true;
 			
-			MaterialDataSet.BarmarkTableRow bmRow = MmDataSet.BarmarkTable.FindByBarmarkJobNumber(barset.Barmark,"2000");
+			MaterialDataSet.BarmarkTableRow bmRow = MmDataSet.BarmarkTable.FindByBarmarkJobNumber(barset.Barmark,Constants.StrJobNumber);
 			if(bmRow == null)
 				cIP = false;
 			
-			if(MmDataSet.Member.FindByJobNumberMemberIdModelNameUniqueId("2000",barset.MemberId,
+			if(MmDataSet.Member.FindByJobNumberMemberIdModelNameUniqueId(Constants.StrJobNumber,barset.MemberId,
 										barset.ModelName,"uniqueid") == null)
 				cIP = false;
 			
-			if (MmDataSet.MaterialRelease.FindByJobNumberReleaseId("2000",barset.ReleaseId) == null)
+			if (MmDataSet.MaterialRelease.FindByJobNumberReleaseId(Constants.StrJobNumber,barset.ReleaseId) == null)
 				cIP = false;
 					
 			if(cIP == false)
@@ -112,7 +112,7 @@ namespace MaterialManager.DataManager
 
          
 			string taperedBarFilter = String.Format(CultureInfo.InvariantCulture,
-					"JobNumber='{0}' AND BarsetId='{1}' AND IsStriked='{2}'","2000",
+					"JobNumber='{0}' AND BarsetId='{1}' AND IsStriked='{2}'",Constants.StrJobNumber,
 					DoubleQuotes(barsetId), false);
 								
 			DataRow [] statusOldTaperedBarset = MmDataSet.TaperedBarset.Select(taperedBarFilter);
@@ -691,7 +691,7 @@ namespace MaterialManager.DataManager
 					}
 					
 					MaterialDataSet.ScheduleLineRow dsLineRow1 = MmDataSet.ScheduleLine.FindByDrawingSheetIdJobNumberLineNo(
-														barset.DrawingSheetId,"2000",newLineNo);
+														barset.DrawingSheetId,Constants.StrJobNumber,newLineNo);
 					
 					if(dsLineRow1 == null)
 					{
@@ -939,7 +939,7 @@ namespace MaterialManager.DataManager
 									
 									string schedule = String.Format(CultureInfo.InvariantCulture,
 													"DrawingSheetId='{0}' AND JobNumber='{1}' AND OrderedLineNo='{2}'", 
-													barset.DrawingSheetId, "2000", newMaxOrderLine + 1);
+													barset.DrawingSheetId, Constants.StrJobNumber, newMaxOrderLine + 1);
 									DataRow [] dvalue = MmDataSet.ScheduleLine.Select(schedule);
 									if(dvalue != null && dvalue.Length == 1)
 									{
@@ -1126,7 +1126,7 @@ namespace MaterialManager.DataManager
 									{
 										string schedule = String.Format(CultureInfo.InvariantCulture,
 										"DrawingSheetId='{0}' AND JobNumber='{1}' AND OrderedLineNo='{2}'", 
-										barset.DrawingSheetId, "2000", increasingNewMaxOrderLine + nmbrs + 1);
+										barset.DrawingSheetId, Constants.StrJobNumber, increasingNewMaxOrderLine + nmbrs + 1);
                                         
 										DataRow [] dvalue = MmDataSet.ScheduleLine.Select(schedule);
 										if(dvalue != null && dvalue.Length == 1)
@@ -1225,7 +1225,7 @@ namespace MaterialManager.DataManager
 			oldBarset.LineNo = newLineNo;
 			
 			string barsetSheetFilter = String.Format(CultureInfo.InvariantCulture,
-					"JobNumber='{0}' AND BarsetId='{1}' AND DrawingSheetId='{2}'","2000",
+					"JobNumber='{0}' AND BarsetId='{1}' AND DrawingSheetId='{2}'",Constants.StrJobNumber,
 					DoubleQuotes(barset.BarsetId), barset.DrawingSheetId);
 			
 			DataRow [] barSheetRows = MmDataSet.BarsetScheduleSheetRevision.Select(barsetSheetFilter);

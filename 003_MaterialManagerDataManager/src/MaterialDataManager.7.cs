@@ -21,7 +21,7 @@ public partial class MaterialDataManager : IMaterialDataManager
     {
         // Lookup uses the fixed job number "2000", so a barset id from any other job throws
         // MmException below.
-        var drBarset = MmDataSet.Barset.FindByBarsetIdJobNumber(barsetId, "2000");
+        var drBarset = MmDataSet.Barset.FindByBarsetIdJobNumber(barsetId, Constants.StrJobNumber);
         if (drBarset != null)
         {
             // Stays 0 when the barset has no schedule line row; only the main entry at index 0
@@ -39,7 +39,7 @@ public partial class MaterialDataManager : IMaterialDataManager
             {
                 // DoubleQuotes is applied to the barset id inside the quoted DataTable filter
                 // literal.
-                var filterTaper = string.Format(CultureInfo.InvariantCulture, "BarsetId='{0}' AND JobNumber='{1}'", DoubleQuotes(barsetId), "2000");
+                var filterTaper = string.Format(CultureInfo.InvariantCulture, "BarsetId='{0}' AND JobNumber='{1}'", DoubleQuotes(barsetId), Constants.StrJobNumber);
                 var drSubBarsetLines = MmDataSet.TaperedBarset.Select(filterTaper);
                 if (drSubBarsetLines != null && drSubBarsetLines.Length > 0)
                 {
@@ -207,7 +207,7 @@ public partial class MaterialDataManager : IMaterialDataManager
     public void IsMainTaperedBar(int drawingSheetId, int lineNo, ref bool isTaperedBar, ref bool isMainTaperedBar)
     {
         // The view lookup is limited to job "2000".
-        var filter = string.Format(CultureInfo.InvariantCulture, "JobNumber='{0}' AND DrawingSheetId='{1}' AND LineNo = '{2}'", "2000", drawingSheetId, lineNo);
+        var filter = string.Format(CultureInfo.InvariantCulture, "JobNumber='{0}' AND DrawingSheetId='{1}' AND LineNo = '{2}'", Constants.StrJobNumber, drawingSheetId, lineNo);
         var drView = MmDataSet.ScheduleLineBarset.Select(filter);
         if (drView != null && drView.Length > 0)
         {
@@ -248,7 +248,7 @@ public partial class MaterialDataManager : IMaterialDataManager
         // reports index 0, and a sub-bar reports its TaperedId.
         noOfSubTaperedBars = 0;
         taperedBarIndex = -1;
-        string filter = string.Format(CultureInfo.InvariantCulture, "JobNumber='{0}' AND DrawingSheetId='{1}' AND LineNo = '{2}'", "2000", drawingSheetId, lineNo);
+        string filter = string.Format(CultureInfo.InvariantCulture, "JobNumber='{0}' AND DrawingSheetId='{1}' AND LineNo = '{2}'", Constants.StrJobNumber, drawingSheetId, lineNo);
         var drView = MmDataSet.ScheduleLineBarset.Select(filter);
         if (drView != null && drView.Length > 0)
         {

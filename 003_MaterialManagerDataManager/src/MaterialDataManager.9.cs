@@ -138,7 +138,7 @@ namespace MaterialManager.DataManager
                 barmark.Size, barmark.BC, barmark.BCD, barmark.BottomXtraTurns, barmark.DimC, barmark.CriticalDimension,
                 barmark.DimD, null, diameter, barmark.DimBottomXtraTurns, barmark.DimNoOfTurns, barmark.DimTopXtraTurns,
                 barmark.DimE, barmark.DimF, barmark.DimG, barmark.DimH, barmark.DimI, barmark.IsSpecial,
-                barmark.DimJ, "2000", barmark.DimK, barmark.Length, barmark.GrossLength, barmark.NetLength,
+                barmark.DimJ, Constants.StrJobNumber, barmark.DimK, barmark.Length, barmark.GrossLength, barmark.NetLength,
                 barmark.NoOfTurns, barmark.DimO, barmark.Prefix, barmark.DimR, barmark.ShapeCategory,
                 barmark.ShapeCode, barmark.ShapeCodeDisplay, shapeCodeSort, barmark.Suffix, barmark.TopXtraTurns,
                 barmark.Type, barmark.UnitWeight, barmark.EndTreatment1, barmark.EndTreatment2,
@@ -147,7 +147,7 @@ namespace MaterialManager.DataManager
             #region Add Barmark Coupler Row
             // Every new mark gets an empty coupler row: zero part ids and blank end treatments.
             // GetShapeDiagramName depends on this row existing.
-            MmDataSet.BarmarkCoupler.AddBarmarkCouplerRow(barmark.Barmark, 0, 0, "", "", "2000", string.Empty, string.Empty, 0, 0, 0, 0,
+            MmDataSet.BarmarkCoupler.AddBarmarkCouplerRow(barmark.Barmark, 0, 0, "", "", Constants.StrJobNumber, string.Empty, string.Empty, 0, 0, 0, 0,
                                                           "", "", string.Empty, string.Empty);
             #endregion
             // While a batch update is in progress, changes stay in the DataSet only. The caller
@@ -345,7 +345,7 @@ namespace MaterialManager.DataManager
         {
             // Values are copied as stored, in base units. GetBarmarkWithRcUnits returns display
             // units instead.
-            MaterialDataSet.BarmarkTableRow BarmarkRow = MmDataSet.BarmarkTable.FindByBarmarkJobNumber(bm, "2000");
+            MaterialDataSet.BarmarkTableRow BarmarkRow = MmDataSet.BarmarkTable.FindByBarmarkJobNumber(bm, Constants.StrJobNumber);
             if (BarmarkRow != null)
             {
                 barmark.JobNumber = BarmarkRow.JobNumber;
@@ -413,7 +413,7 @@ namespace MaterialManager.DataManager
         {
             // This returns false for any mark that is missing under job "2000".
             barmarkExists = false;
-            MaterialDataSet.BarmarkTableRow BarmarkRow = MmDataSet.BarmarkTable.FindByBarmarkJobNumber(barmark, "2000");
+            MaterialDataSet.BarmarkTableRow BarmarkRow = MmDataSet.BarmarkTable.FindByBarmarkJobNumber(barmark, Constants.StrJobNumber);
             if (BarmarkRow != null)
                 barmarkExists = true;
         }
@@ -672,7 +672,7 @@ namespace MaterialManager.DataManager
             isUnformattable = false;
             dimValue = 0;
             turnId = 0;
-            MaterialDataSet.BarmarkTableRow BarmarkRow = MmDataSet.BarmarkTable.FindByBarmarkJobNumber(barmark, "2000");
+            MaterialDataSet.BarmarkTableRow BarmarkRow = MmDataSet.BarmarkTable.FindByBarmarkJobNumber(barmark, Constants.StrJobNumber);
             if (BarmarkRow != null)
             {
                 // The turn fields store the name of the dimension that holds a turn count. turnId
@@ -707,7 +707,7 @@ namespace MaterialManager.DataManager
         {
             // Only the dimensions, Length and UnitWeight are converted to display units. Diameter
             // and BCD stay in base units.
-            MaterialDataSet.BarmarkTableRow BarmarkRow = MmDataSet.BarmarkTable.FindByBarmarkJobNumber(bm, "2000");
+            MaterialDataSet.BarmarkTableRow BarmarkRow = MmDataSet.BarmarkTable.FindByBarmarkJobNumber(bm, Constants.StrJobNumber);
             if (BarmarkRow != null)
             {
                 barmark.JobNumber = BarmarkRow.JobNumber;
@@ -808,10 +808,10 @@ namespace MaterialManager.DataManager
             int CPT2 = 8;
             var result = 0;
 
-            MaterialDataSet.BarmarkTableRow counpler = MmDataSet.BarmarkTable.FindByBarmarkJobNumber(bm, "2000");
+            MaterialDataSet.BarmarkTableRow counpler = MmDataSet.BarmarkTable.FindByBarmarkJobNumber(bm, Constants.StrJobNumber);
             if (counpler != null)
             {
-                MaterialDataSet.BarmarkCouplerRow barmarkRow = MmDataSet.BarmarkCoupler.FindByBarmarkIdJobNumber(bm, "2000");
+                MaterialDataSet.BarmarkCouplerRow barmarkRow = MmDataSet.BarmarkCoupler.FindByBarmarkIdJobNumber(bm, Constants.StrJobNumber);
                 if (barmarkRow != null)
                 {
                     // An end counts only when it has a coupler part. A treatment with no part adds
@@ -863,7 +863,7 @@ namespace MaterialManager.DataManager
 
             // Only bar sets that are not struck through are counted. The boolean is formatted into
             // the filter as text.
-            string filter = string.Format(CultureInfo.InvariantCulture, "JobNumber='{0}' AND DrawingSheetId='{1}' AND IsStriked='{2}'", "2000", dwgsheetId, false);
+            string filter = string.Format(CultureInfo.InvariantCulture, "JobNumber='{0}' AND DrawingSheetId='{1}' AND IsStriked='{2}'", Constants.StrJobNumber, dwgsheetId, false);
             System.Data.DataRow[] barsetrows = MmDataSet.Barset.Select(filter);
 
             if (barsetrows != null && barsetrows.Length > 0)
@@ -893,7 +893,7 @@ namespace MaterialManager.DataManager
             bool isIncomplete = false;
 
             // This is the same test as at the drawing sheet, but across every sheet of job "2000".
-            string filter = string.Format(CultureInfo.InvariantCulture, "JobNumber='{0}'AND IsStriked='{1}'", "2000", false);
+            string filter = string.Format(CultureInfo.InvariantCulture, "JobNumber='{0}'AND IsStriked='{1}'", Constants.StrJobNumber, false);
             System.Data.DataRow[] barsetrows = MmDataSet.Barset.Select(filter);
 
             if (barsetrows != null && barsetrows.Length > 0)
