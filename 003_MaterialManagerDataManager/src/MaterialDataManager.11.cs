@@ -23,7 +23,7 @@ namespace MaterialManager.DataManager
             MmBarset barset = new MmBarset();
 
             // Drawing Sheet must be present
-            if (MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(drawingSheetId, "2000") == null)
+            if (MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(drawingSheetId, Constants.StrJobNumber) == null)
             {
                 throw new MmException(string.Format(CultureInfo.InvariantCulture,
                     "DrawingSheet with Id {0} is not found." +
@@ -109,7 +109,7 @@ namespace MaterialManager.DataManager
             int drawingSheetId = 0;
             string drawingSheetFilter = string.Format(CultureInfo.InvariantCulture,
                 "DrawingSheetNo='{0}' AND JobNumber='{1}'", "UNASSIGNED",
-                "2000");
+                Constants.StrJobNumber);
             DataRow[] rows = MmDataSet.DrawingSheet.Select(drawingSheetFilter);
             if (rows != null && rows.Length != 0)
             {
@@ -408,7 +408,7 @@ namespace MaterialManager.DataManager
 
             // get the Actual ScheduleLine Row
             actLineRow = schLineDataTable.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId,
-                "2000", lineNo);
+                Constants.StrJobNumber, lineNo);
 
             if (actLineRow != null)
             {
@@ -573,7 +573,7 @@ namespace MaterialManager.DataManager
             // get the Actual ScheduleLine Row
             actLineRow = schLineDataTable.
                     FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, 
-                    "2000", lineNo);
+                    Constants.StrJobNumber, lineNo);
 
             if (actLineRow != null)
             {
@@ -1065,7 +1065,7 @@ namespace MaterialManager.DataManager
             // This is the lineno which will retain the diagram lines.
             MaterialDataSet.ScheduleLineRow row = MmDataSet.ScheduleLine.
                 FindByDrawingSheetIdJobNumberLineNo(drawingSheetId,
-                "2000", lineNo);
+                Constants.StrJobNumber, lineNo);
 
             string lineFilter = string.Format(CultureInfo.InvariantCulture,
                 "LineNo='{0}' AND DrawingSheetId='{1}'", lineNo, drawingSheetId);
@@ -1233,7 +1233,7 @@ namespace MaterialManager.DataManager
         {
             MaterialDataSet.ScheduleLineRow row = MmDataSet.ScheduleLine.
                 FindByDrawingSheetIdJobNumberLineNo(drawingSheetId,
-                "2000", lineNo);
+                Constants.StrJobNumber, lineNo);
 
             if (row != null)
             {
@@ -1255,7 +1255,7 @@ namespace MaterialManager.DataManager
         {
             MaterialDataSet.ScheduleLineRow row = MmDataSet.ScheduleLine.
                 FindByDrawingSheetIdJobNumberLineNo(drawingSheetId,
-                "2000", lineNo);
+                Constants.StrJobNumber, lineNo);
 
             if (row != null)
             {
@@ -1344,7 +1344,7 @@ namespace MaterialManager.DataManager
         public int GetPageNo(int drawingSheetId, int lineNo)
         {
             MaterialDataSet.ScheduleLineRow row = MmDataSet.ScheduleLine.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId,
-                "2000", lineNo);
+                Constants.StrJobNumber, lineNo);
 
             int pageNo = 0;
 

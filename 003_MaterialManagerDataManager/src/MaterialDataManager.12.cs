@@ -25,7 +25,7 @@ namespace MaterialManager.DataManager
 			MaterialDataSet.ScheduleLineDataTable schedLineTable = this.MmDataSet.ScheduleLine;
 
 			MaterialDataSet.ScheduleLineRow schedRow =
-				schedLineTable.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, "2000", lineNo);
+				schedLineTable.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, Constants.StrJobNumber, lineNo);
 
 			if (schedRow != null)
 			{
@@ -772,7 +772,7 @@ namespace MaterialManager.DataManager
 						{
 							foreach (int iLineNo in arrExpPBLineNos)
 							{
-								MaterialDataSet.ScheduleLineRow schedLRow = MmDataSet.ScheduleLine.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, "2000", iLineNo);
+								MaterialDataSet.ScheduleLineRow schedLRow = MmDataSet.ScheduleLine.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, Constants.StrJobNumber, iLineNo);
 
 								if (schedLRow.OrderedLineNo >= atLineNo)
 								{
@@ -819,13 +819,13 @@ namespace MaterialManager.DataManager
 						{
 							strFilter11 = string.Format(CultureInfo.InvariantCulture,
 								"JobNumber='{0}' AND DrawingSheetId='{1}' AND OrderedLineNo>='{2}' AND OrderedLineNo<='{3}'",
-								"2000", drawingSheetId, atLineNo, iPBLineNos);
+								Constants.StrJobNumber, drawingSheetId, atLineNo, iPBLineNos);
 						}
 						else
 						{
 							strFilter11 = string.Format(CultureInfo.InvariantCulture,
 								"JobNumber='{0}' AND DrawingSheetId='{1}' AND OrderedLineNo='{2}'", 
-								"2000", drawingSheetId, atLineNo);
+								Constants.StrJobNumber, drawingSheetId, atLineNo);
 						}
 
 						// Newest lines come first (DESC), so the loop below counts only the run of
@@ -955,7 +955,7 @@ namespace MaterialManager.DataManager
 			else
 			{
 				string strFilter = string.Format(CultureInfo.InvariantCulture,
-					"JobNumber='{0}' AND DrawingSheetId='{1}'", "2000", drawingSheetId);
+					"JobNumber='{0}' AND DrawingSheetId='{1}'", Constants.StrJobNumber, drawingSheetId);
 
 				int iRows = this.MmDataSet.ScheduleSheet.Select(strFilter).Length;
 
@@ -988,7 +988,7 @@ namespace MaterialManager.DataManager
 			{
 				MaterialDataSet.ScheduleLineRow schedLine =
 					this.MmDataSet.ScheduleLine.FindByDrawingSheetIdJobNumberLineNo(
-					drawingSheetId, "2000", lineNo);
+					drawingSheetId, Constants.StrJobNumber, lineNo);
 
 				if (schedLine != null)
 				{

@@ -33,7 +33,7 @@ namespace MaterialManager.DataManager
 			{
                 // Rows are found by the key of sheet id, job number and line no; the job number is
                 // fixed here.
-                MaterialDataSet.ScheduleLineRow drSchedLine = schedLineTbl.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, "2000", lineNo);
+                MaterialDataSet.ScheduleLineRow drSchedLine = schedLineTbl.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, Constants.StrJobNumber, lineNo);
 
 				int iDeletedLinePageNo = 0;
 				if (drSchedLine != null)
@@ -475,7 +475,7 @@ namespace MaterialManager.DataManager
 			previousPBLineNo = 0;
 			previousPBOrderedLineNo = 0;
 
-			MaterialDataSet.ScheduleLineRow drCurrentScheduleLine = MmDataSet.ScheduleLine.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, "2000", currentPBLineNo);
+			MaterialDataSet.ScheduleLineRow drCurrentScheduleLine = MmDataSet.ScheduleLine.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, Constants.StrJobNumber, currentPBLineNo);
 			if (drCurrentScheduleLine != null)
 			{
 				iOrderedLineNo =  drCurrentScheduleLine.OrderedLineNo;
@@ -492,7 +492,7 @@ namespace MaterialManager.DataManager
 			GetAllExplicitPageBreakLineNos(drawingSheetId, ref pageBreakTempLines);
             foreach (int pagelineNo in pageBreakTempLines ?? new int[0])
 			{
-				MaterialDataSet.ScheduleLineRow drScheduleLine = MmDataSet.ScheduleLine.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, "2000", pagelineNo);
+				MaterialDataSet.ScheduleLineRow drScheduleLine = MmDataSet.ScheduleLine.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, Constants.StrJobNumber, pagelineNo);
 
 				// The nearest page break before the current line is the one with the largest
 				// smaller ordered no.

@@ -477,7 +477,7 @@ namespace MaterialManager.DataManager
 
             // The job number is fixed at "2000" for this lookup.
             MaterialDataSet.ScheduleLineRow row = MmDataSet.ScheduleLine.FindByDrawingSheetIdJobNumberLineNo
-                (drawingSheetId, "2000", lineNo);
+                (drawingSheetId, Constants.StrJobNumber, lineNo);
 
 
             if (row != null)
@@ -548,7 +548,7 @@ namespace MaterialManager.DataManager
         public int GetOrderedLineNo(int drawingSheetId, int lineNo)
         {
             MaterialDataSet.ScheduleLineRow row = MmDataSet.ScheduleLine.FindByDrawingSheetIdJobNumberLineNo
-                (drawingSheetId, "2000", lineNo);
+                (drawingSheetId, Constants.StrJobNumber, lineNo);
 
             // Returns -1 when the line is not found; callers that add 1 to the result then use 0.
             int orderedLineNo = -1;

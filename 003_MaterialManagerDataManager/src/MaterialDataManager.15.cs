@@ -45,7 +45,7 @@ namespace MaterialManager.DataManager
 
             //Getting Drawing Sheet No for the present DrawingSheet Id
             string drawingSheetNo = null;
-            MaterialDataSet.DrawingSheetRow drwSheetRow = MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(drawingSheetId, "2000");
+            MaterialDataSet.DrawingSheetRow drwSheetRow = MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(drawingSheetId, Constants.StrJobNumber);
             if (drwSheetRow != null)
             {
                 drawingSheetNo = drwSheetRow.DrawingSheetNo;
@@ -159,7 +159,7 @@ namespace MaterialManager.DataManager
             }
 
             string formatDrawingSheetNo = string.Empty;
-            MaterialDataSet.DrawingSheetRow drawingSheetRow1 = MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(drawingSheetId, "2000");
+            MaterialDataSet.DrawingSheetRow drawingSheetRow1 = MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(drawingSheetId, Constants.StrJobNumber);
             if (drawingSheetRow1 != null)
             {
                 formatDrawingSheetNo = drawingSheetRow1.DrawingSheetNo;
@@ -196,7 +196,7 @@ namespace MaterialManager.DataManager
                     MaterialDataSet.SchedulePageViewRow schedPageViewRow = (MaterialDataSet.SchedulePageViewRow)schedulePgView[i].Row;
                     if (schedPageViewRow.IsBarmarkNull() && schedPageViewRow.IsDiagramLine)
                     {
-                        MaterialDataSet.ScheduleLineRow schedDeleteBlankRow = scheduleLineDataTable.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, "2000", schedPageViewRow.LineNo);
+                        MaterialDataSet.ScheduleLineRow schedDeleteBlankRow = scheduleLineDataTable.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, Constants.StrJobNumber, schedPageViewRow.LineNo);
                         if (schedDeleteBlankRow != null)
                         {
                             schedDeleteBlankRow.Delete();
@@ -294,7 +294,7 @@ namespace MaterialManager.DataManager
 
                     if (!schedPageViewRow.IsBarmarkNull() && schedPageViewRow.IsDiagramLine)
                     {
-                        MaterialDataSet.ScheduleLineRow schedToMove = scheduleLineDataTable.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, "2000", schedPageViewRow.LineNo);
+                        MaterialDataSet.ScheduleLineRow schedToMove = scheduleLineDataTable.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, Constants.StrJobNumber, schedPageViewRow.LineNo);
                         if (schedToMove != null)
                         {
                             InsertBlankLine(drawingSheetId, schedToMove.OrderedLineNo + 1, diagramLines, true);
@@ -313,7 +313,7 @@ namespace MaterialManager.DataManager
                     MaterialDataSet.SchedulePageViewRow schedPageViewRow = (MaterialDataSet.SchedulePageViewRow)schedulePgView[i].Row;
                     if (schedPageViewRow.IsBarmarkNull() && schedPageViewRow.IsDiagramLine)
                     {
-                        MaterialDataSet.ScheduleLineRow schedDeleteBlankRow = scheduleLineDataTable.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, "2000", schedPageViewRow.LineNo);
+                        MaterialDataSet.ScheduleLineRow schedDeleteBlankRow = scheduleLineDataTable.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, Constants.StrJobNumber, schedPageViewRow.LineNo);
                         if (schedDeleteBlankRow != null)
                         {
                             schedDeleteBlankRow.Delete();
@@ -328,7 +328,7 @@ namespace MaterialManager.DataManager
 
                     if (!schedPageViewRow.IsBarmarkNull())
                     {
-                        MaterialDataSet.ScheduleLineRow schedToMove = scheduleLineDataTable.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, "2000", schedPageViewRow.LineNo);
+                        MaterialDataSet.ScheduleLineRow schedToMove = scheduleLineDataTable.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, Constants.StrJobNumber, schedPageViewRow.LineNo);
                         if (schedToMove != null)
                         {
                             schedToMove.OrderedLineNo = tempOrderedLineNo;
@@ -416,7 +416,7 @@ namespace MaterialManager.DataManager
                         }
                     }
 
-                    MaterialDataSet.ScheduleLineRow dRow1 = scheduleLineDataTable.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, "2000", linePinnedTo);
+                    MaterialDataSet.ScheduleLineRow dRow1 = scheduleLineDataTable.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, Constants.StrJobNumber, linePinnedTo);
                     if (dRow1 != null)
                     {
                         int orderToChange = dRow1.OrderedLineNo;
@@ -463,7 +463,7 @@ namespace MaterialManager.DataManager
 
                     if (!schedPageViewRow.IsBarmarkNull() && schedPageViewRow.IsDiagramLine)
                     {
-                        MaterialDataSet.ScheduleLineRow schedToMove = scheduleLineDataTable.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, "2000", schedPageViewRow.LineNo);
+                        MaterialDataSet.ScheduleLineRow schedToMove = scheduleLineDataTable.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, Constants.StrJobNumber, schedPageViewRow.LineNo);
                         if (schedToMove != null)
                         {
                             InsertBlankLine(drawingSheetId, schedToMove.OrderedLineNo + 1, diagramLines, true);
@@ -491,7 +491,7 @@ namespace MaterialManager.DataManager
             DataView schedulePgView = schedulePageViewDataTable.DefaultView;
             //Getting Drawing Sheet No for the present DrawingSheet Id
             string drawingSheetNo = null;
-            MaterialDataSet.DrawingSheetRow drwSheetRow = MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(drawingSheetId, "2000");
+            MaterialDataSet.DrawingSheetRow drwSheetRow = MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(drawingSheetId, Constants.StrJobNumber);
             if (drwSheetRow != null)
             {
                 drawingSheetNo = drwSheetRow.DrawingSheetNo;
@@ -589,7 +589,7 @@ namespace MaterialManager.DataManager
 
                 if (schedPageViewRow.IsBarmarkNull() && schedPageViewRow.IsDiagramLine)
                 {
-                    MaterialDataSet.ScheduleLineRow schedDeleteBlankRow = MmDataSet.ScheduleLine.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, "2000", schedPageViewRow.LineNo);
+                    MaterialDataSet.ScheduleLineRow schedDeleteBlankRow = MmDataSet.ScheduleLine.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, Constants.StrJobNumber, schedPageViewRow.LineNo);
                     if (schedDeleteBlankRow != null)
                     {
                         schedDeleteBlankRow.Delete();
@@ -603,7 +603,7 @@ namespace MaterialManager.DataManager
                 MaterialDataSet.SchedulePageViewRow schedPageViewRow = (MaterialDataSet.SchedulePageViewRow)schedulePgView[i].Row;
                 if (!schedPageViewRow.IsBarmarkNull())
                 {
-                    MaterialDataSet.ScheduleLineRow schedToMove = scheduleLineDataTable.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, "2000", schedPageViewRow.LineNo);
+                    MaterialDataSet.ScheduleLineRow schedToMove = scheduleLineDataTable.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, Constants.StrJobNumber, schedPageViewRow.LineNo);
                     if (schedToMove != null)
                     {
                         schedToMove.OrderedLineNo = tempOrderedLineNo;
@@ -623,7 +623,7 @@ namespace MaterialManager.DataManager
 
                 if (schedPageViewRow.IsBarmarkNull() && !schedPageViewRow.IsDiagramLine)
                 {
-                    MaterialDataSet.ScheduleLineRow schedDeleteBlankRow = scheduleLineDataTable.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, "2000", schedPageViewRow.LineNo);
+                    MaterialDataSet.ScheduleLineRow schedDeleteBlankRow = scheduleLineDataTable.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, Constants.StrJobNumber, schedPageViewRow.LineNo);
 
                     if (schedDeleteBlankRow != null)
                     {
@@ -648,7 +648,7 @@ namespace MaterialManager.DataManager
 
                 if (!schedPageViewRow.IsBarmarkNull() && schedPageViewRow.IsDiagramLine)
                 {
-                    MaterialDataSet.ScheduleLineRow schedToMove = scheduleLineDataTable.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, "2000", schedPageViewRow.LineNo);
+                    MaterialDataSet.ScheduleLineRow schedToMove = scheduleLineDataTable.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, Constants.StrJobNumber, schedPageViewRow.LineNo);
                     if (schedToMove != null)
                     {
                         InsertBlankLine(drawingSheetId, schedToMove.OrderedLineNo + 1, diagramLines, true);
@@ -673,7 +673,7 @@ namespace MaterialManager.DataManager
 
             MaterialDataSet.ScheduleLineDataTable scheduleLineDataTable = MmDataSet.ScheduleLine;
 
-            MaterialDataSet.ScheduleLineRow insertionScheduleLineRow = scheduleLineDataTable.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, "2000", insertionPoint);
+            MaterialDataSet.ScheduleLineRow insertionScheduleLineRow = scheduleLineDataTable.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, Constants.StrJobNumber, insertionPoint);
 
             if (insertionScheduleLineRow == null)
             {
@@ -799,7 +799,7 @@ namespace MaterialManager.DataManager
             MaterialDataSet.SchedulePageViewDataTable schedulePageViewDataTable = MmDataSet.SchedulePageView;
 
             string drawingSheetNo = null;
-            MaterialDataSet.DrawingSheetRow drwSheetRow = MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(drawingSheetId, "2000");
+            MaterialDataSet.DrawingSheetRow drwSheetRow = MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(drawingSheetId, Constants.StrJobNumber);
             if (drwSheetRow != null)
             {
                 drawingSheetNo = drwSheetRow.DrawingSheetNo;

@@ -25,7 +25,7 @@ namespace MaterialManager.DataManager
 
 			// The job number is fixed in the filter expression, so only barsets whose JobNumber
 			// equals that value are returned for the sheet.
-			string strSelExp = string.Format( CultureInfo.InvariantCulture, "DrawingSheetId = '{0}' AND JobNumber='{1}'", drawingSheetId, "2000");
+			string strSelExp = string.Format( CultureInfo.InvariantCulture, "DrawingSheetId = '{0}' AND JobNumber='{1}'", drawingSheetId, Constants.StrJobNumber);
 			string strSortOrder = "Barmark ASC";
 
 			DataRow[] dataRows;

@@ -541,7 +541,7 @@ namespace MaterialManager.DataManager
         public void SetLineTypeBit(int drawingSheetId, int lineNo, int bitIndex)
         {
             MaterialDataSet.ScheduleLineRow schedLine =
-                MmDataSet.ScheduleLine.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, "2000", lineNo);
+                MmDataSet.ScheduleLine.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, Constants.StrJobNumber, lineNo);
             if (schedLine == null)
             {
                 return;
@@ -570,7 +570,7 @@ namespace MaterialManager.DataManager
         public void ResetLineTypeBit(int drawingSheetId, int lineNo, int bitIndex)
         {
             MaterialDataSet.ScheduleLineRow schedLine =
-                MmDataSet.ScheduleLine.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, "2000", lineNo);
+                MmDataSet.ScheduleLine.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, Constants.StrJobNumber, lineNo);
             if (schedLine == null)
             {
                 return;
@@ -599,7 +599,7 @@ namespace MaterialManager.DataManager
         public bool IsLineTypeBitSet(int drawingSheetId, int lineNo, int bitIndex)
         {
             MaterialDataSet.ScheduleLineRow schedLine =
-                MmDataSet.ScheduleLine.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, "2000", lineNo);
+                MmDataSet.ScheduleLine.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, Constants.StrJobNumber, lineNo);
             if (schedLine == null)
             {
                 return false;
@@ -743,7 +743,7 @@ namespace MaterialManager.DataManager
             string strSchLineFilter =
             string.Format(CultureInfo.InvariantCulture, 
                 "JobNumber='{0}' AND DrawingSheetId='{1}' AND OrderedLineNo='{2}'",
-                "2000", drawingSheetId, orderedLineNo);
+                Constants.StrJobNumber, drawingSheetId, orderedLineNo);
             DataRow[] schLineRows = MmDataSet.ScheduleLine.Select(strSchLineFilter);
             // The line must match exactly one row. Zero matches or duplicates give false.
             if ((schLineRows != null) && (schLineRows.Length == 1))
