@@ -252,7 +252,7 @@ namespace MaterialManager.DataManager
     {
       // Only lines of job "2000" are considered, and noOfPages is not reset, so the caller's
       // starting value acts as a lower bound.
-      string strFilter = string.Format(System.Globalization.CultureInfo.InvariantCulture, "DrawingSheetId='{0}' AND JobNumber='{1}'", drawingSheetId, "2000");
+      string strFilter = string.Format(System.Globalization.CultureInfo.InvariantCulture, "DrawingSheetId='{0}' AND JobNumber='{1}'", drawingSheetId, Constants.StrJobNumber);
       DataRow[] rows = this.MmDataSet.ScheduleLine.Select(strFilter);
 
       if (rows != null)
@@ -372,9 +372,9 @@ namespace MaterialManager.DataManager
     {
       // The sheet number is stored as text in the key, so the page number is turned into an
       // invariant-culture string before the lookup.
-      MaterialDataSet.ScheduleSheetRow oScheduleSheetRow = this.MmDataSet.ScheduleSheet.FindByDrawingSheetIdJobNumberSheetNo(drawingSheetId, "2000", pageNo.ToString(CultureInfo.InvariantCulture));
+      MaterialDataSet.ScheduleSheetRow oScheduleSheetRow = this.MmDataSet.ScheduleSheet.FindByDrawingSheetIdJobNumberSheetNo(drawingSheetId, Constants.StrJobNumber, pageNo.ToString(CultureInfo.InvariantCulture));
 
-      MaterialDataSet.DrawingSheetRow oDrawingSheet = this.MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(drawingSheetId, "2000");
+      MaterialDataSet.DrawingSheetRow oDrawingSheet = this.MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(drawingSheetId, Constants.StrJobNumber);
 
       if (oDrawingSheet != null)
       {
@@ -704,7 +704,7 @@ namespace MaterialManager.DataManager
       ref MmHeader header,
       ref MmFooter footer)
     {
-      MaterialDataSet.DrawingSheetRow oDrawingSheet = this.MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(drawingSheetId, "2000");
+      MaterialDataSet.DrawingSheetRow oDrawingSheet = this.MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(drawingSheetId, Constants.StrJobNumber);
 
       if (oDrawingSheet != null)
       {

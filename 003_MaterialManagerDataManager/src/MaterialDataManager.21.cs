@@ -21,7 +21,7 @@ namespace MaterialManager.DataManager
             int drawingSheetId)
         {
             // If the project row is missing, projectRow is null and the next line throws.
-            MaterialDataSet.ProjectRow projectRow = MmDataSet.Project.FindByJobNumber("2000");
+            MaterialDataSet.ProjectRow projectRow = MmDataSet.Project.FindByJobNumber(Constants.StrJobNumber);
             MaterialDataSet.CustomerRow customerRow =
                 MmDataSet.Customer.FindByCompanyIdCustomerId(projectRow.CompanyId, projectRow.CustomerId);
             MaterialDataSet.CompanyRow companyRow = MmDataSet.Company.FindByCompanyId(projectRow.CompanyId);
@@ -48,7 +48,7 @@ namespace MaterialManager.DataManager
                 string filter =
                     string.Format(CultureInfo.InvariantCulture,
                         "SheetNo='{0}' AND DrawingSheetId='{1}' AND JobNumber='{2}'", pageNo, drawingSheetId,
-                        "2000");
+                        Constants.StrJobNumber);
                 DataRow[] scheduleSheetRows = MmDataSet.ScheduleSheet.Select(filter);
                 // When several rows match, neither this branch nor the Length == 0 branch runs.
                 // columnValue is then returned unchanged, with no error.
@@ -103,7 +103,7 @@ namespace MaterialManager.DataManager
             else
             {
                 MaterialDataSet.DrawingSheetRow drawingSheetRow =
-                    MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(drawingSheetId, "2000");
+                    MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(drawingSheetId, Constants.StrJobNumber);
                 if (drawingSheetRow != null)
                 {
                     if (columnName == "CompanyName")
@@ -163,7 +163,7 @@ namespace MaterialManager.DataManager
             // still resolve.
             if (string.IsNullOrEmpty(tmpColVal)) tmpColVal = "UNASSIGNED";
 
-            MaterialDataSet.ProjectRow projectRow = MmDataSet.Project.FindByJobNumber("2000");
+            MaterialDataSet.ProjectRow projectRow = MmDataSet.Project.FindByJobNumber(Constants.StrJobNumber);
             MaterialDataSet.CustomerRow customerRow =
                 MmDataSet.Customer.FindByCompanyIdCustomerId(projectRow.CompanyId, projectRow.CustomerId);
             MaterialDataSet.CompanyRow companyRow = MmDataSet.Company.FindByCompanyId(projectRow.CompanyId);
@@ -290,7 +290,7 @@ namespace MaterialManager.DataManager
                 // The sheet number is passed through DoubleQuotes before going into the Select
                 // filter expression. Only the first matching sheet is used.
                 string filter = string.Format(CultureInfo.InvariantCulture,
-                    "DrawingSheetNo='{0}' AND JobNumber='{1}'", DoubleQuotes(tmpColVal), "2000");
+                    "DrawingSheetNo='{0}' AND JobNumber='{1}'", DoubleQuotes(tmpColVal), Constants.StrJobNumber);
                 DataRow[] drawingSheetRows = MmDataSet.DrawingSheet.Select(filter);
                 if ((drawingSheetRows != null) && (drawingSheetRows.Length > 0))
                 {
@@ -309,7 +309,7 @@ namespace MaterialManager.DataManager
                 {
                     //Checking existance of DrawingSheet
                     string dsFilter = string.Format(CultureInfo.InvariantCulture,
-                        "JobNumber = '{0}' AND DrawingSheetId = '{1}'", "2000", drawingSheetId);
+                        "JobNumber = '{0}' AND DrawingSheetId = '{1}'", Constants.StrJobNumber, drawingSheetId);
                     DataRow[] drawingSheetRowsW = MmDataSet.ScheduleSheet.Select(dsFilter);
                     if (drawingSheetRowsW != null)
                     {
@@ -326,7 +326,7 @@ namespace MaterialManager.DataManager
                     }
 
                     string filter1 = string.Format(CultureInfo.InvariantCulture,
-                        "JobNumber='{0}' AND SheetNo='{1}' AND DrawingSheetId='{2}'", "2000", pageNo,
+                        "JobNumber='{0}' AND SheetNo='{1}' AND DrawingSheetId='{2}'", Constants.StrJobNumber, pageNo,
                         drawingSheetId);
                     DataRow[] scheduleSheetRows = MmDataSet.ScheduleSheet.Select(filter1);
                     if ((scheduleSheetRows != null) && (scheduleSheetRows.Length == 1))
@@ -469,7 +469,7 @@ namespace MaterialManager.DataManager
                     // The page-0 path reads from the sheet-level row. Some fields still come from
                     // drawingSheetRow, which is the same sheet found by number above.
                     MaterialDataSet.DrawingSheetRow drawingSheetRows1 =
-                        MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(drawingSheetId, "2000");
+                        MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(drawingSheetId, Constants.StrJobNumber);
                     if (drawingSheetRows1 != null)
                     {
                         if (columnName == "CompanyName")
@@ -799,7 +799,7 @@ namespace MaterialManager.DataManager
             try
             {
                 var couplerRow =
-                    MmDataSet.Coupler.Where(row => row.PartNoId == couplerPartId && row.JobNumber.Equals("2000"))
+                    MmDataSet.Coupler.Where(row => row.PartNoId == couplerPartId && row.JobNumber.Equals(Constants.StrJobNumber))
                         .FirstOrDefault();
                 if (couplerRow != null)
                 {

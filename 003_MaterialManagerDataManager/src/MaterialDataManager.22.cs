@@ -108,7 +108,7 @@ namespace MaterialManager.DataManager
                 int drawingSheetId = 0;
                 // The sheet is looked up only under job number "2000". A sheet number missing from
                 // that job throws, even when it exists under another job.
-                string sqlFilter1 = string.Format(CultureInfo.InvariantCulture, "DrawingSheetNo='{0}' AND JobNumber='{1}'", DoubleQuotes(drawingSheetNo), "2000");
+                string sqlFilter1 = string.Format(CultureInfo.InvariantCulture, "DrawingSheetNo='{0}' AND JobNumber='{1}'", DoubleQuotes(drawingSheetNo), Constants.StrJobNumber);
                 DataRow[] rows = this.MmDataSet.DrawingSheet.Select(sqlFilter1);
                 if (rows != null && rows.Length > 0)
                 {
@@ -324,7 +324,7 @@ namespace MaterialManager.DataManager
             }
 
             int drawingSheetId = 0;
-            string sqlFilter1 = string.Format(CultureInfo.InvariantCulture, "DrawingSheetNo='{0}' AND JobNumber='{1}'", DoubleQuotes(drawingSheetNo), "2000");
+            string sqlFilter1 = string.Format(CultureInfo.InvariantCulture, "DrawingSheetNo='{0}' AND JobNumber='{1}'", DoubleQuotes(drawingSheetNo), Constants.StrJobNumber);
             DataRow[] rows = this.MmDataSet.DrawingSheet.Select(sqlFilter1);
             if (rows != null && rows.Length > 0)
             {
@@ -491,7 +491,7 @@ namespace MaterialManager.DataManager
             MaterialDataSet.CompanyRow company = MmDataSet.Company.FindByCompanyId("1000");
             MaterialDataSet.CustomerRow customer = MmDataSet.Customer.FindByCompanyIdCustomerId("1000", "1000");
             MaterialDataSet.ProjectRow project = MmDataSet.Project.FindByJobNumber(header.JobNumber);
-            MaterialDataSet.DrawingSheetRow drawingSheet = MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(drawingSheetId, "2000");
+            MaterialDataSet.DrawingSheetRow drawingSheet = MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(drawingSheetId, Constants.StrJobNumber);
             if (drawingSheet != null)
             {
                 drawingSheet.Location = header.Location;
@@ -555,8 +555,8 @@ namespace MaterialManager.DataManager
             // names and footnotes, but not the user fields.
             if (pageNo == 0)
             {
-                MaterialDataSet.DrawingSheetRow drawingSheetRow = MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(drawingSheetId, "2000");
-                string sqlFilter1 = string.Format(CultureInfo.InvariantCulture, "JobNumber='{0}' AND DrawingSheetId = '{1}'", "2000", drawingSheetId);
+                MaterialDataSet.DrawingSheetRow drawingSheetRow = MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(drawingSheetId, Constants.StrJobNumber);
+                string sqlFilter1 = string.Format(CultureInfo.InvariantCulture, "JobNumber='{0}' AND DrawingSheetId = '{1}'", Constants.StrJobNumber, drawingSheetId);
                 DataRow[] scheduleSheetRows = MmDataSet.ScheduleSheet.Select(sqlFilter1);
                 DateTimeFormatInfo dateFormat = new DateTimeFormatInfo();
                 dateFormat.ShortDatePattern = "dd/MM/yyyy";

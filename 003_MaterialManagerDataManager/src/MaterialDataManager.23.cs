@@ -91,7 +91,7 @@ namespace MaterialManager.DataManager
             MaterialDataSet.ReleasedBarsetDataTable mdrb = MmDataSet.ReleasedBarset;
             // The job number is fixed to "2000" in this filter, and in the other filters below
             // that name a job.
-            string releaseBarsetFilter = string.Format(System.Globalization.CultureInfo.InvariantCulture, "ReleaseId='{0}' AND JobNumber='{1}'", releaseId, "2000");
+            string releaseBarsetFilter = string.Format(System.Globalization.CultureInfo.InvariantCulture, "ReleaseId='{0}' AND JobNumber='{1}'", releaseId, Constants.StrJobNumber);
 
             System.Data.DataRow[] drReleaseExtendedBarset = mdrb.Select(releaseBarsetFilter);
             ArrayList totalBarsets = new ArrayList();
@@ -159,7 +159,7 @@ namespace MaterialManager.DataManager
             barsets = null;
             barmarks = null;
             MaterialDataSet.ReleasedBarsetDataTable mdrb = MmDataSet.ReleasedBarset;
-            string releaseBarsetFilter = string.Format(System.Globalization.CultureInfo.InvariantCulture, "ReleaseId='{0}' AND JobNumber='{1}'", releaseId, "2000");
+            string releaseBarsetFilter = string.Format(System.Globalization.CultureInfo.InvariantCulture, "ReleaseId='{0}' AND JobNumber='{1}'", releaseId, Constants.StrJobNumber);
 
             System.Data.DataRow[] drReleaseExtendedBarset = mdrb.Select(releaseBarsetFilter);
             ArrayList totalBarsets = new ArrayList();
@@ -650,7 +650,7 @@ namespace MaterialManager.DataManager
         public void GetAllBarMarksAndBarsetsOfDrawingSheet(int drawingSheetId, ref MmBarmark[] barmarks, ref MmBarset[] barsets)
         {
             MaterialDataSet.BarsetDataTable barsetTable = MmDataSet.Barset;
-            string barsetFilter = string.Format(System.Globalization.CultureInfo.InvariantCulture, "DrawingSheetId='{0}' AND JobNumber='{1}'", drawingSheetId, "2000");
+            string barsetFilter = string.Format(System.Globalization.CultureInfo.InvariantCulture, "DrawingSheetId='{0}' AND JobNumber='{1}'", drawingSheetId, Constants.StrJobNumber);
             System.Data.DataRow[] barsetRows = barsetTable.Select(barsetFilter);
             ArrayList totalBarsets = new ArrayList();
             ArrayList totalBarmarks = new ArrayList();
@@ -764,7 +764,7 @@ namespace MaterialManager.DataManager
         {
             totalQty = 0.0;
             string filterString = string.Format(System.Globalization.CultureInfo.InvariantCulture, "JobNumber = '{0}' AND DrawingSheetId = '{1}' AND LineNo ='{2}'",
-                "2000", drawingSheetId, lineNo);
+                Constants.StrJobNumber, drawingSheetId, lineNo);
             System.Data.DataRow[] barSetRecords = MmDataSet.SchedulePageView.Select(filterString);
             if (barSetRecords != null && barSetRecords.Length == 1)
             {
@@ -802,7 +802,7 @@ namespace MaterialManager.DataManager
                               !row.IsLineNoNull() &&
                               !row.IsBarmarkNull() &&
                               !row.IsIsStrikedNull() &&
-                              row.JobNumber == "2000" &&
+                              row.JobNumber == Constants.StrJobNumber &&
                               row.DrawingSheetId == drawingSheetId &&
                               row.LineNo == lineNo &&
                               row.IsStriked == 0)
@@ -815,7 +815,7 @@ namespace MaterialManager.DataManager
                                   !row.IsBarmarkNull() &&
                                   !row.IsDrawingSheetIdNull() &&
                                   !row.IsIsStrikedNull() &&
-                                  row.JobNumber == "2000" &&
+                                  row.JobNumber == Constants.StrJobNumber &&
                                   row.IsStriked == 0 &&
                                   row.Barmark.Equals(barMark, StringComparison.OrdinalIgnoreCase))
                     .Select(row => row.DrawingSheetId)
@@ -838,7 +838,7 @@ namespace MaterialManager.DataManager
                                       !row.IsBarmarkNull() &&
                                       !row.IsIsStrikedNull() &&
                                       !row.IsTotalQuantityNull() &&
-                                      row.JobNumber == "2000" &&
+                                      row.JobNumber == Constants.StrJobNumber &&
                                       row.DrawingSheetId == dwgSheetId &&
                                       row.IsStriked == 0 &&
                                       row.Barmark.Equals(barMark, StringComparison.OrdinalIgnoreCase))
@@ -853,7 +853,7 @@ namespace MaterialManager.DataManager
                                           !row.IsBarmarkNull() &&
                                           !row.IsIsStrikedNull() &&
                                           !row.IsMultiplierNull() &&
-                                          row.JobNumber == "2000" &&
+                                          row.JobNumber == Constants.StrJobNumber &&
                                           row.DrawingSheetId == dwgSheetId &&
                                           row.IsStriked == 0 &&
                                           row.Barmark.Equals(barMark, StringComparison.OrdinalIgnoreCase))
@@ -870,7 +870,7 @@ namespace MaterialManager.DataManager
 
                 // FirstOrDefault yields 0 when no row matches this sheet and line.
                 double totalQuantity = MmDataSet.SchedulePageView
-                    .Where(row => row.JobNumber == "2000" &&
+                    .Where(row => row.JobNumber == Constants.StrJobNumber &&
                                   row.DrawingSheetId == drawingSheetId &&
                                   row.LineNo == lineNo)
                     .Select(row => row.TotalQuantity)
@@ -879,7 +879,7 @@ namespace MaterialManager.DataManager
                 if (excludeMemberMultiplier)
                 {
                     short multiplier = MmDataSet.SchedulePageView
-                        .Where(row => row.JobNumber == "2000" &&
+                        .Where(row => row.JobNumber == Constants.StrJobNumber &&
                                       row.DrawingSheetId == drawingSheetId &&
                                       row.LineNo == lineNo)
                         .Select(row => row.Multiplier)

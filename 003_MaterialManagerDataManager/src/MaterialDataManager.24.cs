@@ -19,7 +19,7 @@ namespace MaterialManager.DataManager
             // literal. Struck lines and lines without a barmark are excluded from the total.
             string expression = string.Format(System.Globalization.CultureInfo.InvariantCulture,
                 "JobNumber = '{0}' AND DrawingSheetNo = '{1}' AND Barmark IS NOT NULL AND IsStriked='{2}'",
-                "2000",
+                Constants.StrJobNumber,
                 DoubleQuotes(drawingSheetNo),
                 0);
             DataRow[] rows = MmDataSet.SchedulePageView.Select(expression);
@@ -40,7 +40,7 @@ namespace MaterialManager.DataManager
 
             string expression = string.Format(System.Globalization.CultureInfo.InvariantCulture,
                 "JobNumber = '{0}' AND DrawingSheetNo = '{1}' AND Barmark IS NOT NULL AND IsStriked='{2}'",
-                "2000",
+                Constants.StrJobNumber,
                 DoubleQuotes(drawingSheetNo),
                 0);
             DataRow[] rows = MmDataSet.SchedulePageView.Select(expression);
@@ -60,12 +60,12 @@ namespace MaterialManager.DataManager
 		public void GetNoOfRevisionLines(int dwgSheetId, ref int noOfRevLines)
         {
             MaterialDataSet.DrawingSheetRow drawingSheetRow =
-                MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(dwgSheetId, "2000");
+                MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(dwgSheetId, Constants.StrJobNumber);
 
             if (drawingSheetRow != null)
             {
                 string expression = string.Format(System.Globalization.CultureInfo.InvariantCulture,
-                "DrawingSheetId='{0}' AND JobNumber='{1}'", dwgSheetId, "2000");
+                "DrawingSheetId='{0}' AND JobNumber='{1}'", dwgSheetId, Constants.StrJobNumber);
                 // The rows are sorted ascending by RevisionLevel, so the last element is the
                 // highest revision for this sheet.
                 DataRow[] rows = MmDataSet.DrawingSheetRevision.Select(expression, "RevisionLevel");
@@ -101,7 +101,7 @@ namespace MaterialManager.DataManager
         public void GetRevisionData(int dwgSheetId, string columnName, ref string columnValue, int lineNo)
         {
             string expression = string.Format(System.Globalization.CultureInfo.InvariantCulture,
-                "DrawingSheetId='{0}' AND JobNumber='{1}'", dwgSheetId, "2000");
+                "DrawingSheetId='{0}' AND JobNumber='{1}'", dwgSheetId, Constants.StrJobNumber);
             DataRow[] rows = MmDataSet.DrawingSheetRevision.Select(expression, "RevisionLevel");
             if (rows == null)
             {
@@ -264,7 +264,7 @@ namespace MaterialManager.DataManager
             // on this page.
             string expression = string.Format(System.Globalization.CultureInfo.InvariantCulture,
                 "JobNumber='{0}' AND DrawingSheetId='{1}' AND PageNo='{2}' AND Barmark <> 'null' AND IsStriked='{3}'",
-                new object[] { "2000", drawingSheetId, pageNo, 0 });
+                new object[] { Constants.StrJobNumber, drawingSheetId, pageNo, 0 });
             DataRow[] rows = MmDataSet.SchedulePageView.Select(expression);
             if (rows == null)
             {
@@ -352,7 +352,7 @@ namespace MaterialManager.DataManager
             // Unlike GetBarsetsOfScheduleSheet, this filter keeps struck lines and lines without a
             // barmark.
             string expression = string.Format(System.Globalization.CultureInfo.InvariantCulture,
-                "JobNumber='{0}' AND DrawingSheetId='{1}' AND PageNo='{2}'", new object[] { "2000", drawingSheetId, pageNo });
+                "JobNumber='{0}' AND DrawingSheetId='{1}' AND PageNo='{2}'", new object[] { Constants.StrJobNumber, drawingSheetId, pageNo });
             DataRow[] rows = MmDataSet.SchedulePageView.Select(expression);
             if (rows == null)
             {
@@ -465,7 +465,7 @@ namespace MaterialManager.DataManager
             else
             {
                 string expression = string.Format(System.Globalization.CultureInfo.InvariantCulture,
-                    "ReleaseNumber='{0}' AND JobNumber='{1}'", DoubleQuotes(releaseNumber), "2000");
+                    "ReleaseNumber='{0}' AND JobNumber='{1}'", DoubleQuotes(releaseNumber), Constants.StrJobNumber);
                 rows = MmDataSet.MaterialRelease.Select(expression);
             }
 
@@ -484,7 +484,7 @@ namespace MaterialManager.DataManager
         public void GetReleaseNumber(int releaseId, ref string releaseNumber)
         {
             MaterialDataSet.MaterialReleaseRow releaseRow =
-                MmDataSet.MaterialRelease.FindByJobNumberReleaseId("2000", releaseId);
+                MmDataSet.MaterialRelease.FindByJobNumberReleaseId(Constants.StrJobNumber, releaseId);
 
             if (releaseRow != null)
             {
@@ -566,7 +566,7 @@ namespace MaterialManager.DataManager
         public void GetRelease(int releaseId, ref MmMaterialRelease release)
         {
             MaterialDataSet.MaterialReleaseRow releaseRow =
-                MmDataSet.MaterialRelease.FindByJobNumberReleaseId("2000", releaseId);
+                MmDataSet.MaterialRelease.FindByJobNumberReleaseId(Constants.StrJobNumber, releaseId);
 
             if (releaseRow != null)
             {
@@ -640,7 +640,7 @@ namespace MaterialManager.DataManager
             // is the release's total weight, and DefaultIfEmpty gives 0 when the release has no
             // lines.
             var groupList = MmDataSet.SchedulePageView.Where(t => t.ReleaseId == releaseId && 
-                t.JobNumber == "2000").GroupBy(u => new { u.ReleaseId }).
+                t.JobNumber == Constants.StrJobNumber).GroupBy(u => new { u.ReleaseId }).
                 Select(u => new { TotalWeight = u.Sum(x => x.TotalWeight) });
 
             if (groupList == null)
@@ -657,7 +657,7 @@ namespace MaterialManager.DataManager
         public bool IsReleaseOrdered(int releaseId)
         {
             MaterialDataSet.MaterialReleaseRow releaseRow =
-                MmDataSet.MaterialRelease.FindByJobNumberReleaseId("2000", releaseId);
+                MmDataSet.MaterialRelease.FindByJobNumberReleaseId(Constants.StrJobNumber, releaseId);
 
             // An unknown release id counts as not ordered.
             return releaseRow != null && releaseRow.IsOrdered;
@@ -677,7 +677,7 @@ namespace MaterialManager.DataManager
             // total.
             var rows = MmDataSet.SchedulePageView.Where(row => row != null && !row.IsJobNumberNull() &&
                 !row.IsDrawingSheetIdNull() && !row.IsLineNoNull() && !row.IsBarmarkNull() && !row.IsIsStrikedNull() &&
-                row.JobNumber.Equals("2000", StringComparison.OrdinalIgnoreCase) && row.DrawingSheetNo.Equals(dwgSheetNo) &&
+                row.JobNumber.Equals(Constants.StrJobNumber, StringComparison.OrdinalIgnoreCase) && row.DrawingSheetNo.Equals(dwgSheetNo) &&
                 row.DrawingFileId.Equals(drawingFileId) && row.Barmark != null && row.IsStriked == 0).Select(item => item);
 
             if (rows != null)
@@ -724,7 +724,7 @@ namespace MaterialManager.DataManager
             // DrawingSheetNo.
             string expression = string.Format(System.Globalization.CultureInfo.InvariantCulture,
                 "JobNumber = '{0}' AND DrawingFileId='{1}' AND Barmark IS NOT NULL AND IsStriked='{2}'",
-                "2000",
+                Constants.StrJobNumber,
                 drawingFileId,
                 0);
             DataRow[] rows = MmDataSet.SchedulePageView.Select(expression);
