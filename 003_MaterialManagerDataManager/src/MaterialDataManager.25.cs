@@ -423,7 +423,7 @@ namespace MaterialManager.DataManager
         {
             try
             {
-                MaterialDataSet.MaterialReleaseRow release = MmDataSet.MaterialRelease.FindByJobNumberReleaseId("2000", releaseId); 
+                MaterialDataSet.MaterialReleaseRow release = MmDataSet.MaterialRelease.FindByJobNumberReleaseId(Constants.StrJobNumber, releaseId); 
                 if (release == null)
                     return;
 
@@ -436,7 +436,7 @@ namespace MaterialManager.DataManager
                 }
 
                 MaterialDataSet.ReleasedBarsetDataTable releasedBarsetTable = MmDataSet.ReleasedBarset;
-                string filter = string.Format(CultureInfo.InvariantCulture, "ReleaseId='{0}' AND JobNumber='{1}'", releaseId, "2000");
+                string filter = string.Format(CultureInfo.InvariantCulture, "ReleaseId='{0}' AND JobNumber='{1}'", releaseId, Constants.StrJobNumber);
                 DataRow[] matchingScheduleLineBarsets = MmDataSet.ScheduleLineBarset.Select(filter);
                 DataRow[] matchingTaperedBarsets = MmDataSet.TaperedBarset.Select(filter);
                 DataRow[] matchingReleasedBarsets = releasedBarsetTable.Select(filter);
@@ -665,7 +665,7 @@ namespace MaterialManager.DataManager
         public void OrderRelease(int releaseId, string UON, [Optional] string productionSystem, [Optional] string outputFile, [Optional] string BidItem, [Optional] string SAC)
         {
             //update the material release records
-            MaterialDataSet.MaterialReleaseRow updateRelease = MmDataSet.MaterialRelease.FindByJobNumberReleaseId("2000", releaseId);
+            MaterialDataSet.MaterialReleaseRow updateRelease = MmDataSet.MaterialRelease.FindByJobNumberReleaseId(Constants.StrJobNumber, releaseId);
             // Changes are saved only when the release exists and has at least one released bar
             // set. Otherwise the in-memory edits stay unsaved until some later save.
             bool allRowsUpdated = true;
@@ -733,7 +733,7 @@ namespace MaterialManager.DataManager
 		//-----------------------------------------------------------------------------
         public void OrderRelease(int releaseId, MmMaterialRelease release, string UON, [Optional] string productionSystem, [Optional] string outputFile, [Optional] string BidItem, [Optional] string SAC)
         {
-            MaterialDataSet.MaterialReleaseRow updateRelease = MmDataSet.MaterialRelease.FindByJobNumberReleaseId("2000", releaseId);
+            MaterialDataSet.MaterialReleaseRow updateRelease = MmDataSet.MaterialRelease.FindByJobNumberReleaseId(Constants.StrJobNumber, releaseId);
             bool allRowsUpdated = true;
 
             if (updateRelease != null)
@@ -823,7 +823,7 @@ namespace MaterialManager.DataManager
         //-----------------------------------------------------------------------------
         public void UnorderRelease(int releaseId)
         {
-            MaterialDataSet.MaterialReleaseRow updateRelease = MmDataSet.MaterialRelease.FindByJobNumberReleaseId("2000", releaseId);
+            MaterialDataSet.MaterialReleaseRow updateRelease = MmDataSet.MaterialRelease.FindByJobNumberReleaseId(Constants.StrJobNumber, releaseId);
             // Unlike ordering, a release with no bar sets is still saved here, because only a
             // missing release clears this flag.
             bool allRowsUpdated = true;
@@ -879,7 +879,7 @@ namespace MaterialManager.DataManager
         {
             MaterialDataSet.ReleasedBarsetDataTable releasedBarsetTable = MmDataSet.ReleasedBarset;
 
-            string filter = string.Format(CultureInfo.InvariantCulture, "ReleaseId='{0}' AND JobNumber='{1}'", releaseId, "2000");
+            string filter = string.Format(CultureInfo.InvariantCulture, "ReleaseId='{0}' AND JobNumber='{1}'", releaseId, Constants.StrJobNumber);
 
             DataRow[] rows = releasedBarsetTable.Select(filter);
             // With no matching rows the ref array is not touched and keeps the caller's value.
@@ -938,7 +938,7 @@ namespace MaterialManager.DataManager
 
             bool isAnaIncompleteBarset = false;
 
-            string filter = string.Format(CultureInfo.InvariantCulture, "JobNumber='{0}' AND ReleaseId='{1}'", "2000", releaseId);
+            string filter = string.Format(CultureInfo.InvariantCulture, "JobNumber='{0}' AND ReleaseId='{1}'", Constants.StrJobNumber, releaseId);
             DataRow[] matchingReleasedBarsets = MmDataSet.ReleasedBarset.Select(filter);
 
             if (matchingReleasedBarsets != null && matchingReleasedBarsets.Length != 0)
@@ -948,7 +948,7 @@ namespace MaterialManager.DataManager
                     MaterialDataSet.ReleasedBarsetRow releasedBarset = (MaterialDataSet.ReleasedBarsetRow)matchingReleasedBarsets[index];
                     if (!string.IsNullOrEmpty(releasedBarset.BarsetId))
                     {
-                        MaterialDataSet.BarsetRow barset = MmDataSet.Barset.FindByBarsetIdJobNumber(releasedBarset.BarsetId, "2000");
+                        MaterialDataSet.BarsetRow barset = MmDataSet.Barset.FindByBarsetIdJobNumber(releasedBarset.BarsetId, Constants.StrJobNumber);
                         // Struck-out bar sets are ignored, even when incomplete. The loop stops at
                         // the first incomplete one found.
                         if (barset != null && barset.IsIncomplete && !barset.IsStriked)
@@ -1005,7 +1005,7 @@ namespace MaterialManager.DataManager
             {
                 for (int index = 0; index < releaseNumbers.Length; index++)
                 {
-                    string filter = string.Format(CultureInfo.InvariantCulture, "ReleaseNumber='{0}' AND JobNumber='{1}'", DoubleQuotes(releaseNumbers[index]), "2000");
+                    string filter = string.Format(CultureInfo.InvariantCulture, "ReleaseNumber='{0}' AND JobNumber='{1}'", DoubleQuotes(releaseNumbers[index]), Constants.StrJobNumber);
                     MaterialDataSet.MaterialReleaseRow[] rows
                         = (MaterialDataSet.MaterialReleaseRow[])MmDataSet.MaterialRelease.Select(filter);
 
@@ -1034,7 +1034,7 @@ namespace MaterialManager.DataManager
         //-----------------------------------------------------------------------------
         public void UpdateDrawingFile(int drawingFileId, MmDrawingFile drawingFile)
         {
-            MaterialDataSet.DrawingFileRow drawingFileRow = MmDataSet.DrawingFile.FindByDrawingFileIdJobNumber(drawingFileId, "2000");
+            MaterialDataSet.DrawingFileRow drawingFileRow = MmDataSet.DrawingFile.FindByDrawingFileIdJobNumber(drawingFileId, Constants.StrJobNumber);
             DateTimeFormatInfo dateInfo = new DateTimeFormatInfo();
             // RecentlyUpdated must be day-first "dd/MM/yyyy" whatever the machine culture. Text in
             // another layout can throw FormatException from DateTime.Parse.

@@ -110,7 +110,7 @@ namespace MaterialManager.DataManager
         {
             // The lookup is scoped to job number "2000", and DoubleQuotes is applied to the sheet
             // number before it goes into the filter expression.
-            string filter = string.Format(CultureInfo.InvariantCulture, "DrawingSheetNo = '{0}' AND JobNumber='{1}'", DoubleQuotes(drawingSheetNo), "2000");
+            string filter = string.Format(CultureInfo.InvariantCulture, "DrawingSheetNo = '{0}' AND JobNumber='{1}'", DoubleQuotes(drawingSheetNo), Constants.StrJobNumber);
             DataRow[] drawingsheetRows = MmDataSet.DrawingSheet.Select(filter);
             if (drawingsheetRows != null && drawingsheetRows.Length == 1)
             {
@@ -140,7 +140,7 @@ namespace MaterialManager.DataManager
         {
             // The table is keyed on (DrawingSheetId, JobNumber), so the id is looked up under job
             // "2000".
-            MaterialDataSet.DrawingSheetRow drawingsheetRow = MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(drawingSheetId,"2000");
+            MaterialDataSet.DrawingSheetRow drawingsheetRow = MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(drawingSheetId,Constants.StrJobNumber);
             if (drawingsheetRow != null)
             {
                 drawingSheetNo = drawingsheetRow.DrawingSheetNo;
@@ -338,7 +338,7 @@ namespace MaterialManager.DataManager
         /// <param name="isDwgSheetExists">IsDwgSheetExists Boolean out param is true,if dwgsheetid already available in Drwaingsheet table.</param>
         public void IsDrawingSheetExisting(int dwgSheetId, ref bool isDwgSheetExists)
         {
-            if (MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(dwgSheetId,"2000") != null)
+            if (MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(dwgSheetId,Constants.StrJobNumber) != null)
             {
                 isDwgSheetExists = true;
             }
@@ -388,7 +388,7 @@ namespace MaterialManager.DataManager
         /// <param name="dwgsheet">MmDrawingSheet of Drawing sheet class object containing data as out param</param>
         public void GetDrawingSheet(int drawingSheetId, ref MmDrawingSheet dwgsheet)
         {
-            MaterialDataSet.DrawingSheetRow drawingsheetRow = MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(drawingSheetId,"2000");
+            MaterialDataSet.DrawingSheetRow drawingsheetRow = MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(drawingSheetId,Constants.StrJobNumber);
             if (drawingsheetRow != null)
             {
                 dwgsheet.DrawingSheetId = drawingsheetRow.DrawingSheetId;
@@ -434,7 +434,7 @@ namespace MaterialManager.DataManager
         public void DeleteDrawingSheet(int drawingSheetId)
         {
             MmBarset[] barsetsOfDeletedDwgSheet = null;
-            MaterialDataSet.DrawingSheetRow drawingsheetRow = MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(drawingSheetId,"2000");
+            MaterialDataSet.DrawingSheetRow drawingsheetRow = MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(drawingSheetId,Constants.StrJobNumber);
             if (drawingsheetRow == null)
             {
                 throw new MmException(string.Format(CultureInfo.InvariantCulture, "DrawingSheetNo with Id {0} does not exist.You can not delete it.", drawingSheetId));
@@ -450,7 +450,7 @@ namespace MaterialManager.DataManager
             // Only bar sets that are not struck off are collected. They are read into MmBarset
             // objects first, because those copies are later reassigned and written back through
             // UpdateBarset.
-            string barSetFilter = string.Format(CultureInfo.InvariantCulture, "DrawingSheetId='{0}' AND JobNumber='{1}' AND IsStriked = '{2}'", drawingSheetId, "2000", false);
+            string barSetFilter = string.Format(CultureInfo.InvariantCulture, "DrawingSheetId='{0}' AND JobNumber='{1}' AND IsStriked = '{2}'", drawingSheetId, Constants.StrJobNumber, false);
             DataRow[] barsetsRow = barsetTab.Select(barSetFilter);
             if ((barsetsRow != null) && (barsetsRow.Length != 0))
             {
@@ -466,7 +466,7 @@ namespace MaterialManager.DataManager
                 // Every ordered release for the job is fetched once. Each bar set's ReleaseId is
                 // then compared with each one, so a single ordered bar set blocks the whole delete
                 // before any row is changed.
-                string isOrderedFilter = string.Format(CultureInfo.InvariantCulture, "JobNumber = '{0}' AND IsOrdered='{1}'", "2000", true);
+                string isOrderedFilter = string.Format(CultureInfo.InvariantCulture, "JobNumber = '{0}' AND IsOrdered='{1}'", Constants.StrJobNumber, true);
                 DataRow[] isOrderedRows = MmDataSet.MaterialRelease.Select(isOrderedFilter);
 
                 if (isOrderedRows != null && isOrderedRows.Length != 0)
@@ -488,7 +488,7 @@ namespace MaterialManager.DataManager
             int unassignedDwgsheetId = 0;
             // If no UNASSIGNED sheet exists, unassignedDwgsheetId stays 0 and the bar sets are
             // moved to sheet id 0.
-            string unassigneddwgsheetFilter = string.Format(CultureInfo.InvariantCulture, "DrawingSheetNo='{0}' AND JobNumber='{1}'", "UNASSIGNED", "2000");
+            string unassigneddwgsheetFilter = string.Format(CultureInfo.InvariantCulture, "DrawingSheetNo='{0}' AND JobNumber='{1}'", "UNASSIGNED", Constants.StrJobNumber);
 
             DataRow[] unassigneddwgsheetRows = MmDataSet.DrawingSheet.Select(unassigneddwgsheetFilter);
             if ((unassigneddwgsheetRows != null) && (unassigneddwgsheetRows.Length != 0))
@@ -525,7 +525,7 @@ namespace MaterialManager.DataManager
             }
             // Deleting scheduleLineBarset and ScheduleLine rows associated to this drawingsheet.
             string scheduleLineBarSetFilter =
-                string.Format(CultureInfo.InvariantCulture, "DrawingSheetId='{0}' AND JobNumber='{1}'", drawingSheetId, "2000");
+                string.Format(CultureInfo.InvariantCulture, "DrawingSheetId='{0}' AND JobNumber='{1}'", drawingSheetId, Constants.StrJobNumber);
             // Child rows are deleted before the sheet row: schedule line bar sets, schedule lines,
             // revisions, schedule sheets, then sheet revisions. Deleting the parent first could
             // break the DataSet relations.
@@ -798,7 +798,7 @@ namespace MaterialManager.DataManager
 
             //Getting drwingsheet row from drawingsheet tab for the drawingsheetid specified and
             //retriving last revision record from drawingsheetrevision tab.
-            drawingsheetRow = MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(drawingSheetId,"2000");
+            drawingsheetRow = MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(drawingSheetId,Constants.StrJobNumber);
             if (drawingsheetRow != null)
             {
                 // Unissued and Edited sheets are refused before any row is touched, so a failed
@@ -816,7 +816,7 @@ namespace MaterialManager.DataManager
                 // found here before the list of all revisions is read.
                 drawingsheetRevisionRow = MmDataSet.DrawingSheetRevision.FindByDrawingSheetIdJobNumberRevisionLevel(drawingsheetRow.DrawingSheetId, drawingsheetRow.JobNumber, drawingsheetRow.RevisionLevel);
                 
-                string drawingSheetRevisionFilter = string.Format(CultureInfo.InvariantCulture, "DrawingSheetId='{0}' AND JobNumber='{1}'", drawingSheetId, "2000");
+                string drawingSheetRevisionFilter = string.Format(CultureInfo.InvariantCulture, "DrawingSheetId='{0}' AND JobNumber='{1}'", drawingSheetId, Constants.StrJobNumber);
                 DataRow[] drawingSheetRevisionRows = MmDataSet.DrawingSheetRevision.Select(drawingSheetRevisionFilter, "RevisionLevel");
                 if ((drawingSheetRevisionRows != null) && (drawingSheetRevisionRows.Length) > 1)
                 {
@@ -939,7 +939,7 @@ namespace MaterialManager.DataManager
         /// <returns> issued as true</returns>
         public bool IsDrawingSheetIssued(int drawingSheetId)
         {
-            MaterialDataSet.DrawingSheetRow drawingsheetRow = MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(drawingSheetId,"2000");
+            MaterialDataSet.DrawingSheetRow drawingsheetRow = MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(drawingSheetId,Constants.StrJobNumber);
             // A sheet counts as issued when its IssueType is neither DBNull nor empty. Unissuing
             // the only revision clears it back to "".
             if (drawingsheetRow != null && (!drawingsheetRow.IsIssueTypeNull()) && (!string.IsNullOrEmpty(drawingsheetRow.IssueType)))

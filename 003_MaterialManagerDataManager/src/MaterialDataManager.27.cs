@@ -24,7 +24,7 @@ namespace MaterialManager.DataManager
             // sheet throws MmException.
             MaterialDataSet.DrawingSheetRow drawingSheetRow =
                 MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(
-                                                  drawingSheetId, "2000");
+                                                  drawingSheetId, Constants.StrJobNumber);
             if (drawingSheetRow != null)
             {
                 //Fetching record from DrawingSheetRevision according to drawingSheetId and IssueType and RevisionLevel
@@ -192,7 +192,7 @@ namespace MaterialManager.DataManager
                     string.Format(
                     CultureInfo.InvariantCulture,
                     "JobNumber='{0}' AND DrawingSheetId='{1}'",
-                    "2000",
+                    Constants.StrJobNumber,
                     drawingSheetId);
 
             // The pages of the drawing sheet are issued one at a time. The same revision object is
@@ -294,7 +294,7 @@ namespace MaterialManager.DataManager
             rowScheduleRevision =
                 this.MmDataSet.ScheduleRevision.FindByDrawingSheetIdJobNumberRevisionLevelSheetNo(
                                             drawingSheetId,
-                                            "2000",
+                                            Constants.StrJobNumber,
                                             newRevLevel,
                                             revision.SheetNo);
 
@@ -569,7 +569,7 @@ namespace MaterialManager.DataManager
                                            "BarsetId='{0}' AND DrawingSheetId='{1}' AND JobNumber='{2}' AND RevisionLevel='{3}'",
                                            DoubleQuotes(rowLine.BarsetId),
                                            drawingSheetId,
-                                           "2000",
+                                           Constants.StrJobNumber,
                                            prevRevLevel);
 
                     DataRow[] rowsBarsetRevision = MmDataSet.BarsetScheduleSheetRevision.Select(barsetQuery);
@@ -613,7 +613,7 @@ namespace MaterialManager.DataManager
                                               "BarsetId='{0}' AND DrawingSheetId='{1}' AND JobNumber='{2}' AND RevisionLevel='{3}'",
                                               DoubleQuotes(rowLine.BarsetId),
                                               drawingSheetId,
-                                              "2000",
+                                              Constants.StrJobNumber,
                                               barsetRevCurrent.RevisionLevel);
 
                         DataRow[] rowsBarsetScheduleSheetRevision = MmDataSet.BarsetScheduleSheetRevision.Select(barsetQuery1);

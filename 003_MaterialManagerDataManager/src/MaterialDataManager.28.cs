@@ -43,7 +43,7 @@ namespace MaterialManager.DataManager
                 return;
             }
 
-            string filterExpr = string.Format(CultureInfo.InvariantCulture,"DrawingSheetId='{0}' AND JobNumber='{1}'", drawingSheetId, "2000");
+            string filterExpr = string.Format(CultureInfo.InvariantCulture,"DrawingSheetId='{0}' AND JobNumber='{1}'", drawingSheetId, Constants.StrJobNumber);
             DataRow[] schdSheetRows = MmDataSet.ScheduleSheet.Select(filterExpr, "JobNumber,RevisionLevel,SheetNo");
 
             // When there are no schedule sheets, only the header cleanup and the save below run.
@@ -56,7 +56,7 @@ namespace MaterialManager.DataManager
                 {
                     string filter = string.Format(CultureInfo.InvariantCulture,
                         "DrawingSheetId='{0}' AND JobNumber='{1}' AND SheetNo='{2}'",
-                        schdSheetRow.DrawingSheetId, "2000", DoubleQuotes(schdSheetRow.SheetNo));
+                        schdSheetRow.DrawingSheetId, Constants.StrJobNumber, DoubleQuotes(schdSheetRow.SheetNo));
                     DataRow[] scheduleRevisionRows = MmDataSet.ScheduleRevision.Select(filter);
                     if (scheduleRevisionRows == null || scheduleRevisionRows.Length == 0)
                     {
@@ -162,7 +162,7 @@ namespace MaterialManager.DataManager
                     // This lookup must use the sheet's current level, so it has to run before
                     // RevisionLevel is overwritten at the end of this loop.
                     MaterialDataSet.ScheduleRevisionRow schdRevRow = MmDataSet.ScheduleRevision.FindByDrawingSheetIdJobNumberRevisionLevelSheetNo(
-                                    drawingSheetId, "2000", (short)schdSheetRow.RevisionLevel, schdSheetRow.SheetNo);
+                                    drawingSheetId, Constants.StrJobNumber, (short)schdSheetRow.RevisionLevel, schdSheetRow.SheetNo);
                     if (revisionState[intCount] == true)
                     {
                         // The current revision row is moved to restored level + 1 so it becomes
@@ -483,7 +483,7 @@ namespace MaterialManager.DataManager
                 }
 
                 string scheduleRevisionFilter = string.Format(CultureInfo.InvariantCulture,
-                               "DrawingSheetId='{0}' AND JobNumber='{1}'", drawingSheetId, "2000");
+                               "DrawingSheetId='{0}' AND JobNumber='{1}'", drawingSheetId, Constants.StrJobNumber);
                 foreach (MaterialDataSet.BarsetRow barsetRow in MmDataSet.Barset.Select(scheduleRevisionFilter))
                 {
                     //look for the barset revision at the match pair
@@ -600,7 +600,7 @@ namespace MaterialManager.DataManager
             MaterialDataSet.ScheduleSheetDataTable schdSheetTable = MmDataSet.ScheduleSheet;
 
             string strikeFilterExpr = string.Format(CultureInfo.InvariantCulture, "DrawingSheetId='{0}' AND JobNumber='{1}' AND IsStriked='{2}'",
-                drawingSheetId, "2000", true);
+                drawingSheetId, Constants.StrJobNumber, true);
             DataRow[] scheduleLinesBarsetRows = schLineBarsetTable.Select(strikeFilterExpr);
             DataRow[] taperedRows = taperedTable.Select(strikeFilterExpr);
             if (taperedRows != null && taperedRows.Length != 0)
@@ -628,7 +628,7 @@ namespace MaterialManager.DataManager
             }
             //Removes  barsetScheduleSheetRevision for  all DrawingSheet unissue operation.
             string barsetScheduleSheetRevQFilter = string.Format(CultureInfo.InvariantCulture,
-                          "DrawingSheetId='{0}' AND JobNumber='{1}'", drawingSheetId, "2000");
+                          "DrawingSheetId='{0}' AND JobNumber='{1}'", drawingSheetId, Constants.StrJobNumber);
             DataRow[] barsetSchdSheetRevRows = barsetSchdSheetRevTable.Select(barsetScheduleSheetRevQFilter);
             if (barsetSchdSheetRevRows != null && barsetSchdSheetRevRows.Length != 0)
             {
@@ -642,7 +642,7 @@ namespace MaterialManager.DataManager
             //All ScheduleLineBarset unissue operation
             string scheduleLinesBarsetQFilter = string.Format(CultureInfo.InvariantCulture,
                           "DrawingSheetId='{0}' AND JobNumber='{1}'",
-                          drawingSheetId, "2000");
+                          drawingSheetId, Constants.StrJobNumber);
             DataRow[] scheduleLineBarsetRows = schLineBarsetTable.Select(scheduleLinesBarsetQFilter);
             // These selects run after the struck rows above are deleted. By default
             // DataTable.Select skips deleted rows, so those rows are not met again here.
@@ -717,7 +717,7 @@ namespace MaterialManager.DataManager
                 }
             }
             string scheduleRevisionFilter = string.Format(CultureInfo.InvariantCulture, "DrawingSheetId='{0}' AND JobNumber='{1}'",
-               drawingSheetId, "2000");
+               drawingSheetId, Constants.StrJobNumber);
             DataRow[] removeScheduleRevRows = schdRevisionTable.Select(scheduleRevisionFilter);
             if (removeScheduleRevRows != null && removeScheduleRevRows.Length != 0)
             {
@@ -730,7 +730,7 @@ namespace MaterialManager.DataManager
             }
             //Unissue for Schedule Sheet
             string scheduleSheetFilter = string.Format(CultureInfo.InvariantCulture, "DrawingSheetId='{0}' AND JobNumber='{1}'",
-                drawingSheetId, "2000");
+                drawingSheetId, Constants.StrJobNumber);
             DataRow[] scheduleSheetRows = schdSheetTable.Select(scheduleSheetFilter);
             if (scheduleSheetRows != null && scheduleSheetRows.Length != 0)
             {
@@ -800,9 +800,9 @@ namespace MaterialManager.DataManager
             // issued. The sheet reset is skipped when the sheet row is not found.
             MaterialDataSet.DrawingSheetRevisionDataTable drawingRevisionTable = MmDataSet.DrawingSheetRevision;
             MaterialDataSet.DrawingSheetRow drawingSheetRow = MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber
-                                                    (drawingSheetId, "2000");
+                                                    (drawingSheetId, Constants.StrJobNumber);
             string drawingSheetFilter = string.Format(CultureInfo.InvariantCulture, "DrawingSheetId='{0}' AND JobNumber='{1}'",
-                                            drawingSheetId, "2000");
+                                            drawingSheetId, Constants.StrJobNumber);
             DataRow[] drawingRevisionRows = drawingRevisionTable.Select(drawingSheetFilter);
             if (drawingRevisionRows != null && drawingRevisionRows.Length != 0)
             {
@@ -840,7 +840,7 @@ namespace MaterialManager.DataManager
             var drawingSheets = MmDataSet.DrawingSheet.Where(drawingSheet =>
             drawingSheet != null && !drawingSheet.IsDrawingFileIdNull()
             && drawingSheet.DrawingFileId == drawingFileId
-            && drawingSheet.JobNumber.Equals("2000", StringComparison.OrdinalIgnoreCase));
+            && drawingSheet.JobNumber.Equals(Constants.StrJobNumber, StringComparison.OrdinalIgnoreCase));
             if (drawingSheets == null || drawingSheets.Count() == 0)
             {
                 // With no matching drawing sheets, nothing is changed.

@@ -26,7 +26,7 @@ namespace MaterialManager.DataManager
             // reads a null column. JobNumber must equal "2000", compared without regard to case.
             MaterialDataSet.DrawingSheetRow[] mmDrawingSheets = MmDataSet.DrawingSheet.Where(drawingSheet => drawingSheet != null && !drawingSheet.IsDrawingFileIdNull()
                 && drawingSheet.DrawingFileId == drawingFileId
-                && drawingSheet.JobNumber.Equals("2000", StringComparison.OrdinalIgnoreCase)).ToArray();
+                && drawingSheet.JobNumber.Equals(Constants.StrJobNumber, StringComparison.OrdinalIgnoreCase)).ToArray();
 
             //if there is no drawings.
             if (mmDrawingSheets == null || mmDrawingSheets.Count() == 0)
@@ -74,7 +74,7 @@ namespace MaterialManager.DataManager
 			// DrawingSheetId and JobNumber are both written as quoted literals, so the DataTable
 			// filter compares them as text values. This criteria string is used again below
 			// against ScheduleRevision, so both tables must have columns with these names.
-			sCriteria = string.Format(CultureInfo.InvariantCulture, "DrawingSheetId = '{0}' AND JobNumber='{1}'",drawingSheetId, "2000");
+			sCriteria = string.Format(CultureInfo.InvariantCulture, "DrawingSheetId = '{0}' AND JobNumber='{1}'",drawingSheetId, Constants.StrJobNumber);
 			DataRow[] drSheets= MmDataSet.ScheduleSheet.Select(sCriteria);
 
 			if (drSheets != null)
@@ -107,7 +107,7 @@ namespace MaterialManager.DataManager
             bool bIssued = false;
             // Only drawing sheets of job "2000" in the given drawing file are candidates. No
             // matching sheet gives false.
-            string sCriteria = string.Format(CultureInfo.InvariantCulture, "JobNumber = '{0}' AND DrawingFileId = '{1}'", "2000", DrawingFileId);
+            string sCriteria = string.Format(CultureInfo.InvariantCulture, "JobNumber = '{0}' AND DrawingFileId = '{1}'", Constants.StrJobNumber, DrawingFileId);
             DataRow[] drSheets = MmDataSet.DrawingSheet.Select(sCriteria);
             if (drSheets == null || drSheets.Length == 0)
                 return false;
@@ -117,7 +117,7 @@ namespace MaterialManager.DataManager
             {
                 // The schedule sheets are looked up one drawing sheet at a time. An IssueStatus
                 // greater than zero marks a sheet as issued.
-                sCriteria = string.Format(CultureInfo.InvariantCulture, "JobNumber = '{0}'  AND DrawingSheetId='{1}'", "2000", drawingSheet.DrawingSheetId);
+                sCriteria = string.Format(CultureInfo.InvariantCulture, "JobNumber = '{0}'  AND DrawingSheetId='{1}'", Constants.StrJobNumber, drawingSheet.DrawingSheetId);
                 DataRow[] drSchSheets = MmDataSet.ScheduleSheet.Select(sCriteria);
                 if (drSchSheets != null && drSchSheets.Length > 0)
                 {
@@ -151,7 +151,7 @@ namespace MaterialManager.DataManager
         {
             bool bIssued = false;
 
-            string sCriteria = string.Format(CultureInfo.InvariantCulture, "JobNumber = '{0}' AND DrawingFileId = '{1}'", "2000", drawingFileId);
+            string sCriteria = string.Format(CultureInfo.InvariantCulture, "JobNumber = '{0}' AND DrawingFileId = '{1}'", Constants.StrJobNumber, drawingFileId);
             DataRow[] drSheets = MmDataSet.DrawingSheet.Select(sCriteria);
 
             if (drSheets == null || drSheets.Length == 0)
@@ -190,7 +190,7 @@ namespace MaterialManager.DataManager
 		public void GetScheduleSheetCurrentRevision(int drawingSheetId, ref MmScheduleSheetRevision revision)
 		{
             MaterialDataSet.ScheduleSheetDataTable scheduleSheetTable = MmDataSet.ScheduleSheet;
-            string sCriteria = string.Format(CultureInfo.InvariantCulture, "DrawingSheetId='{0}' AND JobNumber='{1}'", drawingSheetId, "2000");
+            string sCriteria = string.Format(CultureInfo.InvariantCulture, "DrawingSheetId='{0}' AND JobNumber='{1}'", drawingSheetId, Constants.StrJobNumber);
             // Sorting puts the highest RevisionLevel first, and SheetNo breaks ties. Element [0]
             // is therefore the schedule sheet with the most recent revision level. For example,
             // sheets at levels 2 and 3 give the level-3 sheet.
@@ -208,7 +208,7 @@ namespace MaterialManager.DataManager
             // The revision row is found by its full key: DrawingSheetId, job "2000", the sheet's
             // RevisionLevel cast to short, and SheetNo. A level outside the short range would not
             // survive this cast unchanged.
-            MaterialDataSet.ScheduleRevisionRow scheduleRevisionRow= MmDataSet.ScheduleRevision.FindByDrawingSheetIdJobNumberRevisionLevelSheetNo(dr.DrawingSheetId, "2000",(short)dr.RevisionLevel,dr.SheetNo);
+            MaterialDataSet.ScheduleRevisionRow scheduleRevisionRow= MmDataSet.ScheduleRevision.FindByDrawingSheetIdJobNumberRevisionLevelSheetNo(dr.DrawingSheetId, Constants.StrJobNumber,(short)dr.RevisionLevel,dr.SheetNo);
 
 			if (scheduleRevisionRow!=null)
 			{
@@ -259,7 +259,7 @@ namespace MaterialManager.DataManager
             bool noRecordsFound = false;
             // The schedule sheet is looked up directly by its key: drawing sheet, job "2000" and
             // sheet number.
-            MaterialDataSet.ScheduleSheetRow dr = MmDataSet.ScheduleSheet.FindByDrawingSheetIdJobNumberSheetNo(drawingSheetId, "2000", sheetNo);
+            MaterialDataSet.ScheduleSheetRow dr = MmDataSet.ScheduleSheet.FindByDrawingSheetIdJobNumberSheetNo(drawingSheetId, Constants.StrJobNumber, sheetNo);
             if (dr == null)
             {
                 noRecordsFound = true;
@@ -268,7 +268,7 @@ namespace MaterialManager.DataManager
                 return;
             }
 
-            MaterialDataSet.ScheduleRevisionRow scheduleRevisionRow = MmDataSet.ScheduleRevision.FindByDrawingSheetIdJobNumberRevisionLevelSheetNo(dr.DrawingSheetId, "2000", (short)dr.RevisionLevel, dr.SheetNo);
+            MaterialDataSet.ScheduleRevisionRow scheduleRevisionRow = MmDataSet.ScheduleRevision.FindByDrawingSheetIdJobNumberRevisionLevelSheetNo(dr.DrawingSheetId, Constants.StrJobNumber, (short)dr.RevisionLevel, dr.SheetNo);
 
             if (scheduleRevisionRow != null)
             {
@@ -455,7 +455,7 @@ namespace MaterialManager.DataManager
         {
             // The page number is turned into invariant-culture text because SheetNo is a string
             // key.
-            MaterialDataSet.ScheduleSheetRow dr = MmDataSet.ScheduleSheet.FindByDrawingSheetIdJobNumberSheetNo(drawingSheetId, "2000", PageNo.ToString(CultureInfo.InvariantCulture));
+            MaterialDataSet.ScheduleSheetRow dr = MmDataSet.ScheduleSheet.FindByDrawingSheetIdJobNumberSheetNo(drawingSheetId, Constants.StrJobNumber, PageNo.ToString(CultureInfo.InvariantCulture));
             if (dr != null && dr.IsLocked)
             {
                 return true;
@@ -480,13 +480,13 @@ namespace MaterialManager.DataManager
         {
             // The drawing sheet itself must exist under job "2000", otherwise an MmException is
             // thrown before any schedule lookup.
-            if (MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(drawingSheetId, "2000") == null)
+            if (MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(drawingSheetId, Constants.StrJobNumber) == null)
             {
                 throw (new MmException(string.Format(CultureInfo.InvariantCulture, "No row(s) selected with DrawingSheetId {0}.", drawingSheetId)));
             }
 
             MaterialDataSet.ScheduleSheetDataTable scheduleSheetTable = MmDataSet.ScheduleSheet;
-            string sCriteria = string.Format(CultureInfo.InvariantCulture, "DrawingSheetId='{0}' AND JobNumber='{1}'", drawingSheetId, "2000");
+            string sCriteria = string.Format(CultureInfo.InvariantCulture, "DrawingSheetId='{0}' AND JobNumber='{1}'", drawingSheetId, Constants.StrJobNumber);
             string sSortExpression = "SheetNo ASC";
             DataRow[] drSchSheets = scheduleSheetTable.Select(sCriteria, sSortExpression);
 
@@ -529,7 +529,7 @@ namespace MaterialManager.DataManager
         {
 
             // If no row matches, scheduleSheet is left unchanged and no exception is raised.
-            MaterialDataSet.ScheduleSheetRow dr = MmDataSet.ScheduleSheet.FindByDrawingSheetIdJobNumberSheetNo(drawingSheetId, "2000", sheetNo.ToString(CultureInfo.InvariantCulture));
+            MaterialDataSet.ScheduleSheetRow dr = MmDataSet.ScheduleSheet.FindByDrawingSheetIdJobNumberSheetNo(drawingSheetId, Constants.StrJobNumber, sheetNo.ToString(CultureInfo.InvariantCulture));
             if (dr != null)
             {
                 scheduleSheet.CheckedBy = dr.CheckedBy;
@@ -563,7 +563,7 @@ namespace MaterialManager.DataManager
             string sCriteria;
             // The issue type is passed through DoubleQuotes before being placed inside the quoted
             // filter literal.
-            sCriteria = string.Format(CultureInfo.InvariantCulture, "IssueType='{0}' AND RevisionLevel='{1}' AND JobNumber='{2}'", DoubleQuotes(issueType), revisionLevel, "2000");
+            sCriteria = string.Format(CultureInfo.InvariantCulture, "IssueType='{0}' AND RevisionLevel='{1}' AND JobNumber='{2}'", DoubleQuotes(issueType), revisionLevel, Constants.StrJobNumber);
             DataRow[] datarows = MmDataSet.ProjectRevision.Select(sCriteria);
 
             // Project revision fields are copied only when exactly one row matches. No match
@@ -656,7 +656,7 @@ namespace MaterialManager.DataManager
         /// <param name="issueStatus">out param collects issue status of the drawing sheet.</param>
         public void GetIssueStatusOfDrawingSheet(int drawingSheetId, ref int issueStatus)
         {
-            MaterialDataSet.DrawingSheetRow dr = MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(drawingSheetId, "2000");
+            MaterialDataSet.DrawingSheetRow dr = MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(drawingSheetId, Constants.StrJobNumber);
             if (dr != null)
             {
                 issueStatus = dr.IssueStatus;
@@ -675,7 +675,7 @@ namespace MaterialManager.DataManager
         /// <param name="issueStatus">out param collects issue status of the schedule sheet.</param>
         public bool GetIssueStatusOfScheduleSheet(int drawingSheetId, string sheetNo, ref int issueStatus)
         {
-            MaterialDataSet.ScheduleSheetRow dr = MmDataSet.ScheduleSheet.FindByDrawingSheetIdJobNumberSheetNo(drawingSheetId, "2000", sheetNo);
+            MaterialDataSet.ScheduleSheetRow dr = MmDataSet.ScheduleSheet.FindByDrawingSheetIdJobNumberSheetNo(drawingSheetId, Constants.StrJobNumber, sheetNo);
             if (dr != null)
             {
                 issueStatus = dr.IssueStatus;
@@ -696,7 +696,7 @@ namespace MaterialManager.DataManager
             issueStatus = -1;
 
             int iHighestStatus = -1;
-            string sCriteria = string.Format(CultureInfo.InvariantCulture, "JobNumber='{0}' AND DrawingSheetId='{1}'", "2000", drawingSheetId);
+            string sCriteria = string.Format(CultureInfo.InvariantCulture, "JobNumber='{0}' AND DrawingSheetId='{1}'", Constants.StrJobNumber, drawingSheetId);
             DataRow[] drSchedPdfs = MmDataSet.ScheduleSheet.Select(sCriteria);
             if (drSchedPdfs == null || drSchedPdfs.Length == 0)
                 return;
