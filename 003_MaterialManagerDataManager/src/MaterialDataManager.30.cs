@@ -151,7 +151,7 @@ namespace MaterialManager.DataManager
             var drowRevision = new MmScheduleSheetRevision();
 
             // The job number in this filter is always "2000", whatever job the sheet belongs to.
-            var revSelectionFilter = string.Format(System.Globalization.CultureInfo.InvariantCulture, "DrawingSheetId='{0}' AND JobNumber='{1}' AND SheetNo='{2}'", dwgSheetId, "2000", pageNo);
+            var revSelectionFilter = string.Format(System.Globalization.CultureInfo.InvariantCulture, "DrawingSheetId='{0}' AND JobNumber='{1}' AND SheetNo='{2}'", dwgSheetId, Constants.StrJobNumber, pageNo);
 
             var scheduleRevRows = MmDataSet.ScheduleRevision.Select(revSelectionFilter);
 

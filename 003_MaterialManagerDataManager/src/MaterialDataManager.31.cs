@@ -322,7 +322,7 @@ namespace MaterialManager.DataManager
             MaterialDataSet.DrawingSheetRow drawingSheet =
                 MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(
                     drawingSheetId,
-                    "2000");
+                    Constants.StrJobNumber);
 
             var tableExpression = string.Format(
                 CultureInfo.InvariantCulture,

@@ -43,7 +43,7 @@ namespace MaterialManager.DataManager
                 MaterialDataSet.ScheduleLineBarsetRow prevScheduleLineBarsetInLockedPage = null;
                 int prevOrderedScheduleLineInLockedPage = -1;
                 int drawingLockedSheetNo = -1;
-                string updateFilter = string.Format(CultureInfo.InvariantCulture, "DrawingSheetId = '{0}' AND JobNumber='{1}'", drawingSheetId, "2000");
+                string updateFilter = string.Format(CultureInfo.InvariantCulture, "DrawingSheetId = '{0}' AND JobNumber='{1}'", drawingSheetId, Constants.StrJobNumber);
 
                 // get the barsets to which it belongs
                 DataRow[] barsetRows = scheduleLineBarsetTable.Select(updateFilter);
@@ -55,7 +55,7 @@ namespace MaterialManager.DataManager
                     {
                         barsetRow = (MaterialDataSet.ScheduleLineBarsetRow)barsetRows[barIndex];
 
-                        MaterialDataSet.ScheduleLineRow scheduleLineRow = this.MmDataSet.ScheduleLine.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, "2000", barsetRow.LineNo);
+                        MaterialDataSet.ScheduleLineRow scheduleLineRow = this.MmDataSet.ScheduleLine.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, Constants.StrJobNumber, barsetRow.LineNo);
                         if (scheduleLineRow != null)
                         {
                             // A line counts as locked if its whole page is locked or the line is
@@ -213,7 +213,7 @@ namespace MaterialManager.DataManager
                 // On this path segSheet keeps its value from the previous barset when the current
                 // case sets nothing, for example when a member row is missing. A stale value can
                 // then match segregateValue.
-                string updateFilter = string.Format(CultureInfo.InvariantCulture, "DrawingSheetId = '{0}' AND JobNumber='{1}'", drawingSheetId, "2000");
+                string updateFilter = string.Format(CultureInfo.InvariantCulture, "DrawingSheetId = '{0}' AND JobNumber='{1}'", drawingSheetId, Constants.StrJobNumber);
 
                 // get the barsets to which it belongs
                 DataRow[] barsetRows = this.MmDataSet.ScheduleLineBarset.Select(updateFilter);
@@ -229,11 +229,11 @@ namespace MaterialManager.DataManager
                     MaterialDataSet.ScheduleLineBarsetRow barsetRow = (MaterialDataSet.ScheduleLineBarsetRow)barsetRows[barIndex];
 
                     // get the barmark row
-                    MaterialDataSet.BarmarkTableRow barmarkRow = this.MmDataSet.BarmarkTable.FindByBarmarkJobNumber(barsetRow.Barmark, "2000");
+                    MaterialDataSet.BarmarkTableRow barmarkRow = this.MmDataSet.BarmarkTable.FindByBarmarkJobNumber(barsetRow.Barmark, Constants.StrJobNumber);
 
                     // get the member row
                     MaterialDataSet.MemberRow memberRow = null;
-                    string memberFilter = string.Format(CultureInfo.InvariantCulture, "JobNumber='{0}' AND MemberId='{1}'", "2000", barsetRow.MemberId);
+                    string memberFilter = string.Format(CultureInfo.InvariantCulture, "JobNumber='{0}' AND MemberId='{1}'", Constants.StrJobNumber, barsetRow.MemberId);
                     DataRow[] memberRows = this.MmDataSet.Member.Select(memberFilter);
                     // The member value is used only when exactly one member row matches. With none
                     // or several, the member-based cases leave segSheet as it was.
@@ -274,7 +274,7 @@ namespace MaterialManager.DataManager
                         // barset id. DoubleQuotes is applied to the id inside the quoted filter.
                         case "ReleaseNumber":
                             // need to get the releaseinfo properly, see in GetSegregatedValue
-                            string releaseFilter = string.Format(CultureInfo.InvariantCulture, "JobNumber='{0}' AND BarsetId='{1}'", "2000", DoubleQuotes(barsetRow.BarsetId));
+                            string releaseFilter = string.Format(CultureInfo.InvariantCulture, "JobNumber='{0}' AND BarsetId='{1}'", Constants.StrJobNumber, DoubleQuotes(barsetRow.BarsetId));
                             DataRow[] releaseRows = this.MmDataSet.ReleasedBarset.Select(releaseFilter);
                             if (releaseRows != null && releaseRows.Length == 1)
                             {
@@ -350,7 +350,7 @@ namespace MaterialManager.DataManager
                     // boundary.
                     if (Object.Equals(segSheet, segregateValue))
                     {
-                        MaterialDataSet.ScheduleLineRow scheduleLineRow = this.MmDataSet.ScheduleLine.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, "2000", barsetRow.LineNo);
+                        MaterialDataSet.ScheduleLineRow scheduleLineRow = this.MmDataSet.ScheduleLine.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, Constants.StrJobNumber, barsetRow.LineNo);
 
                         if (scheduleLineRow != null)
                         {
@@ -506,11 +506,11 @@ namespace MaterialManager.DataManager
             if (barset != null)
             {
                 // get the barmark row
-                MaterialDataSet.BarmarkTableRow barmarkRow = this.MmDataSet.BarmarkTable.FindByBarmarkJobNumber(barset.Barmark, "2000");
+                MaterialDataSet.BarmarkTableRow barmarkRow = this.MmDataSet.BarmarkTable.FindByBarmarkJobNumber(barset.Barmark, Constants.StrJobNumber);
                 // get the member row
                 MaterialDataSet.MemberRow memberRow = null;
 
-                string memberFilter = string.Format(CultureInfo.InvariantCulture, "JobNumber='{0}' AND MemberId='{1}'", "2000", barset.MemberId);
+                string memberFilter = string.Format(CultureInfo.InvariantCulture, "JobNumber='{0}' AND MemberId='{1}'", Constants.StrJobNumber, barset.MemberId);
                 DataRow[] memberRows = this.MmDataSet.Member.Select(memberFilter);
                 if (memberRows != null && memberRows.Length == 1)
                 {
@@ -549,7 +549,7 @@ namespace MaterialManager.DataManager
                         // if its present, then its already updated, else since it was deleted we need to access the db to get it again
                         if (barset.ReleaseId == 0)
                         {
-                            string releaseFilter = string.Format(CultureInfo.InvariantCulture, "JobNumber='{0}' AND BarsetId='{1}'", "2000", DoubleQuotes(barset.BarsetId));
+                            string releaseFilter = string.Format(CultureInfo.InvariantCulture, "JobNumber='{0}' AND BarsetId='{1}'", Constants.StrJobNumber, DoubleQuotes(barset.BarsetId));
                             DataRow[] releaseRows = this.MmDataSet.ReleasedBarset.Select(releaseFilter);
                             if (releaseRows != null && releaseRows.Length == 1)
                             {
@@ -632,15 +632,15 @@ namespace MaterialManager.DataManager
             }
 
             // FindByJobNumberLineNo can fail sometimes, so handle the null
-            MaterialDataSet.ScheduleLineBarsetRow barset = this.MmDataSet.ScheduleLineBarset.FindByBarsetIdDrawingSheetIdJobNumberLineNo(barsetId, drawingSheetId, "2000", lineNo);
+            MaterialDataSet.ScheduleLineBarsetRow barset = this.MmDataSet.ScheduleLineBarset.FindByBarsetIdDrawingSheetIdJobNumberLineNo(barsetId, drawingSheetId, Constants.StrJobNumber, lineNo);
             if (barset != null)
             {
                 // get the barmark row
-                MaterialDataSet.BarmarkTableRow barmarkRow = this.MmDataSet.BarmarkTable.FindByBarmarkJobNumber(barset.Barmark, "2000");
+                MaterialDataSet.BarmarkTableRow barmarkRow = this.MmDataSet.BarmarkTable.FindByBarmarkJobNumber(barset.Barmark, Constants.StrJobNumber);
                 // get the member row
                 MaterialDataSet.MemberRow memberRow = null;
 
-                string memberFilter = string.Format(CultureInfo.InvariantCulture, "JobNumber='{0}' AND MemberId='{1}'", "2000", barset.MemberId);
+                string memberFilter = string.Format(CultureInfo.InvariantCulture, "JobNumber='{0}' AND MemberId='{1}'", Constants.StrJobNumber, barset.MemberId);
                 DataRow[] memberRows = this.MmDataSet.Member.Select(memberFilter);
                 if (memberRows != null && memberRows.Length == 1)
                 {
@@ -679,7 +679,7 @@ namespace MaterialManager.DataManager
                         // if its present, then its already updated, else since it was deleted we need to access the db to get it again
                         if (barset.ReleaseId == 0)
                         {
-                            string releaseFilter = string.Format(CultureInfo.InvariantCulture, "JobNumber='{0}' AND BarsetId='{1}'", "2000", DoubleQuotes(barset.BarsetId));
+                            string releaseFilter = string.Format(CultureInfo.InvariantCulture, "JobNumber='{0}' AND BarsetId='{1}'", Constants.StrJobNumber, DoubleQuotes(barset.BarsetId));
                             DataRow[] releaseRows = this.MmDataSet.ReleasedBarset.Select(releaseFilter);
                             if (releaseRows != null && releaseRows.Length == 1)
                             {
@@ -753,7 +753,7 @@ namespace MaterialManager.DataManager
         {
             // Removes a schedule line. If that line is a diagram bar line, it also removes the
             // diagram rows that belong to it.
-            MaterialDataSet.ScheduleLineRow scheduleLineRow = this.MmDataSet.ScheduleLine.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, "2000", lineNo);
+            MaterialDataSet.ScheduleLineRow scheduleLineRow = this.MmDataSet.ScheduleLine.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, Constants.StrJobNumber, lineNo);
             if (scheduleLineRow != null)
             {
                 if (IsNormalBar(scheduleLineRow.DrawingSheetId, scheduleLineRow.LineNo, scheduleLineRow.LineType))
@@ -788,7 +788,7 @@ namespace MaterialManager.DataManager
         // Delete empty lines added by the system
         private void DeleteBlankDummyLines(int drawingSheetId)
         {
-            string filter = string.Format(CultureInfo.InvariantCulture, "DrawingSheetId='{0}' AND JobNumber='{1}'", drawingSheetId, "2000");
+            string filter = string.Format(CultureInfo.InvariantCulture, "DrawingSheetId='{0}' AND JobNumber='{1}'", drawingSheetId, Constants.StrJobNumber);
 
             DataRow[] dataRows = this.MmDataSet.ScheduleLine.Select(filter);
             if (dataRows == null)
@@ -867,7 +867,7 @@ namespace MaterialManager.DataManager
             // check for null.
             lineNos = null;
             string updateFilter = string.Format(CultureInfo.InvariantCulture, "JobNumber='{0}' AND DrawingSheetId='{1}'",
-                "2000", drawingSheetId);
+                Constants.StrJobNumber, drawingSheetId);
 
             DataRow[] dataRows = this.MmDataSet.ScheduleLine.Select(updateFilter);
             if (dataRows == null || dataRows.Length == 0)
@@ -1075,7 +1075,7 @@ namespace MaterialManager.DataManager
         {
             MaterialDataSet.SchedulePageViewDataTable scheduleView = this.MmDataSet.SchedulePageView;
 
-            string filter = string.Format(CultureInfo.InvariantCulture, "ReleaseId='{0}' AND JobNumber='{1}'", releaseId, "2000");
+            string filter = string.Format(CultureInfo.InvariantCulture, "ReleaseId='{0}' AND JobNumber='{1}'", releaseId, Constants.StrJobNumber);
 
             DataRow[] dataRows = scheduleView.Select(filter);
             // No rows for the release count as similar.

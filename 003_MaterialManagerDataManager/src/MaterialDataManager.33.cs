@@ -881,7 +881,7 @@ namespace MaterialManager.DataManager
                 string DrawingSheetNo = string.Empty;
                 // The sheet is looked up under the fixed job number "2000". If no row has that
                 // key, the sheet number stays empty.
-                MaterialDataSet.DrawingSheetRow sheetRows = MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(drawingSheetId, "2000");
+                MaterialDataSet.DrawingSheetRow sheetRows = MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(drawingSheetId, Constants.StrJobNumber);
                 if (sheetRows != null)
                 {
                     DrawingSheetNo = sheetRows.DrawingSheetNo;
@@ -1192,7 +1192,7 @@ namespace MaterialManager.DataManager
         {
             bool isPageBreak = false;
             string DrawingSheetNo = string.Empty;
-            MaterialDataSet.DrawingSheetRow sheetRows = MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(drawingSheetId, "2000");
+            MaterialDataSet.DrawingSheetRow sheetRows = MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(drawingSheetId, Constants.StrJobNumber);
             if (sheetRows != null)
             {
                 DrawingSheetNo = sheetRows.DrawingSheetNo;

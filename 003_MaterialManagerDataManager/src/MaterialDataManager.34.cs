@@ -55,7 +55,7 @@ namespace MaterialManager.DataManager
             {
                 // Only sheets of job "2000" are summed, and the total adds to whatever value the
                 // caller passed in.
-                string strFilter = string.Format(CultureInfo.InvariantCulture, "JobNumber = '{0}' AND DrawingFileId = '{1}'", "2000", row.DrawingFileId);
+                string strFilter = string.Format(CultureInfo.InvariantCulture, "JobNumber = '{0}' AND DrawingFileId = '{1}'", Constants.StrJobNumber, row.DrawingFileId);
                 DataRow[] rowColl = MmDataSet.DrawingSheet.Select(strFilter);
                 // Select never returns null, so this check never ends the loop early.
                 if (rowColl == null) { return; }
@@ -201,7 +201,7 @@ namespace MaterialManager.DataManager
         /// <returns>The <see cref="bool"/>.</returns>
         public bool IsReleaseExisting(int releaseId)
         {
-            string strFilter = string.Format(CultureInfo.InvariantCulture, "ReleaseId = '{0}' AND JobNumber = '{1}'", releaseId, "2000");
+            string strFilter = string.Format(CultureInfo.InvariantCulture, "ReleaseId = '{0}' AND JobNumber = '{1}'", releaseId, Constants.StrJobNumber);
             DataRow[] rowColl = MmDataSet.MaterialRelease.Select(strFilter);
             if (rowColl == null) { return false; }
             // A release counts as existing only when exactly one row matches for job "2000".
@@ -281,7 +281,7 @@ namespace MaterialManager.DataManager
             try
             {
                 int drawingSheetId = 0;
-                MaterialDataSet.BarsetRow barsetRow = MmDataSet.Barset.FindByBarsetIdJobNumber(barsetId, "2000");
+                MaterialDataSet.BarsetRow barsetRow = MmDataSet.Barset.FindByBarsetIdJobNumber(barsetId, Constants.StrJobNumber);
                 if (barsetRow != null)
                 {
                     drawingSheetId = barsetRow.DrawingSheetId;
@@ -326,7 +326,7 @@ namespace MaterialManager.DataManager
                         }
 
                         MaterialDataSet.ReleasedBarsetDataTable releasedBarsetDataTable = MmDataSet.ReleasedBarset;
-                        string rbTempFilter = string.Format(CultureInfo.InvariantCulture, "BarsetId='{0}' AND JobNumber='{1}'", barsetId, "2000");
+                        string rbTempFilter = string.Format(CultureInfo.InvariantCulture, "BarsetId='{0}' AND JobNumber='{1}'", barsetId, Constants.StrJobNumber);
                         DataRow[] releasedBarsetRowARR = releasedBarsetDataTable.Select(rbTempFilter);
                         if (releasedBarsetRowARR.Length > 0)
                         {
@@ -404,7 +404,7 @@ namespace MaterialManager.DataManager
                         }
                         catch (Exception) { }
                         //need to put that lined barset back where it was
-                        string filesScheduleLinebarset = string.Format(CultureInfo.InvariantCulture, "BarsetId='{0}' AND JobNumber='{1}'", barsetId, "2000");
+                        string filesScheduleLinebarset = string.Format(CultureInfo.InvariantCulture, "BarsetId='{0}' AND JobNumber='{1}'", barsetId, Constants.StrJobNumber);
                         // Only the first matching ScheduleLineBarset row decides the split;
                         // TypeOfRange "0" is a plain combined line, anything else is split around
                         // the main tapered bar set.
@@ -473,7 +473,7 @@ namespace MaterialManager.DataManager
 
             #endregion
 
-            tempScheduleLineDataRow = tempScheduleLineDataTable.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, "2000", lineNo);
+            tempScheduleLineDataRow = tempScheduleLineDataTable.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, Constants.StrJobNumber, lineNo);
             if (tempScheduleLineDataRow != null)
             {
                 if (tempScheduleLineDataRow.IsDiagramLine)
@@ -746,7 +746,7 @@ namespace MaterialManager.DataManager
                     MaterialDataSet.ReportHeaderRevisionRow headerRevRow = (MaterialDataSet.ReportHeaderRevisionRow)MmDataSet.ReportHeaderRevision.NewRow();
                     // Values are given in column order: job, sheet, page number as text, mark, and
                     // an unlocked flag.
-                    headerRevRow.ItemArray = new object[] { "2000", drawingsheetid, i.ToString(CultureInfo.InvariantCulture), sRevMark, false };
+                    headerRevRow.ItemArray = new object[] { Constants.StrJobNumber, drawingsheetid, i.ToString(CultureInfo.InvariantCulture), sRevMark, false };
                     MmDataSet.ReportHeaderRevision.AddReportHeaderRevisionRow(headerRevRow);
                 }
                 else

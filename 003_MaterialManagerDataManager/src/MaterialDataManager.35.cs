@@ -37,7 +37,7 @@ namespace MaterialManager.DataManager
             {
                 // Pages are numbered from 1 to NoofPages. The sheet number key is the page number
                 // as an invariant-culture string, for example page 3 becomes "3".
-                headerrevrow = MmDataSet.ReportHeaderRevision.FindByJobNumberDrawingSheetIdSheetNo("2000", drawingsheet, PageNo.ToString(CultureInfo.InvariantCulture));
+                headerrevrow = MmDataSet.ReportHeaderRevision.FindByJobNumberDrawingSheetIdSheetNo(Constants.StrJobNumber, drawingsheet, PageNo.ToString(CultureInfo.InvariantCulture));
                 if (headerrevrow != null)
                 {
                     foreach (DataRow row in HeaderRevision.Rows)
@@ -234,7 +234,7 @@ namespace MaterialManager.DataManager
         /// <param name="outbyte">ref parameter for the diagram in bytearray</param>
         public void GetShapeDiagram(string Barmark, ref Byte[] outbyte)
         {
-            MaterialDataSet.BarmarkTableRow BarmarkRow = MmDataSet.BarmarkTable.FindByBarmarkJobNumber(Barmark, "2000");
+            MaterialDataSet.BarmarkTableRow BarmarkRow = MmDataSet.BarmarkTable.FindByBarmarkJobNumber(Barmark, Constants.StrJobNumber);
             // There is no null check, so a barmark with no BarmarkTable row under job "2000"
             // throws NullReferenceException.
             outbyte = BarmarkRow.Diagram;
@@ -538,7 +538,7 @@ namespace MaterialManager.DataManager
         {
             try
             {
-                MaterialDataSet.ReportHeaderRevisionRow row = MmDataSet.ReportHeaderRevision.FindByJobNumberDrawingSheetIdSheetNo("2000", DrawingSheetId, PageNo.ToString(CultureInfo.InvariantCulture));
+                MaterialDataSet.ReportHeaderRevisionRow row = MmDataSet.ReportHeaderRevision.FindByJobNumberDrawingSheetIdSheetNo(Constants.StrJobNumber, DrawingSheetId, PageNo.ToString(CultureInfo.InvariantCulture));
                 if (row != null)
                 {
                     HeaderRevMark = row.RevisionMark;
@@ -562,7 +562,7 @@ namespace MaterialManager.DataManager
         /// </summary>
         private void DeleteReportHeaderRevisionLines(int drawingSheetId)
         {
-            string selectClause = string.Format(CultureInfo.InvariantCulture, "DrawingSheetId='{0}' AND JobNumber='{1}'", drawingSheetId, "2000");
+            string selectClause = string.Format(CultureInfo.InvariantCulture, "DrawingSheetId='{0}' AND JobNumber='{1}'", drawingSheetId, Constants.StrJobNumber);
 
             DataRow[] revRows = MmDataSet.ReportHeaderRevision.Select(selectClause);
             if (revRows == null || revRows.Length == 0)
@@ -923,7 +923,7 @@ namespace MaterialManager.DataManager
             string value = string.Empty;
 
             // Get the records from all the tables
-            MaterialDataSet.ProjectRow prjrow = MmDataSet.Project.FindByJobNumber("2000");
+            MaterialDataSet.ProjectRow prjrow = MmDataSet.Project.FindByJobNumber(Constants.StrJobNumber);
             // prjrow is used without a null check here. A missing project row for job "2000"
             // throws even though the cases below test prjrow for null.
             MaterialDataSet.CustomerRow controw = MmDataSet.Customer.FindByCompanyIdCustomerId(prjrow.CompanyId, prjrow.CustomerId);

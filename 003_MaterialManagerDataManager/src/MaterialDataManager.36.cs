@@ -199,7 +199,7 @@ namespace MaterialManager.DataManager
 
                 // The bar mark row is looked up under job number "2000". A bar mark stored under
                 // any other job number returns the default hook type.
-                MaterialDataSet.BarmarkTableRow barmarkRow = MmDataSet.BarmarkTable.FindByBarmarkJobNumber(barmark, "2000");
+                MaterialDataSet.BarmarkTableRow barmarkRow = MmDataSet.BarmarkTable.FindByBarmarkJobNumber(barmark, Constants.StrJobNumber);
 
                 if (barmarkRow == null)
                 {
@@ -607,7 +607,7 @@ namespace MaterialManager.DataManager
                 // Find corrupted barsets in barset.IsStriked == false
                 string filter = string.Format(CultureInfo.InvariantCulture,
                     "JobNumber='{0}' AND IsStriked = '{1}'",
-                    "2000", false);
+                    Constants.StrJobNumber, false);
                 // Only bar sets that are not struck out are candidates. The filter compares
                 // IsStriked against the formatted text of false.
                 DataRow[] filteredBarsetRows = MmDataSet.Barset.Select(filter);
@@ -620,7 +620,7 @@ namespace MaterialManager.DataManager
 
                 foreach (MaterialDataSet.BarsetRow barsetRow in filteredBarsetRows)
                 {
-                    MaterialDataSet.ScheduleLineBarsetRow scheduleLineBarsetRow = MmDataSet.ScheduleLineBarset.FindByBarsetIdDrawingSheetIdJobNumberLineNo(barsetRow.BarsetId, barsetRow.DrawingSheetId, "2000", barsetRow.LineNo);
+                    MaterialDataSet.ScheduleLineBarsetRow scheduleLineBarsetRow = MmDataSet.ScheduleLineBarset.FindByBarsetIdDrawingSheetIdJobNumberLineNo(barsetRow.BarsetId, barsetRow.DrawingSheetId, Constants.StrJobNumber, barsetRow.LineNo);
                     // A bar set with no schedule-line link for its id, sheet, job and line number
                     // is treated as corrupted and deleted.
                     if (scheduleLineBarsetRow == null)
@@ -634,7 +634,7 @@ namespace MaterialManager.DataManager
                     {
                         var filter2 = string.Format(CultureInfo.InvariantCulture,
                             "JobNumber='{0}' AND BarsetId = '{1}'",
-                            "2000", barsetRow.BarsetId);
+                            Constants.StrJobNumber, barsetRow.BarsetId);
                         DataRow[] filteredReleasedBarset = MmDataSet.ReleasedBarset.Select(filter2);
                         if (filteredReleasedBarset != null && filteredReleasedBarset.Length > 0)
                         {
@@ -706,7 +706,7 @@ namespace MaterialManager.DataManager
                 // Find corrupted barsets in barset.LineNo == 0 
                 string filter = string.Format(CultureInfo.InvariantCulture,
                     "JobNumber='{0}' AND LineNo = '0'",
-                    "2000");
+                    Constants.StrJobNumber);
                 // Line number 0 marks a bar set that lost its schedule line. Only these rows are
                 // candidates for repair.
                 DataRow[] filteredBarsetRows = MmDataSet.Barset.Select(filter);
@@ -719,7 +719,7 @@ namespace MaterialManager.DataManager
                 {
                     string filter2 = string.Format(CultureInfo.InvariantCulture,
                         "JobNumber='{0}' AND BarsetId = '{1}'",
-                        "2000", barsetRow.BarsetId);
+                        Constants.StrJobNumber, barsetRow.BarsetId);
                     DataRow[] scheduleLineContainingFilteredBarset = MmDataSet.ScheduleLineBarset.Select(filter2);
                     // Find correct LineNo
                     if (scheduleLineContainingFilteredBarset != null && scheduleLineContainingFilteredBarset.Length > 0)

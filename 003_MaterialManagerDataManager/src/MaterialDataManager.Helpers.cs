@@ -575,7 +575,7 @@ namespace MaterialManager.DataManager
         /// <summary>Closes the gap a deleted bid structure leaves in the UI indexes.</summary>
         private void ArrangeBidStructureUIIndex(int uiIndex)
         {
-            string filter = string.Format(CultureInfo.InvariantCulture, "UIIndex>'{0}' And JobNumber='{1}'", uiIndex, "2000");
+            string filter = string.Format(CultureInfo.InvariantCulture, "UIIndex>'{0}' And JobNumber='{1}'", uiIndex, Constants.StrJobNumber);
             foreach (MaterialDataSet.BidStructureRow row in MmDataSet.BidStructure.Select(filter, "UIIndex ASC"))
             {
                 row.UIIndex = row.UIIndex - 1;
@@ -585,7 +585,7 @@ namespace MaterialManager.DataManager
         /// <summary>Closes the gap a deleted bid structure leaves in the custom sort indexes.</summary>
         private void ArrangeBidStructureCustomIndex(int customSortIndex)
         {
-            string filter = string.Format(CultureInfo.InvariantCulture, "CustomSortIndex>'{0}' And JobNumber='{1}'", customSortIndex, "2000");
+            string filter = string.Format(CultureInfo.InvariantCulture, "CustomSortIndex>'{0}' And JobNumber='{1}'", customSortIndex, Constants.StrJobNumber);
             foreach (MaterialDataSet.BidStructureRow row in MmDataSet.BidStructure.Select(filter, "CustomSortIndex ASC"))
             {
                 row.CustomSortIndex = row.CustomSortIndex - 1;

@@ -464,7 +464,7 @@ namespace MaterialManager.DataManager
 
                     var structure = new MmBidStructure
                     {
-                        JobNumber = "2000",
+                        JobNumber = Constants.StrJobNumber,
                         Code = code,
                         Description = table.Columns.Count > 1 ? Convert.ToString(fileRow[1], CultureInfo.InvariantCulture) : string.Empty,
                         Availability = true
