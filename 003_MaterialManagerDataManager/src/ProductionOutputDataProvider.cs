@@ -409,7 +409,7 @@ namespace MaterialManager.DataManager
 
                 // Only extended dimensions holding a value are added; a null column leaves the key
                 // absent rather than adding 0.
-                MaterialDataSet.ExtendedBarmarkRow extBarRow = this.RCDataManager.MmDataSet.ExtendedBarmark.FindByBarmarkJobNumber(row.Barmark, "2000");
+                MaterialDataSet.ExtendedBarmarkRow extBarRow = this.RCDataManager.MmDataSet.ExtendedBarmark.FindByBarmarkJobNumber(row.Barmark, Constants.StrJobNumber);
                 if (extBarRow != null)
                 {
                     foreach (string dimName in this.RCDataManager.ExtendedBarDimensions)
@@ -615,7 +615,7 @@ namespace MaterialManager.DataManager
         {
             // The main barset must exist; a missing one throws at the end rather than being
             // skipped.
-            MaterialDataSet.BarsetRow mainbsrow = this.RCDataManager.MmDataSet.Barset.FindByBarsetIdJobNumber(barsetId, "2000");
+            MaterialDataSet.BarsetRow mainbsrow = this.RCDataManager.MmDataSet.Barset.FindByBarsetIdJobNumber(barsetId, Constants.StrJobNumber);
             string revisionMark = string.Empty;
             if (mainbsrow != null)
             {
@@ -629,7 +629,7 @@ namespace MaterialManager.DataManager
 
                 if (mainbsrow.TypeOfRange.Equals("3") || mainbsrow.TypeOfRange.Equals("12") || mainbsrow.TypeOfRange.Equals("13"))
                 {
-                    string expression = string.Format(CultureInfo.InvariantCulture, "BarsetId='{0}' AND JobNumber='{1}'", DoubleQuotes(barsetId), "2000");
+                    string expression = string.Format(CultureInfo.InvariantCulture, "BarsetId='{0}' AND JobNumber='{1}'", DoubleQuotes(barsetId), Constants.StrJobNumber);
                     DataRow[] foundRows = this.RCDataManager.MmDataSet.TaperedBarset.Select(expression);
 
                     // The main barset is added first, then one BarSet per tapered sub row, so
@@ -764,11 +764,11 @@ namespace MaterialManager.DataManager
             // member, release and line, which lets the caller skip the others.
             barset = null;
             MaterialDataSet.ScheduleLineBarsetRow firstCombinedBarset = null;
-            MaterialDataSet.ScheduleLineBarsetRow scheduleRow = this.RCDataManager.MmDataSet.ScheduleLineBarset.FindByBarsetIdDrawingSheetIdJobNumberLineNo(barsetId, drawingSheetId, "2000", lineNo);
+            MaterialDataSet.ScheduleLineBarsetRow scheduleRow = this.RCDataManager.MmDataSet.ScheduleLineBarset.FindByBarsetIdDrawingSheetIdJobNumberLineNo(barsetId, drawingSheetId, Constants.StrJobNumber, lineNo);
 
             if (scheduleRow != null && !scheduleRow.IsStriked)
             {
-                string expression = string.Format(CultureInfo.InvariantCulture, "JobNumber='{0}' AND DrawingSheetId='{1}' AND MemberId='{2}' AND ReleaseId='{3}' AND LineNo='{4}'  AND IsStriked = '{5}'", "2000", drawingSheetId, scheduleRow.MemberId, scheduleRow.ReleaseId, scheduleRow.LineNo, false);
+                string expression = string.Format(CultureInfo.InvariantCulture, "JobNumber='{0}' AND DrawingSheetId='{1}' AND MemberId='{2}' AND ReleaseId='{3}' AND LineNo='{4}'  AND IsStriked = '{5}'", Constants.StrJobNumber, drawingSheetId, scheduleRow.MemberId, scheduleRow.ReleaseId, scheduleRow.LineNo, false);
                 // Candidates are sorted by BarsetId, so "first" means the lowest id among matching
                 // non-struck rows.
                 DataRow[] foundRows = this.RCDataManager.MmDataSet.ScheduleLineBarset.Select(expression, "BarsetId");
@@ -922,7 +922,7 @@ namespace MaterialManager.DataManager
         List<ScheduleSheet> IProductionOutputDataProvider.GetAllScheduleSheets(long drawingSheetId)
         {
             List<ScheduleSheet> superJobScheduleSheets = new List<ScheduleSheet>();
-            var drwRow = this.RCDataManager.MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(Convert.ToInt32(drawingSheetId), "2000");
+            var drwRow = this.RCDataManager.MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(Convert.ToInt32(drawingSheetId), Constants.StrJobNumber);
             if (drwRow == null)
             {
                 // The drawing sheet must exist, and it must have at least one schedule sheet, or
@@ -931,7 +931,7 @@ namespace MaterialManager.DataManager
             }
 
             MaterialDataSet.ScheduleSheetDataTable scheduleSheetTable = this.RCDataManager.MmDataSet.ScheduleSheet;
-            string expression = string.Format(CultureInfo.InvariantCulture, "DrawingSheetId='{0}' AND JobNumber='{1}'", drawingSheetId, "2000");
+            string expression = string.Format(CultureInfo.InvariantCulture, "DrawingSheetId='{0}' AND JobNumber='{1}'", drawingSheetId, Constants.StrJobNumber);
             string sortExpression = "SheetNo ASC";
 
             /* Get all the rows from ScheduleSheet Table. */
@@ -984,7 +984,7 @@ namespace MaterialManager.DataManager
                     Header headerRecord = new Header();
 
                     MaterialDataSet.DrawingSheetRow drwRow;
-                    drwRow = this.RCDataManager.MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(Convert.ToInt32(drawingSheetId), "2000");
+                    drwRow = this.RCDataManager.MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(Convert.ToInt32(drawingSheetId), Constants.StrJobNumber);
                     if (drwRow != null)
                     {
                         headerRecord.Location = drwRow.Location;
@@ -1277,7 +1277,7 @@ namespace MaterialManager.DataManager
             isUnformattable = false;
             dimValue = 0;
             turnId = 0;
-            MaterialDataSet.BarmarkTableRow row = this.RCDataManager.MmDataSet.BarmarkTable.FindByBarmarkJobNumber(barMark, "2000");
+            MaterialDataSet.BarmarkTableRow row = this.RCDataManager.MmDataSet.BarmarkTable.FindByBarmarkJobNumber(barMark, Constants.StrJobNumber);
             if (row != null)
             {
                 // Turn dimensions are compared against the dimension names stored on the barmark;
@@ -1458,14 +1458,14 @@ namespace MaterialManager.DataManager
                     // is used.
                     MaterialDataSet.SchedulePageViewRow schedulePageRow = this.RCDataManager.MmDataSet.SchedulePageView
                         .Where(row => row != null && !row.IsJobNumberNull() && !row.IsDrawingSheetIdNull() && !row.IsLineNoNull() && !row.IsBarmarkNull() && !row.IsIsStrikedNull()
-                            && row.JobNumber.Equals("2000", StringComparison.OrdinalIgnoreCase) && row.DrawingSheetId == drawingSheetId && row.LineNo == lineNo && row.IsStriked == 0)
+                            && row.JobNumber.Equals(Constants.StrJobNumber, StringComparison.OrdinalIgnoreCase) && row.DrawingSheetId == drawingSheetId && row.LineNo == lineNo && row.IsStriked == 0)
                         .FirstOrDefault();
 
                     if (schedulePageRow != null)
                     {
                         List<int> drawingSheetIds = this.RCDataManager.MmDataSet.SchedulePageView
                             .Where(row => row != null && !row.IsJobNumberNull() && !row.IsBarmarkNull() && !row.IsDrawingSheetIdNull() && !row.IsReleaseNumberNull() && !row.IsIsStrikedNull()
-                                && row.JobNumber.Equals("2000", StringComparison.OrdinalIgnoreCase) && row.IsStriked == 0
+                                && row.JobNumber.Equals(Constants.StrJobNumber, StringComparison.OrdinalIgnoreCase) && row.IsStriked == 0
                                 && row.Barmark.Equals(schedulePageRow.Barmark, StringComparison.OrdinalIgnoreCase)
                                 && row.ReleaseNumber.Equals(schedulePageRow.ReleaseNumber, StringComparison.OrdinalIgnoreCase))
                             .Select(row => row.DrawingSheetId)
@@ -1479,7 +1479,7 @@ namespace MaterialManager.DataManager
                             {
                                 MaterialDataSet.SchedulePageViewRow sheetRow = this.RCDataManager.MmDataSet.SchedulePageView
                                     .Where(row => row != null && !row.IsJobNumberNull() && !row.IsDrawingSheetIdNull() && !row.IsReleaseNumberNull() && !row.IsBarmarkNull() && !row.IsIsStrikedNull() && !row.IsTotalQuantityNull()
-                                        && row.JobNumber.Equals("2000", StringComparison.OrdinalIgnoreCase) && row.DrawingSheetId == dwgSheetId && row.IsStriked == 0
+                                        && row.JobNumber.Equals(Constants.StrJobNumber, StringComparison.OrdinalIgnoreCase) && row.DrawingSheetId == dwgSheetId && row.IsStriked == 0
                                         && row.Barmark.Equals(schedulePageRow.Barmark, StringComparison.OrdinalIgnoreCase)
                                         && row.ReleaseNumber.Equals(schedulePageRow.ReleaseNumber, StringComparison.OrdinalIgnoreCase))
                                     .FirstOrDefault();
@@ -1511,14 +1511,14 @@ namespace MaterialManager.DataManager
                 // multiplier also defaults to 0, and double division then yields NaN rather than
                 // throwing.
                 double lineQuantity = this.RCDataManager.MmDataSet.SchedulePageView
-                    .Where(row => row.JobNumber.Equals("2000", StringComparison.OrdinalIgnoreCase) && row.DrawingSheetId == drawingSheetId && row.LineNo == lineNo)
+                    .Where(row => row.JobNumber.Equals(Constants.StrJobNumber, StringComparison.OrdinalIgnoreCase) && row.DrawingSheetId == drawingSheetId && row.LineNo == lineNo)
                     .Select(row => row.TotalQuantity)
                     .FirstOrDefault();
 
                 if (excludeMemberMultiplier)
                 {
                     int multiplier = this.RCDataManager.MmDataSet.SchedulePageView
-                        .Where(row => row.JobNumber.Equals("2000", StringComparison.OrdinalIgnoreCase) && row.DrawingSheetId == drawingSheetId && row.LineNo == lineNo)
+                        .Where(row => row.JobNumber.Equals(Constants.StrJobNumber, StringComparison.OrdinalIgnoreCase) && row.DrawingSheetId == drawingSheetId && row.LineNo == lineNo)
                         .Select(row => row.Multiplier)
                         .FirstOrDefault();
                     lineQuantity /= multiplier;
@@ -1550,7 +1550,7 @@ namespace MaterialManager.DataManager
         private void GetTotalWeightOfDrawingSheet(string drawingSheetNo, out double totalWeight)
         {
             totalWeight = 0;
-            string expression = string.Format(CultureInfo.InvariantCulture, "JobNumber = '{0}' AND DrawingSheetNo = '{1}' AND Barmark IS NOT NULL AND IsStriked='{2}'", "2000", DoubleQuotes(drawingSheetNo), 0);
+            string expression = string.Format(CultureInfo.InvariantCulture, "JobNumber = '{0}' AND DrawingSheetNo = '{1}' AND Barmark IS NOT NULL AND IsStriked='{2}'", Constants.StrJobNumber, DoubleQuotes(drawingSheetNo), 0);
             DataRow[] foundRows = this.RCDataManager.MmDataSet.SchedulePageView.Select(expression);
             if (foundRows != null)
             {
@@ -1677,7 +1677,7 @@ namespace MaterialManager.DataManager
         List<ScheduleLine> IProductionOutputDataProvider.GetScheduleLine(long drawingSheetId)
         {
             List<ScheduleLine> scheduleLines = new List<ScheduleLine>();
-            if (this.RCDataManager.MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(Convert.ToInt32(drawingSheetId), "2000") == null)
+            if (this.RCDataManager.MmDataSet.DrawingSheet.FindByDrawingSheetIdJobNumber(Convert.ToInt32(drawingSheetId), Constants.StrJobNumber) == null)
             {
                 throw new MmException(string.Format(CultureInfo.InvariantCulture, "No row(s) selected with DrawingSheetId {0}.", drawingSheetId));
             }
