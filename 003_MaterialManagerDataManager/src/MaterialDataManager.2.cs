@@ -30,7 +30,7 @@ namespace MaterialManager.DataManager
         { 
             // Looks up the release under the fixed job number "2000". A missing row throws instead
             // of leaving displayRelaseNo unchanged.
-            var releaseRow = MmDataSet.MaterialRelease.FindByJobNumberReleaseId("2000", releaseId);
+            var releaseRow = MmDataSet.MaterialRelease.FindByJobNumberReleaseId(Constants.StrJobNumber, releaseId);
             if (releaseRow != null)
             {
                 // The sub-release is appended only when sub-releases are enabled and the release
@@ -559,7 +559,7 @@ namespace MaterialManager.DataManager
                         // the filter expression.
                         var filterString = string.Format(CultureInfo.InvariantCulture, "JobNumber='{0}' AND BidItem='{1}'", bidItem.JobNumber, BizUtility.DoubleQuote(bidItem.BidItem));
                         var uniqueKeyCheck = MmDataSet.BidItem.Select(filterString);
-                        if (uniqueKeyCheck != null && uniqueKeyCheck.Length > 0 && uniqueKeyCheck.Length >= UNASSIGNED)
+                        if (uniqueKeyCheck != null && uniqueKeyCheck.Length > 0)
                         {
                             throw new MmException(string.Format(CultureInfo.InvariantCulture, "Column 'JobNumber, BidItem' is constrained to be unique.  Value '{0}, {1}' can not be updated to '{2}, {3}'.", bidItemRow.JobNumber, bidItemRow.BidItem, bidItem.JobNumber, bidItem.BidItem));
                         }
@@ -641,7 +641,7 @@ namespace MaterialManager.DataManager
         {
             try
             {
-                string filterString = string.Format(CultureInfo.InvariantCulture, "BidItemId='{0}' And JobNumber='{1}'", bidItemId, "2000");
+                string filterString = string.Format(CultureInfo.InvariantCulture, "BidItemId='{0}' And JobNumber='{1}'", bidItemId, Constants.StrJobNumber);
                 var selectedRows = MmDataSet.BidItem.Select(filterString);
                 if (selectedRows == null || selectedRows.Length == 0)
                 {
@@ -691,7 +691,7 @@ namespace MaterialManager.DataManager
         {
             try
             {
-                string filterString = string.Format(CultureInfo.InvariantCulture, "UIIndex>'{0}' And JobNumber='{1}'", uiIndex, "2000");
+                string filterString = string.Format(CultureInfo.InvariantCulture, "UIIndex>'{0}' And JobNumber='{1}'", uiIndex, Constants.StrJobNumber);
                 // Rows are renumbered in ascending order, each reduced by exactly one.
                 var selectedRows = MmDataSet.BidItem.Select(filterString, "UIIndex ASC");
                 if (selectedRows == null || selectedRows.Length == 0)
@@ -718,7 +718,7 @@ namespace MaterialManager.DataManager
             {
                 // Mirrors the UIIndex shift for the custom order. Rows after the deleted index
                 // drop by one.
-                string filterString = string.Format(CultureInfo.InvariantCulture, "CustomSortIndex>'{0}' And JobNumber='{1}'", CustomSortIndex, "2000");
+                string filterString = string.Format(CultureInfo.InvariantCulture, "CustomSortIndex>'{0}' And JobNumber='{1}'", CustomSortIndex, Constants.StrJobNumber);
                 var selectedRows = MmDataSet.BidItem.Select(filterString, "CustomSortIndex ASC");
                 if ((selectedRows == null) || (selectedRows.Length == 0))
                 {
@@ -752,7 +752,7 @@ namespace MaterialManager.DataManager
             // index.
             for (int i = 0; i < bidItems.Length; i++)
             {
-                string filterString = string.Format(CultureInfo.InvariantCulture, "BidItem='{0}' AND JobNumber='{1}'", DoubleQuotes(bidItems[i]), "2000");
+                string filterString = string.Format(CultureInfo.InvariantCulture, "BidItem='{0}' AND JobNumber='{1}'", DoubleQuotes(bidItems[i]), Constants.StrJobNumber);
                 var selectedRows = (MaterialDataSet.BidItemRow[])MmDataSet.BidItem.Select(filterString);
                 if (selectedRows.Length == 1)
                 {
@@ -773,7 +773,7 @@ namespace MaterialManager.DataManager
         {
             try
             {
-                string filterString = string.Format(CultureInfo.InvariantCulture, "BidItemId='{0}' AND JobNumber='{1}'", bidItemId, "2000");
+                string filterString = string.Format(CultureInfo.InvariantCulture, "BidItemId='{0}' AND JobNumber='{1}'", bidItemId, Constants.StrJobNumber);
 
                 var selectedRows = MmDataSet.ScheduleLineBarset.Select(filterString);
                 if (selectedRows != null && selectedRows.Length != 0)
@@ -781,8 +781,8 @@ namespace MaterialManager.DataManager
                     for (int i = 0; i < selectedRows.Length; i++)
                     {
                         MaterialDataSet.ScheduleLineBarsetRow dr = (MaterialDataSet.ScheduleLineBarsetRow)selectedRows[i];
-                        dr.BidItemId = 1;//Assign unassigned Bid ITem
-                        dr.BillingCodeId = -1;//Assign unassigned Billing Code
+                        dr.BidItemId = UNASSIGNED;
+                        dr.BillingCodeId = UNASSIGNEDBILLINGCODE;
 
                     }
                     // The save is skipped when no rows matched, as well as during a batch update.
@@ -809,7 +809,7 @@ namespace MaterialManager.DataManager
 
                 MaterialDataSet.BarsetDataTable barsetTable = MmDataSet.Barset;
 
-                string filterString = string.Format(CultureInfo.InvariantCulture, "BidItemId='{0}' OR Coupler1BidItemId ='{0}' OR Coupler2BidItemId = {0} AND JobNumber='{1}'", bidItemId, "2000");
+                string filterString = string.Format(CultureInfo.InvariantCulture, "BidItemId='{0}' OR Coupler1BidItemId ='{0}' OR Coupler2BidItemId = {0} AND JobNumber='{1}'", bidItemId, Constants.StrJobNumber);
 
                 var selectedRows = barsetTable.Select(filterString);
                 if (selectedRows != null && selectedRows.Length != 0)
@@ -820,18 +820,18 @@ namespace MaterialManager.DataManager
                     {
                         if (dr.BidItemId == bidItemId)
                         {
-                            dr.BidItemId = 1;//Assign unassigned Bid ITem
-                            dr.BillingCodeId = -1;//Assign unassigned Billing Code
+                            dr.BidItemId = UNASSIGNED;
+                            dr.BillingCodeId = UNASSIGNEDBILLINGCODE;
                         }
                         if (dr.Coupler1BidItemId == bidItemId)
                         {
-                            dr.Coupler1BidItemId = 1;//Assign unassigned Bid ITem
-                            dr.Coupler1BillingCodeId = -1;//Assign unassigned Billing Code
+                            dr.Coupler1BidItemId = UNASSIGNED;
+                            dr.Coupler1BillingCodeId = UNASSIGNEDBILLINGCODE;
                         }
                         if (dr.Coupler2BidItemId == bidItemId)
                         {
-                            dr.Coupler2BidItemId = 1;//Assign unassigned Bid ITem
-                            dr.Coupler2BillingCodeId = -1;//Assign unassigned Billing Code
+                            dr.Coupler2BidItemId = UNASSIGNED;
+                            dr.Coupler2BillingCodeId = UNASSIGNEDBILLINGCODE;
                         }
                     }
                     if (IsUpdateInAction == false)
@@ -863,7 +863,7 @@ namespace MaterialManager.DataManager
                 {
                     return false;
                 }
-                else if (selectedRows.Length >= UNASSIGNED)
+                else if (selectedRows.Length > 0)
                 {
                     return true;
                 }
@@ -1078,7 +1078,7 @@ namespace MaterialManager.DataManager
         {
             int bidItemID = 0;
             // The code is escaped for the filter and looked up under the fixed job number "2000".
-            string filterString = string.Format(CultureInfo.InvariantCulture, "BidItem='{0}' AND JobNumber='{1}'", DoubleQuotes(bidItem), "2000");
+            string filterString = string.Format(CultureInfo.InvariantCulture, "BidItem='{0}' AND JobNumber='{1}'", DoubleQuotes(bidItem), Constants.StrJobNumber);
             var bidItemRows = MmDataSet.BidItem.Select(filterString);
             if (bidItemRows == null || bidItemRows.Length == 0)
             {

@@ -18,7 +18,7 @@ namespace MaterialManager.DataManager
 
         public void GetBidItem(int bidItemId, ref MmBidItem bidItem)
         {
-            string filter = string.Format(CultureInfo.InvariantCulture, "BidItemId='{0}' AND JobNumber='{1}'", bidItemId, "2000");
+            string filter = string.Format(CultureInfo.InvariantCulture, "BidItemId='{0}' AND JobNumber='{1}'", bidItemId, Constants.StrJobNumber);
 
             DataRow[] selectedRows = MmDataSet.BidItem.Select(filter);
 
@@ -57,7 +57,7 @@ namespace MaterialManager.DataManager
         {
             string bidItem = string.Empty;
 
-            string filter = string.Format(CultureInfo.InvariantCulture, "BidItemId='{0}' AND JobNumber='{1}'", bidItemId, "2000");
+            string filter = string.Format(CultureInfo.InvariantCulture, "BidItemId='{0}' AND JobNumber='{1}'", bidItemId, Constants.StrJobNumber);
 
             DataRow[] selectedRows = MmDataSet.BidItem.Select(filter);
 
@@ -187,13 +187,13 @@ namespace MaterialManager.DataManager
                     // failing barset ends the scan.
                     if ((schedLinebarset.BidItemId == UNASSIGNED) ||
                         (!GetBidItemDataStatus(schedLinebarset.BidItemId)) ||
-                        (schedLinebarset.BillingCodeId == -1) ||
+                        (schedLinebarset.BillingCodeId == UNASSIGNEDBILLINGCODE) ||
                         ((schedLine.CouplerPart1Id > 0) && (schedLinebarset.Coupler1BidItemId == UNASSIGNED)) ||
                         ((schedLine.CouplerPart1Id > 0) && (!GetBidItemDataStatus(schedLinebarset.Coupler1BidItemId))) ||
-                        ((schedLine.CouplerPart1Id > 0) && (schedLinebarset.Coupler1BillingCodeId == -1)) ||
+                        ((schedLine.CouplerPart1Id > 0) && (schedLinebarset.Coupler1BillingCodeId == UNASSIGNEDBILLINGCODE)) ||
                         ((schedLine.CouplerPart2Id > 0) && (schedLinebarset.Coupler2BidItemId == UNASSIGNED)) ||
                         ((schedLine.CouplerPart2Id > 0) && (!GetBidItemDataStatus(schedLinebarset.Coupler2BidItemId))) ||
-                        ((schedLine.CouplerPart2Id > 0) && (schedLinebarset.Coupler2BillingCodeId == -1)))
+                        ((schedLine.CouplerPart2Id > 0) && (schedLinebarset.Coupler2BillingCodeId == UNASSIGNEDBILLINGCODE)))
                     {
                         isValidBidItem = false;
                         break;
@@ -318,7 +318,7 @@ namespace MaterialManager.DataManager
                     }
 
                     mmBidItem.EstimatedWeight = estimatedWeight;
-                    mmBidItem.JobNumber = "2000";
+                    mmBidItem.JobNumber = Constants.StrJobNumber;
                     int bidItemId = GetBidItemId(mmBidItem.BidItem);
                     mmBidItem.BidItemId = bidItemId;
 
@@ -457,8 +457,7 @@ namespace MaterialManager.DataManager
             // Copy followed by Clear keeps the schema of the read table with no rows. Only rows
             // whose BidItem is non-blank after trimming are copied, so "  " is dropped. A null
             // table is passed through unchanged.
-            DataTable blankRemovedTable = new DataTable();
-            blankRemovedTable = bidItemTable.Copy();
+            DataTable blankRemovedTable = bidItemTable.Copy();
             blankRemovedTable.Clear();
 
             for (int rowCount = 0; rowCount < bidItemTable.Rows.Count; rowCount++)
@@ -840,7 +839,7 @@ namespace MaterialManager.DataManager
             try
             {
                 //Get the BidStructre row to delete
-                string filter = string.Format(CultureInfo.InvariantCulture, "BidStructureId='{0}' And JobNumber='{1}'", bidStructureId, "2000");
+                string filter = string.Format(CultureInfo.InvariantCulture, "BidStructureId='{0}' And JobNumber='{1}'", bidStructureId, Constants.StrJobNumber);
                 // Only job 2000 is searched. A missing structure makes this a silent no-op.
                 DataRow[] bidStructureRows = MmDataSet.BidStructure.Select(filter);
                 if (bidStructureRows == null || bidStructureRows.Length == 0)
@@ -889,15 +888,13 @@ namespace MaterialManager.DataManager
         {
             try
             {
-                string filter = string.Format(CultureInfo.InvariantCulture, "BidStructureId='{0}' AND JobNumber='{1}'", bidStructureId, "2000");
+                string filter = string.Format(CultureInfo.InvariantCulture, "BidStructureId='{0}' AND JobNumber='{1}'", bidStructureId, Constants.StrJobNumber);
                 DataRow[] scheduleLinebarsetRows = MmDataSet.ScheduleLineBarset.Select(filter);
                 if (scheduleLinebarsetRows != null && scheduleLinebarsetRows.Length != 0)
                 {
-                    // Id 1 is the value used here for the unassigned bid structure, as in the
-                    // barset step.
                     for (int index = 0; index < scheduleLinebarsetRows.Length; index++)
                     {
-                        ((MaterialDataSet.ScheduleLineBarsetRow)scheduleLinebarsetRows[index]).BidStructureId = 1;
+                        ((MaterialDataSet.ScheduleLineBarsetRow)scheduleLinebarsetRows[index]).BidStructureId = UNASSIGNED;
                     }
 
                     if (!IsUpdateInAction)
@@ -917,14 +914,14 @@ namespace MaterialManager.DataManager
             try
             {
                 MaterialDataSet.BarsetDataTable barsetTable = MmDataSet.Barset;
-                string filter = string.Format(CultureInfo.InvariantCulture, "BidStructureId='{0}' AND JobNumber='{1}'", bidStructureId, "2000");
+                string filter = string.Format(CultureInfo.InvariantCulture, "BidStructureId='{0}' AND JobNumber='{1}'", bidStructureId, Constants.StrJobNumber);
                 DataRow[] barsetRows = barsetTable.Select(filter);
                 if (barsetRows != null && barsetRows.Length != 0)
                 {
                     foreach (DataRow barsetRow in barsetRows)
                     {
                         //updating the value to Unassigned
-                        ((MaterialDataSet.BarsetRow)barsetRow).BidStructureId = 1;
+                        ((MaterialDataSet.BarsetRow)barsetRow).BidStructureId = UNASSIGNED;
                     }
 
                     if (!IsUpdateInAction)
@@ -948,7 +945,7 @@ namespace MaterialManager.DataManager
         {
             string bidStructure = string.Empty;
 
-            string filter = string.Format(CultureInfo.InvariantCulture, "BidStructureId='{0}' AND JobNumber='{1}'", bidStructureId, "2000");
+            string filter = string.Format(CultureInfo.InvariantCulture, "BidStructureId='{0}' AND JobNumber='{1}'", bidStructureId, Constants.StrJobNumber);
             DataRow[] selectedRows = MmDataSet.BidStructure.Select(filter);
             if (selectedRows == null || selectedRows.Length == 0)
             {
@@ -968,7 +965,7 @@ namespace MaterialManager.DataManager
         {
             int bidStructureId = 0;
 
-            string filter = string.Format(CultureInfo.InvariantCulture, "Code='{0}' AND JobNumber='{1}'", DoubleQuotes(bidStructure), "2000");
+            string filter = string.Format(CultureInfo.InvariantCulture, "Code='{0}' AND JobNumber='{1}'", DoubleQuotes(bidStructure), Constants.StrJobNumber);
             DataRow[] selectedRows = MmDataSet.BidStructure.Select(filter);
 
             if (selectedRows == null || selectedRows.Length == 0)

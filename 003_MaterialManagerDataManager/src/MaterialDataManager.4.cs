@@ -875,14 +875,13 @@ namespace MaterialManager.DataManager
                     foreach (DataRow currentRow in barsetCollection)
                     {
                         MaterialDataSet.BarsetRow currentBarsetRow = (MaterialDataSet.BarsetRow)currentRow;
-                        currentBarsetRow.BidItemId = 1;
-                        currentBarsetRow.BidStructureId = 1;
-                        currentBarsetRow.Coupler1BidItemId = 1;
-                        currentBarsetRow.Coupler2BidItemId = 1;
-                        // Billing code -1 is the UNASSIGNED billing row added below.
-                        currentBarsetRow.Coupler1BillingCodeId = -1;
-                        currentBarsetRow.Coupler2BillingCodeId = -1;
-                        currentBarsetRow.BillingCodeId = -1;
+                        currentBarsetRow.BidItemId = UNASSIGNED;
+                        currentBarsetRow.BidStructureId = UNASSIGNED;
+                        currentBarsetRow.Coupler1BidItemId = UNASSIGNED;
+                        currentBarsetRow.Coupler2BidItemId = UNASSIGNED;
+                        currentBarsetRow.Coupler1BillingCodeId = UNASSIGNEDBILLINGCODE;
+                        currentBarsetRow.Coupler2BillingCodeId = UNASSIGNEDBILLINGCODE;
+                        currentBarsetRow.BillingCodeId = UNASSIGNEDBILLINGCODE;
                         // A hidden multiplier of 1 leaves quantities unchanged.
                         currentBarsetRow.HiddenMultiplier = 1;
                     }
@@ -917,13 +916,13 @@ namespace MaterialManager.DataManager
                     foreach (DataRow currentRow in scheduleLineBarsetCollection)
                     {
                         MaterialDataSet.ScheduleLineBarsetRow currentBarsetRow = (MaterialDataSet.ScheduleLineBarsetRow)currentRow;
-                        currentBarsetRow.BidItemId = 1;
-                        currentBarsetRow.BidStructureId = 1;
-                        currentBarsetRow.BillingCodeId = -1;
-                        currentBarsetRow.Coupler1BidItemId = 1;
-                        currentBarsetRow.Coupler2BidItemId = 1;
-                        currentBarsetRow.Coupler1BillingCodeId = -1;
-                        currentBarsetRow.Coupler2BillingCodeId = -1;
+                        currentBarsetRow.BidItemId = UNASSIGNED;
+                        currentBarsetRow.BidStructureId = UNASSIGNED;
+                        currentBarsetRow.BillingCodeId = UNASSIGNEDBILLINGCODE;
+                        currentBarsetRow.Coupler1BidItemId = UNASSIGNED;
+                        currentBarsetRow.Coupler2BidItemId = UNASSIGNED;
+                        currentBarsetRow.Coupler1BillingCodeId = UNASSIGNEDBILLINGCODE;
+                        currentBarsetRow.Coupler2BillingCodeId = UNASSIGNEDBILLINGCODE;
                         currentBarsetRow.HiddenMultiplier = 1;
                     }
                 }
@@ -934,13 +933,13 @@ namespace MaterialManager.DataManager
                     foreach (DataRow currentRow in taperedBarsetCollection)
                     {
                         MaterialDataSet.TaperedBarsetRow currentTaperedBarsetRow = (MaterialDataSet.TaperedBarsetRow)currentRow;
-                        currentTaperedBarsetRow.BidItemId = 1;
-                        currentTaperedBarsetRow.Coupler1BidItemId = 1;
-                        currentTaperedBarsetRow.Coupler2BidItemId = 1;
-                        currentTaperedBarsetRow.BidStructureId = 1;
-                        currentTaperedBarsetRow.BillingCodeId = -1;
-                        currentTaperedBarsetRow.Coupler1BillingCodeId = -1;
-                        currentTaperedBarsetRow.Coupler2BillingCodeId = -1;
+                        currentTaperedBarsetRow.BidItemId = UNASSIGNED;
+                        currentTaperedBarsetRow.Coupler1BidItemId = UNASSIGNED;
+                        currentTaperedBarsetRow.Coupler2BidItemId = UNASSIGNED;
+                        currentTaperedBarsetRow.BidStructureId = UNASSIGNED;
+                        currentTaperedBarsetRow.BillingCodeId = UNASSIGNEDBILLINGCODE;
+                        currentTaperedBarsetRow.Coupler1BillingCodeId = UNASSIGNEDBILLINGCODE;
+                        currentTaperedBarsetRow.Coupler2BillingCodeId = UNASSIGNEDBILLINGCODE;
                         currentTaperedBarsetRow.HiddenMultiplier = 1;
                     }
                 }
@@ -994,23 +993,23 @@ namespace MaterialManager.DataManager
                 }
 
                 // Create Default Bid and Billing for Schema Version 3 or below
-                if (!IsBidItemExist("2000", "UNASSIGNED"))
+                if (!IsBidItemExist(Constants.StrJobNumber, "UNASSIGNED"))
                 {
-                    MmDataSet.BidItem.AddBidItemRow("UNASSIGNED", "Default BidItem", "2000", 1, -1, 0.0, 0.0, 0, true, 0, 1);
+                    MmDataSet.BidItem.AddBidItemRow("UNASSIGNED", "Default BidItem", Constants.StrJobNumber, 1, -1, 0.0, 0.0, 0, true, 0, 1);
                 }
-                if (!IsBidStructureExist("2000", "UNASSIGNED"))
+                if (!IsBidStructureExist(Constants.StrJobNumber, "UNASSIGNED"))
                 {
-                    MmDataSet.BidStructure.AddBidStructureRow("2000", 1, "UNASSIGNED", "Default BidStructure", 0.0, 0.0, 0, true, 0, 1);
+                    MmDataSet.BidStructure.AddBidStructureRow(Constants.StrJobNumber, 1, "UNASSIGNED", "Default BidStructure", 0.0, 0.0, 0, true, 0, 1);
                 }
                 // The billing codes are seeded only into an empty table. Their codes run from -1
                 // (UNASSIGNED) to 3, with display orders 1 to 4 after the unassigned row.
                 if (MmDataSet.BillingCode.Rows.Count == 0)
                 {
-                    MmDataSet.BillingCode.AddBillingCodeRow("2000", -1, "UNASSIGNED", -1);
-                    MmDataSet.BillingCode.AddBillingCodeRow("2000", 0, "Billable", 1);
-                    MmDataSet.BillingCode.AddBillingCodeRow("2000", 1, "Billable - Material Only", 2);
-                    MmDataSet.BillingCode.AddBillingCodeRow("2000", 2, "Billable - Labour Only", 3);
-                    MmDataSet.BillingCode.AddBillingCodeRow("2000", 3, "Non - Billable", 4);
+                    MmDataSet.BillingCode.AddBillingCodeRow(Constants.StrJobNumber, -1, "UNASSIGNED", -1);
+                    MmDataSet.BillingCode.AddBillingCodeRow(Constants.StrJobNumber, 0, "Billable", 1);
+                    MmDataSet.BillingCode.AddBillingCodeRow(Constants.StrJobNumber, 1, "Billable - Material Only", 2);
+                    MmDataSet.BillingCode.AddBillingCodeRow(Constants.StrJobNumber, 2, "Billable - Labour Only", 3);
+                    MmDataSet.BillingCode.AddBillingCodeRow(Constants.StrJobNumber, 3, "Non - Billable", 4);
                 }
             }
         }
