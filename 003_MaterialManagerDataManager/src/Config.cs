@@ -106,7 +106,7 @@ namespace MaterialManager.DataManager
           settings.ValidationType = ValidationType.Schema;
           settings.Schemas.Add((string) null, this.SchemaFileName);
           settings.ValidationEventHandler += new ValidationEventHandler(this.ValidationHandler);
-          using (XmlReader xmlReader = XmlReader.Create((Stream) fileStream, settings))
+          using (XmlReader xmlReader = XmlReader.Create(fileStream, settings))
           {
             do
               ;
@@ -217,7 +217,7 @@ namespace MaterialManager.DataManager
     public string[] GetConfigValue(string xmlTokenPath)
     {
       if (string.IsNullOrEmpty(xmlTokenPath.Trim()))
-        return (string[]) null;
+        return null;
       try
       {
         if (this.XmlDoc != null)
@@ -247,13 +247,13 @@ namespace MaterialManager.DataManager
       catch
       {
       }
-      return (string[]) null;
+      return null;
     }
 
     public string[] GetIssueTypeRevMarkInConfig(string xmlTokenPath, string Svalue)
     {
       if (string.IsNullOrEmpty(xmlTokenPath.Trim()))
-        return (string[]) null;
+        return null;
       int num = 0;
       try
       {
@@ -287,7 +287,7 @@ namespace MaterialManager.DataManager
       catch
       {
       }
-      return (string[]) null;
+      return null;
     }
 
     public bool SetAttribConfigValue(string sAttribName, string sValue)
@@ -433,7 +433,7 @@ namespace MaterialManager.DataManager
       // An empty sValue leaves no elements of that name at all.
       for (int index2 = 0; index2 < sValue.Length; ++index2)
       {
-        XmlNode node = this.m_XmlDoc.CreateNode(XmlNodeType.Element, name, (string) null);
+        XmlNode node = this.m_XmlDoc.CreateNode(XmlNodeType.Element, name, null);
         node.InnerText = sValue[index2];
         xmlNode.AppendChild(node);
       }
@@ -465,7 +465,7 @@ namespace MaterialManager.DataManager
               for (int index = 0; index < sValue.Length; ++index)
               {
                 XmlNode xmlNode = xmlNodeList[nodeCount];
-                XmlNode node = this.m_XmlDoc.CreateNode(XmlNodeType.Element, "List", (string) null);
+                XmlNode node = this.m_XmlDoc.CreateNode(XmlNodeType.Element, "List", null);
                 node.InnerText = sValue[index];
                 xmlNode.AppendChild(node);
               }
@@ -545,7 +545,7 @@ namespace MaterialManager.DataManager
         if (sValue.Length > xmlNodeList.Count)
         {
           string[] strArray = xmlTokenPath.Split('/');
-          XmlNode xmlNode = (XmlNode) null;
+          XmlNode xmlNode = null;
           int index;
           // Searches from the longest existing prefix of the path down to the first segment; index
           // ends at the first segment that still has to be created, or 0 if none of the prefixes
@@ -563,7 +563,7 @@ namespace MaterialManager.DataManager
           {
             // At index 0 a parentless element is made and the chain is built under it without ever
             // being attached to the document.
-            xmlNode = index != 0 ? this.AddSubNode(xmlNode, strArray[index], string.Empty) : this.AddSubNode((XmlNode) null, strArray[index], string.Empty);
+            xmlNode = index != 0 ? this.AddSubNode(xmlNode, strArray[index], string.Empty) : this.AddSubNode(null, strArray[index], string.Empty);
             ++index;
           }
           XmlAttribute attribute = this.m_XmlDoc.CreateAttribute(sAttributeName);
@@ -744,7 +744,7 @@ namespace MaterialManager.DataManager
           {
             // With no existing prefix, the first segment becomes the document root, which fails if
             // the document already has one.
-            nodeParent = this.AddSubNode((XmlNode) null, strArray[index], string.Empty);
+            nodeParent = this.AddSubNode(null, strArray[index], string.Empty);
             this.XmlDoc.AppendChild(nodeParent);
           }
           ++index;
@@ -762,7 +762,7 @@ namespace MaterialManager.DataManager
     /// </summary>
     private XmlNode AddSubNode(XmlNode nodeParent, string sNodeName, string sValue)
     {
-      XmlNode node = this.m_XmlDoc.CreateNode(XmlNodeType.Element, sNodeName, (string) null);
+      XmlNode node = this.m_XmlDoc.CreateNode(XmlNodeType.Element, sNodeName, null);
       // sValue must not be null, because Trim is called on it.
       if (!string.IsNullOrEmpty(sValue.Trim()))
         node.InnerText = sValue;
@@ -997,7 +997,7 @@ namespace MaterialManager.DataManager
           // xs:attribute names are kept out of the path, so attributes attach to the element that
           // declares them.
           if (node.Attributes["name"] != null && !node.Name.Equals("xs:attribute"))
-            xmlpath += string.Format("{0}{1}", (object) (string.IsNullOrEmpty(xmlpath) ? string.Empty : "/"), (object) node.Attributes["name"].Value);
+            xmlpath += string.Format("{0}{1}", string.IsNullOrEmpty(xmlpath) ? string.Empty : "/", node.Attributes["name"].Value);
           if (node.Name.Equals("xs:attribute"))
           {
             switch (node.Attributes["name"].Value)
@@ -1057,18 +1057,18 @@ namespace MaterialManager.DataManager
                 switch (this.sNodeDataType)
                 {
                   case "xs:boolean":
-                    this.CreateAttribute(xmlpath, node.Attributes["name"].Value, Convert.ToInt32((object) ConfigDataType.Boolean, (IFormatProvider) CultureInfo.InvariantCulture).ToString((IFormatProvider) CultureInfo.InvariantCulture));
+                    this.CreateAttribute(xmlpath, node.Attributes["name"].Value, Convert.ToInt32(ConfigDataType.Boolean, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture));
                     break;
                   case "xs:string":
-                    this.CreateAttribute(xmlpath, node.Attributes["name"].Value, Convert.ToInt32((object) ConfigDataType.String, (IFormatProvider) CultureInfo.InvariantCulture).ToString((IFormatProvider) CultureInfo.InvariantCulture));
+                    this.CreateAttribute(xmlpath, node.Attributes["name"].Value, Convert.ToInt32(ConfigDataType.String, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture));
                     break;
                   case "xs:integer":
-                    this.CreateAttribute(xmlpath, node.Attributes["name"].Value, Convert.ToInt32((object) ConfigDataType.Integer, (IFormatProvider) CultureInfo.InvariantCulture).ToString((IFormatProvider) CultureInfo.InvariantCulture));
+                    this.CreateAttribute(xmlpath, node.Attributes["name"].Value, Convert.ToInt32(ConfigDataType.Integer, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture));
                     break;
                   default:
                     // Unlike the other cases, this one writes the enum name through
                     // Convert.ToString, not its number.
-                    this.CreateAttribute(xmlpath, node.Attributes["name"].Value, Convert.ToString((object) ConfigDataType.Others, (IFormatProvider) CultureInfo.InvariantCulture).ToString((IFormatProvider) CultureInfo.InvariantCulture));
+                    this.CreateAttribute(xmlpath, node.Attributes["name"].Value, Convert.ToString(ConfigDataType.Others, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture));
                     break;
                 }
                 break;
@@ -1097,7 +1097,7 @@ namespace MaterialManager.DataManager
     {
       try
       {
-        XmlDocument xmlDocument = (XmlDocument) null;
+        XmlDocument xmlDocument = null;
         try
         {
           // The file on disk is read only so handlers can compare old and new documents; a missing
@@ -1114,7 +1114,7 @@ namespace MaterialManager.DataManager
         XmlFileChangeEvent e = new XmlFileChangeEvent(this.XmlDoc, xmlDocument, sXmlFileName);
         if (this.XmlFileChanging != null)
         {
-          this.XmlFileChanging((object) this, e);
+          this.XmlFileChanging(this, e);
           // A cancelled change reloads the in-memory document from disk, dropping every unsaved
           // edit; a missing file then throws and returns false.
           if (e.Cancel)
@@ -1127,7 +1127,7 @@ namespace MaterialManager.DataManager
         // The file name is set only after a successful save, so a failed save keeps the old name.
         this.m_XmlFileName = sXmlFileName;
         if (this.XmlFileChanged != null)
-          this.XmlFileChanged((object) this, e);
+          this.XmlFileChanged(this, e);
         return true;
       }
       catch
@@ -1479,7 +1479,7 @@ namespace MaterialManager.DataManager
       this.m_sValidationMessage = string.Empty;
       // After Close, XmlDoc is null. Getters return empty results, but Refresh and the save
       // methods throw until a document is loaded again.
-      this.m_XmlDoc = (XmlDocument) null;
+      this.m_XmlDoc = null;
       this.m_XmlFileName = string.Empty;
       this.m_XmlTokenName = string.Empty;
     }
@@ -1503,7 +1503,7 @@ namespace MaterialManager.DataManager
             {
               XmlAttribute attribute = xmlNodeList[index].Attributes[sAttribName];
               if (attribute != null)
-                str += string.Format("{0}{1}", (object) (string.IsNullOrEmpty(str) ? string.Empty : new string(Convert.ToChar(147), 1)), (object) attribute.Value);
+                str += string.Format("{0}{1}", string.IsNullOrEmpty(str) ? string.Empty : new string(Convert.ToChar(147), 1), attribute.Value);
             }
           }
         }
@@ -1513,7 +1513,7 @@ namespace MaterialManager.DataManager
       catch
       {
       }
-      return (string[]) null;
+      return null;
     }
 
     public bool ReplaceAttribConfigValue(string sAttribName, string sOldValue, string sNewValue)
@@ -1636,7 +1636,7 @@ namespace MaterialManager.DataManager
           else
           {
             // The root element is always updated in place, even when bNewNode asks for a new node.
-            xmlNode = (XmlNode) this.XmlDoc.DocumentElement;
+            xmlNode = this.XmlDoc.DocumentElement;
           }
         }
         else
@@ -1669,7 +1669,7 @@ namespace MaterialManager.DataManager
     public string[] GetSubTokens(string xmlTokenPath)
     {
       if (string.IsNullOrEmpty(xmlTokenPath.Trim()))
-        return (string[]) null;
+        return null;
       try
       {
         if (this.XmlDoc != null)
@@ -1688,7 +1688,7 @@ namespace MaterialManager.DataManager
             return str.Split(new char[1]{ Convert.ToChar(147) });
           }
         }
-        return (string[]) null;
+        return null;
       }
       catch (Exception ex)
       {
@@ -1701,7 +1701,7 @@ namespace MaterialManager.DataManager
     public string[][] GetAttributeValues(string xmlTokenPath)
     {
       if (string.IsNullOrEmpty(xmlTokenPath.Trim()))
-        return (string[][]) null;
+        return null;
       try
       {
         if (this.XmlDoc != null)
@@ -1726,7 +1726,7 @@ namespace MaterialManager.DataManager
       catch
       {
       }
-      return (string[][]) null;
+      return null;
     }
 
     /// <summary>
@@ -1768,7 +1768,7 @@ namespace MaterialManager.DataManager
       try
       {
         string[] sAttribName = new string[3]{ "DefaultVal", "UserVal", "DataType" };
-        string sDataType = Convert.ToString(Convert.ToInt32((object) ConfigDataType.String, (IFormatProvider) CultureInfo.InvariantCulture), (IFormatProvider) CultureInfo.InvariantCulture);
+        string sDataType = Convert.ToString(Convert.ToInt32(ConfigDataType.String, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
         // The path and values are set through XMLTokenPath because the helpers read it as state;
         // the final path is left set after this call.
         this.XMLTokenPath = "ASA/Customer";
@@ -1813,7 +1813,7 @@ namespace MaterialManager.DataManager
       try
       {
         string[] sAttribName = new string[3]{ "DefaultVal", "UserVal", "DataType" };
-        string sDataType = Convert.ToString(Convert.ToInt32((object) ConfigDataType.String, (IFormatProvider) CultureInfo.InvariantCulture), (IFormatProvider) CultureInfo.InvariantCulture);
+        string sDataType = Convert.ToString(Convert.ToInt32(ConfigDataType.String, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
         this.XMLTokenPath = "RMS/ProjectName";
         this.AddAttribOption(sAttribName, new string[3]{ string.Empty, string.Empty, sDataType }, false);
         this.XMLTokenPath = "RMS/ProjectName/Options";
@@ -1870,7 +1870,7 @@ namespace MaterialManager.DataManager
       try
       {
         string[] sAttribName = new string[3]{ "DefaultVal", "UserVal", "DataType" };
-        string sDataType = Convert.ToString(Convert.ToInt32((object) ConfigDataType.String, (IFormatProvider) CultureInfo.InvariantCulture), (IFormatProvider) CultureInfo.InvariantCulture);
+        string sDataType = Convert.ToString(Convert.ToInt32(ConfigDataType.String, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
         this.XMLTokenPath = "CSF/Customer";
         this.AddAttribOption(sAttribName, new string[3]{ string.Empty, string.Empty, sDataType }, false);
         this.XMLTokenPath = "CSF/Customer/Options";
@@ -1915,7 +1915,7 @@ namespace MaterialManager.DataManager
       try
       {
         string[] sAttribName = new string[3]{ "DefaultVal", "UserVal", "DataType" };
-        string sDataType = Convert.ToString(Convert.ToInt32((object) ConfigDataType.String, (IFormatProvider) CultureInfo.InvariantCulture), (IFormatProvider) CultureInfo.InvariantCulture);
+        string sDataType = Convert.ToString(Convert.ToInt32(ConfigDataType.String, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
         this.XMLTokenPath = "Pinnacle/MaterialClass";
         this.AddAttribOption(sAttribName, new string[3]{ string.Empty, string.Empty, sDataType }, false);
         this.XMLTokenPath = "Pinnacle/MaterialClass/Options";
@@ -1952,7 +1952,7 @@ namespace MaterialManager.DataManager
       try
       {
         string[] sAttribName = new string[3]{ "DefaultVal", "UserVal", "DataType" };
-        string sDataType = Convert.ToString(Convert.ToInt32((object) ConfigDataType.String, (IFormatProvider) CultureInfo.InvariantCulture), (IFormatProvider) CultureInfo.InvariantCulture);
+        string sDataType = Convert.ToString(Convert.ToInt32(ConfigDataType.String, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
         this.XMLTokenPath = "Soule/BidItem";
         this.AddAttribOption(sAttribName, new string[3]{ string.Empty, string.Empty, sDataType }, false);
         this.XMLTokenPath = "Soule/BidItem/Options";
@@ -1997,7 +1997,7 @@ namespace MaterialManager.DataManager
       try
       {
         string[] sAttribName = new string[3]{ "DefaultVal", "UserVal", "DataType" };
-        string sDataType = Convert.ToString(Convert.ToInt32((object) ConfigDataType.String, (IFormatProvider) CultureInfo.InvariantCulture), (IFormatProvider) CultureInfo.InvariantCulture);
+        string sDataType = Convert.ToString(Convert.ToInt32(ConfigDataType.String, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
         this.XMLTokenPath = "SouleXML/BidItem";
         this.AddAttribOption(sAttribName, new string[3]{ string.Empty, string.Empty, sDataType }, false);
         this.XMLTokenPath = "SouleXML/BidItem/Options";
@@ -2102,7 +2102,7 @@ namespace MaterialManager.DataManager
     public XmlNode GetNodeFromXmlTokenPath(string token)
     {
       if (string.IsNullOrWhiteSpace(token))
-        return (XmlNode) null;
+        return null;
       try
       {
         if (this.XmlDoc != null)
@@ -2111,7 +2111,7 @@ namespace MaterialManager.DataManager
       catch
       {
       }
-      return (XmlNode) null;
+      return null;
     }
 
     public void SetInnerXmlToXmlTokenPath(string token, string value)
