@@ -1068,7 +1068,7 @@ namespace MaterialManager.DataManager
                   default:
                     // Unlike the other cases, this one writes the enum name through
                     // Convert.ToString, not its number.
-                    this.CreateAttribute(xmlpath, node.Attributes["name"].Value, Convert.ToString(ConfigDataType.Others, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture));
+                    this.CreateAttribute(xmlpath, node.Attributes["name"].Value, Convert.ToString(ConfigDataType.Others, CultureInfo.InvariantCulture));
                     break;
                 }
                 break;
