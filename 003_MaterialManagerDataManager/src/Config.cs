@@ -1259,7 +1259,7 @@ namespace MaterialManager.DataManager
       {
         // Errors are shown to the user and not rethrown, so the caller cannot tell whether the
         // target file was written.
-        int num = (int) MessageBox.Show(ex.Message);
+        MessageBox.Show(ex.Message);
         this.XmlDoc = xmlDoc1;
       }
     }
@@ -2058,7 +2058,7 @@ namespace MaterialManager.DataManager
       }
       catch (Exception ex)
       {
-        int num = (int) MessageBox.Show(ex.Message);
+        MessageBox.Show(ex.Message);
         this.XmlDoc = xmlDoc1;
       }
     }
@@ -2094,7 +2094,7 @@ namespace MaterialManager.DataManager
       }
       catch (Exception ex)
       {
-        int num = (int) MessageBox.Show(ex.Message);
+        MessageBox.Show(ex.Message);
         this.XmlDoc = xmlDoc1;
       }
     }
@@ -2530,7 +2530,7 @@ namespace MaterialManager.DataManager
       }
       catch
       {
-        int num = (int) MessageBox.Show(Resources.SaveProductionOutputConfigToVersion9_12_Method_ErrorMessage);
+        MessageBox.Show(Resources.SaveProductionOutputConfigToVersion9_12_Method_ErrorMessage);
       }
     }
 
