@@ -2151,8 +2151,7 @@ namespace MaterialManager.DataManager
     /// </summary>
     private void RemoveConfigurationsOnSaveAsInOlderVersion()
     {
-      string xmlTokenPath = string.Empty;
-      xmlTokenPath = "RCV09/Manager/ManagementSystemFile";
+      string xmlTokenPath = "RCV09/Manager/ManagementSystemFile";
       this.RemoveOptionAll(xmlTokenPath);
       xmlTokenPath = "Schedules/Reports/ExcelReporTemplateTemplate";
       this.RemoveOptionAll(xmlTokenPath);
@@ -2202,8 +2201,7 @@ namespace MaterialManager.DataManager
     {
       try
       {
-        string attributeName1 = string.Empty;
-        attributeName1 = isTokenPath ? attributeName : this.GetXmlTokenPath(attributeName);
+        string attributeName1 = isTokenPath ? attributeName : this.GetXmlTokenPath(attributeName);
         // The attribute name comes from a resource string, so the exact name is not fixed in this
         // file.
         return this.GetAttribConfigValue(attributeName1, Resources.User_Val);
@@ -2236,8 +2234,7 @@ namespace MaterialManager.DataManager
     {
       try
       {
-        string attributeName1 = string.Empty;
-        attributeName1 = isTokenPath ? attributeName : this.GetXmlTokenPath(attributeName);
+        string attributeName1 = isTokenPath ? attributeName : this.GetXmlTokenPath(attributeName);
         this.SetAttribConfigValue(attributeName1, Resources.User_Val, attributeValue);
       }
       catch (Exception ex)
