@@ -231,16 +231,16 @@ namespace MaterialManager.DataManager
             // another parent is ignored.
             XmlNode parentNode = xmlNodeList[0].ParentNode;
             int index = 1;
-            string str1;
+            string joinedValues;
             // Joins the text of consecutive matches that share the first match's parent, using
             // character code 147 as a separator, then splits on it. A value that itself contains
             // that character splits into extra entries. Collection stops at the first match with a
             // different parent, so only the first sibling group is returned.
-            for (str1 = xmlNodeList[0].InnerText; index < xmlNodeList.Count && parentNode == xmlNodeList[index].ParentNode; ++index)
-              str1 = str1 + new string(Convert.ToChar(147), 1) + xmlNodeList[index].InnerText;
+            for (joinedValues = xmlNodeList[0].InnerText; index < xmlNodeList.Count && parentNode == xmlNodeList[index].ParentNode; ++index)
+              joinedValues = joinedValues + new string(Convert.ToChar(147), 1) + xmlNodeList[index].InnerText;
             // Splitting rather than collecting into a list means one match yields a one-element
             // array, and an empty InnerText yields a single empty string, never an empty array.
-            return str1.Split(new char[1]{ Convert.ToChar(147) });
+            return joinedValues.Split(new char[1]{ Convert.ToChar(147) });
           }
         }
       }
@@ -254,7 +254,7 @@ namespace MaterialManager.DataManager
     {
       if (string.IsNullOrEmpty(xmlTokenPath.Trim()))
         return null;
-      int num = 0;
+      int childCount = 0;
       try
       {
         if (this.XmlDoc != null)
@@ -272,13 +272,13 @@ namespace MaterialManager.DataManager
               // the file matters here.
               if (xmlNodeList[nodeCount].Attributes.Item(0).Value == Svalue)
               {
-                num = xmlNodeList[nodeCount].ChildNodes.Count;
+                childCount = xmlNodeList[nodeCount].ChildNodes.Count;
                 // A matched node with no children throws on ChildNodes[0]; the catch turns that
                 // into a null result.
-                string str1 = xmlNodeList[nodeCount].ChildNodes[0].InnerText;
-                for (int index = 1; index < num; ++index)
-                  str1 = str1 + new string(Convert.ToChar(147), 1) + xmlNodeList[nodeCount].ChildNodes[index].InnerText;
-                return str1.Split(new char[1]{ Convert.ToChar(147) });
+                string joinedValues = xmlNodeList[nodeCount].ChildNodes[0].InnerText;
+                for (int index = 1; index < childCount; ++index)
+                  joinedValues = joinedValues + new string(Convert.ToChar(147), 1) + xmlNodeList[nodeCount].ChildNodes[index].InnerText;
+                return joinedValues.Split(new char[1]{ Convert.ToChar(147) });
               }
             }
           }
@@ -425,16 +425,16 @@ namespace MaterialManager.DataManager
       }
       // Removal runs backwards because RemoveChild shifts later indices in the live ChildNodes
       // list.
-      for (int index1 = xmlNode.ChildNodes.Count - 1; index1 >= 0; --index1)
+      for (int childIndex = xmlNode.ChildNodes.Count - 1; childIndex >= 0; --childIndex)
       {
-        if (xmlNode.ChildNodes[index1].Name.Equals(name))
-          xmlNode.RemoveChild(xmlNode.ChildNodes[index1]);
+        if (xmlNode.ChildNodes[childIndex].Name.Equals(name))
+          xmlNode.RemoveChild(xmlNode.ChildNodes[childIndex]);
       }
       // An empty sValue leaves no elements of that name at all.
-      for (int index2 = 0; index2 < sValue.Length; ++index2)
+      for (int valueIndex = 0; valueIndex < sValue.Length; ++valueIndex)
       {
         XmlNode node = this.m_XmlDoc.CreateNode(XmlNodeType.Element, name, null);
-        node.InnerText = sValue[index2];
+        node.InnerText = sValue[valueIndex];
         xmlNode.AppendChild(node);
       }
       return true;
@@ -661,7 +661,7 @@ namespace MaterialManager.DataManager
             int index = 0;
             if (bRemoveFlag)
               count = xmlNodeList.Count;
-            for (int index1 = 0; index1 < sValues.Length; ++index1)
+            for (int valueIndex = 0; valueIndex < sValues.Length; ++valueIndex)
             {
               if (count > 0)
               {
@@ -676,14 +676,14 @@ namespace MaterialManager.DataManager
                 {
                   // A blank value keeps the old text of a reused entry but still uses up that
                   // entry.
-                  if (!string.IsNullOrEmpty(sValues[index1].Trim()))
-                    xmlNodeList[index].InnerText = sValues[index1];
+                  if (!string.IsNullOrEmpty(sValues[valueIndex].Trim()))
+                    xmlNodeList[index].InnerText = sValues[valueIndex];
                   --count;
                   ++index;
                   continue;
                 }
               }
-              this.AddSubNode(xmlNodeList[0].ParentNode, xmlNodeList[0].Name, sValues[index1]);
+              this.AddSubNode(xmlNodeList[0].ParentNode, xmlNodeList[0].Name, sValues[valueIndex]);
             }
             // Example: three existing entries and one value give one overwrite and two removals.
             if (count > 0)
@@ -1174,52 +1174,52 @@ namespace MaterialManager.DataManager
     /// </summary>
     public void SaveV9_09ConfigXMLFileAsV9_07(string targetConfigXMLFileName)
     {
-      XmlDocument xmlDoc1 = this.XmlDoc;
+      XmlDocument liveXmlDoc = this.XmlDoc;
       try
       {
         XmlDocument xmlDocument = new XmlDocument();
         if (File.Exists(targetConfigXMLFileName))
           File.Delete(targetConfigXMLFileName);
-        xmlDoc1.Save(targetConfigXMLFileName);
+        liveXmlDoc.Save(targetConfigXMLFileName);
         xmlDocument.Load(targetConfigXMLFileName);
         // Every helper below acts on this.XmlDoc, so the copy has to be swapped in first and
         // swapped back at the end or on failure.
         this.XmlDoc = xmlDocument;
-        string sValue1 = "RALNELIX-CONFIG-6.0";
-        string str1 = "Configuration/General/FileVersion";
-        string sAttribValue1 = "DefaultVal";
-        string sAttribValue2 = "UserVal";
-        string attribConfigValue1 = this.GetAttribConfigValue(str1, sAttribValue1);
-        string attribConfigValue2 = this.GetAttribConfigValue(str1, sAttribValue2);
+        string targetFileVersion = "RALNELIX-CONFIG-6.0";
+        string fileVersionPath = "Configuration/General/FileVersion";
+        string defaultValAttrib = "DefaultVal";
+        string userValAttrib = "UserVal";
+        string fileVersionDefaultVal = this.GetAttribConfigValue(fileVersionPath, defaultValAttrib);
+        string fileVersionUserVal = this.GetAttribConfigValue(fileVersionPath, userValAttrib);
         // Replaces only when the attribute still holds the value just read, which it always does
         // here; the target version string goes into both attributes.
-        this.ReplaceAttribConfigValue(str1, sAttribValue1, attribConfigValue1, sValue1);
-        this.ReplaceAttribConfigValue(str1, sAttribValue2, attribConfigValue2, sValue1);
+        this.ReplaceAttribConfigValue(fileVersionPath, defaultValAttrib, fileVersionDefaultVal, targetFileVersion);
+        this.ReplaceAttribConfigValue(fileVersionPath, userValAttrib, fileVersionUserVal, targetFileVersion);
         this.RemoveConfigurationsOnSaveAsInOlderVersion();
-        string str2 = "Configuration/RalnelixRC/RCV09/ESD/EsdFileFormat";
-        string attribConfigValue3 = this.GetAttribConfigValue(str2, sAttribValue1);
-        string attribConfigValue4 = this.GetAttribConfigValue(str2, sAttribValue2);
+        string esdFileFormatPath = "Configuration/RalnelixRC/RCV09/ESD/EsdFileFormat";
+        string esdFileFormatDefaultVal = this.GetAttribConfigValue(esdFileFormatPath, defaultValAttrib);
+        string esdFileFormatUserVal = this.GetAttribConfigValue(esdFileFormatPath, userValAttrib);
         // Resets the user choice to the default, so the user value can no longer name an option
         // removed just below.
-        this.ReplaceAttribConfigValue(str2, sAttribValue2, attribConfigValue4, attribConfigValue3);
+        this.ReplaceAttribConfigValue(esdFileFormatPath, userValAttrib, esdFileFormatUserVal, esdFileFormatDefaultVal);
         this.RemoveOptionFromList("Configuration/RalnelixRC/RCV09/ESD/EsdFileFormat", "Harris File Output (.TSV)");
-        string str3 = "Configuration/Schedules/PresetFormat/FirstSortCol";
-        string attribConfigValue5 = this.GetAttribConfigValue(str3, sAttribValue1);
-        string attribConfigValue6 = this.GetAttribConfigValue(str3, sAttribValue2);
-        this.ReplaceAttribConfigValue(str3, sAttribValue2, attribConfigValue6, attribConfigValue5);
-        string str4 = "Configuration/Schedules/PresetFormat/SecondSortCol";
-        string attribConfigValue7 = this.GetAttribConfigValue(str4, sAttribValue1);
-        string attribConfigValue8 = this.GetAttribConfigValue(str4, sAttribValue2);
-        this.ReplaceAttribConfigValue(str4, sAttribValue2, attribConfigValue8, attribConfigValue7);
-        string str5 = "Configuration/Schedules/PresetFormat/ThirdSortCol";
-        string attribConfigValue9 = this.GetAttribConfigValue(str5, sAttribValue1);
-        string attribConfigValue10 = this.GetAttribConfigValue(str5, sAttribValue2);
-        this.ReplaceAttribConfigValue(str5, sAttribValue2, attribConfigValue10, attribConfigValue9);
+        string firstSortColPath = "Configuration/Schedules/PresetFormat/FirstSortCol";
+        string firstSortColDefaultVal = this.GetAttribConfigValue(firstSortColPath, defaultValAttrib);
+        string firstSortColUserVal = this.GetAttribConfigValue(firstSortColPath, userValAttrib);
+        this.ReplaceAttribConfigValue(firstSortColPath, userValAttrib, firstSortColUserVal, firstSortColDefaultVal);
+        string secondSortColPath = "Configuration/Schedules/PresetFormat/SecondSortCol";
+        string secondSortColDefaultVal = this.GetAttribConfigValue(secondSortColPath, defaultValAttrib);
+        string secondSortColUserVal = this.GetAttribConfigValue(secondSortColPath, userValAttrib);
+        this.ReplaceAttribConfigValue(secondSortColPath, userValAttrib, secondSortColUserVal, secondSortColDefaultVal);
+        string thirdSortColPath = "Configuration/Schedules/PresetFormat/ThirdSortCol";
+        string thirdSortColDefaultVal = this.GetAttribConfigValue(thirdSortColPath, defaultValAttrib);
+        string thirdSortColUserVal = this.GetAttribConfigValue(thirdSortColPath, userValAttrib);
+        this.ReplaceAttribConfigValue(thirdSortColPath, userValAttrib, thirdSortColUserVal, thirdSortColDefaultVal);
         this.RemoveOptionAll("Configuration/Schedules/Search");
-        string str6 = "Configuration/ReleaseOrder/OutputSystem";
-        string attribConfigValue11 = this.GetAttribConfigValue(str6, sAttribValue1);
-        string attribConfigValue12 = this.GetAttribConfigValue(str6, sAttribValue2);
-        this.ReplaceAttribConfigValue(str6, sAttribValue2, attribConfigValue12, attribConfigValue11);
+        string outputSystemPath = "Configuration/ReleaseOrder/OutputSystem";
+        string outputSystemDefaultVal = this.GetAttribConfigValue(outputSystemPath, defaultValAttrib);
+        string outputSystemUserVal = this.GetAttribConfigValue(outputSystemPath, userValAttrib);
+        this.ReplaceAttribConfigValue(outputSystemPath, userValAttrib, outputSystemUserVal, outputSystemDefaultVal);
         this.RemoveOptionFromList("Configuration/ReleaseOrder/OutputSystem", "Harris File Output (.TSV)");
         this.RemoveOptionFromList("Configuration/Schedules/PresetFormat/FirstSortCol", "BidItem");
         this.RemoveOptionFromList("Configuration/Schedules/PresetFormat/SecondSortCol", "BidItem");
@@ -1232,14 +1232,14 @@ namespace MaterialManager.DataManager
         this.RemoveOptionAll("Configuration/ReleaseOrder/ReleaseStatusFile");
         this.RemoveOptionAll("Configuration/Estimate");
         xmlDocument.Save(targetConfigXMLFileName);
-        this.XmlDoc = xmlDoc1;
+        this.XmlDoc = liveXmlDoc;
       }
       catch (Exception ex)
       {
         // Errors are shown to the user and not rethrown, so the caller cannot tell whether the
         // target file was written.
         MessageBox.Show(ex.Message);
-        this.XmlDoc = xmlDoc1;
+        this.XmlDoc = liveXmlDoc;
       }
     }
 
@@ -1688,17 +1688,17 @@ namespace MaterialManager.DataManager
           XmlNodeList xmlNodeList = this.XmlDoc.SelectNodes("descendant::" + xmlTokenPath);
           if (xmlNodeList.Count > 0 && xmlNodeList[0].Attributes.Count > 0)
           {
-            string str1 = string.Empty;
-            string str2 = string.Empty;
+            string attribNames = string.Empty;
+            string attribValues = string.Empty;
             for (int i = 0; i < xmlNodeList[0].Attributes.Count; ++i)
             {
               // The first entry gets a leading space in place of the separator; Trim removes it,
               // along with any spaces at the ends of the first name or last value. Index 0 holds
               // names and index 1 the values.
-              str1 = str1 + (string.IsNullOrEmpty(str1) ? " " : new string(Convert.ToChar(147), 1)) + xmlNodeList[0].Attributes[i].Name;
-              str2 = str2 + (string.IsNullOrEmpty(str2) ? " " : new string(Convert.ToChar(147), 1)) + xmlNodeList[0].Attributes[i].Value;
+              attribNames = attribNames + (string.IsNullOrEmpty(attribNames) ? " " : new string(Convert.ToChar(147), 1)) + xmlNodeList[0].Attributes[i].Name;
+              attribValues = attribValues + (string.IsNullOrEmpty(attribValues) ? " " : new string(Convert.ToChar(147), 1)) + xmlNodeList[0].Attributes[i].Value;
             }
-            return new string[2][]{ str1.Trim().Split(new char[1]{ Convert.ToChar(147) }), str2.Trim().Split(new char[1]{ Convert.ToChar(147) }) };
+            return new string[2][]{ attribNames.Trim().Split(new char[1]{ Convert.ToChar(147) }), attribValues.Trim().Split(new char[1]{ Convert.ToChar(147) }) };
           }
         }
       }
@@ -2014,43 +2014,43 @@ namespace MaterialManager.DataManager
     /// </summary>
     internal void SaveConfigFileInV908Version(string targetConfigXMLFileName)
     {
-      XmlDocument xmlDoc1 = this.XmlDoc;
+      XmlDocument liveXmlDoc = this.XmlDoc;
       try
       {
         XmlDocument xmlDocument = new XmlDocument();
         if (File.Exists(targetConfigXMLFileName))
           File.Delete(targetConfigXMLFileName);
-        xmlDoc1.Save(targetConfigXMLFileName);
+        liveXmlDoc.Save(targetConfigXMLFileName);
         xmlDocument.Load(targetConfigXMLFileName);
         this.XmlDoc = xmlDocument;
-        string sValue = "RALNELIX-CONFIG-10.0";
-        string str = "Configuration/General/FileVersion";
-        string sAttribValue1 = "DefaultVal";
-        string sAttribValue2 = "UserVal";
-        string attribConfigValue1 = this.GetAttribConfigValue(str, sAttribValue1);
-        string attribConfigValue2 = this.GetAttribConfigValue(str, sAttribValue2);
-        this.ReplaceAttribConfigValue(str, sAttribValue1, attribConfigValue1, sValue);
-        this.ReplaceAttribConfigValue(str, sAttribValue2, attribConfigValue2, sValue);
+        string targetFileVersion = "RALNELIX-CONFIG-10.0";
+        string fileVersionPath = "Configuration/General/FileVersion";
+        string defaultValAttrib = "DefaultVal";
+        string userValAttrib = "UserVal";
+        string fileVersionDefaultVal = this.GetAttribConfigValue(fileVersionPath, defaultValAttrib);
+        string fileVersionUserVal = this.GetAttribConfigValue(fileVersionPath, userValAttrib);
+        this.ReplaceAttribConfigValue(fileVersionPath, defaultValAttrib, fileVersionDefaultVal, targetFileVersion);
+        this.ReplaceAttribConfigValue(fileVersionPath, userValAttrib, fileVersionUserVal, targetFileVersion);
         this.RemoveConfigurationsOnSaveAsInOlderVersion();
         xmlDocument.Save(targetConfigXMLFileName);
-        this.XmlDoc = xmlDoc1;
+        this.XmlDoc = liveXmlDoc;
       }
       catch (Exception ex)
       {
         MessageBox.Show(ex.Message);
-        this.XmlDoc = xmlDoc1;
+        this.XmlDoc = liveXmlDoc;
       }
     }
 
     internal void SaveConfigFileInV912Version(string targetConfigXMLFileName)
     {
-      XmlDocument xmlDoc1 = this.XmlDoc;
+      XmlDocument liveXmlDoc = this.XmlDoc;
       try
       {
         XmlDocument xmlDocument = new XmlDocument();
         if (File.Exists(targetConfigXMLFileName))
           File.Delete(targetConfigXMLFileName);
-        xmlDoc1.Save(targetConfigXMLFileName);
+        liveXmlDoc.Save(targetConfigXMLFileName);
         // Production output sections are rewritten in the target file before it is reloaded, so
         // the edits below build on that result.
         this.SaveProductionOutputConfigToVersion9_12(targetConfigXMLFileName);
@@ -2059,22 +2059,22 @@ namespace MaterialManager.DataManager
         // Runs after the swap, so the copied value lands in the reloaded document that is saved
         // below.
         this.SaveSouleSleConfigToV912(targetConfigXMLFileName);
-        string sValue = "RALNELIX-CONFIG-14.0";
-        string str = "Configuration/General/FileVersion";
-        string sAttribValue1 = "DefaultVal";
-        string sAttribValue2 = "UserVal";
-        string attribConfigValue1 = this.GetAttribConfigValue(str, sAttribValue1);
-        string attribConfigValue2 = this.GetAttribConfigValue(str, sAttribValue2);
-        this.ReplaceAttribConfigValue(str, sAttribValue1, attribConfigValue1, sValue);
-        this.ReplaceAttribConfigValue(str, sAttribValue2, attribConfigValue2, sValue);
+        string targetFileVersion = "RALNELIX-CONFIG-14.0";
+        string fileVersionPath = "Configuration/General/FileVersion";
+        string defaultValAttrib = "DefaultVal";
+        string userValAttrib = "UserVal";
+        string fileVersionDefaultVal = this.GetAttribConfigValue(fileVersionPath, defaultValAttrib);
+        string fileVersionUserVal = this.GetAttribConfigValue(fileVersionPath, userValAttrib);
+        this.ReplaceAttribConfigValue(fileVersionPath, defaultValAttrib, fileVersionDefaultVal, targetFileVersion);
+        this.ReplaceAttribConfigValue(fileVersionPath, userValAttrib, fileVersionUserVal, targetFileVersion);
         this.RemoveConfigurationsOnSaveAsInOlderVersion();
         xmlDocument.Save(targetConfigXMLFileName);
-        this.XmlDoc = xmlDoc1;
+        this.XmlDoc = liveXmlDoc;
       }
       catch (Exception ex)
       {
         MessageBox.Show(ex.Message);
-        this.XmlDoc = xmlDoc1;
+        this.XmlDoc = liveXmlDoc;
       }
     }
 
@@ -2122,8 +2122,8 @@ namespace MaterialManager.DataManager
         CurrentLoadedConfigXMLFile = drawingXmlFileName
       };
       currentConfig.LoadXmlFile(drawingXmlFileName);
-      string str = "Configuration/ReleaseOrder/ProductionOutputConfig/Soule/SouleSleData" + "/SouleSleUiData";
-      this.CopySouleSleConfigFor9_12(currentConfig, str + "/OutputDiagramForStraightBars", "Configuration/ReleaseOrder/OutputDiagramDataToSpecialBarsOnly");
+      string souleSleUiDataPath = "Configuration/ReleaseOrder/ProductionOutputConfig/Soule/SouleSleData" + "/SouleSleUiData";
+      this.CopySouleSleConfigFor9_12(currentConfig, souleSleUiDataPath + "/OutputDiagramForStraightBars", "Configuration/ReleaseOrder/OutputDiagramDataToSpecialBarsOnly");
     }
 
     private void CopySouleSleConfigFor9_12(
@@ -2201,10 +2201,10 @@ namespace MaterialManager.DataManager
     {
       try
       {
-        string attributeName1 = isTokenPath ? attributeName : this.GetXmlTokenPath(attributeName);
+        string xmlTokenPath = isTokenPath ? attributeName : this.GetXmlTokenPath(attributeName);
         // The attribute name comes from a resource string, so the exact name is not fixed in this
         // file.
-        return this.GetAttribConfigValue(attributeName1, Resources.User_Val);
+        return this.GetAttribConfigValue(xmlTokenPath, Resources.User_Val);
       }
       catch (Exception ex)
       {
@@ -2234,8 +2234,8 @@ namespace MaterialManager.DataManager
     {
       try
       {
-        string attributeName1 = isTokenPath ? attributeName : this.GetXmlTokenPath(attributeName);
-        this.SetAttribConfigValue(attributeName1, Resources.User_Val, attributeValue);
+        string xmlTokenPath = isTokenPath ? attributeName : this.GetXmlTokenPath(attributeName);
+        this.SetAttribConfigValue(xmlTokenPath, Resources.User_Val, attributeValue);
       }
       catch (Exception ex)
       {
@@ -2366,43 +2366,43 @@ namespace MaterialManager.DataManager
         CurrentLoadedConfigXMLFile = drawingXmlFileName
       };
       currentConfig.LoadXmlFile(drawingXmlFileName);
-      string str = "Configuration/ReleaseOrder/ProductionOutputConfig/ASA/AsaCADData" + "/AsaCADUiData";
-      this.CopyConfigFor9_12(xmlDocument, currentConfig, str + "/Line1A", "ASA/ASA_1A");
-      this.CopyConfigFor9_12(xmlDocument, currentConfig, str + "/Line2R", "ASA/ASA_2R");
-      this.CopyConfigFor9_12(xmlDocument, currentConfig, str + "/Line3A", "ASA/ASA_3A");
-      this.CopyConfigFor9_12(xmlDocument, currentConfig, str + "/Line3B", "ASA/ASA_3B");
-      this.CopyConfigFor9_12(xmlDocument, currentConfig, str + "/New4T", "ASA/ASA_new4T");
-      this.CopyConfigFor9_12(xmlDocument, currentConfig, str + "/Line6RNotStraight", "ASA/ASA_6RNotStraight");
-      this.CopyConfigFor9_12(xmlDocument, currentConfig, str + "/Line6RStraight", "ASA/ASA_6RStraight");
-      this.CopyConfigFor9_12(xmlDocument, currentConfig, str + "/Line6RBentTapered", "ASA/ASA_6RBentTapered");
-      this.CopyConfigFor9_12(xmlDocument, currentConfig, str + "/Line6RStraightTapered", "ASA/ASA_6RStraightTapered");
-      this.CopyConfigFor9_12(xmlDocument, currentConfig, str + "/Blank4T", "ASA/ASA_Blank4T");
-      this.CopyConfigFor9_12(xmlDocument, currentConfig, str + "/LengthStr", "ASA/ASA_LengthStr");
-      this.CopyConfigFor9_12(xmlDocument, currentConfig, str + "/DimStr", "ASA/ASA_DimStr");
-      this.CopyConfigFor9_12(xmlDocument, currentConfig, str + "/UnitsNumImperial", "ASA/ASA_unitsNumImperial");
-      this.CopyConfigFor9_12(xmlDocument, currentConfig, str + "/UnitsNumMetric", "ASA/ASA_unitsNumMetric");
-      this.CopyConfigFor9_12(xmlDocument, currentConfig, str + "/Line8", "ASA/ASA_Line8");
-      this.CopyConfigFor9_12(xmlDocument, currentConfig, str + "/EndLine8", "ASA/ASA_EndLine8");
-      this.CopyConfigFor9_12(xmlDocument, currentConfig, str + "/StripSizeChars", "ASA/ASA_StripSizeChars");
-      this.CopyConfigFor9_12(xmlDocument, currentConfig, str + "/FormatSandTBars", "ASA/ASA_FormatSandTBars");
-      this.CopyConfigFor9_12(xmlDocument, currentConfig, str + "/UseFforR", "ASA/ASA_UseFforR");
+      string asaCadUiDataPath = "Configuration/ReleaseOrder/ProductionOutputConfig/ASA/AsaCADData" + "/AsaCADUiData";
+      this.CopyConfigFor9_12(xmlDocument, currentConfig, asaCadUiDataPath + "/Line1A", "ASA/ASA_1A");
+      this.CopyConfigFor9_12(xmlDocument, currentConfig, asaCadUiDataPath + "/Line2R", "ASA/ASA_2R");
+      this.CopyConfigFor9_12(xmlDocument, currentConfig, asaCadUiDataPath + "/Line3A", "ASA/ASA_3A");
+      this.CopyConfigFor9_12(xmlDocument, currentConfig, asaCadUiDataPath + "/Line3B", "ASA/ASA_3B");
+      this.CopyConfigFor9_12(xmlDocument, currentConfig, asaCadUiDataPath + "/New4T", "ASA/ASA_new4T");
+      this.CopyConfigFor9_12(xmlDocument, currentConfig, asaCadUiDataPath + "/Line6RNotStraight", "ASA/ASA_6RNotStraight");
+      this.CopyConfigFor9_12(xmlDocument, currentConfig, asaCadUiDataPath + "/Line6RStraight", "ASA/ASA_6RStraight");
+      this.CopyConfigFor9_12(xmlDocument, currentConfig, asaCadUiDataPath + "/Line6RBentTapered", "ASA/ASA_6RBentTapered");
+      this.CopyConfigFor9_12(xmlDocument, currentConfig, asaCadUiDataPath + "/Line6RStraightTapered", "ASA/ASA_6RStraightTapered");
+      this.CopyConfigFor9_12(xmlDocument, currentConfig, asaCadUiDataPath + "/Blank4T", "ASA/ASA_Blank4T");
+      this.CopyConfigFor9_12(xmlDocument, currentConfig, asaCadUiDataPath + "/LengthStr", "ASA/ASA_LengthStr");
+      this.CopyConfigFor9_12(xmlDocument, currentConfig, asaCadUiDataPath + "/DimStr", "ASA/ASA_DimStr");
+      this.CopyConfigFor9_12(xmlDocument, currentConfig, asaCadUiDataPath + "/UnitsNumImperial", "ASA/ASA_unitsNumImperial");
+      this.CopyConfigFor9_12(xmlDocument, currentConfig, asaCadUiDataPath + "/UnitsNumMetric", "ASA/ASA_unitsNumMetric");
+      this.CopyConfigFor9_12(xmlDocument, currentConfig, asaCadUiDataPath + "/Line8", "ASA/ASA_Line8");
+      this.CopyConfigFor9_12(xmlDocument, currentConfig, asaCadUiDataPath + "/EndLine8", "ASA/ASA_EndLine8");
+      this.CopyConfigFor9_12(xmlDocument, currentConfig, asaCadUiDataPath + "/StripSizeChars", "ASA/ASA_StripSizeChars");
+      this.CopyConfigFor9_12(xmlDocument, currentConfig, asaCadUiDataPath + "/FormatSandTBars", "ASA/ASA_FormatSandTBars");
+      this.CopyConfigFor9_12(xmlDocument, currentConfig, asaCadUiDataPath + "/UseFforR", "ASA/ASA_UseFforR");
       // This old path has no "ASA/" prefix, so it is looked up from the template root as given.
-      this.CopyConfigFor9_12(xmlDocument, currentConfig, str + "/MaxNumberDims", "ASA_MaxNumberDims");
-      this.CopyConfigFor9_12(xmlDocument, currentConfig, str + "/Line2RCoupler1CodePos", "ASA/ASA_2RCoupler1CodePos");
-      this.CopyConfigFor9_12(xmlDocument, currentConfig, str + "/Line6RCoupler1CodePos", "ASA/ASA_6RCoupler1CodePos");
-      this.CopyConfigFor9_12(xmlDocument, currentConfig, str + "/Line2RCoupler2CodePos", "ASA/ASA_2RCoupler2CodePos");
-      this.CopyConfigFor9_12(xmlDocument, currentConfig, str + "/Line6RCoupler2CodePos", "ASA/ASA_6RCoupler2CodePos");
-      this.CopyConfigFor9_12(xmlDocument, currentConfig, str + "/CouplerText", "ASA/ASA_CouplerText");
-      this.CopyConfigFor9_12(xmlDocument, currentConfig, str + "/Line2RBCCodePos", "ASA/ASA_2RBCCodePos");
-      this.CopyConfigFor9_12(xmlDocument, currentConfig, str + "/Line2RBCDCodePos", "ASA/ASA_2RBCDCodePos");
-      this.CopyConfigFor9_12(xmlDocument, currentConfig, str + "/Line2RCriticalDimensionCodePos", "ASA/ASA_2RCriticalDimensionCodePos");
-      this.CopyConfigFor9_12(xmlDocument, currentConfig, str + "/StraightBundleWeight", "ASA/ASA_StraightBundleWeight");
-      this.CopyConfigFor9_12(xmlDocument, currentConfig, str + "/BentBundleWeight", "ASA/ASA_BentBundleWeight");
-      this.CopyConfigFor9_12(xmlDocument, currentConfig, str + "/UiSacCode", "ASA/ASA_SACCode");
-      this.CopyConfigFor9_12(xmlDocument, currentConfig, str + "/ShowNumberOfStirupsInJDim", "ASA/ASA_ShowNumberOfStirupsInJDim");
-      this.CopyConfigFor9_12(xmlDocument, currentConfig, str + "/NumberOfStirupsSuffixString", "ASA/ASA_NumberOfStirupsSuffixString");
-      this.CopyConfigFor9_12(xmlDocument, currentConfig, str + "/FileNamePrefix", "ASA/ASA_PrefixFileName");
-      this.CopyConfigFor9_12(xmlDocument, currentConfig, str + "/IncludeBarMarkForStraightBars", "ASA/ASA_IncludeBarMarkForStraightBars");
+      this.CopyConfigFor9_12(xmlDocument, currentConfig, asaCadUiDataPath + "/MaxNumberDims", "ASA_MaxNumberDims");
+      this.CopyConfigFor9_12(xmlDocument, currentConfig, asaCadUiDataPath + "/Line2RCoupler1CodePos", "ASA/ASA_2RCoupler1CodePos");
+      this.CopyConfigFor9_12(xmlDocument, currentConfig, asaCadUiDataPath + "/Line6RCoupler1CodePos", "ASA/ASA_6RCoupler1CodePos");
+      this.CopyConfigFor9_12(xmlDocument, currentConfig, asaCadUiDataPath + "/Line2RCoupler2CodePos", "ASA/ASA_2RCoupler2CodePos");
+      this.CopyConfigFor9_12(xmlDocument, currentConfig, asaCadUiDataPath + "/Line6RCoupler2CodePos", "ASA/ASA_6RCoupler2CodePos");
+      this.CopyConfigFor9_12(xmlDocument, currentConfig, asaCadUiDataPath + "/CouplerText", "ASA/ASA_CouplerText");
+      this.CopyConfigFor9_12(xmlDocument, currentConfig, asaCadUiDataPath + "/Line2RBCCodePos", "ASA/ASA_2RBCCodePos");
+      this.CopyConfigFor9_12(xmlDocument, currentConfig, asaCadUiDataPath + "/Line2RBCDCodePos", "ASA/ASA_2RBCDCodePos");
+      this.CopyConfigFor9_12(xmlDocument, currentConfig, asaCadUiDataPath + "/Line2RCriticalDimensionCodePos", "ASA/ASA_2RCriticalDimensionCodePos");
+      this.CopyConfigFor9_12(xmlDocument, currentConfig, asaCadUiDataPath + "/StraightBundleWeight", "ASA/ASA_StraightBundleWeight");
+      this.CopyConfigFor9_12(xmlDocument, currentConfig, asaCadUiDataPath + "/BentBundleWeight", "ASA/ASA_BentBundleWeight");
+      this.CopyConfigFor9_12(xmlDocument, currentConfig, asaCadUiDataPath + "/UiSacCode", "ASA/ASA_SACCode");
+      this.CopyConfigFor9_12(xmlDocument, currentConfig, asaCadUiDataPath + "/ShowNumberOfStirupsInJDim", "ASA/ASA_ShowNumberOfStirupsInJDim");
+      this.CopyConfigFor9_12(xmlDocument, currentConfig, asaCadUiDataPath + "/NumberOfStirupsSuffixString", "ASA/ASA_NumberOfStirupsSuffixString");
+      this.CopyConfigFor9_12(xmlDocument, currentConfig, asaCadUiDataPath + "/FileNamePrefix", "ASA/ASA_PrefixFileName");
+      this.CopyConfigFor9_12(xmlDocument, currentConfig, asaCadUiDataPath + "/IncludeBarMarkForStraightBars", "ASA/ASA_IncludeBarMarkForStraightBars");
       List<string> configForImperialAndMetric = new List<string>()
       {
         "ASA_TextImperial",
@@ -2410,7 +2410,7 @@ namespace MaterialManager.DataManager
       };
       // The older text fields hold the unit settings joined end to end, for example user values
       // "Y", "in", "ft", "lb" become "Yinftlb".
-      this.MergeToTextImperialAndMetricValue(xmlDocument, currentConfig, str, "ASA", configForImperialAndMetric);
+      this.MergeToTextImperialAndMetricValue(xmlDocument, currentConfig, asaCadUiDataPath, "ASA", configForImperialAndMetric);
       string innerXml = xmlDocument.SelectSingleNode("ASA")?.InnerXml;
       // Throws if the section is missing; the caller catches that and shows a message.
       currentConfig.XmlDoc.SelectSingleNode("Configuration/ReleaseOrder/ProductionOutputConfig/ASA").RemoveAll();
@@ -2430,31 +2430,31 @@ namespace MaterialManager.DataManager
       stringList.Add("UiSizeUnit");
       stringList.Add("UiLengthUnit");
       stringList.Add("UiWeightUnit");
-      string str1 = string.Empty;
-      string str2 = string.Empty;
-      foreach (string str3 in stringList)
+      string joinedDefaultValues = string.Empty;
+      string joinedUserValues = string.Empty;
+      foreach (string settingName in stringList)
       {
-        string xmlTokenPath = currentConfig.GetXmlTokenPath($"{asaCadUiData}" + "/" + str3);
+        string xmlTokenPath = currentConfig.GetXmlTokenPath($"{asaCadUiData}" + "/" + settingName);
         string attribName = "UserValue";
         string attribConfigValue = currentConfig.GetAttribConfigValue(xmlTokenPath, attribName);
-        str2 += attribConfigValue;
+        joinedUserValues += attribConfigValue;
         attribName = "DefaultValue";
         attribConfigValue = currentConfig.GetAttribConfigValue(xmlTokenPath, attribName);
-        str1 += attribConfigValue;
+        joinedDefaultValues += attribConfigValue;
       }
-      foreach (string str4 in oldconfigForImperialAndMetric)
+      foreach (string oldConfigName in oldconfigForImperialAndMetric)
       {
-        XmlNode xmlNode = xdoc.SelectSingleNode($"{oldConfigAsaCadUiData}" + "/" + str4);
+        XmlNode xmlNode = xdoc.SelectSingleNode($"{oldConfigAsaCadUiData}" + "/" + oldConfigName);
         // Old nodes without attributes take only the joined user value as text; nodes with
         // attributes get both joined strings.
         if (xmlNode.Attributes.Count == 0)
         {
-          xmlNode.InnerText = str2;
+          xmlNode.InnerText = joinedUserValues;
         }
         else
         {
-          xmlNode.Attributes.GetNamedItem("DefaultVal").InnerText = str1;
-          xmlNode.Attributes.GetNamedItem("UserVal").InnerText = str2;
+          xmlNode.Attributes.GetNamedItem("DefaultVal").InnerText = joinedDefaultValues;
+          xmlNode.Attributes.GetNamedItem("UserVal").InnerText = joinedUserValues;
         }
       }
     }
@@ -2471,22 +2471,22 @@ namespace MaterialManager.DataManager
       };
       currentConfig.LoadXmlFile(drawingXmlFileName);
       string vendor = "RebarCAD";
-      string str1 = "Configuration/ReleaseOrder/ProductionOutputConfig/" + vendor;
-      string str2 = str1 + "/CSFConfigData/CSFUiData";
+      string vendorPath = "Configuration/ReleaseOrder/ProductionOutputConfig/" + vendor;
+      string csfUiDataPath = vendorPath + "/CSFConfigData/CSFUiData";
       // Prefers the RebarCAD section and falls back to CADSRC; if neither exists, the file is left
       // unchanged.
-      if (string.IsNullOrWhiteSpace(currentConfig.GetXmlTokenPath(str1)))
+      if (string.IsNullOrWhiteSpace(currentConfig.GetXmlTokenPath(vendorPath)))
       {
         vendor = "CADSRC";
-        str1 = "Configuration/ReleaseOrder/ProductionOutputConfig/" + vendor;
-        str2 = str1 + "/CSFConfigData/CSFUiData";
+        vendorPath = "Configuration/ReleaseOrder/ProductionOutputConfig/" + vendor;
+        csfUiDataPath = vendorPath + "/CSFConfigData/CSFUiData";
       }
-      if (string.IsNullOrWhiteSpace(currentConfig.GetXmlTokenPath(str1)))
+      if (string.IsNullOrWhiteSpace(currentConfig.GetXmlTokenPath(vendorPath)))
         return;
-      this.CopyConfigFor9_12(xmlDocument, currentConfig, str2 + "/UiUseDashForInches", vendor + "/CSF_UseDash");
-      this.CopyConfigFor9_12(xmlDocument, currentConfig, str2 + "/UiShowZeroFeet", vendor + "/CSF_UseZeroFeet");
-      this.CopyConfigFor9_12(xmlDocument, currentConfig, str2 + "/UiShowZeroInches", vendor + "/CSF_UseZeroInch");
-      this.CopyConfigFor9_12(xmlDocument, currentConfig, str2 + "/UiIncludeBarMarkForStraightBars", vendor + "/CSF_IncludeBarMarkForStraightBars");
+      this.CopyConfigFor9_12(xmlDocument, currentConfig, csfUiDataPath + "/UiUseDashForInches", vendor + "/CSF_UseDash");
+      this.CopyConfigFor9_12(xmlDocument, currentConfig, csfUiDataPath + "/UiShowZeroFeet", vendor + "/CSF_UseZeroFeet");
+      this.CopyConfigFor9_12(xmlDocument, currentConfig, csfUiDataPath + "/UiShowZeroInches", vendor + "/CSF_UseZeroInch");
+      this.CopyConfigFor9_12(xmlDocument, currentConfig, csfUiDataPath + "/UiIncludeBarMarkForStraightBars", vendor + "/CSF_IncludeBarMarkForStraightBars");
       string innerXml = xmlDocument.SelectSingleNode(vendor)?.InnerXml;
       currentConfig.XmlDoc.SelectSingleNode("Configuration/ReleaseOrder/ProductionOutputConfig/" + vendor).RemoveAll();
       currentConfig.SetInnerXmlToXmlTokenPath("Configuration/ReleaseOrder/ProductionOutputConfig/" + vendor, innerXml);
