@@ -220,8 +220,7 @@ namespace MaterialManager.DataManager
             // If the value type has no case above, the path is empty and the weight output is left
             // unchanged.
             var sNodePath = this.MmConfigManager.GetXmlTokenPath(sXPath);
-            var sAttri = "UserVal";
-            weightUnitValue = this.MmConfigManager.GetAttribConfigValue(sNodePath, sAttri);
+            weightUnitValue = this.MmConfigManager.GetAttribConfigValue(sNodePath, "UserVal");
         }
 
         /// <summary>
@@ -751,14 +750,12 @@ namespace MaterialManager.DataManager
 
             // to load the value of table_type
             var tablePath = this.MmConfigManager.GetXmlTokenPath("SOD/TableType");
-            var tableAttri = "UserVal";
-            var tableType = this.MmConfigManager.GetAttribConfigValue(tablePath, tableAttri);
+            var tableType = this.MmConfigManager.GetAttribConfigValue(tablePath, "UserVal");
             if (tableType.CompareTo("Fixed Length") == 0)
             {
                 // to have fixed length, we need to read the fixed height
                 var fixedPath = this.MmConfigManager.GetXmlTokenPath("SOD/FixedHeight");
-                var fixedAttti = "UserVal";
-                var fixedLength = this.MmConfigManager.GetAttribConfigValue(fixedPath, fixedAttti);
+                var fixedLength = this.MmConfigManager.GetAttribConfigValue(fixedPath, "UserVal");
                 // The fixed height becomes the number of lines per page. A value of zero means
                 // variable length, and a non-numeric height throws an exception here.
                 this.ConfigLinesPerPage = Convert.ToInt32(fixedLength, CultureInfo.InvariantCulture);
@@ -771,8 +768,7 @@ namespace MaterialManager.DataManager
 
             // to get the dimension configuration
             var dimensionPath = this.MmConfigManager.GetXmlTokenPath("SOD/Dimsketches");
-            var dimAttri = "UserVal";
-            var dimSketches = this.MmConfigManager.GetAttribConfigValue(dimensionPath, dimAttri);
+            var dimSketches = this.MmConfigManager.GetAttribConfigValue(dimensionPath, "UserVal");
             // Any value other than "true" or "false" leaves DimensionSketches unchanged from its
             // earlier value.
             if (dimSketches == "true")
@@ -786,8 +782,7 @@ namespace MaterialManager.DataManager
 
             // to set the label colour option. Order materials is the default option.
             var labelColorPath = this.MmConfigManager.GetXmlTokenPath("ReleaseOrder/LabelColour");
-            var clrAttri = "UserVal";
-            var userVal = this.MmConfigManager.GetAttribConfigValue(labelColorPath, clrAttri);
+            var userVal = this.MmConfigManager.GetAttribConfigValue(labelColorPath, "UserVal");
             if (userVal == "Release assignment")
             {
                 this.LabelColourOption = ELabelColorOption.Release_Assignment;
