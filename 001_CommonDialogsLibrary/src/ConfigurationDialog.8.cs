@@ -82,7 +82,7 @@ namespace CommonDialogsLibrary
 			sValue = this.textReleaseRegisterFileName.Text;
 			MmDataManager.MmConfigManager.SetAttribConfigValue(sPath, sAttrib, sValue);
 
-			// WI #56562 - Label Colour settings
+			// Label colour settings
 			sPath = MmDataManager.MmConfigManager.GetXmlTokenPath("ReleaseOrder/LabelColour");
 			sAttrib = "UserVal";
 			sValue = this.comboLabelColourOptions.Text;
