@@ -307,10 +307,10 @@ namespace CommonDialogsLibrary
 			colBidItemId.DefaultValue = 0;
 
 			colEstWeight = new DataColumn("EstimatedWeight",typeof(double));
-			colEstWeight.DefaultValue = (int)0;
+			colEstWeight.DefaultValue = 0;
 
 			colDetWeight = new DataColumn("DetailedWeight",typeof(double));
-			colDetWeight.DefaultValue = (int)0;
+			colDetWeight.DefaultValue = 0;
 
 			colStatus = new DataColumn("Status",typeof(int));
 			colStatus.DefaultValue = EEstimateStatus.None;
