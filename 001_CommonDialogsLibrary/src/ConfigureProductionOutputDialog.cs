@@ -812,7 +812,6 @@ namespace CommonDialogsLibrary
                 string attVal = MmDataManager.MmConfigManager.GetAttribConfigValue(txtPath, attName);
 
                 EditorRow rw = new EditorRow();
-                rw = new EditorRow();
                 rw.Name = "row";
                 // The caption is set only for US, UK, AU and Canada. For any other country the row
                 // has no caption.
@@ -1019,7 +1018,6 @@ namespace CommonDialogsLibrary
             cbo.TextEditStyle = TextEditStyles.HideTextEditor;
 
             EditorRow rw = new EditorRow();
-            rw = new EditorRow();
             rw.Properties.Caption = "Prefix Job Number to file name";
             if (MmDataManager.MmConfigManager.PrefixJobNumberToFilename)
             {
