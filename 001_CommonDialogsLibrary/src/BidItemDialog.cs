@@ -510,7 +510,7 @@ namespace CommonDialogsLibrary
 				bidItem.EstimatedWeight = (double)dlgBidItemRow["EstimatedWeight"];
 				bidItem.UIIndex = (int)dlgBidItemRow["UIIndex"];
 				// Set defaults 
-				bidItem.JobNumber = "2000";
+				bidItem.JobNumber = Constants.StrJobNumber;
 				bidItem.DefaultProposedBillingCodeId = (int)dlgBidItemRow["BillingCode"];
 				bidItem.Availability = (bool)dlgBidItemRow["Availability"];
 				bidItem.Status = (int)dlgBidItemRow["Status"];

@@ -149,7 +149,7 @@ namespace CommonDialogsLibrary
                     bidStructure.Description = newRow["Description"].ToString();
                     bidStructure.EstimatedWeight = (double)newRow["EstimatedWeight"];
                     bidStructure.UIIndex = (int)newRow["UIIndex"];
-                    bidStructure.JobNumber = "2000";
+                    bidStructure.JobNumber = Constants.StrJobNumber;
                     bidStructure.Status = (int)newRow["Status"];
                     bidStructure.Availability = (bool)newRow["Availability"];
                     bidStructure.Status = (int)newRow["Status"];

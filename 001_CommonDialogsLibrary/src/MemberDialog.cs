@@ -660,7 +660,7 @@ namespace CommonDialogsLibrary
                 DataRow dataRow = dialogMemberTable.Rows[i];
                 MmMember member = new MmMember();
                 member.ModelName = modelName;
-                member.JobNumber = "2000";
+                member.JobNumber = Constants.StrJobNumber;
                 member.MemberTitle = dataRow[colMember].ToString();
                 member.Description = dataRow[colMemberDescription].ToString();
                 member.Multiplier = Convert.ToInt32(dataRow[colMultiple], CultureInfo.InvariantCulture);

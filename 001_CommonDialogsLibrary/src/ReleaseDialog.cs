@@ -1453,7 +1453,7 @@ namespace CommonDialogsLibrary
 				{
 					MmMaterialRelease mmRelease = new MmMaterialRelease();
 					// Every release is saved with job number "2000".
-					mmRelease.JobNumber= "2000"; 
+					mmRelease.JobNumber= Constants.StrJobNumber; 
 					mmRelease.ReleaseId = Convert.ToInt32(dialogReleaseTable.Rows[i][colReleaseId], CultureInfo.InvariantCulture);
 					mmRelease.ReleaseNumber = dialogReleaseTable.Rows[i][colReleaseNo].ToString();
                     mmRelease.Name = dialogReleaseTable.Rows[i][colReleaseDesc].ToString();
@@ -2050,7 +2050,7 @@ namespace CommonDialogsLibrary
         private MmMaterialRelease GetMaterialRelease(DataRow row)
         {
             MmMaterialRelease release = new MmMaterialRelease();
-            release.JobNumber = "2000";
+            release.JobNumber = Constants.StrJobNumber;
             release.ReleaseId = (int)row[colReleaseId];
             release.ReleaseNumber = row[colReleaseNo].ToString();
             release.UON = row[colUON].ToString();
