@@ -618,7 +618,6 @@ namespace CommonDialogsLibrary
 
             int drawingSheet_barlistID = 0;
             int iSatus = 0;
-            // BUG10234 : Added issue status checking
             MmDataManager.GetDrawingSheetId(sheetNo, ref drawingSheet_barlistID);
             MmDataManager.GetIssueStatusOfSchedule(drawingSheet_barlistID, ref iSatus);
             // The OK button is enabled only when the status is neither 0, 4 nor 2. Statuses 0 and
