@@ -1051,7 +1051,6 @@ namespace CommonDialogsLibrary
             {
                 string txtPath = MmDataManager.MmConfigManager.GetXmlTokenPath("Configuration/ReleaseOrder/ProductionOutputConfig/Excel/TemplateName");
                 string attName = "UserVal";
-                attName = "UserVal";
                 string attVal = editorRowExcelReportTemplateFileName.Properties.Value.ToString();
                 MmDataManager.MmConfigManager.SetAttribConfigValue(txtPath, attName, attVal);
             }
