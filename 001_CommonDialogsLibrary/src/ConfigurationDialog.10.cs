@@ -851,10 +851,7 @@ namespace CommonDialogsLibrary
 
             if (ofd.ShowDialog() == DialogResult.OK)
             {
-                string selectedfile = ofd.FileName;
-                // Replacing "\\" with "\\" leaves the string unchanged.
-                selectedfile = selectedfile.Replace("\\", "\\");
-                textBlockPath.Text = selectedfile;
+                textBlockPath.Text = ofd.FileName;
             }
         }
         private void textNoOfLines_Leave(object sender, EventArgs e)
