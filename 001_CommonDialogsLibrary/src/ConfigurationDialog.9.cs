@@ -44,9 +44,7 @@ namespace CommonDialogsLibrary
             int[] selRow = gridViewRevisionLevel.GetSelectedRows();
             // Only the first selected row is used. It is mapped to its data table index so that
             // sorting or filtering in the grid still picks the row the user selected.
-            int rowClicked = selRow[0];
-
-            rowClicked = gridViewRevisionLevel.GetDataSourceRowIndex(selRow[0]);
+            int rowClicked = gridViewRevisionLevel.GetDataSourceRowIndex(selRow[0]);
             //Check for first row, first revision note description is blank.
             if (rowClicked == 0)
             {
