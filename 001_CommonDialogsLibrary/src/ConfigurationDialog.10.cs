@@ -781,12 +781,12 @@ namespace CommonDialogsLibrary
         /// </summary>
         private void ValidateForNoOfLines()
         {
-            int num = 0;
+            int noOfLines = 0;
             // A null EditValue throws on ToString, and non-numeric text makes Convert.ToInt32
             // throw.
             if (!string.IsNullOrEmpty(textNoOfLines.EditValue.ToString()))
             {
-                num = Convert.ToInt32(textNoOfLines.EditValue, CultureInfo.InvariantCulture);
+                noOfLines = Convert.ToInt32(textNoOfLines.EditValue, CultureInfo.InvariantCulture);
             }
             else
             {
@@ -794,12 +794,12 @@ namespace CommonDialogsLibrary
                 if (MmDataManager.Country == MaterialManager.DataManager.ECountry.US)
                 {
                     defaultText = Properties.Resources.Validation_Warning_Config_NoOfLines_Null_US;
-                    textNoOfLines.EditValue = num = Convert.ToInt32(Properties.Resources.Validation_Config_NoOfLines_Default_US);
+                    textNoOfLines.EditValue = noOfLines = Convert.ToInt32(Properties.Resources.Validation_Config_NoOfLines_Default_US);
                 }
                 else
                 {
                     defaultText = Properties.Resources.Validation_Warning_Config_NoOfLines_Null_UK_IS;
-                    textNoOfLines.EditValue = num = Convert.ToInt32(Properties.Resources.Validation_Config_NoOfLines_Default_UK_IS);
+                    textNoOfLines.EditValue = noOfLines = Convert.ToInt32(Properties.Resources.Validation_Config_NoOfLines_Default_UK_IS);
                 }
                 MessageBox.Show(defaultText, MmDataManager.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 textNoOfLines.Focus();
@@ -807,7 +807,7 @@ namespace CommonDialogsLibrary
             int minimumNoLines = MmDataManager.GetMinimumNoOfLinesPerPage();
             // The default set above is checked against the minimum too, so a default below the
             // minimum is also raised.
-            if (num < minimumNoLines)
+            if (noOfLines < minimumNoLines)
             {
                 string defaultText = string.Empty;
                 if (MmDataManager.Country == MaterialManager.DataManager.ECountry.US)
