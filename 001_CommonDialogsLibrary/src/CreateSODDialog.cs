@@ -490,17 +490,17 @@ namespace CommonDialogsLibrary
                             {
                                 foreach (MmMaterialRelease release in releases)
                                 {
-                                    string tmp = release.ReleaseNumber;
+                                    string displayReleaseNumber = release.ReleaseNumber;
                                     // The displayed release is the release number with the
                                     // sub-release appended, except for "UNASSIGNED", which is
                                     // shown bare. OK returns this combined text, not the plain
                                     // ReleaseNumber.
-                                    if (!tmp.Equals("UNASSIGNED"))
+                                    if (!displayReleaseNumber.Equals("UNASSIGNED"))
                                     {
-                                        tmp = tmp + release.SubRelease;
+                                        displayReleaseNumber = displayReleaseNumber + release.SubRelease;
                                     }
                                     CheckedListBoxItem item = new CheckedListBoxItem(string.Format(
-                                    CultureInfo.InvariantCulture, "{0}", tmp), false);
+                                    CultureInfo.InvariantCulture, "{0}", displayReleaseNumber), false);
                                     checkedListBoxControl_CreateSOD.Items.Add(item);
 
                                     MmBarset[] barSets = null;
