@@ -1621,11 +1621,11 @@ namespace CommonDialogsLibrary
 
         private bool GetExceptionMessage(ref string message, object cellValue)
         {
-            string temp = string.Empty;
+            string cellText = string.Empty;
             bool isExceptionSet = false;
             if ((cellValue != null) && !string.IsNullOrEmpty(cellValue.ToString()))
             {
-                temp = cellValue.ToString();
+                cellText = cellValue.ToString();
             }
             if (this.MmDataManager.IsSubReleaseEnabled)
             {
@@ -1633,23 +1633,23 @@ namespace CommonDialogsLibrary
                 // release. For example, "A" + "1" makes "A1", so A/1 and A1/"" collide.
                 if (this.GridView_Release.FocusedColumn == this.gridColReleaseNumber || this.GridView_Release.FocusedColumn == this.gridColSubRelease)
                 {
-                    if (temp.Trim().Equals("UNASSIGNED", StringComparison.OrdinalIgnoreCase))
+                    if (cellText.Trim().Equals("UNASSIGNED", StringComparison.OrdinalIgnoreCase))
                     {
                         message = Resources.Warning_Unique_Valid_Release_Number;
                         isExceptionSet = true;
                     }
                     else
                     {
-                        string displayReleaseNumber = temp;
+                        string displayReleaseNumber = cellText;
                         if (this.GridView_Release.FocusedColumn == this.gridColReleaseNumber && this.GridView_Release.FocusedRowHandle >= 0)
                         {
                             string strSubReleaseValue = GridView_Release.GetRowCellValue(GridView_Release.FocusedRowHandle, gridColSubRelease).ToString();
-                            displayReleaseNumber = temp + strSubReleaseValue;
+                            displayReleaseNumber = cellText + strSubReleaseValue;
                         }
                         else if (this.GridView_Release.FocusedColumn == this.gridColSubRelease)
                         {
                             var strReleaseNumberValue = GridView_Release.GetRowCellValue(GridView_Release.FocusedRowHandle, gridColReleaseNumber).ToString();
-                            displayReleaseNumber = strReleaseNumberValue + temp;
+                            displayReleaseNumber = strReleaseNumberValue + cellText;
                         }
                         if (this.CheckForUniqueDisplayReleaseNumber(displayReleaseNumber))
                         {
@@ -1666,22 +1666,22 @@ namespace CommonDialogsLibrary
             {
                 // An empty number sets the message, but the character checks below may overwrite
                 // it.
-                if (string.IsNullOrEmpty(temp.Trim()))
+                if (string.IsNullOrEmpty(cellText.Trim()))
                 {
                     message = "Release can not be empty";
                     isExceptionSet = true;
                 }
-                if (temp.IndexOfAny(new[] { '/', '*', ':', ';', '?', '<', '>', '\\', '|', '\"' }) != -1)
+                if (cellText.IndexOfAny(new[] { '/', '*', ':', ';', '?', '<', '>', '\\', '|', '\"' }) != -1)
                 {
                     message = "One or more of the entered characters are invalid.Please enter a valid Release Number";
                     isExceptionSet = true;
                 }
-                else if (temp.IndexOfAny(new[] { ',' }) != -1)
+                else if (cellText.IndexOfAny(new[] { ',' }) != -1)
                 {
                     message = "Commas are not permitted in the Release Number";
                     isExceptionSet = true;
                 }
-                else if (IsCurrentGridViewRowDuplicate(temp) && !this.MmDataManager.IsSubReleaseEnabled)
+                else if (IsCurrentGridViewRowDuplicate(cellText) && !this.MmDataManager.IsSubReleaseEnabled)
                 {
                     if (string.IsNullOrEmpty(this.drawingSetNumber))
                     {
@@ -1706,12 +1706,12 @@ namespace CommonDialogsLibrary
 
                 }
 
-                if (temp.IndexOfAny(new[] { '/', '*', ':', ';', '?', '<', '>', '\\', '|', '\"' }) != -1)
+                if (cellText.IndexOfAny(new[] { '/', '*', ':', ';', '?', '<', '>', '\\', '|', '\"' }) != -1)
                 {
                     message = Resources.Warning_Invalid_Sub_Release_Character;
                     isExceptionSet = true;
                 }
-                else if (temp.IndexOfAny(new[] { ',' }) != -1)
+                else if (cellText.IndexOfAny(new[] { ',' }) != -1)
                 {
                     message = Resources.Warning_Commas_Not_Permitted_In_Sub_Release;
                     isExceptionSet = true;
@@ -1720,7 +1720,7 @@ namespace CommonDialogsLibrary
                 {
                     // A release number shared with other rows is accepted when the sub release is
                     // new, unless the status file names a drawing set.
-                    var duplicateCheck = CheckForNonDuplicateSubRelease(currReleaseNumber, temp);
+                    var duplicateCheck = CheckForNonDuplicateSubRelease(currReleaseNumber, cellText);
 
                     if (!string.IsNullOrEmpty(drawingSetNumber))
                     {
@@ -1737,7 +1737,7 @@ namespace CommonDialogsLibrary
 
             else if (this.GridView_Release.FocusedColumn == this.gridColUniqueOrderNumber)
             {
-                string str = temp;
+                string str = cellText;
                 if (str.IndexOfAny(new[] { '/', '*', ':', ';', '?', '<', '>', '\\', '|', '\"' }) != -1)
                 {
                     message = Resources.Warning_Invalid_Unique_Order_Number_Character;
@@ -1768,14 +1768,14 @@ namespace CommonDialogsLibrary
 
                 if (GridView_Release.FocusedColumn == gridColReleaseDescription)
                 {
-                    if (temp.IndexOfAny(new[] { ',' }) != -1)
+                    if (cellText.IndexOfAny(new[] { ',' }) != -1)
                     {
                         message = "Commas are not permitted in the Release Description";
                         return true;
                     }
 
                     int releaseDescriptionMaxLength = mmDataManager.GetReleaseDescriptionMaximumLength();
-                    if (temp.Length > releaseDescriptionMaxLength)
+                    if (cellText.Length > releaseDescriptionMaxLength)
                     {
                         message = string.Format(CultureInfo.InvariantCulture, Resources.Warning_Release_Description_MaxLength, releaseDescriptionMaxLength);
                         return true;
