@@ -1737,18 +1737,17 @@ namespace CommonDialogsLibrary
 
             else if (this.GridView_Release.FocusedColumn == this.gridColUniqueOrderNumber)
             {
-                string str = cellText;
-                if (str.IndexOfAny(new[] { '/', '*', ':', ';', '?', '<', '>', '\\', '|', '\"' }) != -1)
+                if (cellText.IndexOfAny(new[] { '/', '*', ':', ';', '?', '<', '>', '\\', '|', '\"' }) != -1)
                 {
                     message = Resources.Warning_Invalid_Unique_Order_Number_Character;
                     isExceptionSet = true;
                 }
-                else if (str.IndexOfAny(new[] { ',' }) != -1)
+                else if (cellText.IndexOfAny(new[] { ',' }) != -1)
                 {
                     message = Resources.Warning_Commas_Not_Permitted_In_UON;
                     isExceptionSet = true;
                 }
-                else if (this.CheckForDuplicateUniqueOrderNumber(str))
+                else if (this.CheckForDuplicateUniqueOrderNumber(cellText))
                 {
                     message = Resources.Warning_Valid_Unique_Order_Number;
                     isExceptionSet = true;
