@@ -169,10 +169,10 @@ namespace CuttingStockOptimiser.OffcutViewer.Helpers
                         // Millimetres to inches; 3200 mm is about 125.98 in, giving 10 ft and 5.98
                         // in.
                         var lengthInInches = (lengthInDouble / InchToMillimeterFactor); 
-                         var feet = Convert.ToInt32(Math.Truncate(lengthInInches / 12));
+                         var feet = Convert.ToInt32(Math.Truncate(lengthInInches / FeetToInchFactor));
                         // Convert.ToInt32 rounds the remainder to the nearest inch, half to even,
                         // so 5.98 becomes 6 and 11.6 becomes 12, carried over to the feet below.
-                        var inches = Convert.ToInt32(lengthInInches % 12);
+                        var inches = Convert.ToInt32(lengthInInches % FeetToInchFactor);
                         if (inches == FeetToInchFactor)
                         { 
                             feet++;
