@@ -135,13 +135,13 @@ namespace CuttingStockOptimiser.OffcutViewer.UserControl
 
             // With no prefix, the whole tag must parse as an integer. With a prefix, the number is
             // whatever remains after removing it.
-            var valLst = string.IsNullOrEmpty(offCutTag) ? offCutTable?.Select(row => Convert.ToInt32(row.TagMark)).ToList() :
+            var tagNumbers = string.IsNullOrEmpty(offCutTag) ? offCutTable?.Select(row => Convert.ToInt32(row.TagMark)).ToList() :
                 offCutTable?.Where(row => row.TagMark.Contains(offCutTag)).Select(row => Convert.ToInt32(row.TagMark.Replace(offCutTag, ""))).ToList();
 
             // Next number is the highest existing one plus one, or 1 if there is none. With prefix
             // "A-12-" and existing "A-12-01" and "A-12-02", the result is "A-12-03".
-            var lstVal = valLst != null && valLst.Count > 0 ?valLst.Max() + 1 : 1;
-            offCutTag += lstVal.ToString("D2");
+            var nextNumber = tagNumbers != null && tagNumbers.Count > 0 ?tagNumbers.Max() + 1 : 1;
+            offCutTag += nextNumber.ToString("D2");
             return offCutTag;
         }
 
