@@ -570,8 +570,7 @@ namespace CuttingStockOptimiser.OffcutViewer
             {
                 var dockSidesType = AppDomain.CurrentDomain
                     .GetAssemblies()
-                    .Select(assembly => new { assembly })
-                    .Select(@t => @t.assembly.GetModule("acmgd.dll"))
+                    .Select(assembly => assembly.GetModule("acmgd.dll"))
                     .Where(module => module != null)
                     .Select(module => module?.GetType("Autodesk.AutoCAD.Windows.DockSides"))
                     .FirstOrDefault();
