@@ -514,13 +514,13 @@ namespace CuttingStockOptimiser.OffcutViewer
                 }
 
                 // DockSides.None is a static field, so the object passed to GetValue is ignored.
-                var noneDockSidesType = noneDockSidesField.GetValue(dockSidesType);
-                if (noneDockSidesType == null)
+                var noneDockSidesValue = noneDockSidesField.GetValue(dockSidesType);
+                if (noneDockSidesValue == null)
                 {
                     return;
                 }
 
-                dockEnabledProperty.SetValue(_offCutPaletteSet, noneDockSidesType);
+                dockEnabledProperty.SetValue(_offCutPaletteSet, noneDockSidesValue);
             }
             catch (Exception exception)
             {
@@ -550,13 +550,13 @@ namespace CuttingStockOptimiser.OffcutViewer
                     return;
                 }
 
-                var noneDockSidesType = noneDockSidesField.GetValue(dockSidesType);
-                if (noneDockSidesType == null)
+                var noneDockSidesValue = noneDockSidesField.GetValue(dockSidesType);
+                if (noneDockSidesValue == null)
                 {
                     return;
                 }
 
-                dockPropertyInfo.SetValue(_offCutPaletteSet, noneDockSidesType);
+                dockPropertyInfo.SetValue(_offCutPaletteSet, noneDockSidesValue);
             }
             catch (Exception exception)
             {
