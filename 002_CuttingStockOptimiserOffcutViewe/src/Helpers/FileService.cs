@@ -44,11 +44,11 @@ namespace CuttingStockOptimiser.OffcutViewer.Helpers
                     // Line counter is 1-based; with a version header, lines 1 and 2 are skipped as
                     // header lines and data starts on line 3.
                     int i= 1;
-                    string result;
-                    while ((result = streamReader.ReadLine()) != null)
+                    string line;
+                    while ((line = streamReader.ReadLine()) != null)
                     {
                         string[] dataList;
-                        EFileIoResult eFileIOResult = GetDataList(filename, result, out dataList);
+                        EFileIoResult eFileIOResult = GetDataList(filename, line, out dataList);
                         // NoDataFound lines (unparsed formats) are skipped silently but still
                         // count towards line numbering.
                         if (eFileIOResult != EFileIoResult.NoDataFound)
@@ -57,7 +57,7 @@ namespace CuttingStockOptimiser.OffcutViewer.Helpers
                             {
                                 return eFileIOResult;
                             }
-                            if(i==1 && result.Contains(Resource.isFileContainVersionInfo)) 
+                            if(i==1 && line.Contains(Resource.isFileContainVersionInfo)) 
                             {
                                 isOffCutContainsVersion = true;
                             }
