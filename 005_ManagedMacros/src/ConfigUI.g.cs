@@ -210,10 +210,9 @@ namespace ManagedMacros {
             if (!_Loaded) {
                 return;
             }
-            var args = e;
             StyleCombo.IsReadOnly = _Config.Envelope == null || _Config.Envelope.RangeType == ManagedMacros.Common.Range.Ignore;
-            var removedParam = args.RemovedItems.Count > 0 ? args.RemovedItems[0] as Envelope : null;
-            var addedParam = args.AddedItems.Count > 0 ? args.AddedItems[0] as Envelope : null;
+            var removedParam = e.RemovedItems.Count > 0 ? e.RemovedItems[0] as Envelope : null;
+            var addedParam = e.AddedItems.Count > 0 ? e.AddedItems[0] as Envelope : null;
             removedParam?.HighlightObject(null);
             addedParam?.HighlightObject(_Config.HighlightColor);
         }
