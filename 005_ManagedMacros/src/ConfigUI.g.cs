@@ -302,12 +302,12 @@ namespace ManagedMacros {
 
         private static bool ValidateDataGridInput(DataGrid dataGrid, TextBox textBox, string inputKey)
         {
-            string[] nonNumericColumnNames = { "Centers", "Start\nHook", "End\nHook", "Extra cover\n(range)", "Extra cover\n(bar)" };
+            string[] numericColumnNames = { "Centers", "Start\nHook", "End\nHook", "Extra cover\n(range)", "Extra cover\n(bar)" };
             var currentColumnName = dataGrid.CurrentColumn.Header.ToString();
-            bool isNonNumericColumnNames = Array.Exists(nonNumericColumnNames, name => name == currentColumnName);
+            bool isNumericColumn = Array.Exists(numericColumnNames, name => name == currentColumnName);
 
             var handled = false;
-            if (isNonNumericColumnNames)
+            if (isNumericColumn)
             {
                 handled = Common.Utility.ValidateInputKeys(textBox, inputKey, Common.RegionConfig.Imperial);
             }
