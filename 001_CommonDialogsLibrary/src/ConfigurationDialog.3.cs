@@ -228,7 +228,7 @@ namespace CommonDialogsLibrary
         private void btnConfigOK_Clicked(System.Object sender, System.EventArgs e)
         {
             // The OK button is disabled after applying so it stays off until the next change.
-            InvokeSpecificInfoDialog(null, 6);
+            InvokeSpecificInfoDialog(null, APPLY_USER_INFOID);
 
             if (this.btnConfigOK.Enabled)
             {
