@@ -844,7 +844,7 @@ namespace CommonDialogsLibrary
             String path = null;
             MmDataManager.GetApplicationPath(ref path);
             Help.SetInstalledPath(path);
-            Help.ShowHelp(Handle, (string)("MM_Issue_Schedule"));
+            Help.ShowHelp(Handle, "MM_Issue_Schedule");
         }
 
         private void SetCurrentDrawingSheetNo(String currentDrawingSheetNo)
