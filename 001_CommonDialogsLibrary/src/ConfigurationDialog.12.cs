@@ -679,19 +679,19 @@ namespace CommonDialogsLibrary
         private void btnBrowseExcelTemplate_Click(object sender, EventArgs e)
         {
             string initialDirectory = Path.Combine(m_sReportTemplateDir, "Excel Report Templates\\Schedule Report");
-            string dnrexcelSelectedFile = BrowseForXltFileDialog(initialDirectory);
+            string selectedExcelFile = BrowseForXltFileDialog(initialDirectory);
             // An empty string means the user cancelled, and the combo keeps its value.
-            if (dnrexcelSelectedFile == string.Empty)
+            if (selectedExcelFile == string.Empty)
             {
                 return;
             }
             // The selected template is added to the list only once, then selected. Setting
             // EditValue raises the change handler, which enables OK.
-            if (!comboSchedExcelRptTemplate.Properties.Items.Contains(dnrexcelSelectedFile))
+            if (!comboSchedExcelRptTemplate.Properties.Items.Contains(selectedExcelFile))
             {
-                comboSchedExcelRptTemplate.Properties.Items.Add(dnrexcelSelectedFile);
+                comboSchedExcelRptTemplate.Properties.Items.Add(selectedExcelFile);
             }
-            comboSchedExcelRptTemplate.EditValue = dnrexcelSelectedFile;
+            comboSchedExcelRptTemplate.EditValue = selectedExcelFile;
         }
 
         private void comboExcelRptTemplate_EditValueChanged(object sender, EventArgs e)
@@ -702,31 +702,31 @@ namespace CommonDialogsLibrary
         private void btnBrowseWgtRotExcelTemplate_Click(object sender, EventArgs e)
         {
             string initialDirectory = Path.Combine(m_sReportTemplateDir, "Excel Report Templates\\Weight Report");
-            string dnrexcelSelectedFile = BrowseForXltFileDialog(initialDirectory);
-            if (dnrexcelSelectedFile == string.Empty)
+            string selectedExcelFile = BrowseForXltFileDialog(initialDirectory);
+            if (selectedExcelFile == string.Empty)
             {
                 return;
             }
-            if (comboWgtRptExcelRptTemplate.Properties.Items.Contains(dnrexcelSelectedFile) == false)
+            if (comboWgtRptExcelRptTemplate.Properties.Items.Contains(selectedExcelFile) == false)
             {
-                comboWgtRptExcelRptTemplate.Properties.Items.Add(dnrexcelSelectedFile);
+                comboWgtRptExcelRptTemplate.Properties.Items.Add(selectedExcelFile);
             }
-            comboWgtRptExcelRptTemplate.EditValue = dnrexcelSelectedFile;
+            comboWgtRptExcelRptTemplate.EditValue = selectedExcelFile;
         }
 
         private void btnBrowseWgtSummExcelTemplate_Click(object sender, EventArgs e)
         {
             string initialDirectory = Path.Combine(m_sReportTemplateDir, "Excel Report Templates\\Weight Summary Report");
-            string dnrexcelSelectedFile = BrowseForXltFileDialog(initialDirectory);
-            if (dnrexcelSelectedFile == string.Empty)
+            string selectedExcelFile = BrowseForXltFileDialog(initialDirectory);
+            if (selectedExcelFile == string.Empty)
             {
                 return;
             }
-            if (comboWgtSumExcelRptTemplate.Properties.Items.Contains(dnrexcelSelectedFile) == false)
+            if (comboWgtSumExcelRptTemplate.Properties.Items.Contains(selectedExcelFile) == false)
             {
-                comboWgtSumExcelRptTemplate.Properties.Items.Add(dnrexcelSelectedFile);
+                comboWgtSumExcelRptTemplate.Properties.Items.Add(selectedExcelFile);
             }
-            comboWgtSumExcelRptTemplate.EditValue = dnrexcelSelectedFile;
+            comboWgtSumExcelRptTemplate.EditValue = selectedExcelFile;
         }
 
         private void comboWgtRptExcelRptTemplate_EditValueChanged(object sender, EventArgs e)
