@@ -662,15 +662,15 @@ namespace CommonDialogsLibrary
             string issue = "";
             for (int i1 = 0; i1 < DrawingSheet.Tables[0].Rows.Count; i1++)
             {
-                string strTempX = DrawingSheet.Tables[0].Rows[i1].ItemArray[0].ToString();
+                string sheetNo = DrawingSheet.Tables[0].Rows[i1].ItemArray[0].ToString();
                 // get the draw sheet id
                 int drawsheetid = 0;
                 // The id is looked up for every row, but it is only used for the row that matches
                 // the selected value.
-                MmDataManager.GetDrawingSheetId(strTempX, ref drawsheetid);
+                MmDataManager.GetDrawingSheetId(sheetNo, ref drawsheetid);
                 // EditValue is null when nothing is selected, and this ToString call would then
                 // throw.
-                if (sItem.EditValue.ToString() == strTempX)
+                if (sItem.EditValue.ToString() == sheetNo)
                 {
                     text_DwgRevision.Text = DrawingSheet.Tables[0].Rows[i1].ItemArray[2].ToString();
                     MmScheduleSheet scheduleSheet = new MmScheduleSheet();
@@ -868,8 +868,8 @@ namespace CommonDialogsLibrary
                 // SelIndex is an index into the table rows. It is set while rows are added in the
                 // load method, or by the lookup handler, and otherwise keeps its default of 0,
                 // which is valid here because the row count was just checked to be above zero.
-                string strTempX = DrawingSheet.Tables[0].Rows[SelIndex].ItemArray[0].ToString();
-                sItem.EditValue = strTempX;
+                string sheetNo = DrawingSheet.Tables[0].Rows[SelIndex].ItemArray[0].ToString();
+                sItem.EditValue = sheetNo;
             }
         }
 
@@ -878,11 +878,11 @@ namespace CommonDialogsLibrary
             DevExpress.XtraEditors.LookUpEdit sItem = LookUpEdit_IssueSchedule;
             for (int i1 = 0; i1 < DrawingSheet.Tables[0].Rows.Count; i1++)
             {
-                string strTempX = DrawingSheet.Tables[0].Rows[i1].ItemArray[0].ToString();
+                string sheetNo = DrawingSheet.Tables[0].Rows[i1].ItemArray[0].ToString();
                 // get the draw sheet id
                 int drawsheetid = 0;
-                MmDataManager.GetDrawingSheetId(strTempX, ref drawsheetid);
-                if (sItem.EditValue.ToString() == strTempX)
+                MmDataManager.GetDrawingSheetId(sheetNo, ref drawsheetid);
+                if (sItem.EditValue.ToString() == sheetNo)
                 {
                     bool  isIssued = MmDataManager.IsScheduleSheetIssued(drawsheetid);
                     this.text_SchRevMark.Enabled = isIssued;
