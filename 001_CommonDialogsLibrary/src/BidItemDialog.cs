@@ -307,10 +307,10 @@ namespace CommonDialogsLibrary
 			colBidItemId.DefaultValue = 0;
 
 			colEstWeight = new DataColumn("EstimatedWeight",typeof(double));
-			colEstWeight.DefaultValue = (int)0;
+			colEstWeight.DefaultValue = 0;
 
 			colDetWeight = new DataColumn("DetailedWeight",typeof(double));
-			colDetWeight.DefaultValue = (int)0;
+			colDetWeight.DefaultValue = 0;
 
 			colStatus = new DataColumn("Status",typeof(int));
 			colStatus.DefaultValue = EEstimateStatus.None;
@@ -510,7 +510,7 @@ namespace CommonDialogsLibrary
 				bidItem.EstimatedWeight = (double)dlgBidItemRow["EstimatedWeight"];
 				bidItem.UIIndex = (int)dlgBidItemRow["UIIndex"];
 				// Set defaults 
-				bidItem.JobNumber = "2000";
+				bidItem.JobNumber = Constants.StrJobNumber;
 				bidItem.DefaultProposedBillingCodeId = (int)dlgBidItemRow["BillingCode"];
 				bidItem.Availability = (bool)dlgBidItemRow["Availability"];
 				bidItem.Status = (int)dlgBidItemRow["Status"];

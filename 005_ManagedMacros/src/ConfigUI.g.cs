@@ -210,10 +210,9 @@ namespace ManagedMacros {
             if (!_Loaded) {
                 return;
             }
-            var args = e;
             StyleCombo.IsReadOnly = _Config.Envelope == null || _Config.Envelope.RangeType == ManagedMacros.Common.Range.Ignore;
-            var removedParam = args.RemovedItems.Count > 0 ? args.RemovedItems[0] as Envelope : null;
-            var addedParam = args.AddedItems.Count > 0 ? args.AddedItems[0] as Envelope : null;
+            var removedParam = e.RemovedItems.Count > 0 ? e.RemovedItems[0] as Envelope : null;
+            var addedParam = e.AddedItems.Count > 0 ? e.AddedItems[0] as Envelope : null;
             removedParam?.HighlightObject(null);
             addedParam?.HighlightObject(_Config.HighlightColor);
         }
@@ -303,12 +302,12 @@ namespace ManagedMacros {
 
         private static bool ValidateDataGridInput(DataGrid dataGrid, TextBox textBox, string inputKey)
         {
-            string[] nonNumericColumnNames = { "Centers", "Start\nHook", "End\nHook", "Extra cover\n(range)", "Extra cover\n(bar)" };
+            string[] numericColumnNames = { "Centers", "Start\nHook", "End\nHook", "Extra cover\n(range)", "Extra cover\n(bar)" };
             var currentColumnName = dataGrid.CurrentColumn.Header.ToString();
-            bool isNonNumericColumnNames = Array.Exists(nonNumericColumnNames, name => name == currentColumnName);
+            bool isNumericColumn = Array.Exists(numericColumnNames, name => name == currentColumnName);
 
             var handled = false;
-            if (isNonNumericColumnNames)
+            if (isNumericColumn)
             {
                 handled = Common.Utility.ValidateInputKeys(textBox, inputKey, Common.RegionConfig.Imperial);
             }
