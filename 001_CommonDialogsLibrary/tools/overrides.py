@@ -32,7 +32,7 @@ STATUS = [('No estimate', 0), ('Matches estimate', 1), ('Below estimate', 2), ('
 AVAILABILITY = [('Available', True), ('Not available', False)]
 BILLING = [('(none)', -1), ('Billing code 1', 1), ('Billing code 2', 2), ('Billing code 3', 3), ('Billing code 4', 4)]
 
-# the electronic schedule formats; the extension in brackets names the file type (004 MainForm.7 compares these)
+# the electronic schedule formats; the extension in brackets names the file type (the main window's toolbar, MainForm.Toolbar, compares these)
 ESD_FORMATS = ['SteelPAC (SDI)', 'Pinnacle   (PIN)', 'Ariadis (SDI)', 'CADS-RC Standard Output (CSF)', 'Harris (TSV)']
 
 
