@@ -514,6 +514,9 @@ def combo_strings(f, ctl):
         c = m.group(1) or m.group(2)
         if c not in found:
             found.append(c)
+    for m in re.finditer(r'"([^"]+)"\.Equals\(\s*' + re.escape(ctl) + r'\.(?:Text|EditValue|SelectedItem)\s*\)', code):
+        if m.group(1) not in found:
+            found.append(m.group(1))
     # and the strings the code fills the list with
     for m in re.finditer(r'(?<![\w.])(?:this\.)?' + re.escape(ctl) + r'\.(?:Properties\.)?Items\.Add\(\s*"([^"]+)"\s*\)', code):
         if m.group(1) not in found:
