@@ -350,15 +350,6 @@ namespace MaterialManager.DataManager
         {
             RemoveAllFilterStrings(tableName);
             RemoveAllSortStrings(tableName);
-
-            if (!AnyTableHasKeyPrefix("FilterString"))
-            {
-                this.filterCount = 0;
-            }
-            if (!AnyTableHasKeyPrefix("SortString"))
-            {
-                this.sortCount = 0;
-            }
         }
 
         #endregion
