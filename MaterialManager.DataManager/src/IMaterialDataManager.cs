@@ -284,7 +284,7 @@ namespace MaterialManager.DataManager
         [DispId(238)]
         bool IsDrawingSheetLocked(int DrawingSheetId);
         [DispId(239)]
-        void GetDrawingSheetLockedReason(int DrawingSheetId, string reason);
+        void GetDrawingSheetLockedReason(int DrawingSheetId, ref string reason);
 
         [DispId(240)]
         void GetHeaderSchema(int DrawingSheetId, int pageNo, ref string xmlSchema);
@@ -331,7 +331,7 @@ namespace MaterialManager.DataManager
         [DispId(255)]
         bool IsScheduleSheetLocked(int DrawingSheetId, int PageNo);
         [DispId(256)]
-        void GetScheduleSheetLockedReason(int DrawingSheetId, string reason);
+        void GetScheduleSheetLockedReason(int DrawingSheetId, ref string reason);
         [DispId(257)]
         void GetAllScheduleSheets(int DrawingSheetId, [MarshalAs(UnmanagedType.SafeArray,
             SafeArraySubType = VarEnum.VT_DISPATCH)] ref MmScheduleSheet[] schSheets);

@@ -54,10 +54,10 @@ namespace MaterialManager.DataManager
         bool IsDrawingSheetLocked(string DrawingSheetNo);
         /// <summary>
         /// Shares DispId 1 with UpdateDrawingFile; this only works because the interface is hidden
-        /// from COM. The reason is passed by value, so it cannot flow back to the caller.
+        /// from COM.
         /// </summary>
         [DispId(1)]
-        void GetDrawingSheetLockedReason(string DrawingSheetNo, string reason);
+        void GetDrawingSheetLockedReason(string DrawingSheetNo, ref string reason);
         /// <summary>
         /// Header and footer schemas are XML strings kept per sheet and page number; the Get forms
         /// return through ref.
@@ -98,11 +98,10 @@ namespace MaterialManager.DataManager
         [DispId(34)]
         bool IsScheduleSheetLocked(string DrawingSheetNo, int PageNo);
         /// <summary>
-        /// The reason is passed by value, as in GetDrawingSheetLockedReason, so nothing comes back
-        /// through it.
+        /// The reason comes back through the ref parameter, as in GetDrawingSheetLockedReason.
         /// </summary>
         [DispId(35)]
-        void GetScheduleSheetLockedReason(string DrawingSheetNo, string reason);
+        void GetScheduleSheetLockedReason(string DrawingSheetNo, ref string reason);
         [DispId(36)]
         void GetAllScheduleSheets(string DrawingSheetNo, ref MmScheduleSheet[] schSheets);
         [DispId(37)]

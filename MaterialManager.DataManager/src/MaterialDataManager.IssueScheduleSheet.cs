@@ -120,7 +120,7 @@ namespace MaterialManager.DataManager
         /// </summary>
         /// <param name="drawingSheetId"></param>
         /// <param name="reason"></param>
-        public void GetDrawingSheetLockedReason(int drawingSheetId, string reason)
+        public void GetDrawingSheetLockedReason(int drawingSheetId, ref string reason)
         {
         }
 

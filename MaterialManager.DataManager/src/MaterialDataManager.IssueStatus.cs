@@ -467,7 +467,7 @@ namespace MaterialManager.DataManager
         /// </summary>
         /// <param name="drawingSheetId">Id of the drawing sheet</param>
         /// <param name="reason">Not used</param>
-        public void GetScheduleSheetLockedReason(int drawingSheetId, string reason)
+        public void GetScheduleSheetLockedReason(int drawingSheetId, ref string reason)
         {
         }
 
