@@ -2707,9 +2707,10 @@ namespace MaterialManager.DataManager
                             }
                             else
                             {
-                                // When the new node has no attributes, the whole call returns, and
-                                // the remaining siblings of this parent are not visited.
-                                return;
+                                // When the new node has no attributes, or is missing from the new
+                                // layout, its attributes are not compared; its children and the
+                                // remaining siblings of this parent are still merged.
+                                break;
                             }
                             if (oldAttributeValue != newAttributeValue)
                             {
@@ -3054,7 +3055,7 @@ namespace MaterialManager.DataManager
 
         /// <summary>
         /// Collects all attribute values of the first node matching the path. When the path is not
-        /// found, the list stays empty, and CompareChildNodes then stops processing that parent.
+        /// found, the list stays empty, and CompareChildNodes then skips that node's attributes.
         /// </summary>
         public void GetAttributeValuesFromNewXML(string childNodePath, ref ArrayList newXmlAttributeValues)
         {
@@ -3073,7 +3074,7 @@ namespace MaterialManager.DataManager
 
         /// <summary>
         /// Positional variant: the attributes are read from the index-th child of the matched
-        /// node's parent. The matched node is expected to exist.
+        /// node's parent. When the path is not found, the list stays empty.
         /// </summary>
         public void GetAttributeValuesFromNewXML(string childNodePath, ref ArrayList newXmlAttributeValues, int index)
         {
@@ -3081,11 +3082,11 @@ namespace MaterialManager.DataManager
             string attributeValue = string.Empty;
             XmlNodeList siblingNodes = null;
             node = newXmlDoc.SelectSingleNode(childNodePath);
-            if (node.ParentNode.HasChildNodes)
+            if (node != null && node.ParentNode.HasChildNodes)
             {
                 siblingNodes = node.ParentNode.ChildNodes;
             }
-            node = index < siblingNodes.Count ? siblingNodes[index] : null;
+            node = siblingNodes != null && index < siblingNodes.Count ? siblingNodes[index] : null;
             if (node != null)
             {
                 for (int attributeIndex = 0; attributeIndex < node.Attributes.Count; attributeIndex++)

@@ -47,6 +47,34 @@ namespace Tests.DataManager
         }
 
         [Fact]
+        public void MigrationStillMergesTheSiblingsAfterANodeTheNewLayoutDropped()
+        {
+            using (var host = new DataManagerHost())
+            {
+                var template = new XmlDocument();
+                template.Load(host.ConfigFile);
+                ((XmlElement)template.SelectSingleNode("Configuration/General/FileVersion")).SetAttribute("Build", "2");
+                string templateFile = Path.Combine(host.Folder, "RALNELIX_MM_Config.xml");
+                template.Save(templateFile);
+
+                var drawingConfig = new XmlDocument();
+                drawingConfig.Load(host.ConfigFile);
+                XmlNode sod = drawingConfig.SelectSingleNode("Configuration/SOD");
+                var droppedToken = drawingConfig.CreateElement("DroppedToken");
+                droppedToken.SetAttribute("UserVal", "x");
+                sod.PrependChild(droppedToken);
+                ((XmlElement)sod.SelectSingleNode("FixedHeight")).SetAttribute("UserVal", "30");
+                string drawingConfigFile = Path.Combine(host.Folder, "drawing_config.xml");
+                drawingConfig.Save(drawingConfigFile);
+
+                MaterialDataManager.MigrationofXMLFile(templateFile, drawingConfigFile);
+                var migrated = new XmlDocument();
+                migrated.Load(drawingConfigFile);
+                Assert.Equal("30", ((XmlElement)migrated.SelectSingleNode("Configuration/SOD/FixedHeight")).GetAttribute("UserVal"));
+            }
+        }
+
+        [Fact]
         public void SodScaleFactorKeepsItsDecimalPointUnderACommaCulture()
         {
             using (var host = new DataManagerHost())
