@@ -2695,21 +2695,22 @@ namespace MaterialManager.DataManager
                         }
                         // Attributes are compared by position, so the old and new nodes are
                         // expected to declare their attributes in the same order. Only values that
-                        // differ are written.
+                        // differ are written, and only for positions the new node has.
                         oldAttributeValues = GetAttributeValue(childNode);
                         for (int attributeIndex = 0; attributeIndex < oldAttributeValues.Count; attributeIndex++)
                         {
                             string oldAttributeValue = (string)oldAttributeValues[attributeIndex];
                             string newAttributeValue = string.Empty;
-                            if (newAttributeValues.Count > 0)
+                            if (attributeIndex < newAttributeValues.Count)
                             {
                                 newAttributeValue = (string)newAttributeValues[attributeIndex];
                             }
                             else
                             {
-                                // When the new node has no attributes, or is missing from the new
-                                // layout, its attributes are not compared; its children and the
-                                // remaining siblings of this parent are still merged.
+                                // Old attributes past the new node's last one, or all of them when
+                                // the new node has none or is missing from the new layout, are not
+                                // compared; its children and the remaining siblings of this parent
+                                // are still merged.
                                 break;
                             }
                             if (oldAttributeValue != newAttributeValue)

@@ -75,6 +75,33 @@ namespace Tests.DataManager
         }
 
         [Fact]
+        public void MigrationKeepsAnOldNodeWithMoreAttributesThanTheNewLayout()
+        {
+            using (var host = new DataManagerHost())
+            {
+                var template = new XmlDocument();
+                template.Load(host.ConfigFile);
+                ((XmlElement)template.SelectSingleNode("Configuration/General/FileVersion")).SetAttribute("Build", "2");
+                string templateFile = Path.Combine(host.Folder, "RALNELIX_MM_Config.xml");
+                template.Save(templateFile);
+
+                var drawingConfig = new XmlDocument();
+                drawingConfig.Load(host.ConfigFile);
+                var fixedHeight = (XmlElement)drawingConfig.SelectSingleNode("Configuration/SOD/FixedHeight");
+                fixedHeight.SetAttribute("UserVal", "30");
+                fixedHeight.SetAttribute("DroppedAttribute", "x");
+                string drawingConfigFile = Path.Combine(host.Folder, "drawing_config.xml");
+                drawingConfig.Save(drawingConfigFile);
+
+                MaterialDataManager.MigrationofXMLFile(templateFile, drawingConfigFile);
+                var migrated = new XmlDocument();
+                migrated.Load(drawingConfigFile);
+                Assert.Equal("30", ((XmlElement)migrated.SelectSingleNode("Configuration/SOD/FixedHeight")).GetAttribute("UserVal"));
+                Assert.Equal("2", ((XmlElement)migrated.SelectSingleNode("Configuration/General/FileVersion")).GetAttribute("Build"));
+            }
+        }
+
+        [Fact]
         public void SodScaleFactorKeepsItsDecimalPointUnderACommaCulture()
         {
             using (var host = new DataManagerHost())
