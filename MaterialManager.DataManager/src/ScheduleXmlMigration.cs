@@ -2466,9 +2466,10 @@ namespace MaterialManager.DataManager
                 }
                 catch (Exception ex)
                 {
-                    // If the copy fails, the error is only written to the console and the load
-                    // below still tries the temp path.
+                    // If the copy fails, the error is written to the console and nothing is
+                    // merged, so a temp file left from an earlier run never reaches the old file.
                     Console.WriteLine(ex);
+                    return;
                 }
                 // Both documents are reloaded so that the merge starts from unmodified content.
                 // The field values from the first load are replaced.

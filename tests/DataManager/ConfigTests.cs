@@ -102,6 +102,31 @@ namespace Tests.DataManager
         }
 
         [Fact]
+        public void MigrationLeavesTheConfigurationAloneWhenTheDefaultCannotBeCopiedToTheTempFile()
+        {
+            using (var host = new DataManagerHost())
+            {
+                var template = new XmlDocument();
+                template.Load(host.ConfigFile);
+                ((XmlElement)template.SelectSingleNode("Configuration/General/FileVersion")).SetAttribute("Build", "2");
+                string templateFile = Path.Combine(host.Folder, "RALNELIX_MM_Config.xml");
+                template.Save(templateFile);
+                string drawingConfigFile = Path.Combine(host.Folder, "drawing_config.xml");
+                File.Copy(host.ConfigFile, drawingConfigFile);
+                string before = File.ReadAllText(drawingConfigFile);
+
+                // A temp file left from an earlier run, held open so that the default cannot be copied over it.
+                string tempFile = Path.Combine(System.Environment.GetEnvironmentVariable("Temp") ?? Path.GetTempPath(), "ScheduleConfigTemp.xml");
+                File.WriteAllText(tempFile, "<Configuration><General><FileVersion Value=\"CADS-CONFIG-25.0\" Build=\"0\" /></General></Configuration>");
+                using (new FileStream(tempFile, FileMode.Open, FileAccess.Read, FileShare.Read))
+                {
+                    MaterialDataManager.MigrationofXMLFile(templateFile, drawingConfigFile);
+                }
+                Assert.Equal(before, File.ReadAllText(drawingConfigFile));
+            }
+        }
+
+        [Fact]
         public void SodScaleFactorKeepsItsDecimalPointUnderACommaCulture()
         {
             using (var host = new DataManagerHost())
