@@ -580,6 +580,64 @@ namespace MaterialManager.DataManager
 							break;
 					}
 					break;
+				// Any other host version is put into the key path as it stands, as in the method above.
+				default:
+					switch (Country)
+					{
+						case ECountry.Country_US:
+							sRegistryEntry = string.Format(CultureInfo.InvariantCulture, "SOFTWARE\\RALNELIX\\RebarCAD\\{0}\\RebarCAD {1}\\Folders", ACADVersion, sProductVersionNumber);
+							rkShiftableSubFolder = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(sRegistryEntry);
+							if (rkShiftableSubFolder != null)
+							{
+								sXMLName = (string)rkShiftableSubFolder.GetValue("US_XmlPath");
+							}
+							else
+							{
+								bIsDefaultXMLName = true;
+								sAcconfigXML = "Barlist_US.xml";
+							}
+							break;
+						case ECountry.Country_UK:
+							sRegistryEntry = string.Format(CultureInfo.InvariantCulture, "SOFTWARE\\RALNELIX\\RALNELIX RC\\{0}\\RALNELIX RC {1}\\Folders", ACADVersion, sProductVersionNumber);
+							rkShiftableSubFolder = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(sRegistryEntry);
+							if (rkShiftableSubFolder != null)
+							{
+								sXMLName = (string)rkShiftableSubFolder.GetValue("BS8666_XmlPath");
+							}
+							else
+							{
+								bIsDefaultXMLName = true;
+								sAcconfigXML = "Barlist_BS8666.xml";
+							}
+							break;
+						case ECountry.Country_UK_BS4466:
+							sRegistryEntry = string.Format(CultureInfo.InvariantCulture, "SOFTWARE\\RALNELIX\\RALNELIX RC\\{0}\\RALNELIX RC {1}\\Folders", ACADVersion, sProductVersionNumber);
+							rkShiftableSubFolder = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(sRegistryEntry);
+							if (rkShiftableSubFolder != null)
+							{
+								sXMLName = (string)rkShiftableSubFolder.GetValue("BS4466_XmlPath");
+							}
+							else
+							{
+								bIsDefaultXMLName = true;
+								sAcconfigXML = "Barlist_BS4466.xml";
+							}
+							break;
+						case ECountry.Country_IND:
+							sRegistryEntry = string.Format(CultureInfo.InvariantCulture, "SOFTWARE\\RALNELIX\\RALNELIX RC(I)\\{0}\\RALNELIX RC(I) {1}\\Folders", ACADVersion, sProductVersionNumber);
+							rkShiftableSubFolder = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(sRegistryEntry);
+							if (rkShiftableSubFolder != null)
+							{
+								sXMLName = (string)rkShiftableSubFolder.GetValue("India_XmlPath");
+							}
+							else
+							{
+								bIsDefaultXMLName = true;
+								sAcconfigXML = "Barlist_India.xml";
+							}
+							break;
+					}
+					break;
 			}
 			if (bIsDefaultXMLName)
 			{
@@ -616,6 +674,10 @@ namespace MaterialManager.DataManager
 
 									rk = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(sRegistryEntry);
 									break;
+								default:
+									sRegistryEntry = string.Format(CultureInfo.InvariantCulture, "SOFTWARE\\RALNELIX\\RALNELIX RC\\{0}\\RALNELIX RC {1}\\Folders", ACADVersion, sProductVersionNumber);
+									rk = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(sRegistryEntry);
+									break;
 							}
 							break;
 						case ECountry.Country_UK_BS4466:
@@ -636,6 +698,10 @@ namespace MaterialManager.DataManager
 									break;
 								case "ADT_2006":
 									sRegistryEntry = string.Format(CultureInfo.InvariantCulture, "SOFTWARE\\RALNELIX\\RALNELIX RC\\Autodesk Architectural Desktop 2006\\RALNELIX RC {0}\\Folders", sProductVersionNumber);
+									rk = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(sRegistryEntry);
+									break;
+								default:
+									sRegistryEntry = string.Format(CultureInfo.InvariantCulture, "SOFTWARE\\RALNELIX\\RALNELIX RC\\{0}\\RALNELIX RC {1}\\Folders", ACADVersion, sProductVersionNumber);
 									rk = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(sRegistryEntry);
 									break;
 							}
@@ -662,6 +728,10 @@ namespace MaterialManager.DataManager
 									sRegistryEntry = string.Format(CultureInfo.InvariantCulture, "SOFTWARE\\RALNELIX\\RebarCAD\\Autodesk Architectural Desktop 2006\\RebarCAD {0}\\Folders", sProductVersionNumber);
 									rk = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(sRegistryEntry);
 									break;
+								default:
+									sRegistryEntry = string.Format(CultureInfo.InvariantCulture, "SOFTWARE\\RALNELIX\\RebarCAD\\{0}\\RebarCAD {1}\\Folders", ACADVersion, sProductVersionNumber);
+									rk = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(sRegistryEntry);
+									break;
 							}
 							break;
 						case ECountry.Country_IND:
@@ -682,6 +752,10 @@ namespace MaterialManager.DataManager
 									break;
 								case "ADT_2006":
 									sRegistryEntry = string.Format(CultureInfo.InvariantCulture, "SOFTWARE\\RALNELIX\\RALNELIX RC(I)\\Autodesk Architectural Desktop 2006\\RALNELIX RC(I) {0}\\Folders", sProductVersionNumber);
+									rk = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(sRegistryEntry);
+									break;
+								default:
+									sRegistryEntry = string.Format(CultureInfo.InvariantCulture, "SOFTWARE\\RALNELIX\\RALNELIX RC(I)\\{0}\\RALNELIX RC(I) {1}\\Folders", ACADVersion, sProductVersionNumber);
 									rk = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(sRegistryEntry);
 									break;
 							}

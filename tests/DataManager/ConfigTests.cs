@@ -127,6 +127,31 @@ namespace Tests.DataManager
         }
 
         [Fact]
+        public void BarListIsFoundForAHostVersionOtherThanTheFourNamedOnes()
+        {
+            using (var host = new DataManagerHost())
+            {
+                string barList = Path.Combine(host.Folder, "barlist.xml");
+                File.Copy(host.ConfigFile, barList);
+                host.Manager.ACADVersion = "AutoCAD 2024";
+                host.Manager.ProductVersionNumber = "1.0";
+                string folders = @"SOFTWARE\RALNELIX\RALNELIX RC\AutoCAD 2024\RALNELIX RC 1.0\Folders";
+                var registry = new Tests.MaterialManagerPart.RegistrySnapshot(Microsoft.Win32.Registry.CurrentUser, folders);
+                try
+                {
+                    using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(folders))
+                        key.SetValue("BS8666_XmlPath", barList);
+                    host.Manager.LoadXMLConfig();
+                    Assert.Equal(barList, host.Manager.MmConfigManager.XMLFileName);
+                }
+                finally
+                {
+                    registry.Restore();
+                }
+            }
+        }
+
+        [Fact]
         public void SodScaleFactorKeepsItsDecimalPointUnderACommaCulture()
         {
             using (var host = new DataManagerHost())
