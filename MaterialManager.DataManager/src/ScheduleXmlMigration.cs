@@ -2466,9 +2466,10 @@ namespace MaterialManager.DataManager
                 }
                 catch (Exception ex)
                 {
-                    // If the copy fails, the error is only written to the console and the load
-                    // below still tries the temp path.
+                    // If the copy fails, the error is written to the console and nothing is
+                    // merged, so a temp file left from an earlier run never reaches the old file.
                     Console.WriteLine(ex);
+                    return;
                 }
                 // Both documents are reloaded so that the merge starts from unmodified content.
                 // The field values from the first load are replaced.
@@ -2695,21 +2696,23 @@ namespace MaterialManager.DataManager
                         }
                         // Attributes are compared by position, so the old and new nodes are
                         // expected to declare their attributes in the same order. Only values that
-                        // differ are written.
+                        // differ are written, and only for positions the new node has.
                         oldAttributeValues = GetAttributeValue(childNode);
                         for (int attributeIndex = 0; attributeIndex < oldAttributeValues.Count; attributeIndex++)
                         {
                             string oldAttributeValue = (string)oldAttributeValues[attributeIndex];
                             string newAttributeValue = string.Empty;
-                            if (newAttributeValues.Count > 0)
+                            if (attributeIndex < newAttributeValues.Count)
                             {
                                 newAttributeValue = (string)newAttributeValues[attributeIndex];
                             }
                             else
                             {
-                                // When the new node has no attributes, the whole call returns, and
-                                // the remaining siblings of this parent are not visited.
-                                return;
+                                // Old attributes past the new node's last one, or all of them when
+                                // the new node has none or is missing from the new layout, are not
+                                // compared; its children and the remaining siblings of this parent
+                                // are still merged.
+                                break;
                             }
                             if (oldAttributeValue != newAttributeValue)
                             {
@@ -3054,7 +3057,7 @@ namespace MaterialManager.DataManager
 
         /// <summary>
         /// Collects all attribute values of the first node matching the path. When the path is not
-        /// found, the list stays empty, and CompareChildNodes then stops processing that parent.
+        /// found, the list stays empty, and CompareChildNodes then skips that node's attributes.
         /// </summary>
         public void GetAttributeValuesFromNewXML(string childNodePath, ref ArrayList newXmlAttributeValues)
         {
@@ -3073,7 +3076,7 @@ namespace MaterialManager.DataManager
 
         /// <summary>
         /// Positional variant: the attributes are read from the index-th child of the matched
-        /// node's parent. The matched node is expected to exist.
+        /// node's parent. When the path is not found, the list stays empty.
         /// </summary>
         public void GetAttributeValuesFromNewXML(string childNodePath, ref ArrayList newXmlAttributeValues, int index)
         {
@@ -3081,11 +3084,11 @@ namespace MaterialManager.DataManager
             string attributeValue = string.Empty;
             XmlNodeList siblingNodes = null;
             node = newXmlDoc.SelectSingleNode(childNodePath);
-            if (node.ParentNode.HasChildNodes)
+            if (node != null && node.ParentNode.HasChildNodes)
             {
                 siblingNodes = node.ParentNode.ChildNodes;
             }
-            node = index < siblingNodes.Count ? siblingNodes[index] : null;
+            node = siblingNodes != null && index < siblingNodes.Count ? siblingNodes[index] : null;
             if (node != null)
             {
                 for (int attributeIndex = 0; attributeIndex < node.Attributes.Count; attributeIndex++)

@@ -47,6 +47,111 @@ namespace Tests.DataManager
         }
 
         [Fact]
+        public void MigrationStillMergesTheSiblingsAfterANodeTheNewLayoutDropped()
+        {
+            using (var host = new DataManagerHost())
+            {
+                var template = new XmlDocument();
+                template.Load(host.ConfigFile);
+                ((XmlElement)template.SelectSingleNode("Configuration/General/FileVersion")).SetAttribute("Build", "2");
+                string templateFile = Path.Combine(host.Folder, "RALNELIX_MM_Config.xml");
+                template.Save(templateFile);
+
+                var drawingConfig = new XmlDocument();
+                drawingConfig.Load(host.ConfigFile);
+                XmlNode sod = drawingConfig.SelectSingleNode("Configuration/SOD");
+                var droppedToken = drawingConfig.CreateElement("DroppedToken");
+                droppedToken.SetAttribute("UserVal", "x");
+                sod.PrependChild(droppedToken);
+                ((XmlElement)sod.SelectSingleNode("FixedHeight")).SetAttribute("UserVal", "30");
+                string drawingConfigFile = Path.Combine(host.Folder, "drawing_config.xml");
+                drawingConfig.Save(drawingConfigFile);
+
+                MaterialDataManager.MigrationofXMLFile(templateFile, drawingConfigFile);
+                var migrated = new XmlDocument();
+                migrated.Load(drawingConfigFile);
+                Assert.Equal("30", ((XmlElement)migrated.SelectSingleNode("Configuration/SOD/FixedHeight")).GetAttribute("UserVal"));
+            }
+        }
+
+        [Fact]
+        public void MigrationKeepsAnOldNodeWithMoreAttributesThanTheNewLayout()
+        {
+            using (var host = new DataManagerHost())
+            {
+                var template = new XmlDocument();
+                template.Load(host.ConfigFile);
+                ((XmlElement)template.SelectSingleNode("Configuration/General/FileVersion")).SetAttribute("Build", "2");
+                string templateFile = Path.Combine(host.Folder, "RALNELIX_MM_Config.xml");
+                template.Save(templateFile);
+
+                var drawingConfig = new XmlDocument();
+                drawingConfig.Load(host.ConfigFile);
+                var fixedHeight = (XmlElement)drawingConfig.SelectSingleNode("Configuration/SOD/FixedHeight");
+                fixedHeight.SetAttribute("UserVal", "30");
+                fixedHeight.SetAttribute("DroppedAttribute", "x");
+                string drawingConfigFile = Path.Combine(host.Folder, "drawing_config.xml");
+                drawingConfig.Save(drawingConfigFile);
+
+                MaterialDataManager.MigrationofXMLFile(templateFile, drawingConfigFile);
+                var migrated = new XmlDocument();
+                migrated.Load(drawingConfigFile);
+                Assert.Equal("30", ((XmlElement)migrated.SelectSingleNode("Configuration/SOD/FixedHeight")).GetAttribute("UserVal"));
+                Assert.Equal("2", ((XmlElement)migrated.SelectSingleNode("Configuration/General/FileVersion")).GetAttribute("Build"));
+            }
+        }
+
+        [Fact]
+        public void MigrationLeavesTheConfigurationAloneWhenTheDefaultCannotBeCopiedToTheTempFile()
+        {
+            using (var host = new DataManagerHost())
+            {
+                var template = new XmlDocument();
+                template.Load(host.ConfigFile);
+                ((XmlElement)template.SelectSingleNode("Configuration/General/FileVersion")).SetAttribute("Build", "2");
+                string templateFile = Path.Combine(host.Folder, "RALNELIX_MM_Config.xml");
+                template.Save(templateFile);
+                string drawingConfigFile = Path.Combine(host.Folder, "drawing_config.xml");
+                File.Copy(host.ConfigFile, drawingConfigFile);
+                string before = File.ReadAllText(drawingConfigFile);
+
+                // A temp file left from an earlier run, held open so that the default cannot be copied over it.
+                string tempFile = Path.Combine(System.Environment.GetEnvironmentVariable("Temp") ?? Path.GetTempPath(), "ScheduleConfigTemp.xml");
+                File.WriteAllText(tempFile, "<Configuration><General><FileVersion Value=\"CADS-CONFIG-25.0\" Build=\"0\" /></General></Configuration>");
+                using (new FileStream(tempFile, FileMode.Open, FileAccess.Read, FileShare.Read))
+                {
+                    MaterialDataManager.MigrationofXMLFile(templateFile, drawingConfigFile);
+                }
+                Assert.Equal(before, File.ReadAllText(drawingConfigFile));
+            }
+        }
+
+        [Fact]
+        public void BarListIsFoundForAHostVersionOtherThanTheFourNamedOnes()
+        {
+            using (var host = new DataManagerHost())
+            {
+                string barList = Path.Combine(host.Folder, "barlist.xml");
+                File.Copy(host.ConfigFile, barList);
+                host.Manager.ACADVersion = "AutoCAD 2024";
+                host.Manager.ProductVersionNumber = "1.0";
+                string folders = @"SOFTWARE\RALNELIX\RALNELIX RC\AutoCAD 2024\RALNELIX RC 1.0\Folders";
+                var registry = new Tests.MaterialManagerPart.RegistrySnapshot(Microsoft.Win32.Registry.CurrentUser, folders);
+                try
+                {
+                    using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(folders))
+                        key.SetValue("BS8666_XmlPath", barList);
+                    host.Manager.LoadXMLConfig();
+                    Assert.Equal(barList, host.Manager.MmConfigManager.XMLFileName);
+                }
+                finally
+                {
+                    registry.Restore();
+                }
+            }
+        }
+
+        [Fact]
         public void SodScaleFactorKeepsItsDecimalPointUnderACommaCulture()
         {
             using (var host = new DataManagerHost())
