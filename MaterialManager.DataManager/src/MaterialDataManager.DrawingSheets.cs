@@ -592,6 +592,7 @@ namespace MaterialManager.DataManager
             {
                 MmDataSet.UpdateScheduleLineBarsetTable();
                 MmDataSet.UpdateScheduleLineTable();
+                MmDataSet.UpdateBarsetScheduleSheetRevisionTable();
                 MmDataSet.UpdateScheduleRevisionTable();
                 MmDataSet.UpdateScheduleSheetTable();
                 MmDataSet.UpdateDrawingSheetRevisionTable();

@@ -1,3 +1,4 @@
+using System.Linq;
 using MaterialManager.DataManager;
 using Xunit;
 
@@ -28,6 +29,28 @@ namespace Tests.DataManager
                 bool revMarkUpdated = true;
                 dm.UpdateBarsetRevisionMark("1F2", "ZZ", ref revMarkUpdated);
                 Assert.False(revMarkUpdated);
+            }
+        }
+
+        [Fact]
+        public void DeletingAnIssuedSheetSavesTheRemovalOfItsBarsetRevisions()
+        {
+            using (var host = new DataManagerHost())
+            {
+                MaterialDataManager dm = host.Manager;
+                int sheetId = 0;
+                dm.AddDrawingSheet(new MmDrawingSheet { JobNumber = "2000", DrawingSheetNo = "S-102", DrawingFileId = 4, ModelName = "default" }, ref sheetId);
+                string id = null;
+                MmBarset barset = BarDataTests.NewBarset("A01", 3);
+                barset.DrawingSheetId = sheetId;
+                dm.AddBarset(barset, ref id, null, null);
+                dm.IssueScheduleSheet(sheetId, new MmScheduleSheetRevision { JobNumber = "2000", DrawingSheetId = sheetId, SheetNo = "1", IssueType = "Construction", Description = "First issue", IssuedBy = "tester", IssuedDate = "2024-02-01", RevisionEvent = "Issue" });
+                Assert.NotEmpty(dm.MmDataSet.BarsetScheduleSheetRevision.Where(r => r.DrawingSheetId == sheetId));
+                // The sheet's only bar set is struck, so the delete has none to move to UNASSIGNED.
+                dm.MmDataSet.Barset.FindByBarsetIdJobNumber(id, "2000").IsStriked = true;
+
+                dm.DeleteDrawingSheet(sheetId);
+                Assert.Null(dm.MmDataSet.BarsetScheduleSheetRevision.GetChanges());
             }
         }
 
