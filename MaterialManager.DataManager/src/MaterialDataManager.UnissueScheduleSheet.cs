@@ -588,9 +588,9 @@ namespace MaterialManager.DataManager
         /// <param name="deleteStrikeOuts">bool value to determine the strike lines deletion</param>
         public void DeleteScheduleRevisionHistory(int drawingSheetId, bool deleteStrikeOuts)
         {
-            // Removes struck-out lines and clears every revision mark, level and issue type for
-            // the drawing sheet. Then it tidies blank lines and page layout and saves, unless a
-            // batch update is running.
+            // Removes struck-out lines when deleteStrikeOuts is set, and clears every revision
+            // mark, level and issue type of the unstruck ones for the drawing sheet. Then it tidies
+            // blank lines and page layout and saves, unless a batch update is running.
             MaterialDataSet.ScheduleLineBarsetDataTable schLineBarsetTable = MmDataSet.ScheduleLineBarset;
             MaterialDataSet.BarsetDataTable barsetTable = MmDataSet.Barset;
             MaterialDataSet.TaperedBarsetDataTable taperedTable = MmDataSet.TaperedBarset;
@@ -603,7 +603,7 @@ namespace MaterialManager.DataManager
                 drawingSheetId, Constants.StrJobNumber, true);
             DataRow[] scheduleLinesBarsetRows = schLineBarsetTable.Select(strikeFilterExpr);
             DataRow[] taperedRows = taperedTable.Select(strikeFilterExpr);
-            if (taperedRows != null && taperedRows.Length != 0)
+            if (deleteStrikeOuts && taperedRows != null && taperedRows.Length != 0)
             {
                 for (int intCount = 0; intCount < taperedRows.Length; intCount++)
                 {
@@ -615,7 +615,7 @@ namespace MaterialManager.DataManager
                     DeleteStrikedScheduleLineBarset(drawingSheetId, lineNumber);
                 }
             }
-            if (scheduleLinesBarsetRows != null && scheduleLinesBarsetRows.Length != 0)
+            if (deleteStrikeOuts && scheduleLinesBarsetRows != null && scheduleLinesBarsetRows.Length != 0)
             {
 
                 for (int intCount = 0; intCount < scheduleLinesBarsetRows.Length; intCount++)
@@ -644,8 +644,9 @@ namespace MaterialManager.DataManager
                           "DrawingSheetId='{0}' AND JobNumber='{1}'",
                           drawingSheetId, Constants.StrJobNumber);
             DataRow[] scheduleLineBarsetRows = schLineBarsetTable.Select(scheduleLinesBarsetQFilter);
-            // These selects run after the struck rows above are deleted. By default
-            // DataTable.Select skips deleted rows, so those rows are not met again here.
+            // With deleteStrikeOuts set, these selects run after the struck rows above are
+            // deleted. By default DataTable.Select skips deleted rows, so those rows are not met
+            // again here.
             DataRow[] taperedBarsetRows = taperedTable.Select(scheduleLinesBarsetQFilter);
             DataRow[] barsetRows = barsetTable.Select(scheduleLinesBarsetQFilter);
             if (taperedBarsetRows != null && taperedBarsetRows.Length != 0)
@@ -656,10 +657,10 @@ namespace MaterialManager.DataManager
                     if (taperedRow.IsStriked == false)
                     {
                         // Non-struck tapered rows only lose their mark. Struck ones are deleted
-                        // along with their line barset.
+                        // along with their line barset when deleteStrikeOuts is set.
                         taperedRow.RevisionMark = string.Empty;
                     }
-                    else
+                    else if (deleteStrikeOuts)
                     {
                         Int32 lineNumber = taperedRow.LineNo;
                         taperedRow.Delete();
@@ -678,7 +679,7 @@ namespace MaterialManager.DataManager
                         scheduleLineBarsetRow.RevisionMark = string.Empty;
                         scheduleLineBarsetRow.IssueType = string.Empty;
                     }
-                    else
+                    else if (deleteStrikeOuts)
                     {
                         Int32 lineNumber = scheduleLineBarsetRow.LineNo;
                         scheduleLineBarsetRow.Delete();
@@ -696,7 +697,7 @@ namespace MaterialManager.DataManager
                         barsetRow.RevisionLevel = 0;
                         barsetRow.IssueType = string.Empty;
                     }
-                    else
+                    else if (deleteStrikeOuts)
                     {
                         //Updates ReleasedBarset table if it has Striked barsets
                         string releaseFilter = string.Format(CultureInfo.InvariantCulture, "BarsetId='{0}' AND JobNumber='{1}'", DoubleQuotes(barsetRow.BarsetId), barsetRow.JobNumber);

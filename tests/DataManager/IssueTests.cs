@@ -55,6 +55,26 @@ namespace Tests.DataManager
         }
 
         [Fact]
+        public void ScheduleRevisionHistoryKeepsStruckBarsWhenAskedTo()
+        {
+            using (var host = new DataManagerHost())
+            {
+                MaterialDataManager dm = host.Manager;
+                string id = null;
+                dm.AddBarset(BarDataTests.NewBarset("A01", 3), ref id, null, null);
+                dm.IssueScheduleSheet(2, new MmScheduleSheetRevision { JobNumber = "2000", DrawingSheetId = 2, SheetNo = "1", IssueType = "Construction", Description = "First issue", IssuedBy = "tester", IssuedDate = "2024-02-01", RevisionEvent = "Issue" });
+                MaterialDataSet.BarsetRow row = dm.MmDataSet.Barset.FindByBarsetIdJobNumber(id, "2000");
+                row.IsStriked = true;
+                dm.MmDataSet.ScheduleLineBarset.FindByBarsetIdDrawingSheetIdJobNumberLineNo(id, 2, "2000", row.LineNo).IsStriked = true;
+
+                dm.DeleteScheduleRevisionHistory(2, false);
+                bool exists = false;
+                dm.IsBarsetExisting(id, ref exists);
+                Assert.True(exists);
+            }
+        }
+
+        [Fact]
         public void DrawingSheetUpdateKeepsItsPreparedDate()
         {
             using (var host = new DataManagerHost())
