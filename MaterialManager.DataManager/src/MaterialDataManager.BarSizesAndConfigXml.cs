@@ -117,14 +117,14 @@ namespace MaterialManager.DataManager
                 case EBarSizeConfig.BARSIZECONFIG_METRIC:
                     var rePattern = @"[^0-9.]";
                     // Every character except digits and the point is removed, so a label such as
-                    // "T12" becomes "12". The result is then passed to ToInt32, which throws if
-                    // the label held no digits or held a decimal point.
+                    // "T12" becomes "12" and "T12.5" becomes "12.5". The result is then passed to
+                    // ToDouble, which throws if the label held no digits.
                     var normalizedBarSize = System.Text.RegularExpressions.Regex.Replace(sBarSize, rePattern, string.Empty);
                     filterExpressionForBarSize = string.Format(
                             CultureInfo.InvariantCulture,
                             "Grade = '{0}' AND Metric_Diameter = '{1}'",
                             DoubleQuotes(sGrade),
-                            Convert.ToInt32(normalizedBarSize, CultureInfo.InvariantCulture));
+                            Convert.ToDouble(normalizedBarSize, CultureInfo.InvariantCulture));
                     break;
 
                 case EBarSizeConfig.BARSIZECONFIG_RCLAB:

@@ -378,12 +378,12 @@ namespace MaterialManager.DataManager
                     case EBarSizeConfig.BARSIZECONFIG_METRIC:
                         {
                             // Metric sizes keep only digits and dots before converting. A size
-                            // such as "N12" becomes 12, but a value with a dot or no digits makes
-                            // Convert.ToInt32 throw FormatException.
+                            // such as "N12" becomes 12 and "N12.5" becomes 12.5, but a value with
+                            // no digits makes Convert.ToDouble throw FormatException.
                             string BarSizeVal = Regex.Replace(BarSize, "[^0-9.]", "");
                             // Grade values pass through DoubleQuotes before they are embedded
                             // between single quotes in the DataTable filter expression.
-                            searchString = string.Format(CultureInfo.InvariantCulture, "Grade = '{0}' AND Metric_Diameter = '{1}'", DoubleQuotes(Type), Convert.ToInt32(BarSizeVal, CultureInfo.InvariantCulture));
+                            searchString = string.Format(CultureInfo.InvariantCulture, "Grade = '{0}' AND Metric_Diameter = '{1}'", DoubleQuotes(Type), Convert.ToDouble(BarSizeVal, CultureInfo.InvariantCulture));
                             break;
                         }
                     case EBarSizeConfig.BARSIZECONFIG_RCLAB:

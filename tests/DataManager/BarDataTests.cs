@@ -128,6 +128,21 @@ namespace Tests.DataManager
         }
 
         [Fact]
+        public void MetricBarSizeWithADecimalPartFindsItsDiameter()
+        {
+            using (var host = new DataManagerHost())
+            {
+                MaterialDataManager dm = host.Manager;
+                dm.RcUnitsManager.BarSizeConfiguration = EBarSizeConfig.BARSIZECONFIG_METRIC;
+                dm.AddOrUpdateBarSizeMapping("B500B", 12.5, "12.5", "", 12.5);
+                dm.ClearBarSizeMappingView();
+                double diameter = 0;
+                dm.GetConvertedBarDiameter("B500B", "12.5", ref diameter);
+                Assert.Equal(12.5, diameter);
+            }
+        }
+
+        [Fact]
         public void ShapeDiagramIsReadFromTheCountrysFolder()
         {
             using (var host = new DataManagerHost())
