@@ -1241,9 +1241,9 @@ namespace MaterialManager.DataManager
                 orderedLineNos = new ArrayList(scheduleLineNos.Count);
                 if (scheduleLineNos.Count >= 1)
                 {
-                    // This builds a filter such as "LineNo IN (12,40)" from the collected line
-                    // numbers.
-                    string filter = string.Format(CultureInfo.InvariantCulture, "LineNo IN (");
+                    // This builds a filter such as "DrawingSheetId = 2 AND LineNo IN (12,40)" from
+                    // the rows' sheet and the collected line numbers.
+                    string filter = string.Format(CultureInfo.InvariantCulture, "DrawingSheetId = {0} AND LineNo IN (", schLinebarsetRows[0]["DrawingSheetId"]);
                     for (int kCounter = 0; kCounter < scheduleLineNos.Count; kCounter++)
                     {
                         filter += string.Format(CultureInfo.InvariantCulture, "{0},", scheduleLineNos[kCounter]);

@@ -32,6 +32,20 @@ namespace Tests.DataManager
         }
 
         [Fact]
+        public void FirstAndLastScheduleLinesComeFromTheRowsOwnSheet()
+        {
+            using (var host = new DataManagerHost())
+            {
+                MaterialDataManager dm = host.Manager;
+                dm.MmDataSet.ScheduleLine.AddScheduleLineRow(1, false, false, "2000", 1, 1, " ", 50, 1, -1, 0, 0);
+                dm.MmDataSet.ScheduleLine.AddScheduleLineRow(1, false, false, "2000", 2, 1, " ", 60, 1, -1, 0, 0);
+                System.Collections.ArrayList orderedLineNos = null;
+                dm.GetFirstandLastScheduleLineNo(dm.MmDataSet.ScheduleLineBarset.Select("DrawingSheetId = 2", "LineNo"), ref orderedLineNos);
+                Assert.Equal(new object[] { 1, 2 }, orderedLineNos.ToArray());
+            }
+        }
+
+        [Fact]
         public void DrawingSheetUpdateKeepsItsPreparedDate()
         {
             using (var host = new DataManagerHost())
