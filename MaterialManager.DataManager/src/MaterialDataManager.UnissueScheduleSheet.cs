@@ -229,7 +229,7 @@ namespace MaterialManager.DataManager
                                     if (!(bssrRows != null && bssrRows.Length > 1))
                                     {
                                         StringBuilder deleteScheduleLineQry = new StringBuilder();
-                                        deleteScheduleLineQry.AppendFormat(CultureInfo.InvariantCulture, "DrawingSheetId='{1}' AND LineNo='{0}' OR PinnedLineNo='{0}'", schdLBrow.LineNo, drawingSheetId);
+                                        deleteScheduleLineQry.AppendFormat(CultureInfo.InvariantCulture, "DrawingSheetId='{1}' AND (LineNo='{0}' OR PinnedLineNo='{0}')", schdLBrow.LineNo, drawingSheetId);
                                         DataRow[] dataRows = MmDataSet.ScheduleLine.Select(deleteScheduleLineQry.ToString());
                                         if (dataRows != null && dataRows.Length != 0)
                                         {
@@ -273,7 +273,7 @@ namespace MaterialManager.DataManager
                                                     else if (drow.IsDiagramLine == false)
                                                     {
                                                         //Check if previous ScheduleLineBarset has revision level less than current schedule line revision level.
-                                                        string deleteSLBarsetQry = string.Format(CultureInfo.InvariantCulture, "LineNo='{0}'", drow.LineNo);
+                                                        string deleteSLBarsetQry = string.Format(CultureInfo.InvariantCulture, "DrawingSheetId='{1}' AND LineNo='{0}'", drow.LineNo, drawingSheetId);
                                                         DataRow[] slbRows = MmDataSet.ScheduleLineBarset.Select(deleteSLBarsetQry);
                                                         if (slbRows != null && slbRows.Length != 0)
                                                         {
@@ -312,7 +312,7 @@ namespace MaterialManager.DataManager
                                                             if (!MmDataSet.ScheduleLine.FindByDrawingSheetIdJobNumberLineNo(drawingSheetId, taperedRow.JobNumber, taperedRow.BarsetLineNo).IsLockedLine)
                                                             {
                                                                 StringBuilder deleteTaperedQry = new StringBuilder();
-                                                                deleteTaperedQry.AppendFormat(CultureInfo.InvariantCulture, "DrawingSheetId='{1}' AND LineNo='{0}' OR PinnedLineNo='{0}'", taperedRow.LineNo, taperedRow.DrawingSheetId);
+                                                                deleteTaperedQry.AppendFormat(CultureInfo.InvariantCulture, "DrawingSheetId='{1}' AND (LineNo='{0}' OR PinnedLineNo='{0}')", taperedRow.LineNo, taperedRow.DrawingSheetId);
                                                                 DataRow[] drows = MmDataSet.ScheduleLine.Select(deleteTaperedQry.ToString());
                                                                 if (drows != null && drows.Length != 0)
                                                                 {
@@ -361,7 +361,7 @@ namespace MaterialManager.DataManager
                                                             else if (sscRow.IsDiagramLine == false)
                                                             {
                                                                 //Check if previous ScheduleLineBarset has revision level less than current schedule line revision level.
-                                                                string deleteScheduleLineBarsetQry = string.Format(CultureInfo.InvariantCulture, "LineNo='{0}'", schdLBrow.LineNo);
+                                                                string deleteScheduleLineBarsetQry = string.Format(CultureInfo.InvariantCulture, "DrawingSheetId='{1}' AND LineNo='{0}'", schdLBrow.LineNo, drawingSheetId);
                                                                 DataRow[] linesRow = MmDataSet.ScheduleLineBarset.Select(deleteScheduleLineBarsetQry.ToString());
                                                                 if (linesRow != null && linesRow.Length != 0)
                                                                 {
@@ -420,7 +420,7 @@ namespace MaterialManager.DataManager
                                     {
                                         foreach (MaterialDataSet.ScheduleLineRow schdLnRow in unusedPages)
                                         {
-                                            string slbFilter = string.Format(CultureInfo.InvariantCulture, "LineNo='{0}'", schdLnRow.LineNo);
+                                            string slbFilter = string.Format(CultureInfo.InvariantCulture, "DrawingSheetId='{1}' AND LineNo='{0}'", schdLnRow.LineNo, drawingSheetId);
                                             DataRow[] slbRows = MmDataSet.ScheduleLineBarset.Select(slbFilter);
                                             bool blnSlbFilter = false;
                                             if (slbRows != null && slbRows.Length != 0)
