@@ -1150,22 +1150,23 @@ namespace MaterialManager.DataManager
                         }
                         else
                         {
-                            // A new bar mark coupler row always fills the part 1 slot with coupId
-                            // and leaves CouplerPart2Id at 0, whichever part was requested.
+                            // A new bar mark coupler row fills the slot of the requested part with
+                            // coupId and its columns, and leaves the other part's slot at 0 and empty.
+                            bool isPart2 = couplerPartId == CouplerPartIDType.Part2;
                             MmDataSet.BarmarkCoupler.AddBarmarkCouplerRow(barMark,
-                                                                         Convert.ToInt16(coupId),
-                                                                         0,
-                                                                         bmCoupler.EndTreatment,
-                                                                         string.Empty,
+                                                                         isPart2 ? 0 : Convert.ToInt16(coupId),
+                                                                         isPart2 ? Convert.ToInt16(coupId) : 0,
+                                                                         isPart2 ? string.Empty : bmCoupler.EndTreatment,
+                                                                         isPart2 ? bmCoupler.EndTreatment : string.Empty,
                                                                          CADSINTL.JobNumber,
-                                                                         bmCoupler.LabelData,
-                                                                         string.Empty,
-                                                                         bmCoupler.LengthAdjustment,
-                                                                         0,
-                                                                         bmCoupler.SymbolType,
-                                                                         0, // CouplerPart2Id
-                                                                         bmCoupler.ToSize,
-                                                                         string.Empty,
+                                                                         isPart2 ? string.Empty : bmCoupler.LabelData,
+                                                                         isPart2 ? bmCoupler.LabelData : string.Empty,
+                                                                         isPart2 ? 0 : bmCoupler.LengthAdjustment,
+                                                                         isPart2 ? bmCoupler.LengthAdjustment : 0,
+                                                                         isPart2 ? 0 : bmCoupler.SymbolType,
+                                                                         isPart2 ? bmCoupler.SymbolType : 0, // SymbolType2
+                                                                         isPart2 ? string.Empty : bmCoupler.ToSize,
+                                                                         isPart2 ? bmCoupler.ToSize : string.Empty,
                                                                          bmCoupler.CouplerEnd1DimName,
                                                                          bmCoupler.CouplerEnd2DimName);
                         }

@@ -128,6 +128,25 @@ namespace Tests.DataManager
         }
 
         [Fact]
+        public void SecondCouplerOnABarmarkWithoutACouplerRowGoesToPartTwo()
+        {
+            using (var host = new DataManagerHost())
+            {
+                MaterialDataManager dm = host.Manager;
+                string mark = null;
+                dm.AddBarmark(NewBarmark("B12", 3000), ref mark);
+                dm.MmDataSet.BarmarkCoupler.RemoveBarmarkCouplerRow(dm.MmDataSet.BarmarkCoupler.FindByBarmarkIdJobNumber("B12", "2000"));
+                dm.AddCoupler2("B12", new MmBarmarkCoupler { JobNumber = "2000", BarmarkId = "B12", CouplerPartId = 2, EndTreatment = "2", ToSize = "#5",
+                    Coupler = new MmCoupler { JobNumber = "2000", PartNoId = 1, PartNo = "CP-16", Grade = "B500B", Manufacturer = "Acme" } });
+                var coupler = new MmBarmarkCoupler();
+                dm.GetCoupler2("B12", ref coupler);
+                Assert.Equal("2", coupler.EndTreatment);
+                dm.GetCoupler1("B12", ref coupler);
+                Assert.Equal("", coupler.BarmarkId);
+            }
+        }
+
+        [Fact]
         public void MetricBarSizeWithADecimalPartFindsItsDiameter()
         {
             using (var host = new DataManagerHost())
