@@ -160,8 +160,13 @@ namespace MaterialManager.DataManager
                         int date = Convert.ToInt32(dateSegments[0]);
                         int month = Convert.ToInt32(dateSegments[1]);
                         int yearInInt = Convert.ToInt32(year);
-                        shortDateFormat = new DateTime(yearInInt, month, date);
-                        isConversionDone = true;
+                        // A split that is no day-first date, such as a month-first date with its
+                        // day above 12, is left to DateTime.TryParse below.
+                        if (month >= 1 && month <= 12 && date >= 1 && date <= DateTime.DaysInMonth(yearInInt, month))
+                        {
+                            shortDateFormat = new DateTime(yearInInt, month, date);
+                            isConversionDone = true;
+                        }
                     }
                 }
 
@@ -205,8 +210,8 @@ namespace MaterialManager.DataManager
             }
             catch (Exception ex)
             {
-                // Conversion errors, such as a non-numeric segment or an out-of-range day or
-                // month, are rethrown as MmException, so callers see one exception type.
+                // Conversion errors, such as a non-numeric segment, are rethrown as MmException,
+                // so callers see one exception type.
                 throw new MmException(ex.Message, ex.InnerException);
             }
         }

@@ -1,3 +1,6 @@
+using System;
+using System.Globalization;
+using System.Linq;
 using MaterialManager.DataManager;
 using Xunit;
 
@@ -41,6 +44,30 @@ namespace Tests.DataManager
 
                 dm.DeleteMember(memberId);
                 Assert.Null(dm.MmDataSet.Member.FindByJobNumberMemberIdModelNameUniqueId("2000", memberId, "default", "c1"));
+            }
+        }
+
+        [Fact]
+        public void OrderedDateIsReadAsTheProgramWritesItElseInTheCurrentCulture()
+        {
+            using (var host = new DataManagerHost())
+            {
+                MaterialDataManager dm = host.Manager;
+                int releaseId = 0;
+                dm.AddRelease(new MmMaterialRelease { ReleaseNumber = "2", JobNumber = "2000", IsOrdered = true, OrderedDate = MaterialDataManager.GetFormattedOrderedDate(new DateTime(2021, 3, 5)) }, ref releaseId);
+                Assert.Equal(new DateTime(2021, 3, 5), dm.MmDataSet.MaterialRelease.Single(r => r.ReleaseId == releaseId).OrderedDate);
+
+                CultureInfo culture = CultureInfo.CurrentCulture;
+                CultureInfo.CurrentCulture = new CultureInfo("en-US");
+                try
+                {
+                    dm.AddRelease(new MmMaterialRelease { ReleaseNumber = "3", JobNumber = "2000", IsOrdered = true, OrderedDate = "12/25/2021" }, ref releaseId);
+                }
+                finally
+                {
+                    CultureInfo.CurrentCulture = culture;
+                }
+                Assert.Equal(new DateTime(2021, 12, 25), dm.MmDataSet.MaterialRelease.Single(r => r.ReleaseId == releaseId).OrderedDate);
             }
         }
     }
