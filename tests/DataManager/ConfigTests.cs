@@ -46,16 +46,23 @@ namespace Tests.DataManager
             }
         }
 
+        // The template in the working folder, one build newer than the drawing's configuration.
+        private static string WriteNewerTemplate(DataManagerHost host)
+        {
+            var template = new XmlDocument();
+            template.Load(host.ConfigFile);
+            ((XmlElement)template.SelectSingleNode("Configuration/General/FileVersion")).SetAttribute("Build", "2");
+            string templateFile = Path.Combine(host.Folder, "RALNELIX_MM_Config.xml");
+            template.Save(templateFile);
+            return templateFile;
+        }
+
         [Fact]
-        public void MigrationStillMergesTheSiblingsAfterANodeTheNewLayoutDropped()
+        public void MigrationMergesPastANodeOrAttributeTheNewLayoutDropped()
         {
             using (var host = new DataManagerHost())
             {
-                var template = new XmlDocument();
-                template.Load(host.ConfigFile);
-                ((XmlElement)template.SelectSingleNode("Configuration/General/FileVersion")).SetAttribute("Build", "2");
-                string templateFile = Path.Combine(host.Folder, "RALNELIX_MM_Config.xml");
-                template.Save(templateFile);
+                string templateFile = WriteNewerTemplate(host);
 
                 var drawingConfig = new XmlDocument();
                 drawingConfig.Load(host.ConfigFile);
@@ -63,31 +70,7 @@ namespace Tests.DataManager
                 var droppedToken = drawingConfig.CreateElement("DroppedToken");
                 droppedToken.SetAttribute("UserVal", "x");
                 sod.PrependChild(droppedToken);
-                ((XmlElement)sod.SelectSingleNode("FixedHeight")).SetAttribute("UserVal", "30");
-                string drawingConfigFile = Path.Combine(host.Folder, "drawing_config.xml");
-                drawingConfig.Save(drawingConfigFile);
-
-                MaterialDataManager.MigrationofXMLFile(templateFile, drawingConfigFile);
-                var migrated = new XmlDocument();
-                migrated.Load(drawingConfigFile);
-                Assert.Equal("30", ((XmlElement)migrated.SelectSingleNode("Configuration/SOD/FixedHeight")).GetAttribute("UserVal"));
-            }
-        }
-
-        [Fact]
-        public void MigrationKeepsAnOldNodeWithMoreAttributesThanTheNewLayout()
-        {
-            using (var host = new DataManagerHost())
-            {
-                var template = new XmlDocument();
-                template.Load(host.ConfigFile);
-                ((XmlElement)template.SelectSingleNode("Configuration/General/FileVersion")).SetAttribute("Build", "2");
-                string templateFile = Path.Combine(host.Folder, "RALNELIX_MM_Config.xml");
-                template.Save(templateFile);
-
-                var drawingConfig = new XmlDocument();
-                drawingConfig.Load(host.ConfigFile);
-                var fixedHeight = (XmlElement)drawingConfig.SelectSingleNode("Configuration/SOD/FixedHeight");
+                var fixedHeight = (XmlElement)sod.SelectSingleNode("FixedHeight");
                 fixedHeight.SetAttribute("UserVal", "30");
                 fixedHeight.SetAttribute("DroppedAttribute", "x");
                 string drawingConfigFile = Path.Combine(host.Folder, "drawing_config.xml");
@@ -106,11 +89,7 @@ namespace Tests.DataManager
         {
             using (var host = new DataManagerHost())
             {
-                var template = new XmlDocument();
-                template.Load(host.ConfigFile);
-                ((XmlElement)template.SelectSingleNode("Configuration/General/FileVersion")).SetAttribute("Build", "2");
-                string templateFile = Path.Combine(host.Folder, "RALNELIX_MM_Config.xml");
-                template.Save(templateFile);
+                string templateFile = WriteNewerTemplate(host);
                 string drawingConfigFile = Path.Combine(host.Folder, "drawing_config.xml");
                 File.Copy(host.ConfigFile, drawingConfigFile);
                 string before = File.ReadAllText(drawingConfigFile);
